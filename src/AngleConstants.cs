@@ -1,0 +1,13 @@
+using System;
+
+internal static class AngleConstants {
+    /// <summary>
+    /// Multiply degrees by this to get radians, e.g. 180 degrees gives pi.
+    /// </summary>
+    public static readonly double RadiansPerDegree = Math.PI / 180.0;
+    public static readonly double RadiansPerArcMinute = AngleConstants.RadiansPerDegree / 60.0;
+    /// <summary>
+    /// One arc second is 1/3600 of a degree.
+    /// </summary>
+    public static readonly double RadiansPerArcSecond = AngleConstants.RadiansPerArcMinute / 60.0;
+}

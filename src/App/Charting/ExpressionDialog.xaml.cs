@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Input;
+
+namespace App.Charting
+{
+    public sealed partial class ExpressionDialog : Window
+    {
+        public ExpressionDialog(DialogMode mode, bool firstOption = false, bool secondOption = false, Action<List<string>> onSelected = null, string title = null)
+        {
+            DataContext = this;
+            InitializeComponent();
+            ParameterBrowser browser = new ParameterBrowser(mode, firstOption, secondOption);
+            // onSelected is invoked without a null check, so callers using this path must pass a
+            // callback.
+            browser.ItemsSelected += () => onSelected(browser.bhlr);
+            base.SizeChanged += new SizeChangedEventHandler(browser.OnSizeChanged);
+            Content = browser;
+            Title = title == null ? string.Empty : title;
+            // Queued on the dispatcher so it runs after construction, once the browser is the
+            // window content.
+            base.Dispatcher.InvokeAsync(() => onSelected(browser.bhlr));
+        }
+
+        private void OnKeyUp(object sender, KeyEventArgs e)
+        {
+            if (e.Key != Key.Return)
+                return;
+            // Return dismisses the dialog as cancelled.
+            this.DialogResult = false;
+            this.Close();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+
+namespace App.Charting
+{
+    public sealed partial class ThresholdSubtractConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            if (value is double number)
+            {
+                string parameterStr = parameter as string;
+                // The threshold parses with the current thread culture, not the culture argument.
+                if (parameterStr != null && double.TryParse(parameterStr, out double min))
+                {
+                    // Below the threshold this returns a boxed int 0, not a double, because of the
+                    // object cast.
+                    return number < min ? (object)0 : number - min;
+                }
+                return number;
+            }
+            return value;
+        }
+    }
+}

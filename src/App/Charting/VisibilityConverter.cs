@@ -1,0 +1,17 @@
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+
+namespace App.Charting {
+    public sealed partial class VisibilityConverter : global::System.Windows.Data.IValueConverter {
+        public object Convert(object value,Type targetType,object parameter,CultureInfo culture) {
+            // Only null counts as absent, so an empty string still shows as Visible.
+            object input = value;
+            if (input != null) {
+                return Visibility.Visible;
+            }
+            return Visibility.Collapsed;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+/// <summary>
+/// Wraps an integer value, built either from a packet reader or from a BouncyCastle big integer.
+/// </summary>
+internal sealed class BigNumberHolder : EncoderBase, IDisplayLabel
+{
+    private readonly IntegerValue value;
+
+    public BigNumberHolder(PacketReader reader)
+    {
+        value = new IntegerValue(reader);
+    }
+
+    public BigNumberHolder(Org.BouncyCastle.Math.BigInteger number)
+    {
+        value = new IntegerValue(number);
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using Org.BouncyCastle.Math;
+
+internal sealed partial class BinaryFieldElement : FieldElementBase
+{
+    protected internal readonly ulong[] Words;
+
+    public BinaryFieldElement(BigInteger x)
+    {
+        // Rejects null, negative values, and values longer than 239 bits before conversion to
+        // words.
+        if (x == null || x.GetSignValue() < 0 || x.GetBitLength() > 239)
+            throw new ArgumentException(StringTable.Lookup(2071066638), StringTable.Lookup(2071067098));
+        Words = WordConverter.FromBigInteger(x);
+    }
+
+    public BinaryFieldElement()
+    {
+        Words = WordFactory.Create();
+    }
+
+    protected internal BinaryFieldElement(ulong[] words)
+    {
+        // Keeps the given array without copying, so later changes by the caller show in this
+        // element.
+        Words = words;
+    }
+
+    public override bool Equals(object obj)
+    {
+        return EqualsElement(obj as BinaryFieldElement);
+    }
+
+    public override int GetHashCode()
+    {
+        // Hashes only the first four words, so Equals must agree on those words for equal hashes
+        // to hold.
+        return 23900158 ^ ArrayHelper.HashRange(Words, 0, 4);
+    }
+}

@@ -1,0 +1,9 @@
+internal sealed partial class BitValue : NumberWrapper
+{
+	/// <summary>
+	/// Shared instances for 0 and 1.
+	/// </summary>
+	public static readonly BitValue Zero = new BitValue(0);
+
+	public static readonly BitValue One = new BitValue(1);
+}

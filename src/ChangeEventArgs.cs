@@ -1,0 +1,13 @@
+using System;
+
+public sealed partial class ChangeEventArgs : EventArgs
+{
+    private SignalHandle handle;
+    /// <summary>
+    /// The handle is stored through SetHandle rather than assigned directly to the field.
+    /// </summary>
+    internal ChangeEventArgs(SignalHandle handle)
+    {
+        SetHandle(handle);
+    }
+}

@@ -1,0 +1,85 @@
+using System;
+
+internal class ChangeTracker : Binary, gp, IPosition
+{
+	internal static readonly byte[] EmptyBytes;
+	private static readonly char[] Characters;
+	internal readonly byte[] Encoded;
+
+	/// <summary>
+	/// Encoded form: the first byte counts the unused pad bits (0 to 7), followed by the data
+	/// bytes.
+	/// </summary>
+	public ChangeTracker(byte data, int padBits)
+	{
+		if (padBits > 7 || padBits < 0)
+			throw new ArgumentException(StringTable.vqk(2071183455), StringTable.vqk(2071183698));
+
+		Encoded = new byte[] { (byte)padBits, data };
+	}
+
+	public ChangeTracker(byte[] data, int padBits)
+	{
+		if (data == null)
+			throw new ArgumentNullException(StringTable.vqk(2071183689));
+		if (padBits < 0 || padBits > 7)
+			throw new ArgumentException(StringTable.vqk(2071183684), StringTable.vqk(2071183642));
+		// With no data there are no bits to pad, so padBits must be 0.
+		if (data.Length == 0 && padBits != 0)
+			throw new ArgumentException(StringTable.vqk(2071183633));
+
+		Encoded = ArrayHelper.ubu(data, (byte)padBits);
+	}
+
+	public ChangeTracker(int namedBits)
+	{
+		if (namedBits == 0)
+		{
+			Encoded = EmptyBytes;
+			return;
+		}
+
+		// Bytes are written from index 1 lowest first; the highest byte goes at index length after
+		// the loop.
+		int length = (BitMath.aidl(namedBits) + 7) / 8;
+		byte[] bytes = new byte[1 + length];
+		for (int i = 1; i < length; i++)
+		{
+			bytes[i] = (byte)namedBits;
+			namedBits >>= 8;
+		}
+
+		bytes[length] = (byte)namedBits;
+		bytes[0] = (byte)BitMath.aidp(namedBits);
+		Encoded = bytes;
+	}
+
+	internal ChangeTracker(byte[] contents, bool check)
+	{
+		if (check)
+		{
+			if (contents == null)
+				throw new ArgumentNullException(StringTable.vqk(2071187166));
+			if (contents.Length < 1)
+				throw new ArgumentException(StringTable.vqk(2071187157), StringTable.vqk(2071187199));
+
+			int padBits = contents[0];
+			// Nonzero pad bits need at least one data byte and must not exceed 7. Without check,
+			// contents are stored exactly as given.
+			if (padBits > 0)
+			{
+				if (contents.Length < 2)
+					throw new ArgumentException(StringTable.vqk(2071183501), StringTable.vqk(2071187178));
+				if (padBits > 7)
+					throw new ArgumentException(StringTable.vqk(2071183455), StringTable.vqk(2071187169));
+			}
+		}
+
+		Encoded = contents;
+	}
+
+	internal sealed class EmptyBitStringHolder : ValueProvider
+	{
+		internal static readonly ValueProvider Instance = new EmptyBitStringHolder();
+	}
+}

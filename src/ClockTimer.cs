@@ -1,0 +1,17 @@
+using System.Diagnostics;
+
+internal static class ClockTimer {
+    private static System.Diagnostics.Stopwatch stopwatch;
+    private static double tickScale;
+    private static double lastSeconds;
+    private static double lastDelta;
+    private static long lastTicks;
+    static ClockTimer() {
+        stopwatch = new System.Diagnostics.Stopwatch();
+        // NaN marks that no reading has been taken yet.
+        lastSeconds = double.NaN;
+        lastDelta = double.NaN;
+        // Started in the static constructor so timing counts from the first use of the type.
+        stopwatch.Start();
+    }
+}

@@ -1,0 +1,9 @@
+internal sealed partial class CodedError : ErrorBase {
+    private int code;
+    /// <summary>
+    /// The parameter name is kept as it stands; the value is stored as the error code.
+    /// </summary>
+    public CodedError(int microphoneArrayConfiguration) : this() {
+        this.code = microphoneArrayConfiguration;
+    }
+}

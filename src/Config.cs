@@ -1,0 +1,131 @@
+using System;
+
+internal sealed partial class Config
+{
+	private int mode;
+
+	private KeyBuffer random;
+
+	private int k;
+
+	private int l;
+
+	private int eta;
+
+	private int tau;
+
+	private int beta;
+
+	private int gamma1;
+
+	private int gamma2;
+
+	private int omega;
+
+	private int cTildeBytes;
+
+	private int polyVecHPackedBytes;
+
+	private int polyZPackedBytes;
+
+	private int polyW1PackedBytes;
+
+	private int polyEtaPackedBytes;
+
+	private int publicKeyBytes;
+
+	private int secretKeyBytes;
+
+	private int signatureBytes;
+
+	private int gamma1Blocks;
+
+	private DigestBase2 digest;
+
+	/// <summary>
+	/// Mode must be 2, 3 or 5; any other value throws before any size is derived.
+	/// </summary>
+	internal Config(int mode, KeyBuffer random, bool useAlternate)
+	{
+		SetMode(mode);
+		SetRandom(random);
+		switch (GetMode())
+		{
+		default:
+			throw new ArgumentException("Unsupported key strength: " + mode);
+		case 2:
+			SetK(4);
+			SetL(4);
+			SetEta(2);
+			SetTau(39);
+			SetBeta(78);
+			SetGamma1(131072);
+			SetGamma2(95232);
+			SetOmega(80);
+			SetPolyZPackedBytes(576);
+			SetPolyW1PackedBytes(192);
+			SetPolyEtaPackedBytes(96);
+			SetCTildeBytes(32);
+			break;
+		case 3:
+			SetK(6);
+			SetL(5);
+			SetEta(4);
+			SetTau(49);
+			SetBeta(196);
+			SetGamma1(524288);
+			SetGamma2(261888);
+			SetOmega(55);
+			SetPolyZPackedBytes(640);
+			SetPolyW1PackedBytes(128);
+			SetPolyEtaPackedBytes(128);
+			SetCTildeBytes(48);
+			break;
+		case 5:
+			SetK(8);
+			SetL(7);
+			SetEta(2);
+			SetTau(60);
+			SetBeta(120);
+			SetGamma1(524288);
+			SetGamma2(261888);
+			SetOmega(75);
+			SetPolyZPackedBytes(640);
+			SetPolyW1PackedBytes(128);
+			SetPolyEtaPackedBytes(96);
+			SetCTildeBytes(64);
+			break;
+		}
+		// The digest must be set before the block count below, which reads its block size.
+		if (useAlternate)
+		{
+			SetDigest(new DigestBase2.SecondaryDigest());
+		}
+		else
+		{
+			SetDigest(new DigestBase2.PrimaryDigest());
+		}
+		// Mode 2 gives 80 + 4 = 84, mode 3 gives 61, and mode 5 gives 83.
+		SetPolyVecHPackedBytes(GetOmega() + GetK());
+		// Mode 2 gives 1312, mode 3 gives 1952, and mode 5 gives 2592 bytes.
+		SetPublicKeyBytes(32 + GetK() * 320);
+		// Mode 2 gives 128 + 4·96 + 4·96 + 4·416 = 2560 bytes; mode 3 gives 4032 and mode 5 gives
+		// 4896.
+		SetSecretKeyBytes(128 + GetL() * GetPolyEtaPackedBytes() + GetK() * GetPolyEtaPackedBytes() + GetK() * 416);
+		// Mode 2 gives 32 + 4·576 + 84 = 2420 bytes; mode 3 gives 3309 and mode 5 gives 4627.
+		SetSignatureBytes(GetCTildeBytes() + GetL() * GetPolyZPackedBytes() + GetPolyVecHPackedBytes());
+		if (GetGamma1() == 131072)
+		{
+			// Rounds up, so with a 168-byte block (576 + 167) / 168 = 4 blocks.
+			SetGamma1Blocks((576 + GetDigest().StreamBlockBytes - 1) / GetDigest().StreamBlockBytes);
+		}
+		else if (GetGamma1() == 524288)
+		{
+			SetGamma1Blocks((640 + GetDigest().StreamBlockBytes - 1) / GetDigest().StreamBlockBytes);
+		}
+		else
+		{
+			throw new ArgumentException("unknown buffer size for JH");
+		}
+	}
+}

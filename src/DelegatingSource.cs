@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Forwards to an inner cipher that must not be null.
+/// </summary>
+internal sealed class DelegatingSource : IBufferedTransform, TableCipherBase {
+    private readonly TableCipherBase inner;
+    public DelegatingSource(TableCipherBase inner) {
+        this.inner = inner ?? throw new ArgumentNullException(StringTable.GetString(2071046953));
+    }
+}

@@ -1,0 +1,33 @@
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+/// <summary>
+/// ExpandableObjectConverter lets a property grid expand this item to show its members.
+/// </summary>
+[TypeConverter(typeof(ExpandableObjectConverter))]
+public abstract class DescribedItem2 : DescribedBase, IDisplayInfo
+{
+	private string description;
+
+	private InterpolationMode mode;
+
+	private string label;
+
+	/// <summary>
+	/// Saved as an XML attribute and grouped under "Data" in the designer, the same as
+	/// DescribedRecord.
+	/// </summary>
+	[XmlAttribute]
+	[Category("Data")]
+	public string Description
+	{
+		get
+		{
+			return description;
+		}
+		set
+		{
+			description = value;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+public sealed partial class EcuResult
+{
+    private EcuErrors.EcuError error;
+    private string message;
+
+    /// <summary>
+    /// The error is stored first and then the message, both through Set overloads.
+    /// </summary>
+    public EcuResult(EcuErrors.EcuError error, string message)
+    {
+        Set(error);
+        Set(message);
+    }
+}

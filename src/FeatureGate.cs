@@ -1,0 +1,7 @@
+internal static class FeatureGate
+{
+	/// <summary>
+	/// Evaluated on every access; nothing is cached here.
+	/// </summary>
+	internal static bool IsEnabled => IntrinsicsProbe.IsEnabled;
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Holds filter entries as a list of groups. It starts with no groups.
+/// </summary>
+public sealed class GroupedFilters : INamedItem
+{
+    private string name;
+
+    private List<List<FilterEntry>> groups = new List<List<FilterEntry>>();
+
+    public GroupedFilters() { }
+}

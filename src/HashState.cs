@@ -1,0 +1,16 @@
+internal sealed class HashState : TableCipherBase
+{
+	private static readonly byte[] table;
+
+	private bool initialised;
+
+	private bool forEncryption;
+
+	private readonly uint[] state = new uint[4];
+
+	public HashState()
+	{
+		// The object is unusable until it is initialised; the flag starts false.
+		initialised = false;
+	}
+}

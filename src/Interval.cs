@@ -1,0 +1,84 @@
+using System;
+
+internal readonly partial struct Interval : IComparableQuantity<double>, IEquatable<IComparableQuantity<double>>, IEquatable<Interval>
+{
+    private readonly double value;
+    private readonly double defaultValue;
+    public Interval(double value, double defaultValue)
+    {
+        this = default(Interval);
+        this.SetValue(value);
+        this.SetDefault(defaultValue);
+    }
+    public double Width
+    {
+        get
+        {
+            // Width is the absolute distance between the value and the default, so it is never
+            // negative. For example, 3 and 5 give 2.
+            return System.Math.Abs(this.GetDefault() - this.GetValue());
+        }
+    }
+    public static bool operator ==(Interval left, Interval right)
+    {
+        // The operators treat differences below double.Epsilon (about 4.9E-324) as equal; the
+        // smallest float is used here as the tolerance.
+        return System.Math.Abs(left.GetValue() - right.GetValue()) < 1.401298464324817E-45 &&
+               System.Math.Abs(left.GetDefault() - right.GetDefault()) < 1.401298464324817E-45;
+    }
+    public static bool operator !=(Interval left, Interval right)
+    {
+        return !(left == right);
+    }
+    /// <summary>
+    /// A null argument throws here instead of returning false. These Equals overloads use exact
+    /// double equality, unlike ==.
+    /// </summary>
+    public bool Equals(IComparableQuantity<double> other)
+    {
+        if (other == null) throw new ArgumentNullException();
+        if (this.GetValue().Equals(other.GetValue()))
+        {
+            return this.GetDefault().Equals(other.GetDefault());
+        }
+        return false;
+    }
+    public bool Equals(Interval other)
+    {
+        if (this.GetValue().Equals(other.GetValue()))
+        {
+            return this.GetDefault().Equals(other.GetDefault());
+        }
+        return false;
+    }
+    public override bool Equals(object obj)
+    {
+        if (obj == null) return false;
+        if (obj is Interval)
+        {
+            return this.Equals((Interval)obj);
+        }
+        return false;
+    }
+    public override int GetHashCode()
+    {
+        double num = this.GetValue();
+        // Multiplying by 397 before the XOR keeps swapped value/default pairs from usually hashing
+        // the same.
+        int num2 = num.GetHashCode() * 397;
+        double num3 = this.GetDefault();
+        return num2 ^ num3.GetHashCode();
+    }
+    public override string ToString()
+    {
+        return string.Concat(new string[6]
+        {
+                this.GetValue().ToString(),
+                TextTables.Get(14647210),
+                this.GetDefault().ToString(),
+                TextTables.Get(882947787),
+                this.Width.ToString(),
+                TextTables.Get(569692144)
+        });
+    }
+}

@@ -1,0 +1,15 @@
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace IxroTec.Models.CanConfiguration.Enums
+{
+    /// <summary>
+    /// Motec is the only member and also the default value 0.
+    /// </summary>
+    public enum LambdaInputType
+    {
+        [XmlEnum("Motec")]
+        [Description("MOTEC")]
+        Motec = 0
+    }
+}

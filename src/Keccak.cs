@@ -1,0 +1,56 @@
+using System;
+
+internal sealed partial class Keccak : TableCipherBase
+{
+    /// <summary>
+    /// Precomputed i mod 17, 9, 5 and 3 for i in 0..79, so the round code can use lookups instead
+    /// of division. For example, Mod17[20] is 3.
+    /// </summary>
+    private static readonly int[] Mod9 = new int[80];
+    private static readonly int[] Mod17 = new int[Mod9.Length];
+    private static readonly int[] Mod5 = new int[Mod9.Length];
+    private static readonly int[] Mod3 = new int[Mod9.Length];
+    private readonly int blockSizeBytes;
+    private readonly int words;
+    private readonly ulong[] currentBlock;
+    private readonly ulong[] tweak;
+    private readonly ulong[] keySchedule;
+    private readonly Keccak.LaneOperations operations;
+    private bool forEncryption;
+    static Keccak()
+    {
+        for (int i = 0; i < Mod9.Length; ++i)
+        {
+            Mod17[i] = i % 17;
+            Mod9[i] = i % 9;
+            Mod5[i] = i % 5;
+            Mod3[i] = i % 3;
+        }
+    }
+    public Keccak(int blockSizeBits)
+    {
+        // Bits become bytes, then 64-bit words. For example, 512 bits gives 64 bytes and 8 words.
+        this.tweak = new ulong[5]; this.blockSizeBytes = blockSizeBits / 8;
+        this.words = blockSizeBytes / 8;
+        this.currentBlock = new ulong[words];
+        // The key schedule holds 2*words+1 entries: 17 for 512 bits.
+        this.keySchedule = new ulong[2 * words + 1];
+        switch (blockSizeBits)
+        {
+            case 256: operations = new Lanes256(keySchedule, tweak); break;
+            case 512: operations = new Lanes512(keySchedule, tweak); break;
+            case 1024: operations = new Lanes1024(keySchedule, tweak); break;
+            // Only 256-, 512- and 1024-bit blocks are supported. Any other size throws.
+            default: throw new ArgumentException(StringTable.Get(2071090534));
+        }
+    }
+
+    private abstract class LaneOperations
+    {
+        protected readonly ulong[] tweak;
+        protected readonly ulong[] key;
+        internal abstract void Forward(ulong[] input, ulong[] output);
+        internal abstract void Inverse(ulong[] input, ulong[] output);
+        protected LaneOperations(ulong[] key, ulong[] tweak) { this.key = key; this.tweak = tweak; }
+    }
+}

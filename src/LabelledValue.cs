@@ -1,0 +1,8 @@
+internal sealed class LabelledValue : LabelBase
+{
+    public override string ToString()
+    {
+        // A fixed prefix is followed by the label.
+        return StringTable.Get(2071146173) + GetLabel();
+    }
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// Wraps a bounded read stream as a byte block.
+/// </summary>
+internal sealed class MessageWrapper : ByteBlock, IPosition
+{
+	private readonly BoundedReadStream stream;
+
+	internal MessageWrapper(BoundedReadStream stream)
+	{
+		this.stream = stream;
+	}
+}

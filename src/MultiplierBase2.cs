@@ -1,0 +1,455 @@
+using System;
+using System.Buffers;
+
+internal abstract partial class MultiplierBase2 : ModularRing
+{
+    /// <summary>
+    /// All sizes are fixed at construction and never change for an instance.
+    /// </summary>
+    protected readonly int bitCount;
+    protected readonly int wordCount;
+    protected readonly int doubleWordCount;
+    protected readonly IMultiplyKernel kernel;
+
+    /// <summary>
+    /// Operands are addressed as array plus offset, so several values can live in one array; the
+    /// offsets must leave room for each operand's words.
+    /// </summary>
+    public abstract void MultiplyWords(ulong[] x, int xOffset, ulong[] y, int yOffset, ulong[] z, int zOffset);
+
+    /// <summary>
+    /// bitCount and kernel are taken as given, with no range or null check.
+    /// </summary>
+    protected MultiplierBase2(int bitCount, IMultiplyKernel kernel)
+    {
+        this.bitCount = bitCount;
+        wordCount = ModularMath.axii(bitCount);
+        // Example: a wordCount of 4 gives a doubleWordCount of 8.
+        doubleWordCount = wordCount * 2;
+        this.kernel = kernel;
+    }
+
+    /// <summary>
+    /// A pool of its own, shared by all subclasses and threads. Rented arrays may be longer than
+    /// asked for and keep old contents, so use only the requested length and clear where needed.
+    /// </summary>
+    internal static readonly ArrayPool<ulong> WordPool = ArrayPool<ulong>.Create();
+
+    internal static partial class QuadKernels
+    {
+        internal sealed partial class QuadKernelOne : IMultiplyKernel
+        {
+            /// <summary>
+            /// The Quad kernels each hold four readonly ints, set once in the constructor.
+            /// </summary>
+            private readonly int first;
+            private readonly int second;
+            private readonly int third;
+            private readonly int fourth;
+
+            /// <summary>
+            /// All four arguments are ints and are stored unchecked, so swapping two still
+            /// compiles; keep the argument order the same as the field order.
+            /// </summary>
+            internal QuadKernelOne(int first, int second, int third, int fourth)
+            {
+                this.first = first;
+                this.second = second;
+                this.third = third;
+                this.fourth = fourth;
+            }
+        }
+
+        internal sealed partial class QuadKernelTwo : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+            private readonly int third;
+            private readonly int fourth;
+
+            internal QuadKernelTwo(int first, int second, int third, int fourth)
+            {
+                this.first = first;
+                this.second = second;
+                this.third = third;
+                this.fourth = fourth;
+            }
+        }
+
+        internal sealed partial class QuadKernelThree : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+            private readonly int third;
+            private readonly int fourth;
+
+            internal QuadKernelThree(int first, int second, int third, int fourth)
+            {
+                this.first = first;
+                this.second = second;
+                this.third = third;
+                this.fourth = fourth;
+            }
+        }
+
+        internal sealed partial class QuadKernelFour : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+            private readonly int third;
+            private readonly int fourth;
+
+            internal QuadKernelFour(int first, int second, int third, int fourth)
+            {
+                this.first = first;
+                this.second = second;
+                this.third = third;
+                this.fourth = fourth;
+            }
+        }
+
+        internal sealed partial class QuadKernelFive : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+            private readonly int third;
+            private readonly int fourth;
+
+            internal QuadKernelFive(int first, int second, int third, int fourth)
+            {
+                this.first = first;
+                this.second = second;
+                this.third = third;
+                this.fourth = fourth;
+            }
+        }
+
+        internal sealed partial class QuadKernelSix : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+            private readonly int third;
+            private readonly int fourth;
+
+            internal QuadKernelSix(int first, int second, int third, int fourth)
+            {
+                this.first = first;
+                this.second = second;
+                this.third = third;
+                this.fourth = fourth;
+            }
+        }
+
+        internal sealed partial class QuadKernelSeven : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+            private readonly int third;
+            private readonly int fourth;
+
+            internal QuadKernelSeven(int first, int second, int third, int fourth)
+            {
+                this.first = first;
+                this.second = second;
+                this.third = third;
+                this.fourth = fourth;
+            }
+        }
+
+        internal sealed partial class QuadKernelEight : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+            private readonly int third;
+            private readonly int fourth;
+
+            internal QuadKernelEight(int first, int second, int third, int fourth)
+            {
+                this.first = first;
+                this.second = second;
+                this.third = third;
+                this.fourth = fourth;
+            }
+        }
+
+        internal sealed partial class QuadKernelNine : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+            private readonly int third;
+            private readonly int fourth;
+
+            internal QuadKernelNine(int first, int second, int third, int fourth)
+            {
+                this.first = first;
+                this.second = second;
+                this.third = third;
+                this.fourth = fourth;
+            }
+        }
+
+        internal sealed partial class QuadKernelTen : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+            private readonly int third;
+            private readonly int fourth;
+
+            internal QuadKernelTen(int first, int second, int third, int fourth)
+            {
+                this.first = first;
+                this.second = second;
+                this.third = third;
+                this.fourth = fourth;
+            }
+        }
+
+        internal sealed partial class QuadKernelEleven : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+            private readonly int third;
+            private readonly int fourth;
+
+            internal QuadKernelEleven(int first, int second, int third, int fourth)
+            {
+                this.first = first;
+                this.second = second;
+                this.third = third;
+                this.fourth = fourth;
+            }
+        }
+    }
+
+    internal static partial class PairKernels
+    {
+        internal sealed partial class PairKernelOne : IMultiplyKernel
+        {
+            /// <summary>
+            /// The Pair kernels each hold two readonly ints, set once in the constructor.
+            /// </summary>
+            private readonly int first;
+            private readonly int second;
+
+            /// <summary>
+            /// Both arguments are ints and are stored unchecked, so a swapped pair still compiles;
+            /// keep the argument order the same as the field order.
+            /// </summary>
+            internal PairKernelOne(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelTwo : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelTwo(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelThree : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelThree(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelFour : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelFour(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelFive : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelFive(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelSix : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelSix(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelSeven : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelSeven(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelEight : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelEight(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelNine : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelNine(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelTen : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelTen(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelEleven : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelEleven(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelTwelve : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelTwelve(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelThirteen : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelThirteen(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelFourteen : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelFourteen(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+
+        internal sealed partial class PairKernelFifteen : IMultiplyKernel
+        {
+            private readonly int first;
+            private readonly int second;
+
+            internal PairKernelFifteen(int first, int second)
+            {
+                this.first = first;
+                this.second = second;
+            }
+        }
+    }
+
+    internal static partial class SingleKernels
+    {
+        internal sealed partial class SingleKernelOne : IMultiplyKernel
+        {
+            /// <summary>
+            /// The Single kernels hold one readonly int, set once in the constructor with no check.
+            /// </summary>
+            private readonly int value;
+
+            internal SingleKernelOne(int value)
+            {
+                this.value = value;
+            }
+        }
+
+        internal sealed partial class SingleKernelTwo : IMultiplyKernel
+        {
+            private readonly int value;
+
+            internal SingleKernelTwo(int value)
+            {
+                this.value = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Every Quad, Pair and Single kernel implements both overloads below, so a caller can pick
+    /// either form.
+    /// </summary>
+    internal interface IMultiplyKernel
+    {
+        /// <summary>
+        /// The array form addresses x and z by offset inside possibly larger arrays.
+        /// </summary>
+        void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset);
+        /// <summary>
+        /// The span form takes slices already cut to the operand, with no offsets.
+        /// </summary>
+        void Multiply(Span<ulong> x, Span<ulong> z);
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Text;
+
+internal sealed partial class NameResolver : AdapterBase
+{
+    private readonly FilterFactory[] entries;
+
+    public NameResolver(FilterFactory entry)
+    {
+        // A single null entry throws.
+        entries = new FilterFactory[] { entry ?? throw new ArgumentNullException(StringTable.Get(2071158653)) };
+    }
+
+    public NameResolver(FilterFactory[] entries)
+    {
+        // The array constructor rejects a null array and also any null element.
+        if (ArrayHelper.IsNullOrContainsNull(entries))
+        {
+            throw new ArgumentNullException(StringTable.Get(2071158632), StringTable.Get(2071170223));
+        }
+        this.entries = CopyEntries(entries);
+    }
+
+    public override string ToString()
+    {
+        StringBuilder builder = new StringBuilder(StringTable.Get(2071158546));
+        builder.AppendLine();
+        // Prints one line per entry after the header, in array order.
+        foreach (FilterFactory entry in entries)
+        {
+            builder.Append(StringTable.Get(2071152813)).Append(entry).AppendLine();
+        }
+        return builder.ToString();
+    }
+}

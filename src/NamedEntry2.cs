@@ -1,0 +1,15 @@
+#pragma warning disable
+
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+public abstract class NamedEntry2
+    : CharacteristicInfo
+{
+    /// <summary>
+    /// Hidden from XML serialisation and shown read-only in property grids while keeping the base
+    /// behaviour.
+    /// </summary>
+    [XmlIgnore, ReadOnly(isReadOnly: true)]
+    public override string Name { get => base.Name; set => base.Name = value; }
+}

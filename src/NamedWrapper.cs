@@ -1,0 +1,26 @@
+#nullable enable
+
+internal sealed class NamedWrapper : ILogSink
+{
+	public NamedWrapper(ILogSink sink)
+	{
+		inner = sink;
+	}
+
+	public readonly ILogSink inner;
+
+	/// <summary>
+	/// Name is not stored here; reads and writes go straight to the inner sink.
+	/// </summary>
+	public string Name
+	{
+		get
+		{
+			return inner.Name;
+		}
+		set
+		{
+			inner.Name = value;
+		}
+	}
+}

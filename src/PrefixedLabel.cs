@@ -1,0 +1,15 @@
+using System.Xml.Serialization;
+
+using log4net;
+using log4net.Appender;
+using log4net.Config;
+using log4net.Layout;
+using log4net.Repository.Hierarchy;
+
+internal sealed class PrefixedLabel : LabelBase
+{
+    /// <summary>
+    /// Text is a fixed prefix followed by the label value.
+    /// </summary>
+    public override string ToString() => StringTable.vqk(2071146013) + this.__n9e363b583113bbe23af38106();
+}

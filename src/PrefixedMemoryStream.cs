@@ -1,0 +1,12 @@
+internal sealed partial class PrefixedMemoryStream : MemoryStream
+{
+    internal PrefixedMemoryStream(short code, int size)
+        : base(AllocateBuffer(size))
+    {
+        // The prefix is written twice, the second time into this stream.
+        CodecTables.WritePrefix(code);
+        CodecTables.WritePrefix(code, this);
+        // Skips three more bytes past the current position, leaving them for later writing.
+        Seek(3, SeekOrigin.Current);
+    }
+}

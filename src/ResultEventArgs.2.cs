@@ -1,0 +1,14 @@
+using System;
+
+public sealed partial class ResultEventArgs : EventArgs
+{
+    /// <summary>
+    /// Stores the outcome through the generated setter.
+    /// </summary>
+    public ResultEventArgs(bool result)
+    {
+        amku(result);
+    }
+
+    private bool outcome;
+}

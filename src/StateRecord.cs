@@ -1,0 +1,23 @@
+using System;
+
+internal sealed class StateRecord : CodecBase
+{
+	private byte kind;
+
+	private Frame current;
+
+	private string name;
+
+	private Frame previous;
+
+	/// <summary>
+	/// Inputs and outputs start empty, never null.
+	/// </summary>
+	private Frame[] inputs = Array.Empty<Frame>();
+
+	private Frame[] outputs = Array.Empty<Frame>();
+
+	public StateRecord()
+	{
+	}
+}

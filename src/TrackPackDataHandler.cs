@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using App.Charting;
+
+public sealed class ImageHeader : NamedEntry2, IImageHeader {
+	private ushort _version;
+	private ushort _flags;
+	private uint _offset;
+	private uint _length;
+	private ushort _count;
+	private ByteOrder2 _byteOrder;
+	private MetadataBlock _metadata;
+	private SectionInfo _primarySection;
+	private SectionInfo _secondarySection;
+	private uint _reserved;
+	private HashSet<byte> _usedBytes = new HashSet<byte>();
+	/// <summary>
+	/// Entries stay ordered by their ushort key, and adding an existing key throws rather than
+	/// replacing the entry.
+	/// </summary>
+	private SortedDictionary<ushort, SectionEntry> _entries = new SortedDictionary<ushort, SectionEntry>();
+
+	internal ImageHeader() {
+	}
+
+	internal ImageHeader(int index) : base(index) {
+	}
+
+	/// <summary>
+	/// Clip version number
+	/// </summary>
+	[XmlAttribute]
+	[Category("Data")]
+	[TypeConverter(typeof(HexValueConverter))]
+	public ushort Version {
+		get { return _version; }
+		set { _version = value; }
+	}
+
+	/// <summary>
+	/// Bytes endianness of clip data
+	/// </summary>
+	[XmlAttribute]
+	[Category("Data")]
+	[TypeConverter(typeof(ByteOrderConverter))]
+	public ByteOrder2 ByteOrder {
+		get { return _byteOrder; }
+		set { _byteOrder = value; }
+	}
+
+	public override string ToString() {
+		// The "Internal" prefix is produced only when SourceIndex is -1, and the negative-offset
+		// text only when NegativeOffset is above zero; otherwise both arguments are empty strings.
+		return string.Format("{2}Clip Version: {0}, Bytes order: {3}, Output time: {1}", ((CharacteristicInfo)this).SourceIndex != -1 ? string.Empty : "Internal  ", Name, ThreadedWorker.FormatTime(TimeBase, OutputTime), NegativeOffset > 0 ? string.Format("  Negative offset: {0}", NegativeOffset) : string.Empty);
+	}
+}
+
+internal sealed class SourceHolder {
+	private readonly PolicyHandler _policyHandler;
+
+	public SourceHolder(PolicyHandler policyHandler) {
+		_policyHandler = policyHandler;
+	}
+}
+
+internal sealed class PayloadBuffer {
+	public byte[] Payload;
+	public int PayloadLength;
+	public int? LastIndex;
+	public bool IsDirty;
+	public bool IsClosed;
+	/// <summary>
+	/// Readonly, so every lock taken through SyncRoot uses the same instance for the buffer's whole
+	/// lifetime.
+	/// </summary>
+	public readonly object SyncRoot = new object();
+
+	public PayloadBuffer() {
+	}
+}
