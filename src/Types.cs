@@ -214,11 +214,45 @@ internal sealed class CacheRef
     public WeakPair target;
 }
 
+/// <summary>
+/// Hidden strings; their table is not shipped and is not decoded here: each accessor returns a
+/// neutral token made of the table and the id, so that keys built from them stay distinct.
+/// </summary>
 internal static class TextTables
 {
     private static readonly Dictionary<int, byte[]> encodeTable;
     private static readonly Dictionary<int, byte[]> decodeTable;
     private static readonly UnicodeEncoding encoding;
+
+    public static string Get(long id)
+    {
+        return "T" + id;
+    }
+
+    public static string wfg(long id)
+    {
+        return Get(id);
+    }
+
+    public static string Decode(long id)
+    {
+        return Get(id);
+    }
+
+    public static string GetString(long id)
+    {
+        return Get(id);
+    }
+
+    public static string GetText(long id)
+    {
+        return Get(id);
+    }
+
+    public static string Lookup(long id)
+    {
+        return Get(id);
+    }
 }
 
 /// <summary>
@@ -425,11 +459,30 @@ internal static class Callbacks
     public static Action<Connection, SignalGroup, Dictionary<string, double>, Dictionary<string, long>, Dictionary<string, string>> onComplete;
 }
 
+/// <summary>
+/// Hidden strings; their table is not shipped and is not decoded here: each accessor returns a
+/// neutral token made of the table and the id, so that keys built from them stay distinct.
+/// </summary>
 internal static class TextTables2
 {
     private static readonly Dictionary<int, byte[]> encodeTable;
     private static readonly Dictionary<int, byte[]> decodeTable;
     private static readonly UnicodeEncoding encoding;
+
+    public static string Get(long id)
+    {
+        return "T2_" + id;
+    }
+
+    public static string azbv(long id)
+    {
+        return Get(id);
+    }
+
+    public static string Decode(long id)
+    {
+        return Get(id);
+    }
 }
 
 internal sealed partial class BlockCipher3 : IBlockProcessor2
@@ -468,11 +521,20 @@ internal sealed class BufferState
     public uint flags;
 }
 
+/// <summary>
+/// Hidden strings; their table is not shipped and is not decoded here: each accessor returns a
+/// neutral token made of the table and the id, so that keys built from them stay distinct.
+/// </summary>
 internal static class TextTables3
 {
     private static readonly Dictionary<int, byte[]> encodeTable;
     private static readonly Dictionary<int, byte[]> decodeTable;
     private static readonly UnicodeEncoding encoding;
+
+    public static string aztg(long id)
+    {
+        return "T3_" + id;
+    }
 }
 
 internal static class Providers3
