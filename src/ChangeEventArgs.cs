@@ -10,4 +10,17 @@ public sealed partial class ChangeEventArgs : EventArgs
     {
         SetHandle(handle);
     }
+
+    public SignalHandle Handle
+    {
+        get
+        {
+            return handle;
+        }
+    }
+
+    private void SetHandle(SignalHandle handle)
+    {
+        this.handle = handle;
+    }
 }

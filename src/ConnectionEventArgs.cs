@@ -10,4 +10,30 @@ public sealed partial class ConnectionEventArgs : System.EventArgs {
         this.Assign(first);
         this.Assign(second);
     }
+
+    public CommandCode Command
+    {
+        get
+        {
+            return command;
+        }
+    }
+
+    public ResultCode Result
+    {
+        get
+        {
+            return result;
+        }
+    }
+
+    private void Assign(ResultCode result)
+    {
+        this.result = result;
+    }
+
+    private void Assign(CommandCode command)
+    {
+        this.command = command;
+    }
 }

@@ -65,6 +65,15 @@ public static class EcuErrors
     };
 
     /// <summary>
+    /// The display text of an error; a code with no entry shows its name.
+    /// </summary>
+    public static string GetMessage(EcuError error)
+    {
+        string message;
+        return MessagesByCode.TryGetValue(error, out message) ? message : error.ToString();
+    }
+
+    /// <summary>
     /// Every value is explicit, so the numbers stay the same if members are reordered or added.
     /// </summary>
     public enum EcuError
@@ -73,6 +82,8 @@ public static class EcuErrors
         /// Zero means success, and every other value is some kind of failure.
         /// </summary>
         Success = 0,
+        None = Success,
+        Ok = Success,
         Fail = 1,
         UnsupportedOperation = 2,
         UnexpectedError = 3,

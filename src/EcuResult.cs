@@ -11,4 +11,24 @@ public sealed partial class EcuResult
         Set(error);
         Set(message);
     }
+
+    public EcuErrors.EcuError GetError()
+    {
+        return error;
+    }
+
+    public string GetMessage()
+    {
+        return message;
+    }
+
+    private void Set(EcuErrors.EcuError error)
+    {
+        this.error = error;
+    }
+
+    private void Set(string message)
+    {
+        this.message = message;
+    }
 }

@@ -245,98 +245,6 @@ internal sealed partial class RequestHandler2
         this.value = value;
     }
 }
-public sealed partial class DeviceConnection : ConnectionBase
-{
-    private bool connected;
-    private volatile bool busy;
-    private bool initialized;
-    private uint sessionId;
-    private readonly object syncRoot = new object();
-    private System.Collections.Generic.Dictionary<CommandCode, PackedRecordBase> records = new System.Collections.Generic.Dictionary<CommandCode, PackedRecordBase>();
-    private int retryCount;
-    private int timeoutCount;
-    private static log4net.ILog log = log4net.LogManager.GetLogger(typeof(DeviceConnection));
-    private EventRelay relay;
-    private XcpSettings2 settings2;
-    private XcpSettings settings;
-    private CommandQueue commandQueue;
-    public System.Collections.Generic.SortedDictionary<ushort, ServicePair> Channels;
-    private System.EventHandler<NotificationEventArgs> notificationHandler;
-    private System.EventHandler<ContextEventArgs> contextHandler;
-    private System.EventHandler<ChangeEventArgs> changeHandler;
-    private System.EventHandler<ConnectionEventArgs> connectionHandler;
-    public DeviceConnection(ConnectionHost host, App.Charting.BusType busType, string address, int port, XcpSettings2 settings2, XcpSettings settings, System.EventHandler<NotificationEventArgs> notification, System.EventHandler handler = null, System.EventHandler<ContextEventArgs> context = null, System.EventHandler<ChangeEventArgs> change = null, System.EventHandler<ConnectionEventArgs> connection = null, string name = null) : base(host, busType, address, port, settings2, name)
-    {
-        // The notification handler is set up only when one is given, and always before the general
-        // setup.
-        if (notification != null)
-        {
-            this.Setup(notification);
-        }
-        this.Setup(settings2, settings, handler, context, change, connection);
-        // Registration comes last, so the connection is only registered once it is fully set up.
-        CodeTable2.Register(this);
-    }
-    public DeviceConnection(ConnectionHost host, App.Charting.BusType busType, TargetAddress2 target, ParameterSnapshot snapshot, XcpSettings2 settings2, XcpSettings settings, System.EventHandler handler = null, System.EventHandler<ContextEventArgs> context = null, System.EventHandler<ChangeEventArgs> change = null, System.EventHandler<ConnectionEventArgs> connection = null) : base(host, snapshot, settings2, target.ToString(), busType)
-    {
-        this.Setup(settings2, settings, handler, context, change, connection);
-        CodeTable2.Register(this, target, snapshot);
-    }
-    public App.Charting.ByteOrder2 ByteOrder
-    {
-        get
-        {
-            // Without a connection there is no connect response to read, so NotSet is returned
-            // before any access to it.
-            if (!connected)
-            {
-                return App.Charting.ByteOrder2.NotSet;
-            }
-            // Bit 0 of the connect response's CommMode selects the byte order: set means
-            // MSB_FIRST, clear means MSB_LAST.
-            if (((byte)GetConnectResponse().CommMode & 1) > 0)
-            {
-                return App.Charting.ByteOrder2.MSB_FIRST;
-            }
-            return App.Charting.ByteOrder2.MSB_LAST;
-        }
-    }
-    public string Version
-    {
-        get
-        {
-            ConnectResponse response = GetConnectResponse();
-            if (connected)
-            {
-                // The high byte of VersionInfo is the major number and the low byte the minor. For
-                // example, 260 (0x0104) gives 1 and 4.
-                return string.Format(StringTable.Get(2071397589), response.VersionInfo >> 8, response.VersionInfo & 255);
-            }
-            return string.Empty;
-        }
-    }
-    public override void Dispose()
-    {
-        // Handlers are dropped before base disposal, so nothing raised during teardown reaches a
-        // subscriber.
-        notificationHandler = null;
-        contextHandler = null;
-        changeHandler = null;
-        connectionHandler = null;
-        base.Dispose();
-        // Other code that touches the pending queue must lock the same object for this clear to be
-        // exclusive.
-        lock (GetPendingQueue())
-        {
-            GetPendingQueue().Clear();
-        }
-    }
-    private sealed class DeferredAction
-    {
-        public int Priority;
-        public System.Action Callback;
-    }
-}
 internal sealed class ProtocolSession3 : Key2
 {
     private readonly bool isClient;
@@ -754,24 +662,6 @@ internal sealed class SinkStream : StreamBase
         byte[] single = new byte[1];
         single[0] = value;
         segment.Append(single, 0, 1);
-    }
-}
-internal abstract class MessageHandlerBase : PendingEntry
-{
-    protected DeviceConnection Owner;
-    internal MessageHandlerBase(DeviceConnection owner)
-    {
-        Owner = owner;
-    }
-    protected abstract bool TryHandle(App.Charting.BusType busType, string name, byte[] data, out DecodedPayload payload);
-    [System.Serializable]
-    private sealed class Callbacks
-    {
-        public static readonly MessageHandlerBase.Callbacks Instance = new MessageHandlerBase.Callbacks();
-        public static System.Func<byte, byte> ForwardMap;
-        public static System.Func<byte, byte> InverseMap;
-        public static System.Func<byte, byte> SubstitutionA;
-        public static System.Func<byte, byte> SubstitutionB;
     }
 }
 internal sealed class LookupCipher : TableCipherBase

@@ -27,7 +27,7 @@ public abstract partial class LibraryHandle : IDisposable
         // Zero means nothing is loaded, and it is the value the failure check below tests.
         moduleHandle = IntPtr.Zero;
         this.amxf(libraryPath);
-        moduleHandle = LoadLibrary(libraryPath);
+        moduleHandle = TryLoadLibrary(libraryPath);
         // LoadLibrary returns a null handle on failure, and the exception message includes the
         // requested path.
         if (moduleHandle == IntPtr.Zero)
@@ -52,5 +52,52 @@ public abstract partial class LibraryHandle : IDisposable
         // this instance.
         this.amxf(true);
         GC.SuppressFinalize(this);
+    }
+
+    /// <summary>
+    /// Where kernel32 itself is missing (not Windows) the library counts as not loaded.
+    /// </summary>
+    private static IntPtr TryLoadLibrary(string path)
+    {
+        try
+        {
+            return LoadLibrary(path);
+        }
+        catch (DllNotFoundException)
+        {
+            return IntPtr.Zero;
+        }
+        catch (EntryPointNotFoundException)
+        {
+            return IntPtr.Zero;
+        }
+    }
+
+    private void amxf(string path)
+    {
+        modulePath = path;
+    }
+
+    /// <summary>
+    /// Releases the library once.
+    /// </summary>
+    protected virtual void amxf(bool disposing)
+    {
+        if (moduleHandle != IntPtr.Zero)
+        {
+            try
+            {
+                FreeLibrary(moduleHandle);
+            }
+            catch (DllNotFoundException)
+            {
+            }
+            moduleHandle = IntPtr.Zero;
+        }
+    }
+
+    ~LibraryHandle()
+    {
+        amxf(false);
     }
 }

@@ -30,4 +30,22 @@ public sealed partial class NativeBindings : NativeLibraryBase
     private delegate NativeBindings.FinalStatus FinalDelegate(byte[] input, uint offset, uint length, byte[] key, byte[] output, uint outputSize, out uint written);
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     private delegate bool VerifyDelegate(byte[] data, ushort dataLength, byte[] signature, ushort signatureLength, ref ushort result);
+
+    public NativeBindings(App.Charting.BindingType type, string libraryPath) : base(libraryPath)
+    {
+        this.type = type;
+    }
+
+    /// <summary>
+    /// Result codes of the library's exports; zero is success.
+    /// </summary>
+    private enum Status
+    {
+        Ok = 0,
+    }
+
+    private enum FinalStatus
+    {
+        Ok = 0,
+    }
 }

@@ -8,4 +8,17 @@ public sealed partial class NotificationEventArgs : EventArgs
 	{
 		SetSource(source);
 	}
+
+	public NotificationSource Source
+	{
+		get
+		{
+			return source;
+		}
+	}
+
+	private void SetSource(NotificationSource source)
+	{
+		this.source = source;
+	}
 }

@@ -106,6 +106,9 @@ internal enum XcpErrorCode : byte
     Generic = 254,
     [Description("Timeout")]
     Timeout = 255,
+    NoError = Ok,
+    None = Ok,
+    CmdSynch = Ok,
 }
 
 /// <summary>
@@ -146,6 +149,13 @@ internal enum XcpCommand : byte
     StartStopAll = 8,
     DiagService = 32,
     ActionService = 33,
+    SetMta = SetMTA,
+    SetDaqPtr = SetDAQPtr,
+    GetDaqSize = GetDAQSize,
+    SetSessionStatus = SetSStatus,
+    Opcode = WriteDAQ,
+    Resource = StartStop,
+    GetVersion = GetCCPVersion,
 }
 
 /// <summary>
@@ -156,6 +166,8 @@ internal enum ResponseOrEvent : byte
 {
     RES = 255,
     Event = 254,
+    Response = RES,
+    PositiveResponse = RES,
 }
 
 /// <summary>
@@ -243,6 +255,8 @@ public enum CommandCode : byte
     ProgramMax = 201,
     ProgramVerify = 200,
     TimeCorrelationProperties = 198,
+    SetMta = SetMTA,
+    GetDaqListMode = GetDAQListMode,
 }
 
 /// <summary>

@@ -11,4 +11,17 @@ public sealed partial class ResultEventArgs : EventArgs
     }
 
     private bool outcome;
+
+    public bool Result
+    {
+        get
+        {
+            return outcome;
+        }
+    }
+
+    private void amku(bool result)
+    {
+        outcome = result;
+    }
 }

@@ -128,7 +128,12 @@ public enum CommandCode2 : byte
 	/// <summary>
 	/// Service request packet
 	/// </summary>
-	SERV = 0xFC
+	SERV = 0xFC,
+	PositiveResponse = RES,
+	Response = RES,
+	Error = ERR,
+	Event = EV,
+	PackedHeader = SERV
 }
 
 /// <summary>

@@ -29,18 +29,6 @@ internal sealed class ProgressRunner : RunnerBase<Result2<Guid>>
         }
     }
 }
-public struct ServicePair
-{
-    public ServicePair(PacketRecord first, ConfigurationRecord second)
-    {
-        this.First = first;
-        this.Second = second;
-    }
-
-    public PacketRecord First;
-
-    public ConfigurationRecord Second;
-}
 internal sealed partial class BlockState : IByteStream
 {
     public BlockState(BlockState.BlockMode mode)

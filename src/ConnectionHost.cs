@@ -1,0 +1,6 @@
+/// <summary>
+/// The owner that a connection reports to. The connections only keep it.
+/// </summary>
+public class ConnectionHost
+{
+}
