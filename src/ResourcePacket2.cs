@@ -7,7 +7,7 @@ using bravelia.Comm.XCP;
 [StructLayout(LayoutKind.Sequential, Pack=1)]
 public sealed class ResourcePacket2 : PackedRecordBase
 {
-	public SessionState State;
+	public bravelia.Comm.XCP.SessionState State;
 
 	public ResourceType Resource;
 
@@ -15,7 +15,7 @@ public sealed class ResourcePacket2 : PackedRecordBase
 
 	public ushort Sequence;
 
-	public ResourcePacket2(SessionState state, ResourceType resource, ushort sequence)
+	public ResourcePacket2(bravelia.Comm.XCP.SessionState state, ResourceType resource, ushort sequence)
 		: base(CommandCode2.PositiveResponse)
 	{
 		this.State = state;

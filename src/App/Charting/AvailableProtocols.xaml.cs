@@ -12,6 +12,9 @@ namespace App.Charting
    using System.Windows.Media.Animation;
    using System.Windows.Media.Effects;
    using System.Windows.Markup;
+   using EcuError = EcuErrors.EcuError;
+   using EcuCommand = EcuRequest.EcuCommand;
+   using EcuCallback = EcuRequest.EcuCallback;
 
    public sealed partial class MainWindow2 : Window, INotifyPropertyChanged, IComponentConnector
    {
