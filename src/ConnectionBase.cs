@@ -298,5 +298,10 @@ public abstract class ConnectionBase : IDisposable
     public virtual void Dispose()
     {
         Close();
+        DeviceConnection connection = this as DeviceConnection;
+        if (connection != null)
+        {
+            CodeTable2.Unregister(connection);
+        }
     }
 }

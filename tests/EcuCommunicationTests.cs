@@ -128,4 +128,52 @@ public class EcuCommunicationTests
             Assert.Equal(Image().Take(4), data);
         }
     }
+
+    [Fact]
+    public void ProgramRebootAndCrankCamOffsetRequestsReachTheEcu()
+    {
+        using var ecu = new EcuStandIn.EcuStandIn(Base, Image());
+        ecu.Start(0);
+        using DeviceConnection master = Master(BusType.UDP, ecu.Port);
+
+        Assert.Equal(EcuErrors.EcuError.Success, Run(master, EcuRequest.EcuCommand.ConnectToEcu));
+        Assert.Equal(EcuErrors.EcuError.Success, Run(master, EcuRequest.EcuCommand.StartCrankCamOffsetOperation));
+        Assert.Equal(1, ecu.UserCommandCount);
+
+        byte[] firmware = Enumerable.Range(0, 40).Select(i => (byte)(255 - i)).ToArray();
+        Assert.Equal(EcuErrors.EcuError.Success, Run(master, EcuRequest.EcuCommand.ProgramEcu, Base + 0x20, firmware));
+        Assert.Equal(1, ecu.ResetCount);
+        Assert.False(master.IsConnected);
+        Assert.Equal(firmware, ecu.Memory.Skip(0x20).Take(40));
+
+        Assert.Equal(EcuErrors.EcuError.NotConnectedToEcu, Run(master, EcuRequest.EcuCommand.RebootEcu));
+        Assert.Equal(EcuErrors.EcuError.Success, Run(master, EcuRequest.EcuCommand.ReconnectToEcu));
+        Assert.Equal(EcuErrors.EcuError.Success, Run(master, EcuRequest.EcuCommand.RebootEcu));
+        Assert.Equal(2, ecu.ResetCount);
+    }
+
+    [Fact]
+    public void AccumulatorSplitsTheStreamIntoFramesWhateverTheChunks()
+    {
+        byte[] stream = ByteAccumulator.Frame(7, new byte[] { 0xFF, 1, 2 }).Concat(ByteAccumulator.Frame(8, new byte[] { 0xFE, 0x24 })).ToArray();
+        var accumulator = new ByteAccumulator(4);
+
+        accumulator.Append(stream, 0, 5);
+        Assert.False(accumulator.TryTake(out _, out _));
+        accumulator.Append(stream, 5, stream.Length - 5);
+        Assert.True(accumulator.TryTake(out ushort first, out byte[] packet));
+        Assert.Equal((ushort)7, first);
+        Assert.Equal(new byte[] { 0xFF, 1, 2 }, packet);
+        Assert.True(accumulator.TryTake(out ushort second, out packet));
+        Assert.Equal((ushort)8, second);
+        Assert.Equal(new byte[] { 0xFE, 0x24 }, packet);
+        Assert.False(accumulator.TryTake(out _, out _));
+    }
+
+    [Fact]
+    public void AbsentSeedAndKeyLibraryIsReportedAsNotLoaded()
+    {
+        var error = Assert.Throws<System.ArgumentException>(() => new NativeBindings(BindingType.None, "/nonexistent/seedkey.dll"));
+        Assert.Contains("/nonexistent/seedkey.dll", error.Message);
+    }
 }
