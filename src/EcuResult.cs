@@ -22,6 +22,14 @@ public sealed partial class EcuResult
         return message;
     }
 
+    /// <summary>
+    /// The file a file operation worked on, which it reports as its message.
+    /// </summary>
+    public string GetPath()
+    {
+        return message;
+    }
+
     private void Set(EcuErrors.EcuError error)
     {
         this.error = error;

@@ -28,4 +28,24 @@ public sealed partial class LabeledValue2
 		Value = value;
 		Assign(points);
 	}
+
+	public string GetLabel()
+	{
+		return label;
+	}
+
+	public double[][] GetPoints()
+	{
+		return points;
+	}
+
+	private void Assign(string label)
+	{
+		this.label = label;
+	}
+
+	private void Assign(double[][] points)
+	{
+		this.points = points;
+	}
 }
