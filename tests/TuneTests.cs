@@ -1,0 +1,218 @@
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Program.Tests;
+
+/// <summary>
+/// The tune (Tune): its file, its characteristics with undo and copy, and the control unit
+/// reached through its request queue and the ECU stand-in.
+/// </summary>
+public class TuneTests : System.IDisposable
+{
+    private const uint Base = 0x80000000;
+
+    private readonly string folder = Directory.CreateTempSubdirectory("tune-tests").FullName;
+
+    public void Dispose()
+    {
+        Directory.Delete(folder, true);
+    }
+
+    /// <summary>
+    /// A tune with a value (FLOAT32 at +0x10), a 2 x 3 map (UWORD, factor 0.1, at +0x20) and its
+    /// two axes (UBYTE at +0x40 and +0x48).
+    /// </summary>
+    private string WriteTune(string name, int port = 0, double ignition = 10.0)
+    {
+        JsonObject document = new JsonObject
+        {
+            ["Format"] = "Default",
+            ["Properties"] = new JsonObject
+            {
+                ["Name"] = name,
+                ["Version"] = "1.2.0",
+                ["EcuAddress"] = "127.0.0.1",
+                ["EcuPort"] = port.ToString(),
+                ["EcuBus"] = "UDP"
+            },
+            ["Axes"] = new JsonArray
+            {
+                new JsonObject { ["Name"] = "RpmAxis", ["Address"] = Base + 0x40, ["DataType"] = "UBYTE", ["Factor"] = 100.0, ["Values"] = new JsonArray { 10.0, 20.0 } },
+                new JsonObject { ["Name"] = "LoadAxis", ["Address"] = Base + 0x48, ["DataType"] = "UBYTE", ["Values"] = new JsonArray { 30.0, 60.0, 90.0 } }
+            },
+            ["Characteristics"] = new JsonArray
+            {
+                new JsonObject { ["Name"] = "Ignition", ["Address"] = Base + 0x10, ["DataType"] = "FLOAT32_IEEE", ["IsLiveTunable"] = true, ["Value"] = ignition },
+                new JsonObject
+                {
+                    ["Name"] = "Fuel", ["Address"] = Base + 0x20, ["DataType"] = "UWORD", ["Factor"] = 0.1, ["IsLiveTunable"] = true,
+                    ["AxisNames"] = new JsonArray { "RpmAxis", "LoadAxis" },
+                    ["Value"] = new JsonArray { new JsonArray { 1.0, 2.0, 3.0 }, new JsonArray { 4.0, 5.0, 6.0 } }
+                }
+            }
+        };
+        string path = Path.Combine(folder, name + ".tune");
+        File.WriteAllText(path, document.ToJsonString());
+        return path;
+    }
+
+    private static EcuRequest Send(Tune tune, EcuRequest request)
+    {
+        TaskCompletionSource<EcuRequest> done = new TaskCompletionSource<EcuRequest>();
+        request.Callback = r => done.SetResult(r);
+        tune.SendRequest(request);
+        Assert.True(done.Task.Wait(10000));
+        return done.Task.Result;
+    }
+
+    [Fact]
+    public void TableChangeIsUndoneThenSavedAndReopened()
+    {
+        string path = WriteTune("base");
+        Tune tune = new Tune(path, true);
+        Assert.True(tune.IsLoaded());
+        Assert.Equal(new double[,] { { 1, 2, 3 }, { 4, 5, 6 } }, (double[,])tune.GetCharacteristic("Fuel").Value);
+
+        Assert.Equal(EcuErrors.EcuError.Success, tune.SetCharacteristicValue("Fuel", new double[,] { { 1, 2, 3 }, { 4, 9, 6 } }, null, true, true, false));
+        Assert.True(tune.IsModified());
+        Assert.Equal(1, tune.GetUndoCount());
+        Assert.Equal("Fuel", tune.Undo());
+        Assert.Equal(5.0, ((double[,])tune.GetCharacteristic("Fuel").Value)[1, 1]);
+        Assert.False(tune.CanUndo());
+        Assert.False(tune.IsModified());
+
+        tune.SetCharacteristicValue("Fuel", new double[,] { { 1, 2, 3 }, { 4, 7, 6 } }, new[] { new double[] { 10, 25 }, new double[] { 30, 60, 90 } }, true, true, false);
+        Assert.Equal(EcuErrors.EcuError.Success, tune.Save());
+        Assert.False(tune.IsModified());
+
+        Tune reopened = new Tune(path, true);
+        Assert.Equal(7.0, ((double[,])reopened.GetCharacteristic("Fuel").Value)[1, 1]);
+        Assert.Equal(new double[] { 10, 25 }, reopened.GetCharacteristic("Fuel").GetAxes()[0]);
+        Assert.Equal(7.0, ((double[,])reopened.GetOriginalParameter("Fuel").Value)[1, 1]);
+        Assert.Contains("Fuel", reopened.GetMarkedNames());
+    }
+
+    [Fact]
+    public void ValueOfAnotherShapeOrUnknownNameIsRefusedAndBadFileLeavesTuneUnloaded()
+    {
+        Tune tune = new Tune(WriteTune("base"), true);
+        Assert.Equal(EcuErrors.EcuError.MismatchedDataTypes, tune.SetCharacteristicValue("Fuel", new double[] { 1, 2 }, null, true, true, false));
+        Assert.Equal(EcuErrors.EcuError.CharacteristicNotFound, tune.SetCharacteristicValue("Nope", 1.0, null, true, true, false));
+        Assert.Equal(0, tune.GetUndoCount());
+
+        string other = Path.Combine(folder, "other.tune");
+        File.WriteAllText(other, "{\"Characteristics\": []}");
+        Assert.Equal(EcuErrors.EcuError.FileTypeNotRecognized, tune.LoadTuneFile(other, true));
+        Assert.Equal(EcuErrors.EcuError.TuneFileOpenFailed, tune.LoadFile(Path.Combine(folder, "missing.tune"), true).GetError());
+        Assert.False(new Tune(other, true).IsLoaded());
+    }
+
+    [Fact]
+    public void CharacteristicIsCopiedToAnotherTune()
+    {
+        Tune source = new Tune(WriteTune("source", ignition: 14.5), true);
+        Tune target = new Tune(WriteTune("target"), true);
+
+        Assert.True(source.CopyCharacteristicTo("Ignition", target, out bool isEqual, false));
+        Assert.False(isEqual);
+        Assert.Equal(14.5, (double)target.GetCharacteristic("Ignition").Value);
+        Assert.Equal(1, target.GetUndoCount());
+        Assert.True(source.CopyCharacteristicTo("Ignition", target, out isEqual, false));
+        Assert.True(isEqual);
+
+        Tune empty = new Tune(string.Empty, true);
+        Assert.True(source.CopyCharacteristicTo("Fuel", empty, out isEqual, true));
+        Assert.Equal((double[,])source.GetCharacteristic("Fuel").Value, (double[,])empty.GetCharacteristic("Fuel").Value);
+        Assert.Equal(source.GetCharacteristic("Fuel").GetAxes(), empty.GetCharacteristic("Fuel").GetAxes());
+        Assert.False(source.CopyCharacteristicTo("Nope", target, out isEqual, false));
+    }
+
+    [Fact]
+    public void TuneIsReadFromTheEcuAndAValueWrittenLive()
+    {
+        byte[] image = new byte[256];
+        System.BitConverter.GetBytes(12.25f).CopyTo(image, 0x10);
+        for (int i = 0; i < 6; i++)
+        {
+            System.BitConverter.GetBytes((ushort)(100 + i)).CopyTo(image, 0x20 + 2 * i);
+        }
+        image[0x40] = 8;
+        image[0x41] = 40;
+        image[0x48] = 20;
+        image[0x49] = 50;
+        image[0x4A] = 80;
+        using var ecu = new EcuStandIn.EcuStandIn(Base, image);
+        ecu.Start(0);
+        Tune tune = new Tune(WriteTune("live", ecu.Port), false);
+        try
+        {
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new EcuRequest(EcuRequest.EcuCommand.ConnectWithRetries, null)).Result);
+            Assert.True(tune.IsConnected());
+            Assert.Equal(Tune.ConnectionState.Connected, tune.State);
+
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new EcuRequest(EcuRequest.EcuCommand.ReadEcuSegments, null)).Result);
+            Assert.Equal(12.25, (double)tune.GetCharacteristic("Ignition").Value);
+            Assert.Equal(10.5, ((double[,])tune.GetCharacteristic("Fuel").Value)[1, 2], 6);
+            Assert.Equal(new double[] { 800, 4000 }, tune.GetCharacteristic("Fuel").GetAxes()[0]);
+            Assert.False(tune.IsModified());
+
+            tune.SetLiveTuning(true);
+            tune.SetLiveTuningActive(true);
+            Assert.True(tune.IsLiveTuningActive());
+            tune.SetCharacteristicValue("Fuel", new double[,] { { 10, 10.1, 10.2 }, { 10.3, 33.3, 10.5 } }, null, true, true, false);
+            Assert.Equal(EcuErrors.EcuError.Success, tune.SyncTuneAsync().Result);
+            Assert.Equal(333, System.BitConverter.ToUInt16(ecu.Memory, 0x20 + 2 * 4));
+
+            tune.SetCharacteristicValue("Fuel", new double[,] { { 0, 0, 0 }, { 0, 0, 0 } }, null, false, false, false);
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new PendingAction(PendingAction.PendingActionKind.Refresh, null)).Result);
+            Assert.Equal(33.3, ((double[,])tune.GetCharacteristic("Fuel").Value)[1, 1], 6);
+        }
+        finally
+        {
+            tune.Close();
+        }
+    }
+
+    [Fact]
+    public void RequestOnAClosedConnectionFailsAsNotConnected()
+    {
+        using var ecu = new EcuStandIn.EcuStandIn(Base, new byte[256]);
+        ecu.Start(0);
+        Tune tune = new Tune(WriteTune("closed", ecu.Port), false);
+        try
+        {
+            Assert.Equal(EcuErrors.EcuError.NotConnectedToEcu, Send(tune, new EcuRequest(EcuRequest.EcuCommand.ReadEcuSegments, null)).Result);
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new EcuRequest(EcuRequest.EcuCommand.ConnectToEcu, null)).Result);
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new EcuRequest(EcuRequest.EcuCommand.DisconnectEcu, null)).Result);
+            Assert.Equal(Tune.ConnectionState.Disconnected, tune.State);
+            Assert.Equal(EcuErrors.EcuError.NotConnectedToEcu, Send(tune, new EcuRequest(EcuRequest.EcuCommand.WriteCharacteristic, null)).Result);
+            Assert.Equal(EcuErrors.EcuError.NotConnectedToEcu, Send(tune, new PendingAction(PendingAction.PendingActionKind.WriteEntire, null)).Result);
+        }
+        finally
+        {
+            tune.Close();
+        }
+    }
+
+    [Fact]
+    public void TuneWithoutEcuAddressCannotConnect()
+    {
+        string path = WriteTune("noaddress");
+        JsonObject document = JsonNode.Parse(File.ReadAllText(path)).AsObject();
+        document["Properties"].AsObject().Remove("EcuAddress");
+        File.WriteAllText(path, document.ToJsonString());
+        Tune tune = new Tune(path, false);
+        try
+        {
+            Assert.Equal(EcuErrors.EcuError.IncorrectConnectionInfo, Send(tune, new EcuRequest(EcuRequest.EcuCommand.ConnectWithRetries, null)).Result);
+            Assert.False(tune.IsConnected());
+        }
+        finally
+        {
+            tune.Close();
+        }
+    }
+}
