@@ -272,6 +272,7 @@ public sealed partial class Tune
                 // flag2: loaded from a tune file; flag1: changed since.
                 flag2 = true;
                 flag1 = false;
+                flag10 = false;
                 tuneFilePath = path;
                 lastPath = path;
                 if (resetUndo)
@@ -1461,5 +1462,486 @@ public sealed partial class Tune
             flag6 = false;
             SetState(connection.IsConnected ? ConnectionState.Connected : ConnectionState.Disconnected);
         }
+    }
+
+    // ---- Names the windows use ----
+
+    /// <summary>
+    /// The engine kind (Variant).
+    /// </summary>
+    public EcuMode aarx
+    {
+        get
+        {
+            return Variant;
+        }
+    }
+
+    /// <summary>
+    /// Queues a request (SendRequest).
+    /// </summary>
+    public void aasi(EcuRequest request)
+    {
+        SendRequest(request);
+    }
+
+    /// <summary>
+    /// Queues a request for the control unit (SendRequest), as the data-log window names it.
+    /// </summary>
+    public void TransmitAsync(EcuRequest request)
+    {
+        SendRequest(request);
+    }
+
+    /// <summary>
+    /// Records the setup wizard's choice for a group (SetWizardSelection).
+    /// </summary>
+    public void aasj(string group, string parameterName)
+    {
+        SetWizardSelection(group, parameterName);
+    }
+
+    /// <summary>
+    /// Turns live tuning on or off (SetLiveTuning).
+    /// </summary>
+    public void aasn(bool on)
+    {
+        SetLiveTuning(on);
+    }
+
+    /// <summary>
+    /// Whether the control unit is connected (IsConnected).
+    /// </summary>
+    public bool aasr()
+    {
+        return IsConnected();
+    }
+
+    /// <summary>
+    /// Whether requests are waiting or being served, or the whole tune is being read or written.
+    /// </summary>
+    public bool aass()
+    {
+        return IsBusy() || IsUpdating();
+    }
+
+    /// <summary>
+    /// Whether the link is still busy (a request being served, as while it closes).
+    /// </summary>
+    public bool blsk()
+    {
+        return IsBusy();
+    }
+
+    /// <summary>
+    /// Whether a tune file is loaded (IsLoaded).
+    /// </summary>
+    public bool blsn()
+    {
+        return IsLoaded();
+    }
+
+    /// <summary>
+    /// Whether the tune holds changes the control unit and the file don't have yet, so live tuning
+    /// must ask before it takes the control unit's side.
+    /// </summary>
+    public bool blsp()
+    {
+        return IsModified();
+    }
+
+    /// <summary>
+    /// The tune's name, as the selection dialog heads its columns with it.
+    /// </summary>
+    public string blpy()
+    {
+        return GetName();
+    }
+
+    /// <summary>
+    /// Whether the tune has no file yet, so saving needs Save As.
+    /// </summary>
+    public bool blpz()
+    {
+        return string.IsNullOrEmpty(tuneFilePath);
+    }
+
+    /// <summary>
+    /// Whether the tune changed (IsModified).
+    /// </summary>
+    public bool blqr()
+    {
+        return IsModified();
+    }
+
+    /// <summary>
+    /// The setup wizard's selections (GetWizardSelections).
+    /// </summary>
+    public System.Collections.Generic.Dictionary<string, string> blqd()
+    {
+        return GetWizardSelections();
+    }
+
+    /// <summary>
+    /// Saves to the tune's file (Save).
+    /// </summary>
+    public EcuErrors.EcuError blsb()
+    {
+        return Save();
+    }
+
+    /// <summary>
+    /// Saves to path (SaveAs).
+    /// </summary>
+    public EcuErrors.EcuError blrd(string path)
+    {
+        return SaveAs(path);
+    }
+
+    /// <summary>
+    /// The characteristic of that name (GetCharacteristic).
+    /// </summary>
+    public Characteristic2 blrg(string name)
+    {
+        return GetCharacteristic(name);
+    }
+
+    /// <summary>
+    /// The stand-alone logging configuration of the tune.
+    /// </summary>
+    public IxroTec.Models.EcuLogging.EcuLogConfig blqc()
+    {
+        return ecuLogConfig;
+    }
+
+    /// <summary>
+    /// The entries of a zip file (a project file) by name, each entry's bytes.
+    /// </summary>
+    public System.Collections.Generic.Dictionary<string, byte[]> blrj(string path)
+    {
+        System.Collections.Generic.Dictionary<string, byte[]> entries = new System.Collections.Generic.Dictionary<string, byte[]>();
+        using (ICSharpCode.SharpZipLib.Zip.ZipFile zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(path))
+        {
+            foreach (ICSharpCode.SharpZipLib.Zip.ZipEntry entry in zip)
+            {
+                if (!entry.IsFile)
+                {
+                    continue;
+                }
+                using (System.IO.Stream input = zip.GetInputStream(entry))
+                using (System.IO.MemoryStream output = new System.IO.MemoryStream())
+                {
+                    input.CopyTo(output);
+                    entries[entry.Name] = output.ToArray();
+                }
+            }
+        }
+        return entries;
+    }
+
+    public System.Collections.Generic.Dictionary<string, string> GetWizardSelections()
+    {
+        lock (syncRoot)
+        {
+            return new System.Collections.Generic.Dictionary<string, string>(settingsMap);
+        }
+    }
+
+    /// <summary>
+    /// Records the setup wizard's choice for a group; it is saved with the tune.
+    /// </summary>
+    public void SetWizardSelection(string group, string parameterName)
+    {
+        lock (syncRoot)
+        {
+            string former;
+            if (settingsMap.TryGetValue(group, out former) && former == parameterName)
+            {
+                return;
+            }
+            settingsMap[group] = parameterName;
+            flag1 = true;
+        }
+    }
+
+    /// <summary>
+    /// Takes a stand-alone logging configuration into the tune (null keeps the tune's).
+    /// </summary>
+    public void ApplyConfig(IxroTec.Models.EcuLogging.EcuLogConfig config)
+    {
+        if (config == null)
+        {
+            return;
+        }
+        lock (syncRoot)
+        {
+            ecuLogConfig = config;
+            flag1 = true;
+        }
+    }
+
+    /// <summary>
+    /// Keeps the stand-alone logging configuration in the tune and, when it has changes and the
+    /// control unit is connected, writes the tune with it.
+    /// </summary>
+    public void SaveEcuLogConfig(IxroTec.Models.EcuLogging.EcuLogConfig config)
+    {
+        ApplyConfig(config);
+        if (config != null && config.HasChanges && IsConnected())
+        {
+            SendRequest(new PendingAction(PendingAction.PendingActionKind.WriteEntire, null));
+        }
+    }
+
+    public bool HasValidStandaloneLoggingConfig()
+    {
+        IxroTec.Models.EcuLogging.EcuLogConfig config = ecuLogConfig;
+        return config != null && config.SelectedMeasurements != null && config.SelectedMeasurements.Count > 0 && !config.HasAnyCondition();
+    }
+
+    /// <summary>
+    /// Whether writing the tune also writes the stand-alone logging configuration.
+    /// </summary>
+    public void SetWritingStandaloneLoggingConfig(bool writing)
+    {
+        // flag13: write the stand-alone logging configuration with the tune.
+        flag13 = writing;
+    }
+
+    /// <summary>
+    /// Whether writing the tune clears the stand-alone logging configuration in the control unit.
+    /// </summary>
+    public void SetClearingStandaloneLoggingConfig(bool clearing)
+    {
+        // flag14: clear the stand-alone logging configuration.
+        flag14 = clearing;
+    }
+
+    /// <summary>
+    /// Whether writing the tune also writes the CAN configuration.
+    /// </summary>
+    public void SetWritingCanConfig(bool writing)
+    {
+        // flag11: write the CAN configuration with the tune.
+        flag11 = writing;
+    }
+
+    /// <summary>
+    /// Whether writing the tune clears the CAN configuration in the control unit.
+    /// </summary>
+    public void SetClearingCanConfig(bool clearing)
+    {
+        // flag12: clear the CAN configuration.
+        flag12 = clearing;
+    }
+
+    /// <summary>
+    /// Whether user alerts are evaluated for this tune: a loaded tune that isn't a comparison.
+    /// </summary>
+    public bool AlertsEnabled()
+    {
+        return flag2 && !flag3;
+    }
+
+    /// <summary>
+    /// A request that asks for the control unit's address (Execute answers it).
+    /// </summary>
+    public EcuRequest CreateInfoRequest(bool autoRetry)
+    {
+        return new EcuRequest(EcuRequest.EcuCommand.ReadMeasurements, null, autoRetry);
+    }
+
+    /// <summary>
+    /// Serves a request at once on the calling thread (its callback included) and gives the
+    /// control unit's address (host:port), empty when the tune names none.
+    /// </summary>
+    public string Execute(EcuRequest request)
+    {
+        Serve(request);
+        DataAdapter adapter = dataAdapter;
+        if (adapter != null)
+        {
+            return adapter.GetAddress();
+        }
+        string address = GetProperty("EcuAddress");
+        return string.IsNullOrEmpty(address) ? string.Empty : address + ":" + GetProperty("EcuPort");
+    }
+
+    /// <summary>
+    /// Whether the control unit is on: connected and answering.
+    /// </summary>
+    public bool IsDevicePowerOn()
+    {
+        return IsConnected() && State != ConnectionState.Error && State != ConnectionState.Faulted;
+    }
+
+    /// <summary>
+    /// Whether the tune comes from a tune file of this program's format (Default) with a version,
+    /// so the tune functions apply to it.
+    /// </summary>
+    public bool IsIxroTecTune()
+    {
+        return flag2 && GetVersion(false) != null;
+    }
+
+    /// <summary>
+    /// Checks that every characteristic of the loaded tune is complete: a known data type, its
+    /// axes present with a breakpoint for each value. IsValid reports the outcome.
+    /// </summary>
+    public void VerifyIsEldevoTune()
+    {
+        bool valid = flag2;
+        lock (syncRoot)
+        {
+            foreach (CharacteristicBase item in primaryCharacteristics.Values)
+            {
+                Characteristic2 characteristic = (Characteristic2)item;
+                if (!valid)
+                {
+                    break;
+                }
+                valid = DataAdapter.SizeOf(characteristic.DataType) > 0 && characteristic.Axes.Count == characteristic.AxisNames.Length;
+                double[][] axes = characteristic.GetAxes();
+                if (valid && characteristic.Value is double[] curve)
+                {
+                    valid = axes.Length == 1 && axes[0].Length == curve.Length;
+                }
+                else if (valid && characteristic.Value is double[,] map)
+                {
+                    valid = axes.Length == 2 && axes[0].Length == map.GetLength(0) && axes[1].Length == map.GetLength(1);
+                }
+            }
+        }
+        // flag10: verified.
+        flag10 = valid;
+    }
+
+    /// <summary>
+    /// Whether the tune passed VerifyIsEldevoTune (it is checked when it hasn't been yet).
+    /// </summary>
+    public bool IsValid()
+    {
+        if (!flag10)
+        {
+            VerifyIsEldevoTune();
+        }
+        return flag10;
+    }
+
+    /// <summary>
+    /// Whether the connected control unit can't serve the trigger scope: an electric unit, or one
+    /// whose memory doesn't hold the tune's characteristics.
+    /// </summary>
+    public bool IsUnsupportedDevice()
+    {
+        if (Variant == EcuMode.EV)
+        {
+            return true;
+        }
+        DataAdapter adapter = dataAdapter;
+        if (adapter == null || adapter.Connection.Segments.Count == 0)
+        {
+            return false;
+        }
+        lock (syncRoot)
+        {
+            foreach (CharacteristicBase item in primaryCharacteristics.Values)
+            {
+                Characteristic2 characteristic = (Characteristic2)item;
+                if (adapter.Decode(characteristic.DataType, characteristic.Factor, characteristic.Offset, characteristic.Address, 1) == null)
+                {
+                    return true;
+                }
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The control unit the data-log window talks to: 0 the main unit, 1 the second one.
+    /// </summary>
+    public int GetActiveEcuId(bool second)
+    {
+        return second ? 1 : 0;
+    }
+
+    /// <summary>
+    /// The capabilities a control unit reported. The XCP link carries no capability report, so
+    /// none is known and no capability gate opens.
+    /// </summary>
+    public string[] GetEcuCapabilities(int ecuId)
+    {
+        return new string[0];
+    }
+
+    // ---- Unlock ----
+
+    /// <summary>
+    /// The control unit's product id: 4 bytes at the address the tune names (ProductIdAddress),
+    /// read from the connected control unit; null when it can't be read.
+    /// </summary>
+    public uint? GetProductId()
+    {
+        DataAdapter adapter = dataAdapter;
+        uint address;
+        if (adapter == null || !adapter.IsConnected || !TryGetAddress("ProductIdAddress", out address))
+        {
+            return null;
+        }
+        byte[] data;
+        if (adapter.Connection.Upload(address, 4, out data) != ResultCode.OK || data == null || data.Length != 4)
+        {
+            return null;
+        }
+        return adapter.Connection.ByteOrder == App.Charting.ByteOrder2.MSB_FIRST ? System.Buffers.Binary.BinaryPrimitives.ReadUInt32BigEndian(data) : System.Buffers.Binary.BinaryPrimitives.ReadUInt32LittleEndian(data);
+    }
+
+    /// <summary>
+    /// Hands the unlock code to the control unit: its ASCII bytes go to the address the tune names
+    /// (UnlockCodeAddress). The control unit checks it.
+    /// </summary>
+    public void SetUnlockCode(string code)
+    {
+        DataAdapter adapter = dataAdapter;
+        uint address;
+        if (string.IsNullOrEmpty(code) || adapter == null || !adapter.IsConnected || !TryGetAddress("UnlockCodeAddress", out address))
+        {
+            throw new System.InvalidOperationException(EcuErrors.GetMessage(EcuErrors.EcuError.NotConnectedToEcu));
+        }
+        if (adapter.Connection.Download(address, System.Text.Encoding.ASCII.GetBytes(code)) != ResultCode.OK)
+        {
+            throw new System.InvalidOperationException(EcuErrors.GetMessage(EcuErrors.EcuError.WriteMemoryFailed));
+        }
+    }
+
+    /// <summary>
+    /// Whether the control unit reports its features unlocked: the status byte at the address the
+    /// tune names (UnlockStatusAddress) is 1. False when it can't be read.
+    /// </summary>
+    public bool UnlockVSO()
+    {
+        DataAdapter adapter = dataAdapter;
+        uint address;
+        byte[] data;
+        if (adapter == null || !adapter.IsConnected || !TryGetAddress("UnlockStatusAddress", out address))
+        {
+            return false;
+        }
+        return adapter.Connection.Upload(address, 1, out data) == ResultCode.OK && data != null && data.Length == 1 && data[0] == 1;
+    }
+
+    private bool TryGetAddress(string property, out uint address)
+    {
+        string text = GetProperty(property);
+        address = 0;
+        if (string.IsNullOrEmpty(text))
+        {
+            return false;
+        }
+        if (text.StartsWith("0x", System.StringComparison.OrdinalIgnoreCase))
+        {
+            return uint.TryParse(text.Substring(2), System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out address);
+        }
+        return uint.TryParse(text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out address);
     }
 }
