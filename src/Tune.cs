@@ -1422,6 +1422,24 @@ public sealed partial class Tune
     }
 
     /// <summary>
+    /// The configurations that go with the tune when it is written whole: the stand-alone logging
+    /// configuration (at LogConfigAddress, when asked to write or to clear it) and the CAN
+    /// configuration (ConfigBlocks).
+    /// </summary>
+    private void AddConfigBlocks(DataAdapter connection, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<uint, byte[]>> blocks)
+    {
+        uint address;
+        if ((flag13 || flag14) && TryGetAddress("LogConfigAddress", out address))
+        {
+            IxroTec.Models.EcuLogging.EcuLogConfig config = flag14 ? new IxroTec.Models.EcuLogging.EcuLogConfig() : ecuLogConfig;
+            blocks.Add(new System.Collections.Generic.KeyValuePair<uint, byte[]>(address, config.ToBytes()));
+        }
+        ConfigBlocks(blocks);
+    }
+
+    partial void ConfigBlocks(System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<uint, byte[]>> blocks);
+
+    /// <summary>
     /// Writes every axis and characteristic of the tune (only the live-tunable ones when
     /// liveOnly) to the control unit's memory.
     /// </summary>
@@ -1443,6 +1461,10 @@ public sealed partial class Tune
                     blocks.Add(new System.Collections.Generic.KeyValuePair<uint, byte[]>(axis.Address, connection.Encode(axis.DataType, axis.Factor, axis.Offset, valueArrays[axis.Name])));
                 }
             }
+        }
+        if (!liveOnly)
+        {
+            AddConfigBlocks(connection, blocks);
         }
         flag6 = true;
         SetState(ConnectionState.Updating);

@@ -1,0 +1,110 @@
+/// <summary>
+/// The parts of the tune that other parts of the program define: its CAN configuration and its
+/// description (ASAP2) data.
+/// </summary>
+public sealed partial class Tune
+{
+    private NamedDataSeries series1;
+
+    private NamedDataSeries series2;
+
+    private NamedDataSeries series3;
+
+    private NamedDataSeries series4;
+
+    private NamedDataSeries series5;
+
+    private NamedDataSeries series6;
+
+    private NamedDataSeries series7;
+
+    private NamedDataSeries series8;
+
+    private NamedDataSeries series9;
+
+    private NamedDataSeries series10;
+
+    private NamedDataSeries series11;
+
+    private NamedDataSeries series12;
+
+    private PackageWriter packageWriter;
+
+    private SweepScheduler sweepScheduler;
+
+    private IxroTec.Models.CanConfiguration.CanConfig canConfig;
+    /// <summary>
+    /// The CAN configuration of the tune.
+    /// </summary>
+    public IxroTec.Models.CanConfiguration.CanConfig blqb()
+    {
+        return canConfig;
+    }
+
+    /// <summary>
+    /// Takes a CAN configuration into the tune (null keeps the tune's).
+    /// </summary>
+    public void ApplyConfig(IxroTec.Models.CanConfiguration.CanConfig config)
+    {
+        if (config == null)
+        {
+            return;
+        }
+        lock (syncRoot)
+        {
+            canConfig = config;
+            flag1 = true;
+        }
+    }
+
+    /// <summary>
+    /// Keeps the CAN configuration the editor accepted; when it has changes and the control unit
+    /// is connected, the tune is written with it.
+    /// </summary>
+    public void aasi(IxroTec.Models.CanConfiguration.CanConfig config)
+    {
+        ApplyConfig(config);
+        if (config != null && config.HasChanges && IsConnected())
+        {
+            flag11 = true;
+            SendRequest(new PendingAction(PendingAction.PendingActionKind.WriteEntire, null));
+        }
+    }
+
+    public bool HasValidCanConfig()
+    {
+        IxroTec.Models.CanConfiguration.CanConfig config = canConfig;
+        return config != null && config.Cans != null && config.HasValidInstances();
+    }
+
+    partial void ConfigBlocks(System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<uint, byte[]>> blocks)
+    {
+        uint address;
+        IxroTec.Models.CanConfiguration.CanConfig config = canConfig;
+        if (!TryGetAddress("CanConfigAddress", out address))
+        {
+            return;
+        }
+        if (flag12)
+        {
+            blocks.Add(new System.Collections.Generic.KeyValuePair<uint, byte[]>(address, new IxroTec.Models.CanConfiguration.CanConfig().ToFlash(new System.Collections.Generic.List<IxroTec.Models.CanConfiguration.CanConfigInstance>())));
+        }
+        else if (flag11 && config != null && config.Cans != null)
+        {
+            blocks.Add(new System.Collections.Generic.KeyValuePair<uint, byte[]>(address, config.ToFlash(config.GetValidInstances())));
+        }
+    }
+
+    partial void ReadConfigs(System.Text.Json.Nodes.JsonObject document)
+    {
+        canConfig = document["CanConfig"] != null ? System.Text.Json.JsonSerializer.Deserialize<IxroTec.Models.CanConfiguration.CanConfig>(document["CanConfig"]) : null;
+    }
+
+    partial void WriteConfigs(System.Text.Json.Nodes.JsonObject document)
+    {
+        if (canConfig != null)
+        {
+            document["CanConfig"] = System.Text.Json.JsonSerializer.SerializeToNode(canConfig);
+        }
+    }
+}
