@@ -25,7 +25,7 @@ public class TuneTests : System.IDisposable
     /// A tune with a value (FLOAT32 at +0x10), a 2 x 3 map (UWORD, factor 0.1, at +0x20) and its
     /// two axes (UBYTE at +0x40 and +0x48).
     /// </summary>
-    private string WriteTune(string name, int port = 0, double ignition = 10.0)
+    private string WriteTune(string name, int port = 0, double ignition = 10.0, params (string Key, string Value)[] properties)
     {
         JsonObject document = new JsonObject
         {
@@ -54,6 +54,10 @@ public class TuneTests : System.IDisposable
                 }
             }
         };
+        foreach ((string key, string value) in properties)
+        {
+            document["Properties"][key] = value;
+        }
         string path = Path.Combine(folder, name + ".tune");
         File.WriteAllText(path, document.ToJsonString());
         return path;
@@ -214,5 +218,47 @@ public class TuneTests : System.IDisposable
         {
             tune.Close();
         }
+    }
+
+    [Fact]
+    public void UnlockCodeGoesToTheEcuAndOnlyTheEcuOpensTheGate()
+    {
+        byte[] image = new byte[256];
+        System.BitConverter.GetBytes(0x12345678u).CopyTo(image, 0x80);
+        using var ecu = new EcuStandIn.EcuStandIn(Base, image);
+        ecu.Start(0);
+        Tune tune = new Tune(WriteTune("unlock", ecu.Port, 10.0, ("ProductIdAddress", "0x80000080"), ("UnlockCodeAddress", "0x80000090"), ("UnlockStatusAddress", "0x800000A0")), false);
+        try
+        {
+            Assert.Null(tune.GetProductId());
+            Assert.False(tune.UnlockVSO());
+            Assert.Throws<System.InvalidOperationException>(() => tune.SetUnlockCode("C0DE-42"));
+
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new EcuRequest(EcuRequest.EcuCommand.ConnectToEcu, null)).Result);
+            Assert.Equal(0x12345678u, tune.GetProductId());
+            tune.SetUnlockCode("C0DE-42");
+            Assert.Equal("C0DE-42", System.Text.Encoding.ASCII.GetString(ecu.Memory, 0x90, 7));
+            Assert.False(tune.UnlockVSO());
+        }
+        finally
+        {
+            tune.Close();
+        }
+    }
+
+    [Fact]
+    public void AccessGatesStayClosedWithoutWhatTheyAskFor()
+    {
+        Assert.True(EcuAccessChecker.bbeu("1.4.2", "1.10"));
+        Assert.False(EcuAccessChecker.bbeu("1.10", "1.4.2"));
+        Assert.False(EcuAccessChecker.bbeu(null, "1.0"));
+        Assert.False(EcuAccessChecker.bbeu("unknown", "9.9"));
+        Assert.True(EcuAccessChecker.bbew("2.1", "2.1"));
+        Assert.False(EcuAccessChecker.bbew(string.Empty, string.Empty));
+
+        Tune tune = new Tune(WriteTune("gates"), true);
+        Assert.False(EcuAccessChecker.HasCapability(tune.GetEcuCapabilities(tune.GetActiveEcuId(false)), "AdvancedUsdt"));
+        Assert.True(tune.IsIxroTecTune());
+        Assert.False(new Tune(string.Empty, true).IsIxroTecTune());
     }
 }
