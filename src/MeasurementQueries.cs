@@ -49,6 +49,100 @@ public static partial class MeasurementQueries
             Array.Copy(data, offset + 26, code, 0, 9);
             Array.Copy(data, offset + 35, label, 0, 17);
         }
+
+        private void anfv(byte value)
+        {
+            typeCode = value;
+        }
+
+        private void anfw(byte value)
+        {
+            version = value;
+        }
+
+        private void anfv(ushort value)
+        {
+            sequence = value;
+        }
+
+        private void anfw(ushort value)
+        {
+            length = value;
+        }
+
+        /// <summary>
+        /// The module type code.
+        /// </summary>
+        public byte anfv()
+        {
+            return typeCode;
+        }
+
+        /// <summary>
+        /// The module version.
+        /// </summary>
+        public byte anfw()
+        {
+            return version;
+        }
+
+        /// <summary>
+        /// The module sequence (build) number.
+        /// </summary>
+        public ushort anfx()
+        {
+            return sequence;
+        }
+
+        /// <summary>
+        /// The module length field.
+        /// </summary>
+        public ushort anfy()
+        {
+            return length;
+        }
+
+        /// <summary>
+        /// The module name.
+        /// </summary>
+        public string bmwj()
+        {
+            return Text(name);
+        }
+
+        /// <summary>
+        /// The module code.
+        /// </summary>
+        public string bmwn()
+        {
+            return Text(code);
+        }
+
+        /// <summary>
+        /// The module label.
+        /// </summary>
+        public string anfz()
+        {
+            return Text(label);
+        }
+
+        /// <summary>
+        /// The version as version.sequence, which the version gates compare.
+        /// </summary>
+        public string ToVersionString()
+        {
+            return version + "." + sequence;
+        }
+
+        public string ToDisplayString()
+        {
+            return (Text(name) + " " + ToVersionString()).Trim();
+        }
+
+        private static string Text(byte[] field)
+        {
+            return System.Text.Encoding.ASCII.GetString(field).TrimEnd('\0', ' ');
+        }
     }
 
     public sealed partial class MeasurementResult
@@ -124,6 +218,40 @@ public static partial class MeasurementQueries
             status = data[offset + 52 + 176];
             Array.Copy(data, offset + 52 + 177, reserved, 0, 26);
             flags = data[offset + 52 + 202];
+        }
+
+        /// <summary>
+        /// The module's key header (its identity and version).
+        /// </summary>
+        public KeyHeader angn()
+        {
+            return header;
+        }
+
+        public KeyHeader GetIdentity()
+        {
+            return header;
+        }
+
+        public KeyHeader GetVersionInfo()
+        {
+            return header;
+        }
+
+        private void angn(KeyHeader header)
+        {
+            this.header = header;
+        }
+
+        /// <summary>
+        /// Takes the module's file: its SHA-256 into the hash field when copyData.
+        /// </summary>
+        private void angn(byte[] fileData, bool copyData)
+        {
+            if (copyData)
+            {
+                hash = System.Security.Cryptography.SHA256.HashData(fileData);
+            }
         }
     }
 }

@@ -1,38 +1,10 @@
 /// <summary>
-/// The parts of the tune that other parts of the program define: its CAN configuration and its
-/// description (ASAP2) data.
+/// The tune's CAN configuration (the model of IxroTec.Models.CanConfiguration).
 /// </summary>
 public sealed partial class Tune
 {
-    private NamedDataSeries series1;
-
-    private NamedDataSeries series2;
-
-    private NamedDataSeries series3;
-
-    private NamedDataSeries series4;
-
-    private NamedDataSeries series5;
-
-    private NamedDataSeries series6;
-
-    private NamedDataSeries series7;
-
-    private NamedDataSeries series8;
-
-    private NamedDataSeries series9;
-
-    private NamedDataSeries series10;
-
-    private NamedDataSeries series11;
-
-    private NamedDataSeries series12;
-
-    private PackageWriter packageWriter;
-
-    private SweepScheduler sweepScheduler;
-
     private IxroTec.Models.CanConfiguration.CanConfig canConfig;
+
     /// <summary>
     /// The CAN configuration of the tune.
     /// </summary>
