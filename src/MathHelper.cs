@@ -8,7 +8,7 @@ public static partial class MathHelper
     /// </summary>
     public static ushort blen(byte[] data, int offset)
     {
-        return System.Buffers.Binary.BinaryPrimitives.ReadUInt16BigEndian(data.AsSpan(offset, 2));
+        return System.Buffers.Binary.BinaryPrimitives.ReadUInt16BigEndian(new System.ReadOnlySpan<byte>(data, offset, 2));
     }
 
     /// <summary>
@@ -16,6 +16,6 @@ public static partial class MathHelper
     /// </summary>
     public static uint waw(byte[] data, int offset)
     {
-        return System.Buffers.Binary.BinaryPrimitives.ReadUInt32BigEndian(data.AsSpan(offset, 4));
+        return System.Buffers.Binary.BinaryPrimitives.ReadUInt32BigEndian(new System.ReadOnlySpan<byte>(data, offset, 4));
     }
 }
