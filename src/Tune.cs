@@ -631,6 +631,18 @@ public sealed partial class Tune
     }
 
     /// <summary>
+    /// The breakpoints of an axis (a copy), or null.
+    /// </summary>
+    public double[] GetAxisValues(string name)
+    {
+        double[] values;
+        lock (syncRoot)
+        {
+            return name != null && valueArrays.TryGetValue(name, out values) ? (double[])values.Clone() : null;
+        }
+    }
+
+    /// <summary>
     /// The names changed in this tune (marked in the browser).
     /// </summary>
     public System.Collections.Generic.HashSet<string> GetMarkedNames()
