@@ -167,7 +167,16 @@ public static partial class ChartHelper
         {
             return EcuErrors.EcuError.MismatchedDataTypes;
         }
-        return Store(tune, characteristic, table, unit, true);
+        UnitDefinition source = UnitConverter.ParseUnit(characteristic.Unit, false);
+        double[,] stored = new double[table.GetLength(0), table.GetLength(1)];
+        for (int i = 0; i < table.GetLength(0); i++)
+        {
+            for (int j = 0; j < table.GetLength(1); j++)
+            {
+                stored[i, j] = unit == null || source == null ? table[i, j] : UnitConverter.ConvertValue(table[i, j], unit, source);
+            }
+        }
+        return Store(tune, characteristic, stored, true);
     }
 
     /// <summary>
@@ -182,26 +191,18 @@ public static partial class ChartHelper
         {
             return EcuErrors.EcuError.CharacteristicNotFound;
         }
-        double[,] table = Convert(Table(characteristic.Value), characteristic.Unit, unit);
+        double[,] table = Table(characteristic.Value);
         if (point < 0 || trace < 0 || point >= table.GetLength(0) || trace >= table.GetLength(1))
         {
             return EcuErrors.EcuError.MismatchedDataTypes;
         }
-        table[point, trace] = value;
-        return Store(tune, characteristic, table, unit, recordUndo);
+        UnitDefinition source = UnitConverter.ParseUnit(characteristic.Unit, false);
+        table[point, trace] = unit == null || source == null ? value : UnitConverter.ConvertValue(value, unit, source);
+        return Store(tune, characteristic, table, recordUndo);
     }
 
-    private static EcuErrors.EcuError Store(Tune tune, CharacteristicBase characteristic, double[,] table, UnitDefinition unit, bool recordUndo)
+    private static EcuErrors.EcuError Store(Tune tune, CharacteristicBase characteristic, double[,] stored, bool recordUndo)
     {
-        UnitDefinition source = UnitConverter.ParseUnit(characteristic.Unit, false);
-        double[,] stored = new double[table.GetLength(0), table.GetLength(1)];
-        for (int i = 0; i < table.GetLength(0); i++)
-        {
-            for (int j = 0; j < table.GetLength(1); j++)
-            {
-                stored[i, j] = unit == null || source == null ? table[i, j] : UnitConverter.ConvertValue(table[i, j], unit, source);
-            }
-        }
         object value;
         if (characteristic.Value is double[,])
         {
