@@ -1,5 +1,48 @@
 internal sealed partial class DispatchTableBuilder
 {
+    private readonly ConstantTable table;
+
+    public DispatchTableBuilder(ConstantTable table)
+    {
+        this.table = table;
+    }
+
+    /// <summary>
+    /// Runs the virtualized method named by token over its boxed arguments. Its bytecode is not
+    /// shipped and this build holds no interpreter, so the call fails with an exception that names
+    /// the method's token.
+    /// </summary>
+    public void bolk(System.IO.Stream code, string token, object[] arguments)
+    {
+        throw NotShipped(code, token);
+    }
+
+    public void Invoke(System.IO.Stream code, string token, object[] arguments)
+    {
+        bolk(code, token, arguments);
+    }
+
+    public void Execute(System.IO.Stream code, string token, object[] arguments)
+    {
+        bolk(code, token, arguments);
+    }
+
+    /// <summary>
+    /// The form for generic methods and methods of generic types, which also passes their type
+    /// arguments.
+    /// </summary>
+    public void BuildDispatchTable(System.IO.Stream code, string token, object[] arguments, System.Type[] parameterTypes, System.Type[] typeArguments, object[] methodArguments)
+    {
+        bolk(code, token, arguments);
+    }
+
+    private static System.MissingMethodException NotShipped(System.IO.Stream code, string token)
+    {
+        return new System.MissingMethodException(code == null
+            ? "The body of virtualized method " + token + " is not available: the assembly ships no bytecode resource."
+            : "The body of virtualized method " + token + " cannot run: this build holds no interpreter for its bytecode.");
+    }
+
     /// <summary>
     /// Holds 205 static handler slots, Descriptor001 to Descriptor205, filled elsewhere in this
     /// partial class. Each field starts null until assigned, so a caller must not invoke a slot
