@@ -8,6 +8,11 @@ sealed class ArgumentBridge : JobBase<RequestArgs>
     public WeakArrayHolder<byte> SecondaryBuffer;
     public WeakArrayHolder<byte> TertiaryBuffer;
 
+    public ArgumentBridge(ILogger logger, IProgress<Tuple<int, string>> progress)
+        : base(Dispatch, logger, progress)
+    {
+    }
+
     private static void Dispatch(ref string name, ref ContextHolder context, ref LogOptions options, ref ILogger log, ref IProgress<Tuple<int, string>> reporter, ILogger logger, IProgress<Tuple<int, string>> progress)
     {
         // Arguments are boxed into one array for bolk. The first five are ref parameters and are

@@ -104,6 +104,11 @@ internal sealed class ExportJob : JobBase<ItemList2<StoredFile>>
 {
 	public IList<string> ItemNames;
 
+	public ExportJob(ILogger logger, IProgress<Tuple<int, string>> progress)
+		: base(RunExport, logger, progress)
+	{
+	}
+
 	private static void RunExport(ref string target, ref ContextHolder context, ref LogOptions options, ref ILogger logger, ref IProgress<Tuple<int, string>> progress, ILogger fallbackLogger, IProgress<Tuple<int, string>> fallbackProgress)
 	{
 		// Arguments travel by position in this array. The first five slots are copied back to the

@@ -424,84 +424,6 @@ internal sealed class ShuffleTables : ChaCha20Engine
     /// </summary>
     private static readonly System.Runtime.Intrinsics.Vector128<byte> Rotate8 = System.Runtime.Intrinsics.Vector128.Create((byte)3, 0, 1, 2, 7, 4, 5, 6, 11, 8, 9, 10, 15, 12, 13, 14);
 }
-internal abstract class JobBase<TResponse> : ApiClientBase<TResponse> where TResponse : UnlockResponse, new()
-{
-    public string Label;
-    public string Location;
-    public string Checksum;
-    public string Note;
-    public uint? Revision;
-    public byte[] Payload;
-    public byte[] Signature;
-    private void AddStringEntries(System.Collections.Generic.Dictionary<string, object> map)
-    {
-        object[] args = new object[2];
-        args[0] = this;
-        args[1] = map;
-        System.Type[] typeArgs = new System.Type[1];
-        typeArgs[0] = typeof(TResponse);
-        LocalPool.Do().BuildDispatchTable(LocalPool.GetStream(), ")Rm)]ZEpbt", args, (System.Type[])null, typeArgs, (object[])null);
-    }
-    protected override System.Collections.Generic.Dictionary<string, object> CreateStringMap()
-    {
-        System.Collections.Generic.Dictionary<string, object> map = base.CreateStringMap();
-        AddStringEntries(map);
-        return map;
-    }
-    private void AddKeyEntries(System.Collections.Generic.Dictionary<ConfigKey, object> map)
-    {
-        object[] args = new object[2];
-        args[0] = this;
-        args[1] = map;
-        System.Type[] typeArgs = new System.Type[1];
-        typeArgs[0] = typeof(TResponse);
-        LocalPool.Do().BuildDispatchTable(LocalPool.GetStream(), "#.LtIZEpb[", args, (System.Type[])null, typeArgs, (object[])null);
-    }
-    protected override System.Collections.Generic.Dictionary<ConfigKey, object> CreateKeyMap()
-    {
-        System.Collections.Generic.Dictionary<ConfigKey, object> map = base.CreateKeyMap();
-        AddKeyEntries(map);
-        return map;
-    }
-    private static void InitializeState(ref string label, ref string location, ref string checksum, ref ContextHolder context, ref LogOptions options, ref Microsoft.Extensions.Logging.ILogger logger, ref System.IProgress<System.Tuple<int, string>> progress, string note, ContextHolder defaultContext, LogOptions defaultOptions, Microsoft.Extensions.Logging.ILogger defaultLogger, System.IProgress<System.Tuple<int, string>> defaultProgress)
-    {
-        object[] args = new object[12];
-        args[0] = label;
-        args[1] = location;
-        args[2] = checksum;
-        args[3] = context;
-        args[4] = options;
-        args[5] = logger;
-        args[6] = progress;
-        args[7] = note;
-        args[8] = defaultContext;
-        args[9] = defaultOptions;
-        args[10] = defaultLogger;
-        args[11] = defaultProgress;
-        System.Type[] typeArgs = new System.Type[1];
-        typeArgs[0] = typeof(TResponse);
-        DispatchTableBuilder builder = LocalPool.Do();
-        System.IO.Stream stream = LocalPool.GetStream();
-        // Only the first seven arguments are by-reference. The finally copies them back even when
-        // building throws, so callers see whatever was written before the failure.
-        try
-        {
-            builder.BuildDispatchTable(stream, "ijZ;&ZEpbq", args, (System.Type[])null, typeArgs, (object[])null);
-        }
-        finally
-        {
-            // The casts assume the builder left values of the original types in these slots.
-            // Anything else throws InvalidCastException here.
-            label = (string)args[0];
-            location = (string)args[1];
-            checksum = (string)args[2];
-            context = (ContextHolder)args[3];
-            options = (LogOptions)args[4];
-            logger = (Microsoft.Extensions.Logging.ILogger)args[5];
-            progress = (System.IProgress<System.Tuple<int, string>>)args[6];
-        }
-    }
-}
 internal class WrappedSession : Key2
 {
     private readonly bool forEncryption;
@@ -926,24 +848,6 @@ internal sealed class WordBuffers : TableCipherBase
     public WordBuffers()
     {
         initialised = false;
-    }
-}
-internal sealed class Token2
-{
-    private string fileName;
-    private bool isLocal;
-    private System.DateTime timestamp;
-    private string checksum;
-    public string FileName
-    {
-        get
-        {
-            return fileName;
-        }
-        set
-        {
-            fileName = value;
-        }
     }
 }
 internal static class CurveTables

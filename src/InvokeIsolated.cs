@@ -1,4 +1,5 @@
 using System;
+using IxroTec.UI.Eldevo;
 using Microsoft.Extensions.Logging;
 
 internal sealed class InvokeIsolated : JobBase<Pair2<string, object>>
@@ -8,6 +9,11 @@ internal sealed class InvokeIsolated : JobBase<Pair2<string, object>>
     private ParsedId id;
     private TaskHandle second;
     private TaskHandle third;
+    public InvokeIsolated(ILogger logger, IProgress<Tuple<int, string>> progress)
+        : base(Run, logger, progress)
+    {
+    }
+
     private static void Run(ref string name, ref ContextHolder context, ref LogOptions options, ref ILogger logger, ref IProgress<Tuple<int, string>> progress, ILogger fallbackLogger, IProgress<Tuple<int, string>> fallbackProgress)
     {
         // The by-ref arguments are boxed into an array for the dispatcher; the first five are

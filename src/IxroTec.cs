@@ -34,31 +34,6 @@ internal sealed class OffsetArray : IIndexedStore
 	}
 }
 
-internal sealed class StoredFile
-{
-	private string fileName;
-
-	private byte[] contents;
-
-	private bool isDirty;
-
-	private DateTime modifiedTime;
-
-	private string source;
-
-	public string FileName
-	{
-		get
-		{
-			return fileName;
-		}
-		set
-		{
-			fileName = value;
-		}
-	}
-}
-
 public static class Disposables
 {
 	private sealed class ActionDisposable : IDisposable

@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
+using System.Text;
 
 internal sealed partial class KeyRecord : IEquatable<KeyRecord?>
 {
@@ -31,6 +34,16 @@ internal sealed partial class KeyRecord : IEquatable<KeyRecord?>
         count = original.count;
         note = original.note;
         detail = original.detail;
+    }
+
+    private Type EqualityContract => typeof(KeyRecord);
+
+    /// <summary>
+    /// Prints the record's public members; it has none, so nothing is printed.
+    /// </summary>
+    private bool PrintMembers(StringBuilder builder)
+    {
+        return false;
     }
 
     public override string ToString()

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Net.Http;
+using System.Threading.Tasks;
+using IxroTec.UI.Eldevo;
 using Microsoft.Extensions.Logging;
 
 /// <summary>
@@ -56,5 +58,13 @@ internal abstract class ProgressLoggerBase
 		// depends on these positions.
 		object[] arguments = new object[7] { this, source, target, level, title, logger, progress };
 		LocalPool.Do().Invoke(LocalPool.OpenStream(), "S[Po5ZEpdd", arguments);
+	}
+
+	/// <summary>
+	/// Posts the content through the primary client to the primary channel's address.
+	/// </summary>
+	protected Task<HttpResponseMessage> PostAsync(HttpContent content)
+	{
+		return PrimaryClient.PostAsync(Primary.Address, content);
 	}
 }

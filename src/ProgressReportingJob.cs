@@ -5,6 +5,11 @@ using System.Runtime.CompilerServices;
 internal sealed class ProgressReportingJob : JobBase<Result2<KeyRecord>> {
     private System.Nullable<System.Guid> firstId;
     private System.Nullable<System.Guid> secondId;
+    public ProgressReportingJob(ILogger logger, IProgress<Tuple<int, string>> progress)
+        : base(Prepare, logger, progress)
+    {
+    }
+
     /// <summary>
     /// Packs all seven parameters into one array for a dispatch call. The five ref parameters
     /// receive whatever the call leaves in their slots.

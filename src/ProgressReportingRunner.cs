@@ -4,6 +4,11 @@ using Microsoft.Extensions.Logging;
 
 internal sealed class ProgressReportingRunner : JobBase<KeyValueBag<string, object>>
 {
+	public ProgressReportingRunner(ILogger logger, IProgress<Tuple<int, string>> progress)
+		: base(Run, logger, progress)
+	{
+	}
+
 	private static void Run(ref string name, ref ContextHolder context, ref LogOptions options, ref ILogger logger, ref IProgress<Tuple<int, string>> progress, ILogger fallbackLogger, IProgress<Tuple<int, string>> fallbackProgress)
 	{
 		object[] arguments = new object[7]

@@ -70,6 +70,22 @@ internal sealed partial class ProgressStreamContent : StreamContent
 	}
 
 	/// <summary>
+	/// Rewinds the content when it is sent again, which only a seekable stream allows.
+	/// </summary>
+	private void alxo()
+	{
+		if (flag)
+		{
+			if (!content.CanSeek)
+			{
+				throw new InvalidOperationException("The stream has already been read.");
+			}
+			content.Position = 0L;
+		}
+		flag = true;
+	}
+
+	/// <summary>
 	/// Always reports a known length, taken from content.Length.
 	/// </summary>
 	protected override bool TryComputeLength(out long length)

@@ -10,6 +10,11 @@ internal sealed class SettingsStore : JobBase<KeyValueBag<string, object>>
 	private StringHandleCache _fourthHandle;
 	private StringHandleCache _fifthHandle;
 
+	public SettingsStore(ILogger logger, IProgress<Tuple<int, string>> progress)
+		: base(Run, logger, progress)
+	{
+	}
+
 	/// <summary>
 	/// Same dispatch pattern: the call gets all seven values in an array, and the first five are
 	/// written back to the ref parameters even if it throws.

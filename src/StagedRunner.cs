@@ -14,6 +14,11 @@ internal sealed class StagedRunner : JobBase<KeyValueBag<string, object>>
 
 	private StringHandleCache cacheE;
 
+	public StagedRunner(ILogger logger, IProgress<Tuple<int, string>> progress)
+		: base(RunStage, logger, progress)
+	{
+	}
+
 	private static void RunStage(ref string name, ref ContextHolder context, ref LogOptions options, ref ILogger logger, ref IProgress<Tuple<int, string>> progress, ILogger parentLogger, IProgress<Tuple<int, string>> parentProgress)
 	{
 		// The arguments travel in one array so that the invoked code can replace them.

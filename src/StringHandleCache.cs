@@ -15,4 +15,23 @@ internal struct StringHandleCache
     {
         handle = new CacheRef { target = Providers2.Get(value) };
     }
+
+    /// <summary>
+    /// Holds the string through its weak pair; a releaser seals it when the string is collected.
+    /// Null clears the handle.
+    /// </summary>
+    public void SetValue(string value)
+    {
+        lock (SyncRoot)
+        {
+            if (value == null)
+            {
+                handle = null;
+                return;
+            }
+            WeakPair pair = Providers2.Get(value);
+            handle = new CacheRef { target = pair };
+            Releasers.GetValue(value, key => new PendingReleaser(key, pair, new cpz()));
+        }
+    }
 }

@@ -100,11 +100,6 @@ internal sealed class IntPtrBox : ValueBase
     private nint value;
 }
 
-internal sealed class OwnerHolder
-{
-    public ObjectRef reference;
-}
-
 internal static class ByteData
 {
     public static byte[] bytes;
@@ -209,63 +204,6 @@ internal static partial class Vector2
     }
 }
 
-internal sealed class CacheRef
-{
-    public WeakPair target;
-}
-
-/// <summary>
-/// Hidden strings; their table is not shipped and is not decoded here: each accessor returns a
-/// neutral token made of the table and the id, so that keys built from them stay distinct.
-/// </summary>
-internal static class TextTables
-{
-    private static readonly Dictionary<int, byte[]> encodeTable;
-    private static readonly Dictionary<int, byte[]> decodeTable;
-    private static readonly UnicodeEncoding encoding;
-
-    public static string Get(long id)
-    {
-        return "T" + id;
-    }
-
-    public static string wfg(long id)
-    {
-        return Get(id);
-    }
-
-    public static string Decode(long id)
-    {
-        return Get(id);
-    }
-
-    public static string GetString(long id)
-    {
-        return Get(id);
-    }
-
-    public static string GetText(long id)
-    {
-        return Get(id);
-    }
-
-    public static string Lookup(long id)
-    {
-        return Get(id);
-    }
-}
-
-/// <summary>
-/// Both references are weak, so either target can be collected at any time. Check Target for null
-/// before use.
-/// </summary>
-internal sealed class WeakPair
-{
-    public WeakReference left;
-    public WeakReference right;
-    public PairOwner owner;
-}
-
 internal sealed class Header
 {
     private short major;
@@ -318,17 +256,6 @@ internal sealed partial class ResultItem : CodecBase
 internal static class Payload2
 {
     public static byte[] data;
-}
-
-/// <summary>
-/// owner and target are weak and may be collected, but handle is a strong reference and keeps its
-/// buffer alive.
-/// </summary>
-internal sealed class ObjectRef
-{
-    public WeakReference owner;
-    public WeakReference target;
-    public PayloadBuffer handle;
 }
 
 internal sealed partial class StreamSources : IStreamSource
@@ -432,14 +359,6 @@ internal static class Data22
     public static byte[] bytes;
 }
 
-internal static class Providers2
-{
-    private static class Holder
-    {
-        public static Func<byte[]> factory;
-    }
-}
-
 internal static class Data3
 {
     public static byte[] bytes;
@@ -457,32 +376,6 @@ internal static class Callbacks
     /// it.
     /// </summary>
     public static Action<Connection, SignalGroup, Dictionary<string, double>, Dictionary<string, long>, Dictionary<string, string>> onComplete;
-}
-
-/// <summary>
-/// Hidden strings; their table is not shipped and is not decoded here: each accessor returns a
-/// neutral token made of the table and the id, so that keys built from them stay distinct.
-/// </summary>
-internal static class TextTables2
-{
-    private static readonly Dictionary<int, byte[]> encodeTable;
-    private static readonly Dictionary<int, byte[]> decodeTable;
-    private static readonly UnicodeEncoding encoding;
-
-    public static string Get(long id)
-    {
-        return "T2_" + id;
-    }
-
-    public static string azbv(long id)
-    {
-        return Get(id);
-    }
-
-    public static string Decode(long id)
-    {
-        return Get(id);
-    }
 }
 
 internal sealed partial class BlockCipher3 : IBlockProcessor2
@@ -519,30 +412,6 @@ internal sealed class BufferState
     private uint bitBuffer;
     private uint bitCount;
     public uint flags;
-}
-
-/// <summary>
-/// Hidden strings; their table is not shipped and is not decoded here: each accessor returns a
-/// neutral token made of the table and the id, so that keys built from them stay distinct.
-/// </summary>
-internal static class TextTables3
-{
-    private static readonly Dictionary<int, byte[]> encodeTable;
-    private static readonly Dictionary<int, byte[]> decodeTable;
-    private static readonly UnicodeEncoding encoding;
-
-    public static string aztg(long id)
-    {
-        return "T3_" + id;
-    }
-}
-
-internal static class Providers3
-{
-    private static class Providers4
-    {
-        public static Func<byte[]> factory;
-    }
 }
 
 internal static class Data4

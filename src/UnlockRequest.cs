@@ -2,15 +2,20 @@ using System;
 using System.IO;
 using Microsoft.Extensions.Logging;
 
-internal sealed class UnlockRequest : RunnerBase<UnlockResponse>
+internal sealed class UnlockRequest : JobBase<UnlockResponse>
 {
-	public StringHandleCache PrimaryHandler;
-	public StringHandleCache SecondaryHandler;
-	public StringHandleCache TertiaryHandler;
-	public StringHandleCache QuaternaryHandler;
-	public StringHandleCache QuinaryHandler;
-	public StringHandleCache SenaryHandler;
-	public IndexToken Context;
+	public StringHandleCache FullName;
+	public StringHandleCache CompanyName;
+	public StringHandleCache Email;
+	public StringHandleCache EngineType;
+	public StringHandleCache TransmissionType;
+	public StringHandleCache VehicleUsage;
+	public IndexToken ProductId;
+
+	public UnlockRequest(ILogger logger, IProgress<Tuple<int, string>> progress)
+		: base(Run, logger, progress)
+	{
+	}
 
 	/// <summary>
 	/// Arguments travel in an object array so the dispatched call can replace them. The finally

@@ -19,6 +19,27 @@ internal partial class UnlockResponse {
     public UnlockResponse(UpdateResponseCode code) {
         ResponseCode = code;
     }
+    public void SetStatus(System.Net.WebExceptionStatus status) {
+        webStatus = status;
+    }
+    public void SetStatus(System.Net.HttpStatusCode status) {
+        httpStatus = status;
+    }
+    /// <summary>
+    /// The transport status; Success unless the request failed before an HTTP answer came.
+    /// </summary>
+    public System.Net.WebExceptionStatus ExternalStatus() {
+        return webStatus;
+    }
+    /// <summary>
+    /// The HTTP status of the answer.
+    /// </summary>
+    public System.Net.HttpStatusCode ServerStatus() {
+        return httpStatus;
+    }
+    public System.Net.HttpStatusCode GetStatusCode() {
+        return httpStatus;
+    }
     public UpdateResponseCode ResponseCode {
         get {
             return responseCode;

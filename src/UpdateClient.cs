@@ -6,6 +6,19 @@ using Microsoft.Extensions.Logging;
 internal sealed class UpdateClient
     : JobBase<ReleaseInfo>
 {
+    public UpdateClient(ILogger logger, IProgress<Tuple<int, string>> progress)
+        : base(Run, logger, progress)
+    {
+    }
+
+    /// <summary>
+    /// Asks the web API for the expected milestone release and the latest one.
+    /// </summary>
+    public System.Threading.Tasks.Task<ReleaseInfo> BeginCheckForExpectedMilestoneVersion()
+    {
+        return SendAsync();
+    }
+
     private static void Run(ref string text, ref ContextHolder context, ref LogOptions options, ref ILogger logger, ref IProgress<Tuple<int, string>> progress, ILogger fallbackLogger, IProgress<Tuple<int, string>> fallbackProgress)
     {
         // Arguments are boxed so the dispatched call can replace them; only the first five are

@@ -11,7 +11,7 @@ internal partial struct WeakArrayHolder<T0>
 	/// <summary>
 	/// Entries are keyed weakly by array, so a table entry does not keep its array alive.
 	/// </summary>
-	private static readonly ConditionalWeakTable<T0[], ArrayEntry> Entries = new ConditionalWeakTable<T0[], ArrayEntry>();
+	private static readonly ConditionalWeakTable<T0[], SecureArrayHolder> Entries = new ConditionalWeakTable<T0[], SecureArrayHolder>();
 
 	private static readonly object SyncRoot = new object();
 
@@ -48,6 +48,32 @@ internal partial struct WeakArrayHolder<T0>
 	}
 
 	/// <summary>
+	/// The assigned array; once it has been collected, a new array made from its sealed copy, which
+	/// is then assigned in its place.
+	/// </summary>
+	private T0[] ReadArray()
+	{
+		if (TryGetTarget(out T0[] array))
+		{
+			return array;
+		}
+		PayloadBuffer handle = holder.reference.handle;
+		byte[] payload;
+		lock (handle.SyncRoot)
+		{
+			payload = handle.Payload;
+		}
+		if (payload == null)
+		{
+			return null;
+		}
+		array = new T0[payload.Length / Buffer.ByteLength(new T0[1])];
+		Buffer.BlockCopy(payload, 0, array, 0, payload.Length);
+		Assign(array);
+		return array;
+	}
+
+	/// <summary>
 	/// Arrays already in the table reuse their existing entry, so every holder of the same array
 	/// shares one reference.
 	/// </summary>
@@ -60,10 +86,10 @@ internal partial struct WeakArrayHolder<T0>
 			reference.owner = new System.WeakReference(array);
 			// The second weak reference tracks resurrection, unlike the owner reference.
 			reference.target = new System.WeakReference(array, trackResurrection: true);
-			entry = new ArrayEntry(array, reference, reference.handle);
+			entry = new SecureArrayHolder(array, reference, reference.handle);
 			Entries.Add(array, entry);
 		}
-		holder.reference = entry.Reference;
+		holder.reference = entry.owner;
 	}
 
 	public void Assign(T0[] array)

@@ -451,6 +451,11 @@ internal sealed class ReportingJob : JobBase<ReportResult>
 
 	public System.Collections.Generic.IDictionary<ReportField, object> Fields;
 
+	public ReportingJob(Microsoft.Extensions.Logging.ILogger logger, IProgress<Tuple<int, string>> progress)
+		: base(Invoke, logger, progress)
+	{
+	}
+
 	private static void Invoke(ref string name, ref ContextHolder context, ref LogOptions options, ref Microsoft.Extensions.Logging.ILogger logger, ref System.IProgress<System.Tuple<int, string>> progress, Microsoft.Extensions.Logging.ILogger defaultLogger, System.IProgress<System.Tuple<int, string>> defaultProgress)
 	{
 		object[] array = new object[7]

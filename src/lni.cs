@@ -140,6 +140,11 @@ internal sealed class ReportingTask : JobBase<Result2<int>>
 {
     public System.Collections.Generic.IList<CustomerRecord> itemList;
 
+    public ReportingTask(ILogger logger, IProgress<Tuple<int, string>> progress)
+        : base(RunVirtualized, logger, progress)
+    {
+    }
+
     private static void RunVirtualized(
         ref string name,
         ref ContextHolder context,

@@ -6,8 +6,13 @@ using log4net;
 using Microsoft.Extensions.Logging;
 using Microsoft.Win32.SafeHandles;
 
-internal sealed class ProgressRunner : RunnerBase<Result2<Guid>>
+internal sealed class ProgressRunner : JobBase<Result2<Guid>>
 {
+    public ProgressRunner(ILogger logger, IProgress<Tuple<int, string>> progress)
+        : base(Execute, logger, progress)
+    {
+    }
+
     private static void Execute(ref string text, ref ContextHolder context, ref LogOptions options, ref ILogger logger, ref IProgress<Tuple<int, string>> progress, ILogger fallbackLogger, IProgress<Tuple<int, string>> fallbackProgress)
     {
         object[] array = new object[] { text, context, options, logger, progress, fallbackLogger, fallbackProgress };
@@ -1009,6 +1014,11 @@ internal class SizedContainer
 }
 internal sealed class ProgressCaller : JobBase<UnlockResponse>
 {
+    public ProgressCaller(ILogger logger, IProgress<Tuple<int, string>> progress)
+        : base(Execute, logger, progress)
+    {
+    }
+
     private static void Execute(ref string text, ref ContextHolder context, ref LogOptions options, ref ILogger logger, ref IProgress<Tuple<int, string>> progress, ILogger fallbackLogger, IProgress<Tuple<int, string>> fallbackProgress)
     {
         // Same packing as in ProgressRunner: the arguments reach the dispatcher only through this

@@ -9,6 +9,6 @@ internal struct ParsedId
 
 	public ParsedId(string text)
     {
-        value = Parser.Parse(text);
+        value = NumberParser.Parse(text);
     }
 }

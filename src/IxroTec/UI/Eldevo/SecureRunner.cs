@@ -2,8 +2,13 @@ using System;
 
 namespace IxroTec.UI.Eldevo;
 
-internal sealed class SecureRunner : RunnerBase<Result2<Payload3>>
+internal sealed class SecureRunner : JobBase<Result2<Payload3>>
 {
+	public SecureRunner(Microsoft.Extensions.Logging.ILogger logger, IProgress<Tuple<int, string>> progress)
+		: base(Run, logger, progress)
+	{
+	}
+
 	/// <summary>
 	/// The by-ref arguments are boxed into an array, and the callee may replace any of them.
 	/// </summary>

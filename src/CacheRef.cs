@@ -1,0 +1,4 @@
+internal sealed class CacheRef
+{
+    public WeakPair target;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A web-API answer that carries named values.
+/// </summary>
+internal class KeyValueBag<TKey, TValue> : UnlockResponse
+{
+}

@@ -1,0 +1,4 @@
+internal sealed class OwnerHolder
+{
+    public ObjectRef reference;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The owner recorded on a WeakPair.
+/// </summary>
+internal sealed class PairOwner
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The value that SecureRunner's answer carries.
+/// </summary>
+internal sealed class Payload3
+{
+}

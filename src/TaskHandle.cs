@@ -1,0 +1,6 @@
+/// <summary>
+/// A handle that InvokeIsolated keeps on the work it started.
+/// </summary>
+internal sealed class TaskHandle
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Runs the work that InvokeIsolated starts.
+/// </summary>
+internal sealed class TaskRunner
+{
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Text;
+
+/// <summary>
+/// Hidden strings; their table is not shipped and is not decoded here: each accessor returns a
+/// neutral token made of the table and the id, so that keys built from them stay distinct.
+/// </summary>
+internal static class TextTables3
+{
+    private static readonly Dictionary<int, byte[]> encodeTable;
+    private static readonly Dictionary<int, byte[]> decodeTable;
+    private static readonly UnicodeEncoding encoding;
+
+    public static string aztg(long id)
+    {
+        return "T3_" + id;
+    }
+}

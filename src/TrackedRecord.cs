@@ -1,0 +1,6 @@
+/// <summary>
+/// A record that ProgressReporter sends and OptionalFields asks for.
+/// </summary>
+internal sealed class TrackedRecord
+{
+}
