@@ -16,7 +16,7 @@ namespace App.Charting {
         , INotifyPropertyChanged
 #pragma warning restore CS0108, CS0114
         {
-        private readonly UpdateClient updateClient = new UpdateClient(null, null);
+        private UpdateClient updateClient;
         
         private string version;
         public string Version { get {
@@ -88,6 +88,9 @@ namespace App.Charting {
             this.UpdateCheckTask().ContinueWith(this.OnUpdateCheckResult,TaskScheduler.FromCurrentSynchronizationContext());
         }
         private async Task<ReleaseInfo?> UpdateCheckTask() {
+            // Built here rather than with the window, so that a client that cannot be built fails
+            // the check and shows it instead of failing the window.
+            this.updateClient ??= new UpdateClient(null, null);
             return await this.updateClient.BeginCheckForExpectedMilestoneVersion();
         }
         private void OnUpdateCheckResult(Task<ReleaseInfo?> t) {

@@ -1,0 +1,6 @@
+/// <summary>
+/// A payload attached to a CustomerRecord.
+/// </summary>
+internal sealed class PayloadBox
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The answer of ReportingJob.
+/// </summary>
+internal class ReportResult : UnlockResponse
+{
+}
