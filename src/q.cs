@@ -6,34 +6,6 @@ using log4net;
 using Microsoft.Extensions.Logging;
 using Microsoft.Win32.SafeHandles;
 
-internal sealed class ProgressRunner : JobBase<Result2<Guid>>
-{
-    public ProgressRunner(ILogger logger, IProgress<Tuple<int, string>> progress)
-        : base(Execute, logger, progress)
-    {
-    }
-
-    private static void Execute(ref string text, ref ContextHolder context, ref LogOptions options, ref ILogger logger, ref IProgress<Tuple<int, string>> progress, ILogger fallbackLogger, IProgress<Tuple<int, string>> fallbackProgress)
-    {
-        object[] array = new object[] { text, context, options, logger, progress, fallbackLogger, fallbackProgress };
-        DispatchTableBuilder dispatcher = LocalPool.Do();
-        System.IO.Stream stream = LocalPool.airt();
-        try
-        {
-            // The arguments travel to the dispatcher boxed in one array, so any change it makes to
-            // them exists only in that array until it is copied back below.
-            dispatcher.bolk(stream, "A[\\tRZEpd0", array);
-        }
-        finally
-        {
-            text = (string)array[0];
-            context = (ContextHolder)array[1];
-            options = (LogOptions)array[2];
-            logger = (ILogger)array[3];
-            progress = (IProgress<Tuple<int, string>>)array[4];
-        }
-    }
-}
 public struct ServicePair
 {
     public ServicePair(PacketRecord first, ConfigurationRecord second)
@@ -86,21 +58,6 @@ internal sealed partial class BlockState : IByteStream
     private readonly byte[] buffer;
 
     private int bufferCount;
-}
-internal sealed class SigningHandler : DelegatingHandler
-{
-    public SigningHandler(string keyName, byte[] key)
-    {
-        this.keyName = keyName;
-        this.key = key;
-        // Each instance creates its own inner handler, so requests go straight to the network
-        // through it.
-        this.InnerHandler = new HttpClientHandler();
-    }
-
-    private readonly string keyName;
-
-    private readonly byte[] key;
 }
 internal sealed partial class ResponseCache : fiw
 {
@@ -1011,34 +968,6 @@ internal class SizedContainer
     private bool enabled = true;
 
     private int capacity;
-}
-internal sealed class ProgressCaller : JobBase<UnlockResponse>
-{
-    public ProgressCaller(ILogger logger, IProgress<Tuple<int, string>> progress)
-        : base(Execute, logger, progress)
-    {
-    }
-
-    private static void Execute(ref string text, ref ContextHolder context, ref LogOptions options, ref ILogger logger, ref IProgress<Tuple<int, string>> progress, ILogger fallbackLogger, IProgress<Tuple<int, string>> fallbackProgress)
-    {
-        // Same packing as in ProgressRunner: the arguments reach the dispatcher only through this
-        // array.
-        object[] array = new object[] { text, context, options, logger, progress, fallbackLogger, fallbackProgress };
-        DispatchTableBuilder dispatcher = LocalPool.Do();
-        System.IO.Stream stream = LocalPool.airt();
-        try
-        {
-            dispatcher.bolk(stream, "Za[<LZEpe/", array);
-        }
-        finally
-        {
-            text = (string)array[0];
-            context = (ContextHolder)array[1];
-            options = (LogOptions)array[2];
-            logger = (ILogger)array[3];
-            progress = (IProgress<Tuple<int, string>>)array[4];
-        }
-    }
 }
 internal partial class DefaultProvider : DataSource2
 {
