@@ -1,5 +1,6 @@
 sealed partial class AesEngine : TableCipherBase
 {
+    public int GetBlockSize() => 16;
     private static readonly byte[,] permutations;
     private bool encrypting;
     private int[] mdsTable0;

@@ -1,4 +1,5 @@
 internal class Blake2Engine : TableCipherBase {
+    public int GetBlockSize() => 8;
     private static readonly uint[] Table0;
     private static readonly uint[] Table1;
     private static readonly uint[] Table2;

@@ -2,6 +2,7 @@
 /// Holds the three block buffers a mode of operation needs around a table cipher.
 /// </summary>
 internal sealed class BlockBuffer2 : IBlockTransform2, IBufferedTransform, TableCipherBase {
+    public int GetBlockSize() => blockSize;
     private byte[] initialBlock;
     private byte[] currentBlock;
     private byte[] workBlock;

@@ -2,6 +2,7 @@ using System;
 
 abstract class BlockCipherBase2 : TableCipherBase
 {
+    public int GetBlockSize() => BlockSize;
     internal abstract int[] GenerateWorkingKey(byte[] key);
     /// <summary>
     /// Block size in bytes, shared by all subclasses; 16 bytes is four 32-bit words.

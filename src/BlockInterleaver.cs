@@ -1,6 +1,7 @@
 using System;
 
 internal sealed class BlockInterleaver : IBlockCipher2, TableCipherBase {
+    public int GetBlockSize() => blockSize;
     private byte[] firstBuffer;
     private byte[] secondBuffer;
     private byte[] thirdBuffer;

@@ -6,6 +6,7 @@ using System;
 /// </summary>
 internal sealed class BlockState3 : BlockModeBase, TableCipherBase
 {
+    public int GetBlockSize() => blockSize;
     private byte[] register;
     private byte[] feedback;
     private byte[] output;

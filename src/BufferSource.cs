@@ -1,3 +1,2 @@
-internal class BufferSource
-{
-}
+// Hash algorithm ids of the OpenPGP code: the package's HashAlgorithmTag.
+global using BufferSource = Org.BouncyCastle.Bcpg.HashAlgorithmTag;

@@ -2,6 +2,7 @@ using Microsoft.Extensions.Logging;
 using System.Xml.Serialization;
 
 internal sealed class BufferedBlockTransform : IBlockCipher2, TableCipherBase {
+    public int GetBlockSize() => blockSize;
     private byte[] firstBuffer;
     private byte[] secondBuffer;
     private byte[] thirdBuffer;

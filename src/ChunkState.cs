@@ -1,4 +1,5 @@
 internal sealed class ChunkState : TableCipherBase {
+    public int GetBlockSize() => 8;
     private uint state1;
     private uint state0;
     private uint state3;

@@ -40,6 +40,7 @@ internal sealed class OffsetByteBuffer : IIndexedStore
 }
 internal sealed class HashState5 : TableCipherBase
 {
+	public int GetBlockSize() => 16;
 	private uint[] schedule = new uint[96];
 
 	private uint[] hashState = new uint[8];

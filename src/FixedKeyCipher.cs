@@ -1,4 +1,5 @@
 internal sealed class FixedKeyCipher : TableCipherBase {
+    public int GetBlockSize() => wordBits / 2;
     private static readonly int ConstantA;
     private static readonly int ConstantB;
     private static readonly byte[] TableA;

@@ -1,5 +1,6 @@
 internal sealed class HashState : TableCipherBase
 {
+	public int GetBlockSize() => 16;
 	private static readonly byte[] table;
 
 	private bool initialised;

@@ -652,6 +652,7 @@ internal sealed class ByteSink : SinkBase
 }
 internal sealed class RoundCipher : TableCipherBase
 {
+    public int GetBlockSize() => 16;
     private int[] keySchedule;
     private static readonly int Rounds = 20;
     private bool forEncryption;
@@ -776,6 +777,7 @@ internal abstract class MessageHandlerBase : PendingEntry
 }
 internal sealed class LookupCipher : TableCipherBase
 {
+    public int GetBlockSize() => 8;
     private byte[] sBox;
     private int[] workingKey;
     private bool forEncryption;
@@ -916,6 +918,7 @@ internal sealed partial class PathSolver : Handler2
 }
 internal sealed class WordBuffers : TableCipherBase
 {
+    public int GetBlockSize() => 16;
     private uint[] roundKeys = new uint[96];
     private uint[] state = new uint[8];
     private uint[] temp = new uint[12];

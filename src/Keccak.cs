@@ -2,6 +2,7 @@ using System;
 
 internal sealed partial class Keccak : TableCipherBase
 {
+    public int GetBlockSize() => blockSizeBytes;
     /// <summary>
     /// Precomputed i mod 17, 9, 5 and 3 for i in 0..79, so the round code can use lookups instead
     /// of division. For example, Mod17[20] is 3.

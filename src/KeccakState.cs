@@ -1,5 +1,6 @@
 internal sealed class KeccakState : TableCipherBase
 {
+    public int GetBlockSize() => 16;
     private bool initialized;
     private bool encrypting;
     private uint[] keyWords = new uint[4];

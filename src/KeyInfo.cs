@@ -1,3 +1,7 @@
-internal abstract class KeyInfo
+/// <summary>
+/// Marker of everything a cipher, digest or generator can be configured with: keys, IVs,
+/// parameter sets.
+/// </summary>
+internal interface KeyInfo
 {
 }

@@ -1,3 +1,4 @@
+using System;
 internal sealed class KeyedEncryptor : ICipher
 {
     private readonly Sink sink;

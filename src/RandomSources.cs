@@ -3,6 +3,25 @@ using System.Security.Cryptography;
 
 internal sealed class RandomSourceHolder : CounterStreamBase, IDisposable
 {
+	public void AddSeedMaterial(byte[] seed)
+	{
+		// The system generator seeds itself.
+	}
+
+	public void AddSeedMaterial(ReadOnlySpan<byte> seed)
+	{
+	}
+
+	public void AddSeedMaterial(long seed)
+	{
+	}
+
+	public void NextBytes(byte[] bytes) => _generator.GetBytes(bytes);
+
+	public void NextBytes(byte[] bytes, int start, int len) => _generator.GetBytes(bytes, start, len);
+
+	public void NextBytes(Span<byte> bytes) => _generator.GetBytes(bytes);
+
 	private readonly RandomNumberGenerator _generator;
 
 	public RandomSourceHolder(RandomNumberGenerator generator)

@@ -1,5 +1,6 @@
 sealed class Rc5Engine : TableCipherBase
 {
+    public int GetBlockSize() => 8;
     private static readonly int MagicP = -1209970333;
 
     private static readonly int MagicQ = -1640531527;

@@ -1,3 +1,4 @@
+using System;
 using System.Security.Cryptography;
 
 internal sealed class SingleByteBlockTransform : IBlockTransform2

@@ -1,3 +1,4 @@
 internal interface TableCipherBase
 {
+    int GetBlockSize();
 }

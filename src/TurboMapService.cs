@@ -765,6 +765,7 @@ internal sealed class ItemCollection2 : ItemCollectionBase
 
 internal sealed class BlockBuffer4 : IBlockCipher2, TableCipherBase
 {
+    public int GetBlockSize() => blockSize;
     private byte[] bufferA;
 
     private byte[] bufferB;

@@ -22,6 +22,7 @@ internal sealed partial class ResponseState : IStateHolder
 
 internal sealed class Int32Buffer : TableCipherBase
 {
+    public int GetBlockSize() => 8;
     private int[] values;
 }
 

@@ -1,5 +1,6 @@
 sealed class WordCipher : TableCipherBase
 {
+    public int GetBlockSize() => 16;
     private static readonly uint[] MixTable0;
     private static readonly uint[] MixTable1;
     private static readonly uint[] MixTable2;

@@ -1,0 +1,2 @@
+// Symmetric algorithm ids of the OpenPGP code: the package's SymmetricKeyAlgorithmTag.
+global using SymmetricAlgorithm2 = Org.BouncyCastle.Bcpg.SymmetricKeyAlgorithmTag;
