@@ -2,6 +2,7 @@ using System;
 
 internal sealed class BlockAdapter : BlockTransformBase
 {
+    public override int GetBlockSize() => _blockSize;
     private byte[] _buffer;
     private int _bufferPosition;
     private IBlockCipher2 _cipher;

@@ -2,6 +2,7 @@ using System;
 
 internal sealed class BlockCipherBuffer : BlockTransformBase
 {
+    public override int GetBlockSize() => macSize;
     private byte[] block;
     private byte[] stateBlock;
     private int offset;

@@ -2,6 +2,7 @@ using System.IO.Compression;
 
 internal sealed class BlockState4 : BlockTransformBase
 {
+	public override int GetBlockSize() => byteLength;
 	private WideDigest digest;
 	private int byteLength;
 	private ulong processedCount;

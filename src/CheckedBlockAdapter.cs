@@ -2,6 +2,7 @@ using System;
 
 internal sealed class CheckedBlockAdapter : BlockTransformBase
 {
+    public override int GetBlockSize() => _blockSize;
     private byte[] _buffer;
     private byte[] _lastBlock;
     private int _bufferPosition;

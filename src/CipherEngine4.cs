@@ -1,5 +1,6 @@
 internal sealed class CipherEngine4 : BlockTransformBase, IDigest3, IByteStream
 {
+    public override int GetBlockSize() => outputLength;
     /// <summary>
     /// One 100-byte zero buffer is shared by every instance.
     /// </summary>

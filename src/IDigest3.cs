@@ -1,3 +1,2 @@
-internal interface IDigest3
-{
-}
+// Extendable-output digest of the crypto code: the package's IXof.
+global using IDigest3 = Org.BouncyCastle.Crypto.IXof;

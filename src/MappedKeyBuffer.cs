@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using System.Windows.Media.Animation;
 
 using Microsoft.Win32.SafeHandles;
 

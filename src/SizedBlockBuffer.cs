@@ -1,6 +1,6 @@
 internal sealed class SizedBlockBuffer : BlockTransformBase, TableCipherBase
 {
-    public int GetBlockSize() => blockSize;
+    public override int GetBlockSize() => blockSize;
     private readonly TableCipherBase inner;
 
     private readonly int blockSize;
