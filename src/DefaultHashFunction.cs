@@ -1,3 +1,3 @@
-internal class DefaultHashFunction
+internal class DefaultHashFunction : HashFunction
 {
 }

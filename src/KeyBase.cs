@@ -3,6 +3,10 @@
 /// </summary>
 internal class KeyBase
 {
+    protected KeyBase()
+    {
+    }
+
     protected readonly KeyBuffer random;
 
     protected readonly int strength;

@@ -1,3 +1,9 @@
-internal class bfj
+/// <summary>
+/// A stream gave more data than its declared length allows.
+/// </summary>
+internal class bfj : System.IO.IOException
 {
+    public bfj(string message) : base(message)
+    {
+    }
 }

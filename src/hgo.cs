@@ -1,3 +1,3 @@
-internal class hgo
+internal class hgo : hfz
 {
 }
