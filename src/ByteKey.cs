@@ -2,6 +2,11 @@ using System;
 
 internal sealed partial class ByteKey
 {
+    private bool EqualsCore(ByteKey other)
+    {
+        return offset == other.offset && length == other.length && ArrayHelper.AreEqual(data, other.data);
+    }
+
     private readonly byte[] data;
     private readonly int offset;
     private readonly int length;
