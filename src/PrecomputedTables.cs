@@ -24,5 +24,11 @@ internal static class PrecomputedTables
     /// <summary>A decoded public point.</summary>
     internal sealed class WordHolder
     {
+        internal readonly Ed448.PublicPoint Point;
+
+        internal WordHolder(Ed448.PublicPoint point)
+        {
+            Point = point;
+        }
     }
 }

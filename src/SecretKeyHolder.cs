@@ -30,4 +30,20 @@ internal sealed partial class SecretKeyHolder : KeyMaterial
 		// The word holder is required.
 		this.words = words ?? throw new ArgumentNullException("publicKeyParam");
 	}
+
+	private static PrecomputedTables.WordHolder DecodeAt(byte[] buffer, int offset)
+	{
+		Org.BouncyCastle.Math.EC.Rfc8032.Ed448.PublicPoint point = Org.BouncyCastle.Math.EC.Rfc8032.Ed448.ValidatePublicKeyPartialExport(buffer, offset);
+		if (point == null)
+			throw new ArgumentException("invalid public key");
+		return new PrecomputedTables.WordHolder(point);
+	}
+
+	private static PrecomputedTables.WordHolder Decode(ReadOnlySpan<byte> buffer)
+	{
+		Org.BouncyCastle.Math.EC.Rfc8032.Ed448.PublicPoint point = Org.BouncyCastle.Math.EC.Rfc8032.Ed448.ValidatePublicKeyPartialExport(buffer);
+		if (point == null)
+			throw new ArgumentException("invalid public key");
+		return new PrecomputedTables.WordHolder(point);
+	}
 }

@@ -217,4 +217,51 @@ internal sealed partial class TransformStream : Stream
 		}
 		return ValueTask.CompletedTask;
 	}
+
+	/// <summary>
+	/// The stream that copies read from: this stream when reads are transformed, else the inner one.
+	/// </summary>
+	private Stream GetSource()
+	{
+		return readTransform == null ? inner : this;
+	}
+
+	/// <summary>
+	/// Reads the next block from the inner stream and transforms it into readBuffer; the last block
+	/// is finished off at end of input. Returns false once no more output can come.
+	/// </summary>
+	private bool FillReadBuffer()
+	{
+		if (readFinished)
+		{
+			return false;
+		}
+		readPosition = 0;
+		do
+		{
+			readBuffer = ReadAndTransformBlock();
+		}
+		while (!readFinished && readBuffer == null);
+		return readBuffer != null;
+	}
+
+	private byte[] ReadAndTransformBlock()
+	{
+		int blockSize = readTransform.GetBlockSize();
+		byte[] block = new byte[blockSize == 0 ? 256 : blockSize];
+		int read = 0;
+		do
+		{
+			int count = inner.Read(block, read, block.Length - read);
+			if (count < 1)
+			{
+				readFinished = true;
+				break;
+			}
+			read += count;
+		}
+		while (read < block.Length);
+		byte[] output = readFinished ? readTransform.DoFinal(block, 0, read) : readTransform.ProcessBytes(block);
+		return output != null && output.Length == 0 ? null : output;
+	}
 }
