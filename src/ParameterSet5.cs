@@ -35,4 +35,23 @@ internal sealed partial class ParameterSet5 : IEquatable<ParameterSet5>
         hash = (hash + GetParam4().GetHashCode()) * -1521134295;
         return hash + GetParam5().GetHashCode();
     }
+
+    public int GetParam1() => param1;
+
+    public int GetParam2() => param2;
+
+    public int GetParam3() => param3;
+
+    public int GetParam4() => param4;
+
+    public int GetParam5() => param5;
+
+    private static bool AreEqual(ParameterSet5 a, ParameterSet5 b)
+    {
+        if (ReferenceEquals(a, b))
+            return true;
+        if (a is null || b is null)
+            return false;
+        return a.param1 == b.param1 && a.param2 == b.param2 && a.param3 == b.param3 && a.param4 == b.param4 && a.param5 == b.param5;
+    }
 }

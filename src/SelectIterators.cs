@@ -90,6 +90,18 @@ internal abstract partial class SelectIterators
 			return result;
 		}
 
+		[DebuggerHidden]
+		void IDisposable.Dispose()
+		{
+			// Releases the source enumerator while one is open; afterwards the iterator is done.
+			if (state == -3 || state == 1)
+			{
+				DisposeEnumerator();
+			}
+			enumerator = null;
+			state = -2;
+		}
+
 		private void DisposeEnumerator()
 		{
 			state = -1;
