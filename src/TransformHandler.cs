@@ -1,3 +1,5 @@
+using IxroTec.UI.Eldevo;
+
 internal sealed class TransformHandler : SourceHandle, IKeyTransform {
     private readonly ProviderWrapper algorithm;
     private readonly BlockCipherTransform transform;
