@@ -24,6 +24,10 @@ internal static class ArrayGuard
 
     public static void ValidateBufferArguments(byte[] buffer, int offset, int count) => CheckRange(buffer, offset, count);
 
+    public static void ValidateBuffer(byte[] buffer, int offset, int count) => CheckRange(buffer, offset, count);
+
+    public static void ValidateRange(byte[] buffer, int offset, int count) => CheckRange(buffer, offset, count);
+
     public static void Apply(byte[] buffer, int offset, int count) => CheckRange(buffer, offset, count);
 
     public static void las(byte[] buffer, int offset, int count) => CheckRange(buffer, offset, count);
@@ -45,6 +49,28 @@ internal static class ArrayGuard
     }
 
     public static int las(Stream input, byte[] buffer) => ReadFully(input, buffer);
+
+    /// <summary>Reads the stream to its end and returns everything read.</summary>
+    public static byte[] ReadAll(Stream input)
+    {
+        using (MemoryStream buffer = new MemoryStream())
+        {
+            CopyTo(input, buffer, 4096);
+            return buffer.ToArray();
+        }
+    }
+
+    /// <summary>Reads the rest of the stream as one block.</summary>
+    public static byte[] ReadBlock(Stream input) => ReadAll(input);
+
+    /// <summary>Reads the stream to its end, discarding what it reads.</summary>
+    public static void Drain(Stream input)
+    {
+        byte[] buffer = new byte[4096];
+        while (input.Read(buffer, 0, buffer.Length) > 0)
+        {
+        }
+    }
 
     public static void CopyTo(Stream source, Stream destination, int bufferSize)
     {
