@@ -482,6 +482,7 @@ internal sealed class ByteSink : SinkBase
 }
 internal sealed class RoundCipher : TableCipherBase
 {
+    public int GetBlockSize() => 16;
     private int[] keySchedule;
     private static readonly int Rounds = 20;
     private bool forEncryption;
@@ -588,6 +589,7 @@ internal sealed class SinkStream : StreamBase
 }
 internal sealed class LookupCipher : TableCipherBase
 {
+    public int GetBlockSize() => 8;
     private byte[] sBox;
     private int[] workingKey;
     private bool forEncryption;
@@ -728,6 +730,7 @@ internal sealed partial class PathSolver : Handler2
 }
 internal sealed class WordBuffers : TableCipherBase
 {
+    public int GetBlockSize() => 16;
     private uint[] roundKeys = new uint[96];
     private uint[] state = new uint[8];
     private uint[] temp = new uint[12];

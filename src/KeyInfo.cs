@@ -1,0 +1,7 @@
+/// <summary>
+/// Marker of everything a cipher, digest or generator can be configured with: keys, IVs,
+/// parameter sets.
+/// </summary>
+internal interface KeyInfo
+{
+}
