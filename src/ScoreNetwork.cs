@@ -68,4 +68,24 @@ internal sealed partial class ScoreNetwork : nn.Module<torch.Tensor, torch.Tenso
         result = Layer5().forward(result);
         return result;
     }
+
+    private nn.Module<torch.Tensor, torch.Tensor> Layer1() => layer1;
+
+    private void Layer1(nn.Module<torch.Tensor, torch.Tensor> layer) => layer1 = layer;
+
+    private nn.Module<torch.Tensor, torch.Tensor> Layer2() => layer2;
+
+    private void Layer2(nn.Module<torch.Tensor, torch.Tensor> layer) => layer2 = layer;
+
+    private nn.Module<torch.Tensor, torch.Tensor> Layer3() => layer3;
+
+    private void Layer3(nn.Module<torch.Tensor, torch.Tensor> layer) => layer3 = layer;
+
+    private nn.Module<torch.Tensor, torch.Tensor> Layer4() => layer4;
+
+    private void Layer4(nn.Module<torch.Tensor, torch.Tensor> layer) => layer4 = layer;
+
+    private nn.Module<torch.Tensor, torch.Tensor> Layer5() => layer5;
+
+    private void Layer5(nn.Module<torch.Tensor, torch.Tensor> layer) => layer5 = layer;
 }

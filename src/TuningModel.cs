@@ -263,9 +263,9 @@ internal sealed partial class TuningModel
         }
     }
 
-    private dns primaryTable;
+    private TensorShuffler primaryTable;
 
-    private dns secondaryTable;
+    private TensorShuffler secondaryTable;
 
     public static readonly List<string> ColumnNames = new List<string>(new string[]
     {
@@ -332,5 +332,223 @@ internal sealed partial class TuningModel
         Leanest,
         Average,
         Richest
+    }
+
+    private float[] rowWeights = new float[0];
+
+    private void amid(List<List<float[]>> segments)
+    {
+        this.segments = segments;
+    }
+
+    private List<List<float[]>> bmui()
+    {
+        return this.segments;
+    }
+
+    /// <summary>
+    /// The width of one time slot of the binned logs, in seconds.
+    /// </summary>
+    private float bmul()
+    {
+        return 0.1f;
+    }
+
+    /// <summary>
+    /// A row is usable when every measured column (all before the three result columns) holds a
+    /// value.
+    /// </summary>
+    private bool amid(float[] row)
+    {
+        for (int i = 0; i < TuningModel.ColumnNames.Count - 3; i++)
+        {
+            if (float.IsNaN(row[i]))
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// The spread (largest less smallest value) of one column over the rows from first to last.
+    /// </summary>
+    private float amid(List<float[]> segment, int column, int first, int last)
+    {
+        first = Math.Max(first, 0);
+        last = Math.Min(last, segment.Count - 1);
+        float min = float.MaxValue;
+        float max = float.MinValue;
+        for (int i = first; i <= last; i++)
+        {
+            min = Math.Min(min, segment[i][column]);
+            max = Math.Max(max, segment[i][column]);
+        }
+        return first <= last ? max - min : 0f;
+    }
+
+    /// <summary>
+    /// The mean of one column over the rows from first to last.
+    /// </summary>
+    private float amie(List<float[]> segment, int column, int first, int last)
+    {
+        first = Math.Max(first, 0);
+        last = Math.Min(last, segment.Count - 1);
+        float sum = 0f;
+        for (int i = first; i <= last; i++)
+        {
+            sum += segment[i][column];
+        }
+        return first <= last ? sum / (float)(last - first + 1) : float.NaN;
+    }
+
+    private int bmum()
+    {
+        return this.counter;
+    }
+
+    private void amie(int count)
+    {
+        this.counter = count;
+    }
+
+    public int GetSampleCount()
+    {
+        return this.counter;
+    }
+
+    /// <summary>
+    /// Rows that got a corrected airflow (column 14) with a positive quality (column 15).
+    /// </summary>
+    private IEnumerable<float[]> GetSamples()
+    {
+        return this.segments.SelectMany(segment => segment).Where(row => row[15] > 0f && row[15] <= 1f && !float.IsNaN(row[14]) && row[14] > 0f);
+    }
+
+    /// <summary>
+    /// The largest magnitude of the row axis (0), slot 1, the MAF axis (2), the column axis (3)
+    /// and the airflow (14): the network sees every value divided by these.
+    /// </summary>
+    public float[] GetScales()
+    {
+        int[] columns = new int[] { 0, 1, 2, 3, 14 };
+        float[] scales = new float[columns.Length];
+        for (int i = 0; i < scales.Length; i++)
+        {
+            scales[i] = 1e-6f;
+        }
+        foreach (float[] row in this.GetSamples())
+        {
+            for (int i = 0; i < columns.Length; i++)
+            {
+                scales[i] = Math.Max(scales[i], Math.Abs(row[columns[i]]));
+            }
+        }
+        return scales;
+    }
+
+    /// <summary>
+    /// How many samples fall nearest to each cell of a grid over the row axis (column 0) and the
+    /// column axis (column 3).
+    /// </summary>
+    public double[,] GetSampleDensity(double[] rowAxis, double[] columnAxis)
+    {
+        double[,] density = new double[rowAxis.Length, columnAxis.Length];
+        foreach (float[] row in this.GetSamples())
+        {
+            density[TuningModel.Nearest(rowAxis, row[0]), TuningModel.Nearest(columnAxis, row[3])] += 1d;
+        }
+        return density;
+    }
+
+    /// <summary>
+    /// How many samples fall nearest to each breakpoint of a MAF axis (column 2).
+    /// </summary>
+    public double[] GetSampleDensity(double[] axis)
+    {
+        double[] density = new double[axis.Length];
+        foreach (float[] row in this.GetSamples())
+        {
+            density[TuningModel.Nearest(axis, row[2])] += 1d;
+        }
+        return density;
+    }
+
+    private static int Nearest(double[] axis, double value)
+    {
+        int best = 0;
+        for (int i = 1; i < axis.Length; i++)
+        {
+            if (Math.Abs(axis[i] - value) < Math.Abs(axis[best] - value))
+            {
+                best = i;
+            }
+        }
+        return best;
+    }
+
+    /// <summary>
+    /// Builds the network's rows for a mode: a VE row is (row axis, 0, 0, column axis) with the
+    /// airflow, a MAF row (0, 0, MAF axis, 0) with the airflow times the row axis. Every fifth
+    /// row is held back to measure the error.
+    /// </summary>
+    internal void amid(TrainingMode mode)
+    {
+        this.state = (int)mode;
+        float[] scales = this.GetScales();
+        List<float[]> features = new List<float[]>();
+        List<float> labels = new List<float>();
+        List<float> weights = new List<float>();
+        foreach (float[] row in this.GetSamples())
+        {
+            if (mode != TrainingMode.MassAirflow)
+            {
+                features.Add(new float[] { row[0] / scales[0], 0f, 0f, row[3] / scales[3] });
+                labels.Add(row[14] / scales[4]);
+                weights.Add(row[15]);
+            }
+            if (mode != TrainingMode.VolumetricEfficiency)
+            {
+                features.Add(new float[] { 0f, 0f, row[2] / scales[2], 0f });
+                labels.Add(row[14] * row[0] / (scales[4] * scales[0]));
+                weights.Add(row[15]);
+            }
+        }
+        List<int> train = new List<int>();
+        List<int> hold = new List<int>();
+        for (int i = 0; i < features.Count; i++)
+        {
+            (i % 5 == 4 ? hold : train).Add(i);
+        }
+        this.primaryTable = TuningModel.ToShuffler(features, labels, train);
+        this.secondaryTable = TuningModel.ToShuffler(features, labels, hold);
+        this.rowWeights = train.Select(i => weights[i]).ToArray();
+    }
+
+    private static TensorShuffler ToShuffler(List<float[]> features, List<float> labels, List<int> rows)
+    {
+        float[] x = new float[rows.Count * 4];
+        float[] y = new float[rows.Count];
+        for (int i = 0; i < rows.Count; i++)
+        {
+            Array.Copy(features[rows[i]], 0, x, i * 4, 4);
+            y[i] = labels[rows[i]];
+        }
+        return new TensorShuffler(TorchSharp.torch.tensor(x).reshape(rows.Count, 4), TorchSharp.torch.tensor(y).reshape(rows.Count, 1));
+    }
+
+    internal TensorShuffler amid()
+    {
+        return this.primaryTable;
+    }
+
+    internal TensorShuffler amie()
+    {
+        return this.secondaryTable;
+    }
+
+    internal float[] bmuk()
+    {
+        return this.rowWeights;
     }
 }

@@ -851,6 +851,14 @@ namespace App.Charting
         {
             public List<LogTable> logs;
             public LogLoadRequest request;
+
+            public void LoadFiles()
+            {
+                foreach (string file in this.request.files)
+                {
+                    this.logs.Add(new LogTable(file));
+                }
+            }
         }
 
         private sealed partial class LogLoadReport
@@ -864,12 +872,27 @@ namespace App.Charting
             public TrainingSet data;
             public TrainingJob model;
             public TuningWindow owner;
+
+            public void Train()
+            {
+                this.data = this.model.Train();
+            }
+
+            public void ShowResult()
+            {
+                UiHelper.ShowMessage(this.owner, this.data.GetError().ToString("F1") + " %");
+            }
         }
 
         private sealed partial class MafTrainingError
         {
             public Exception error;
             public TuningWindow owner;
+
+            public void Show()
+            {
+                UiHelper.ShowError(this.owner, this.error.Message);
+            }
         }
 
         private sealed partial class VeTrainingState
@@ -877,12 +900,27 @@ namespace App.Charting
             public TrainingSet data;
             public TrainingJob model;
             public TuningWindow owner;
+
+            public void Train()
+            {
+                this.data = this.model.Train();
+            }
+
+            public void ShowResult()
+            {
+                UiHelper.ShowMessage(this.owner, this.data.GetError().ToString("F1") + " %");
+            }
         }
 
         private sealed partial class VeTrainingError
         {
             public Exception error;
             public TuningWindow owner;
+
+            public void Show()
+            {
+                UiHelper.ShowError(this.owner, this.error.Message);
+            }
         }
 
         private sealed partial class TrainAndApplyState
@@ -890,12 +928,27 @@ namespace App.Charting
             public TrainingSet data;
             public TrainingJob model;
             public TuningWindow owner;
+
+            public void Train()
+            {
+                this.data = this.model.Train();
+            }
+
+            public void ShowResult()
+            {
+                UiHelper.ShowMessage(this.owner, this.data.GetError().ToString("F1") + " %");
+            }
         }
 
         private sealed partial class TrainAndApplyError
         {
             public Exception error;
             public TuningWindow owner;
+
+            public void Show()
+            {
+                UiHelper.ShowError(this.owner, this.error.Message);
+            }
         }
     }
 }
