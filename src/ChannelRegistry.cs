@@ -28,4 +28,58 @@ public sealed class ChannelRegistry
         get { return _optionalChannels; }
         set { _optionalChannels = value; }
     }
+
+    /// <summary>
+    /// The channel of that name, mandatory first, or null.
+    /// </summary>
+    public LoggingChannel oeb(string name)
+    {
+        if (name == null)
+        {
+            return null;
+        }
+        if (_mandatoryChannels != null && _mandatoryChannels.TryGetValue(name, out LoggingChannel channel))
+        {
+            return channel;
+        }
+        if (_optionalChannels != null && _optionalChannels.TryGetValue(name, out channel))
+        {
+            return channel;
+        }
+        return null;
+    }
+
+    public LoggingChannel FindChannel(string name)
+    {
+        return oeb(name);
+    }
+
+    /// <summary>
+    /// Every channel to log: the mandatory ones, then the optional ones not already among them.
+    /// </summary>
+    public List<LoggingChannel> GetChannels()
+    {
+        List<LoggingChannel> channels = new List<LoggingChannel>();
+        HashSet<string> names = new HashSet<string>();
+        foreach (Dictionary<string, LoggingChannel> group in new[] { _mandatoryChannels, _optionalChannels })
+        {
+            if (group == null)
+            {
+                continue;
+            }
+            foreach (KeyValuePair<string, LoggingChannel> entry in group)
+            {
+                if (names.Add(entry.Key))
+                {
+                    channels.Add(entry.Value);
+                }
+            }
+        }
+        return channels;
+    }
+
+    public int CountChannels(Tune tune)
+    {
+        return GetChannels().Count;
+    }
 }

@@ -14,4 +14,18 @@ internal static class ClockTimer {
         // Started in the static constructor so timing counts from the first use of the type.
         stopwatch.Start();
     }
+
+    /// <summary>
+    /// Seconds since the first use of the type.
+    /// </summary>
+    public static double GetSeconds() {
+        lock (stopwatch) {
+            long ticks = stopwatch.ElapsedTicks;
+            double seconds = (double)ticks / System.Diagnostics.Stopwatch.Frequency;
+            lastDelta = double.IsNaN(lastSeconds) ? 0d : seconds - lastSeconds;
+            lastSeconds = seconds;
+            lastTicks = ticks;
+            return seconds;
+        }
+    }
 }

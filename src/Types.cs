@@ -27,11 +27,11 @@ internal sealed class Int32Buffer : TableCipherBase
 
 public sealed class SignalData
 {
-    public double time;
+    public double bbec;
     public int count;
-    public double[] values;
-    public bool[] valid;
-    public double[] raw;
+    public double[] bbee;
+    public bool[] bbef;
+    public double[] bbeg;
 }
 
 /// <summary>

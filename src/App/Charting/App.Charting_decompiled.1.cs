@@ -439,7 +439,7 @@ namespace App.Charting
 			// NaN, a zero-length interval, or a sample at or past either edge hides the line.
 			// Example: start 10.0, sample 12.5, interval 5.0 gives 0.5, placing the cursor halfway
 			// across the graph.
-			double position = (currentSnapshot.aywz.bbec - currentSnapshot.ayxa) / IntervalTable.abop[MainWindow2.GetDataLogger().bmdk()];
+			double position = (currentSnapshot.aywz.bbec - currentSnapshot.ayxa) / ChartData.TimeScales[MainWindow2.GetDataLogger().bmdk()];
 			if (!double.IsNaN(position) && !double.IsNaN(graphWidth) && legendCanvas != null && !double.IsNaN(legendCanvas.Width) && position > 0.0 && position < 1.0)
 			{
 				cursorLine.Visibility = Visibility.Visible;
@@ -472,7 +472,7 @@ namespace App.Charting
 			{
 				return;
 			}
-			double interval = IntervalTable.abop[currentSnapshot.ayxc];
+			double interval = ChartData.TimeScales[currentSnapshot.ayxc];
 			double start = currentSnapshot.ayxa;
 			for (int i = 0; i < traceGraphs.Length; i++)
 			{
@@ -532,8 +532,8 @@ namespace App.Charting
 					}
 					if (currentSnapshot.aywy.Count > k)
 					{
-						SampleGroup previousGroup = null;
-						SampleGroup nextGroup = null;
+						SignalData previousGroup = null;
+						SignalData nextGroup = null;
 						// The neighbouring groups' last and first samples are passed along with
 						// each group, presumably so a trace can join its segment to the adjacent
 						// ones.
@@ -569,10 +569,10 @@ namespace App.Charting
 				Tuple<SeriesSnapshot, SeriesSnapshot> tuple = (Tuple<SeriesSnapshot, SeriesSnapshot>)data;
 				currentSnapshot = tuple.Item1;
 				previousSnapshot = tuple.Item2;
-				// The interval index selects an entry in IntervalTable.abop. An out-of-range index
+				// The interval index selects an entry in ChartData.TimeScales. An out-of-range index
 				// ignores the whole update, but currentSnapshot and previousSnapshot have already
 				// been overwritten by then.
-				if (!(currentSnapshot.ayxc < 0) && currentSnapshot.ayxc < IntervalTable.abop.Length)
+				if (!(currentSnapshot.ayxc < 0) && currentSnapshot.ayxc < ChartData.TimeScales.Length)
 				{
 					// previousSnapshot is nulled on an interval change so RebuildGraphSeries
 					// clears all traces. After the rebuild it becomes the current snapshot, ready

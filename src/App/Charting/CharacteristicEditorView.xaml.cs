@@ -882,14 +882,14 @@ namespace App.Charting
 		{
 			if (GetTableView() != null && GetTableView().ValueGrid != null && GetTableView().ValueGrid.GetIsSelecting() && characteristic != null)
 			{
-				SampleGroup item = (SampleGroup)sample;
+				SignalData item = (SignalData)sample;
 				if (characteristic.Axes.Count == 0)
 				{
 					return;
 				}
 				if (characteristic.Axes.Count == 1)
 				{
-					double? num = ConvertChannelValue(primaryCalculator.GetMeasurement().Name, item.Values, primaryCalculator.GetSourceUnit(), primaryCalculator.GetTargetUnit());
+					double? num = ConvertChannelValue(primaryCalculator.GetMeasurement().Name, item.bbee, primaryCalculator.GetSourceUnit(), primaryCalculator.GetTargetUnit());
 					if (num.HasValue)
 					{
 						GetTableView().ValueGrid.PositionHoverMarker(num, null);
@@ -901,8 +901,8 @@ namespace App.Charting
 					{
 						return;
 					}
-					double? num2 = ConvertChannelValue(primaryCalculator.GetMeasurement().Name, item.Values, primaryCalculator.GetSourceUnit(), primaryCalculator.GetTargetUnit());
-					double? num3 = ConvertChannelValue(secondaryCalculator.GetMeasurement().Name, item.Values, secondaryCalculator.GetSourceUnit(), secondaryCalculator.GetTargetUnit());
+					double? num2 = ConvertChannelValue(primaryCalculator.GetMeasurement().Name, item.bbee, primaryCalculator.GetSourceUnit(), primaryCalculator.GetTargetUnit());
+					double? num3 = ConvertChannelValue(secondaryCalculator.GetMeasurement().Name, item.bbee, secondaryCalculator.GetSourceUnit(), secondaryCalculator.GetTargetUnit());
 					if (num2.HasValue && num3.HasValue)
 					{
 						GetTableView()?.ValueGrid.PositionHoverMarker(num2, num3);
@@ -918,12 +918,12 @@ namespace App.Charting
 		/// </summary>
 		private double? ConvertChannelValue(string channelName, double[] values, UnitDefinition from, UnitDefinition to)
 		{
-			Dictionary<string, int> channelIndices = MainWindow2.GetDataLogger().GetChannelLayout().ChannelIndices;
+			Dictionary<string, int> channelIndices = MainWindow2.GetDataLogger().GetChannelLayout().ChannelIndex;
 			if (!channelIndices.ContainsKey(channelName))
 			{
 				return null;
 			}
-			return UnitConverter.Convert(values[MainWindow2.GetDataLogger().GetChannelLayout().ChannelIndices[channelName]], from, to);
+			return UnitConverter.Convert(values[MainWindow2.GetDataLogger().GetChannelLayout().ChannelIndex[channelName]], from, to);
 		}
 
 		/// <summary>

@@ -342,7 +342,7 @@ namespace App.Charting
             m_targetValueChangePrecent = graphTimePrecent;
             // The cursor time is the view start plus the fraction times the span of the current
             // zoom level, e.g. start 10 s, span 20 s, fraction 0.25 gives 15 s.
-            double cursorTime = MainWindow2.GetDataLogger().GetViewStart() + graphTimePrecent * IntervalTable.ZoomSpans[MainWindow2.GetDataLogger().GetZoomLevel()];
+            double cursorTime = MainWindow2.GetDataLogger().GetViewStart() + graphTimePrecent * ChartData.TimeScales[MainWindow2.GetDataLogger().GetZoomLevel()];
             MainWindow2.GetDataLogger().SetCursorTime(cursorTime, false, false, true);
         }
         private void MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -366,7 +366,7 @@ namespace App.Charting
                     return;
                 }
 
-                double cursorTime = MainWindow2.GetDataLogger().GetViewStart() + graphTimePrecent * IntervalTable.ZoomSpans[MainWindow2.GetDataLogger().GetZoomLevel()];
+                double cursorTime = MainWindow2.GetDataLogger().GetViewStart() + graphTimePrecent * ChartData.TimeScales[MainWindow2.GetDataLogger().GetZoomLevel()];
 
                 // Clicking past the end of the recorded data is clamped to the end time, so the
                 // range never reaches beyond the log.
@@ -375,7 +375,7 @@ namespace App.Charting
                     cursorTime = MainWindow2.GetDataLogger().GetEndTime();
                 }
 
-                List<SampleGroup> points;
+                List<SignalData> points;
                 // FindSamples is called with the earlier time first, whichever side of the cursor
                 // was clicked.
                 if (cursorTime > MainWindow2.GetDataLogger().GetCursorTime())
@@ -540,7 +540,7 @@ namespace App.Charting
 
             // The cursor goes back to the fraction saved by the last drag, now applied to the
             // current view start and zoom span.
-            double cursorTime = MainWindow2.GetDataLogger().GetViewStart() + m_targetValueChangePrecent * IntervalTable.ZoomSpans[MainWindow2.GetDataLogger().GetZoomLevel()];
+            double cursorTime = MainWindow2.GetDataLogger().GetViewStart() + m_targetValueChangePrecent * ChartData.TimeScales[MainWindow2.GetDataLogger().GetZoomLevel()];
             MainWindow2.GetDataLogger().SetCursorTime(cursorTime, false, false, true);
         }
         #endregion
@@ -595,7 +595,7 @@ namespace App.Charting
         System.Windows.Media.FontFamily headerFont = FontHelper.GetFontFamily(Localizer.GetString(2071437879));
         int headerFontSize = 12;
 
-        public ValueTableWindow(List<SampleGroup> samples, string[] targetNames)
+        public ValueTableWindow(List<SignalData> samples, string[] targetNames)
         {
             InitializeComponent();
 
@@ -605,15 +605,15 @@ namespace App.Charting
             int row;
             SolidColorBrush backgroundColor = BrushFactory.GetSolidBrush(Colors.Transparent);
             ValueCell[] templateArray = ValueCell.RentRange((targetNames.Length + 1) * 6);
-            IntervalTable data = MainWindow2.GetDataLogger().GetData();
-            SampleGroup firstSample = samples[0];
-            SampleGroup lastSample = samples[samples.Count - 1];
+            ChartData data = MainWindow2.GetDataLogger().GetData();
+            SignalData firstSample = samples[0];
+            SignalData lastSample = samples[samples.Count - 1];
             int[] measureItemIndex = new int[targetNames.Length];
             for (int i = 0; i < targetNames.Length; i++)
             {
-                if (data.ColumnIndices.ContainsKey(targetNames[i]))
+                if (data.ChannelIndex.ContainsKey(targetNames[i]))
                 {
-                    measureItemIndex[i] = data.ColumnIndices[targetNames[i]];
+                    measureItemIndex[i] = data.ChannelIndex[targetNames[i]];
                 }
                 else
                 {
@@ -632,17 +632,17 @@ namespace App.Charting
                 {
                     // Minimum and maximum start from the first sample and cover every sample in
                     // the range, both ends included.
-                    minValues[row] = samples[0].Values[measureItemIndex[row]];
-                    maxValues[row] = samples[0].Values[measureItemIndex[row]];
+                    minValues[row] = samples[0].bbee[measureItemIndex[row]];
+                    maxValues[row] = samples[0].bbee[measureItemIndex[row]];
                     foreach (var j in samples)
                     {
-                        if (j.Values[measureItemIndex[row]] < minValues[row])
+                        if (j.bbee[measureItemIndex[row]] < minValues[row])
                         {
-                            minValues[row] = j.Values[measureItemIndex[row]];
+                            minValues[row] = j.bbee[measureItemIndex[row]];
                         }
-                        if (j.Values[measureItemIndex[row]] > maxValues[row])
+                        if (j.bbee[measureItemIndex[row]] > maxValues[row])
                         {
-                            maxValues[row] = j.Values[measureItemIndex[row]];
+                            maxValues[row] = j.bbee[measureItemIndex[row]];
                         }
                     }
                 }
@@ -676,19 +676,19 @@ namespace App.Charting
                 }
                 if (row == 0)
                 {
-                    cells[row, 1].ApplyValue(firstSample.Time);
-                    cells[row, 2].ApplyValue(lastSample.Time);
+                    cells[row, 1].ApplyValue(firstSample.bbec);
+                    cells[row, 2].ApplyValue(lastSample.bbec);
                     // In the time row, change is the length of the range, and minimum and maximum
                     // are simply the first and last times.
-                    cells[row, 3].ApplyValue(lastSample.Time - firstSample.Time);
-                    cells[row, 4].ApplyValue(firstSample.Time);
-                    cells[row, 5].ApplyValue(lastSample.Time);
+                    cells[row, 3].ApplyValue(lastSample.bbec - firstSample.bbec);
+                    cells[row, 4].ApplyValue(firstSample.bbec);
+                    cells[row, 5].ApplyValue(lastSample.bbec);
                 }
                 else if (measureItemIndex[row - 1] >= 0)
                 {
-                    cells[row, 1].ApplyValue(firstSample.Values[measureItemIndex[row - 1]]);
-                    cells[row, 2].ApplyValue(lastSample.Values[measureItemIndex[row - 1]]);
-                    cells[row, 3].ApplyValue(lastSample.Values[measureItemIndex[row - 1]] - firstSample.Values[measureItemIndex[row - 1]]);
+                    cells[row, 1].ApplyValue(firstSample.bbee[measureItemIndex[row - 1]]);
+                    cells[row, 2].ApplyValue(lastSample.bbee[measureItemIndex[row - 1]]);
+                    cells[row, 3].ApplyValue(lastSample.bbee[measureItemIndex[row - 1]] - firstSample.bbee[measureItemIndex[row - 1]]);
                     cells[row, 4].ApplyValue(minValues[row - 1]);
                     cells[row, 5].ApplyValue(maxValues[row - 1]);
                 }

@@ -371,14 +371,14 @@ namespace App.Charting
         {
             try
             {
-                // The cast throws for anything other than a SampleGroup, and the catch below drops
+                // The cast throws for anything other than a SignalData, and the catch below drops
                 // that sample.
-                SampleGroup VarName2ValGlItem = (SampleGroup)vardata;
+                SignalData VarName2ValGlItem = (SignalData)vardata;
                 // The main-unit flag decides which sample field is read, mainval or auxval. A null
                 // result leaves the needle where it was.
                 if (bUseMainUnit)
                 {
-                    double? invariableval = MainWindow2.GetWorkspace().GetVariableMainData(VariableName, VarName2ValGlItem.mainval, bUseMainUnit, internalUnit, desiredUnit);
+                    double? invariableval = MainWindow2.GetWorkspace().GetVariableMainData(VariableName, VarName2ValGlItem.bbee, bUseMainUnit, internalUnit, desiredUnit);
 
                     if (invariableval != null)
                     {
@@ -387,7 +387,7 @@ namespace App.Charting
                 }
                 else
                 {
-                    double? invariableval = MainWindow2.GetWorkspace().GetVariableMainData(VariableName, VarName2ValGlItem.auxval, bUseMainUnit, internalUnit, desiredUnit);
+                    double? invariableval = MainWindow2.GetWorkspace().GetVariableMainData(VariableName, VarName2ValGlItem.bbeg, bUseMainUnit, internalUnit, desiredUnit);
 
                     if (invariableval != null)
                     {

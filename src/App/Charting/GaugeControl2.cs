@@ -286,10 +286,10 @@ namespace App.Charting
         {
             try
             {
-                SampleGroup newData = (SampleGroup)value;
+                SignalData newData = (SignalData)value;
                 // Each sample is read as either RawValue or Value, depending on the flag set once
                 // in Initialize. A null conversion result leaves the display unchanged.
-                double? result = useRawValue ? MainWindow2.GetWorkspace().ConvertValue(VariableName, newData.RawValue, useRawValue, sourceUnit, targetUnit) : MainWindow2.GetWorkspace().ConvertValue(VariableName, newData.Value, useRawValue, sourceUnit, targetUnit);
+                double? result = useRawValue ? MainWindow2.GetWorkspace().ConvertValue(VariableName, newData.bbeg, useRawValue, sourceUnit, targetUnit) : MainWindow2.GetWorkspace().ConvertValue(VariableName, newData.bbee, useRawValue, sourceUnit, targetUnit);
                 if (result.HasValue)
                 {
                     ShowValue(result.Value);

@@ -467,12 +467,12 @@ public sealed partial class HeatmapView2 : UserControl, IChartHost
     /// redraw false when loading many samples, then colour once at the end, because UpdateColors
     /// scans the whole grid.
     /// </summary>
-    private void Accumulate(int row, int column, SampleGroup item, bool redraw)
+    private void Accumulate(int row, int column, SignalData item, bool redraw)
     {
         if (measurement == null && virtualMeasurement == null)
             return;
 
-        Nullable<double> value = useVirtual ? GetVirtualValue(chartItem.HistogramMeasurementName, item.VirtualValues, sourceUnit, displayUnit) : GetValue(chartItem.HistogramMeasurementName, item.Values, sourceUnit, displayUnit);
+        Nullable<double> value = useVirtual ? GetVirtualValue(chartItem.HistogramMeasurementName, item.bbeg, sourceUnit, displayUnit) : GetValue(chartItem.HistogramMeasurementName, item.bbee, sourceUnit, displayUnit);
             if (!value.HasValue)
                 return;
 
@@ -589,10 +589,10 @@ public sealed partial class HeatmapView2 : UserControl, IChartHost
     
     private Nullable<double> GetVirtualValue(string name, double[] values, UnitDefinition fromUnit, UnitDefinition toUnit)
     {
-        if (!MainWindow2.GetDataLogger().GetDataStore().VirtualChannelIndex.ContainsKey(name))
+        if (!MainWindow2.GetDataLogger().GetDataStore().VirtualIndex.ContainsKey(name))
             return null;
 
-        return UnitConverter.Convert(values[MainWindow2.GetDataLogger().GetDataStore().VirtualChannelIndex[name]], fromUnit, toUnit);
+        return UnitConverter.Convert(values[MainWindow2.GetDataLogger().GetDataStore().VirtualIndex[name]], fromUnit, toUnit);
     }
 
     private void OnCanvasPreviewMouseDown(object sender, MouseButtonEventArgs e)

@@ -137,13 +137,13 @@ namespace App.Charting
         /// <summary>
         /// Select the data
         /// </summary>
-        private void DataSelected(List<SampleGroup> pts)
+        private void DataSelected(List<SignalData> pts)
         {
-            IntervalTable oCkCsvFile = MainWindow2.GetDataLogger().bmdc();
+            ChartData oCkCsvFile = MainWindow2.GetDataLogger().bmdc();
             this._points.Clear();
 
             // If there is no recieved data or no data points
-            if (oCkCsvFile == null || !oCkCsvFile.abov.ContainsKey(Localizer.vqk(2070992540)) || pts.Count < 2)
+            if (oCkCsvFile == null || !oCkCsvFile.ChannelIndex.ContainsKey(Localizer.vqk(2070992540)) || pts.Count < 2)
             {
                 this.UpdateUi();
                 return;
@@ -162,7 +162,7 @@ namespace App.Charting
             // calculate the all points to display
             try
             {
-                lock (oCkCsvFile.aboy)
+                lock (oCkCsvFile.SyncRoot)
                 {
                     _minY = 0;
                     // The last sample's time is the span end, so samples must be in time order for
@@ -175,9 +175,9 @@ namespace App.Charting
 
                     for (int i = 0; i < pts.Count; i += step)
                     {
-                        if (oCkCsvFile.abov.ContainsKey(Localizer.vqk(2070992540)))
+                        if (oCkCsvFile.ChannelIndex.ContainsKey(Localizer.vqk(2070992540)))
                         {
-                            object yVal = pts[i].bbee[oCkCsvFile.abov[Localizer.vqk(2070992540)]];
+                            object yVal = pts[i].bbee[oCkCsvFile.ChannelIndex[Localizer.vqk(2070992540)]];
 
                             if (yVal.GetType() != typeof(double))
                             {
@@ -206,7 +206,7 @@ namespace App.Charting
             this.UpdateCursor(); // draw the location of the current point
         }
 
-        public void SetSamples(List<SampleGroup> pts)
+        public void SetSamples(List<SignalData> pts)
         {
             // Samples may arrive from another thread; the work is posted to the UI context because
             // it touches controls.

@@ -83,7 +83,7 @@ namespace App.Charting
 
 		private async void LoadLayoutFromFile(string path)
 		{
-			IntervalTable table = new IntervalTable(path);
+			ChartData table = new ChartData(path);
 			GetDataLogger().Add(table);
 			_ = Dispatcher.Invoke(new Func<string>(GetLogFileName));
 			if (GetContentView() != null)

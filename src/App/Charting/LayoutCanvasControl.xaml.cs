@@ -709,7 +709,7 @@ namespace App.Charting
 			}
 		}
 
-		private void ApplyUpdate(List<IChartHost> hosts, SampleGroup samples, List<CalibrationData> calibrations, Tuple<SeriesSnapshot, SeriesSnapshot> series, IntervalTable intervals)
+		private void ApplyUpdate(List<IChartHost> hosts, SignalData samples, List<CalibrationData> calibrations, Tuple<SeriesSnapshot, SeriesSnapshot> series, ChartData intervals)
 		{
 			if (samples == null)
 			{
@@ -761,7 +761,7 @@ namespace App.Charting
 			}
 		}
 
-		public bool PostUpdate(List<IChartHost> hosts, SampleGroup samples, List<CalibrationData> calibrations, Tuple<SeriesSnapshot, SeriesSnapshot> series, IntervalTable intervals, bool force)
+		public bool PostUpdate(List<IChartHost> hosts, SignalData samples, List<CalibrationData> calibrations, Tuple<SeriesSnapshot, SeriesSnapshot> series, ChartData intervals, bool force)
 		{
 			// Runs on the UI context so the displays are touched only there. The caller always
 			// gets true, whether or not the update has run yet.

@@ -342,7 +342,7 @@ namespace App.Charting
                 // Which field of the sample is shown depends on whether the parameter was found in
                 // the workspace when the tile was built. A cast failure or lookup error leaves the
                 // last value shown.
-                SampleGroup o = (SampleGroup)obj;
+                SignalData o = (SignalData)obj;
                 if (_isParameterOK)
                 {
                     txt = MainWindow2.GetWorkspace().aizb(variableNameStr, o.bbeg, _isParameterOK, _actualUnit, _desiredUnit, displayFormatStr);

@@ -23,8 +23,8 @@ namespace App.Charting
                 return;
             }
 
-            var v = new IntervalTable();
-            v.abpa(new SampleGroup());
+            var v = new ChartData();
+            v.AddSample(new SignalData());
             GetDataLogger().bmdi(v);
 
             // An empty or whitespace log file name shows a localized placeholder instead of a
@@ -56,7 +56,7 @@ namespace App.Charting
                 var result = folderBrowserDialog.ShowDialog();
                 if (result == true)
                 {
-                    if (!GetDataLogger().bmdc().abpa(folderBrowserDialog.FileName, WriteMode.SaveAs, null))
+                    if (!GetDataLogger().bmdc().WriteToFile(folderBrowserDialog.FileName, WriteMode.SaveAs, null))
                     {
                         Dispatcher.Invoke(new Action(DelegateCache.Callbacks.beup));
                     }
@@ -95,7 +95,7 @@ namespace App.Charting
                 var result = folderBrowserDialog.ShowDialog();
                 if (result == true)
                 {
-                    if (!GetDataLogger().bmdc().abpa(folderBrowserDialog.FileName, WriteMode.Export, null))
+                    if (!GetDataLogger().bmdc().WriteToFile(folderBrowserDialog.FileName, WriteMode.Export, null))
                     {
                         Dispatcher.Invoke(new Action(DelegateCache.Callbacks.beur));
                     }

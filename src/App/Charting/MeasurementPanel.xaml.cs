@@ -92,7 +92,7 @@ namespace App.Charting
 
         double[] columnPixelWidths;
 
-        SampleGroup? lastData;
+        SignalData? lastData;
 
         ValueCell[,] cells;
 
@@ -366,7 +366,7 @@ namespace App.Charting
         /// Update the cells that show the measurements
         /// </summary>
         /// <param name="data"></param>
-        private void RefreshMeasurementsTextblocks(SampleGroup? data)
+        private void RefreshMeasurementsTextblocks(SignalData? data)
         {
             if (data == null) return;
             lastData = data;
@@ -400,7 +400,7 @@ namespace App.Charting
 
             try
             {
-                SampleGroup sampleGroup = (SampleGroup)sender;
+                SignalData sampleGroup = (SignalData)sender;
                 if (sampleGroup == null) return;
 
                 RefreshMeasurementsTextblocks(sampleGroup);

@@ -20,7 +20,7 @@ namespace App.Charting
         /// -100000 marks "no time offset"; Clear restores the same value.
         /// </summary>
         private double timeOffset = -100000;
-        private SampleGroup startPoint, endPoint; // time data
+        private SignalData startPoint, endPoint; // time data
         private UnitDefinition[] abcChannelMaps, channelMaps; // map
         private int plotWidth, plotHeight;
         
@@ -106,7 +106,7 @@ namespace App.Charting
             this.SetTimeOffset(-100000);
         }
 
-        public bool ApplyCalibration(CalibrationData stats, SampleGroup dataPointStart, SampleGroup dataPointEnd)
+        public bool ApplyCalibration(CalibrationData stats, SignalData dataPointStart, SignalData dataPointEnd)
         {
             bool timesDifferentStart = true;
             bool timesDifferentEnd = true;
@@ -150,7 +150,7 @@ namespace App.Charting
         /// <summary>
         /// Given a data point, calculat the X,Y position on the canvas for a given channel, and add it to the polyline
         /// </summary>
-        private void AddPoint(Polyline line, MeasurementSetting channelSettings, SampleGroup point, bool preferDefaultUnit, int channelIndex, UnitDefinition chanMap, UnitDefinition abcChanMap)
+        private void AddPoint(Polyline line, MeasurementSetting channelSettings, SignalData point, bool preferDefaultUnit, int channelIndex, UnitDefinition chanMap, UnitDefinition abcChanMap)
         {
             double value;
             if (preferDefaultUnit == true)
