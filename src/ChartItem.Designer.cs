@@ -296,6 +296,11 @@ public sealed partial class ChartItem : System.ComponentModel.INotifyPropertyCha
     public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
     
     public ChartItem() { }
+
+    private void NotifyOfPropertyChange(string propertyName)
+    {
+        this.PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+    }
 }
 
 #pragma warning restore 618

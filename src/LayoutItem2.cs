@@ -104,4 +104,9 @@ public sealed partial class LayoutItem2 : INotifyPropertyChanged
     }
 
     public event PropertyChangedEventHandler PropertyChanged;
+
+    private void __n3bf9add5824a31baaded13bd(string propertyName)
+    {
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+    }
 }

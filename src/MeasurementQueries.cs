@@ -49,6 +49,26 @@ public static partial class MeasurementQueries
             Array.Copy(data, offset + 26, code, 0, 9);
             Array.Copy(data, offset + 35, label, 0, 17);
         }
+
+        private void anfv(byte value)
+        {
+            typeCode = value;
+        }
+
+        private void anfw(byte value)
+        {
+            version = value;
+        }
+
+        private void anfv(ushort value)
+        {
+            sequence = value;
+        }
+
+        private void anfw(ushort value)
+        {
+            length = value;
+        }
     }
 
     public sealed partial class MeasurementResult
@@ -124,6 +144,23 @@ public static partial class MeasurementQueries
             status = data[offset + 52 + 176];
             Array.Copy(data, offset + 52 + 177, reserved, 0, 26);
             flags = data[offset + 52 + 202];
+        }
+
+        private void angn(KeyHeader value)
+        {
+            header = value;
+        }
+
+        /// <summary>
+        /// Takes the SHA-256 of the file; with copyData the hash is stored in the record.
+        /// </summary>
+        private void angn(byte[] fileHeader, bool copyData)
+        {
+            byte[] digest = System.Security.Cryptography.SHA256.HashData(fileHeader);
+            if (copyData)
+            {
+                Array.Copy(digest, hash, hash.Length);
+            }
         }
     }
 }

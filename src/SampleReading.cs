@@ -46,4 +46,9 @@ public sealed class SampleReading
 			}
 		}
 	}
+
+	internal byte Width
+	{
+		get { return width; }
+	}
 }
