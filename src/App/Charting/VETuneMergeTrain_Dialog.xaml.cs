@@ -837,6 +837,26 @@ namespace App.Charting
         private sealed partial class ReportActions
         {
             public static readonly ReportActions Instance = new ReportActions();
+
+            public void ShowLimitReached()
+            {
+                UiHelper.ShowMessage(null, "No more than 10 logs can be loaded.");
+            }
+
+            public void ShowLimitExceeded()
+            {
+                UiHelper.ShowMessage(null, "Only the first logs up to 10 in all are loaded.");
+            }
+
+            public void ShowLoadFailedIo()
+            {
+                UiHelper.ShowError(null, "A log file could not be read.");
+            }
+
+            public void ShowLoadFailed()
+            {
+                UiHelper.ShowError(null, "A log file could not be loaded.");
+            }
         }
 
         private sealed partial class LogLoadRequest
@@ -856,7 +876,17 @@ namespace App.Charting
             {
                 foreach (string file in this.request.files)
                 {
-                    this.logs.Add(new LogTable(file));
+                    LogTable log = new LogTable(file);
+                    this.logs.Add(log);
+                    this.request.hasChanges = true;
+                    // The columns training needs that this log lacks are reported after loading.
+                    foreach (string name in TuningModel.ColumnNames)
+                    {
+                        if (!log.ColumnIndex.ContainsKey(name) && !this.request.messages.Contains(name))
+                        {
+                            this.request.messages.Add(name);
+                        }
+                    }
                 }
             }
         }
@@ -865,6 +895,11 @@ namespace App.Charting
         {
             public StringBuilder report;
             public LogLoadRequest request;
+
+            public void Show()
+            {
+                UiHelper.ShowMessage(this.request.owner, this.report.ToString());
+            }
         }
 
         private sealed partial class MafTrainingState
