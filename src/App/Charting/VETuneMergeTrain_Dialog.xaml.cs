@@ -39,6 +39,24 @@ namespace App.Charting
 
         public bool IsOldVersionOfTune { get => mIsOldVersionOfTune; set { mIsOldVersionOfTune = value; OnPropertyChanged(nameof(IsOldVersionOfTune)); } }
 
+        /// <summary>
+        /// Opens the dialog on a tune: the VE grid and the MAF axis give the coverage maps, and no
+        /// log is loaded yet.
+        /// </summary>
+        public TuningWindow(Tune tune)
+        {
+            mTune = tune;
+            LoadedLogFiles = new ObservableCollection<LogTable>();
+            LoadedLogFiles.CollectionChanged += LoadedLogFiles_CollectionChanged;
+            double[][] veAxes = tune.GetCharacteristic(StringTable.Get(2071431379)).GetAxes();
+            mVERowAxis = veAxes[0];
+            mVEColumnAxis = veAxes[1];
+            mMAFAxis = tune.GetCharacteristic(StringTable.Get(2071432011)).GetAxes()[0];
+            InitializeComponent();
+            DataContext = this;
+            UpdateButtonStates();
+        }
+
         public bool IsTrainAndApplyEnabled { get => mIsTrainAndApplyEnabled; set { mIsTrainAndApplyEnabled = value; OnPropertyChanged(nameof(IsTrainAndApplyEnabled)); } }
 
         public bool IsGenerateVETableEnabled { get => mIsGenerateVETableEnabled; set { mIsGenerateVETableEnabled = value; OnPropertyChanged(nameof(IsGenerateVETableEnabled)); } }
