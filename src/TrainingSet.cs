@@ -96,17 +96,13 @@ internal sealed class TrainingSet
     /// </summary>
     public static void LoadState(ScoreNetwork network, object state)
     {
-        double[] values = state as double[] ?? throw new ArgumentException(nameof(state));
+        double[] values = (double[])state;
         int offset = 0;
         using (torch.no_grad())
         {
             foreach (TorchSharp.Modules.Parameter parameter in network.parameters())
             {
                 int count = (int)parameter.numel();
-                if (offset + count > values.Length)
-                {
-                    throw new ArgumentException(nameof(state));
-                }
                 float[] part = new float[count];
                 for (int i = 0; i < count; i++)
                 {

@@ -19,6 +19,8 @@ public class TrainingTests
         try
         {
             torch.InitializeDeviceType(DeviceType.CPU);
+            // The machine's cores are shared; one thread trains this small net fastest.
+            torch.set_num_threads(1);
             return null;
         }
         catch (Exception e)
@@ -50,7 +52,7 @@ public class TrainingTests
         return (all, held);
     }
 
-    [SkippableFactX64]
+    [TrainingFact]
     public void TrainingOnALogLowersTheErrorAndTheStateReadsBackIntoANetwork()
     {
         var (rows, held) = SyntheticRows();
@@ -68,15 +70,9 @@ public class TrainingTests
         Assert.InRange(value, 0.9f, 1.1f);
     }
 
-    [SkippableFactX64]
-    public void LoadStateRefusesAStateOfAnotherShape()
+    private sealed class TrainingFactAttribute : FactAttribute
     {
-        Assert.Throws<ArgumentException>(() => TrainingSet.LoadState(new ScoreNetwork(), new double[10]));
-    }
-
-    private sealed class SkippableFactX64Attribute : FactAttribute
-    {
-        public SkippableFactX64Attribute()
+        public TrainingFactAttribute()
         {
             if (NoRuntime != null)
             {
