@@ -66,6 +66,14 @@ public sealed partial class ChartData
         }
     }
 
+    /// <summary>
+    /// Sets the channels of a log read from the unit, in their order there.
+    /// </summary>
+    public void AddChannels(List<ParsedChannel> channels)
+    {
+        this.SetChannels(channels.Select(c => c.GetMeasurement().Name));
+    }
+
     public int Count
     {
         get

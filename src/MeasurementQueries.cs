@@ -69,6 +69,14 @@ public static partial class MeasurementQueries
         {
             length = value;
         }
+
+        /// <summary>
+        /// The version the header carries, as type.version.sequence.
+        /// </summary>
+        public string ToVersionString()
+        {
+            return typeCode + "." + version + "." + sequence;
+        }
     }
 
     public sealed partial class MeasurementResult
@@ -149,6 +157,11 @@ public static partial class MeasurementQueries
         private void angn(KeyHeader value)
         {
             header = value;
+        }
+
+        public KeyHeader GetIdentity()
+        {
+            return header;
         }
 
         /// <summary>

@@ -378,7 +378,7 @@ namespace App.Charting
                     bool forEngineMeasuring = MainWindow2.GetWorkspace().IsEngineParameter(measurementListItems[i].parameterName);
                     // Engine parameters take their value from PointB, and all others take it from
                     // PointA.
-                    string valueWithUnit = MainWindow2.GetWorkspace().FormatValue(measurementListItems[i].parameterName, forEngineMeasuring ? data.PointB : data.PointA, forEngineMeasuring, currentUnitInfo[i], targetUnitInfo[i], targetUnitDecimalsStr[i]);
+                    string valueWithUnit = MainWindow2.GetWorkspace().FormatValue(measurementListItems[i].parameterName, forEngineMeasuring ? data.bbeg : data.bbee, forEngineMeasuring, currentUnitInfo[i], targetUnitInfo[i], targetUnitDecimalsStr[i]);
                     // A blank result clears the value cell instead of showing a unit symbol with
                     // no number.
                     if (string.IsNullOrWhiteSpace(valueWithUnit))
