@@ -81,7 +81,7 @@ namespace App.Charting
 			}
 		}
 
-		private async void LoadLayoutFromFile(string path)
+		private async Task ImportLogFile(string path)
 		{
 			ChartData table = new ChartData(path);
 			GetDataLogger().Add(table);
