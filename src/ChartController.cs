@@ -131,11 +131,16 @@ public sealed partial class ChartController
     }
 
     /// <summary>
-    /// The record/play command: plays the log back in playback mode, otherwise records a new log
-    /// from the live source.
+    /// The record/play command: resumes a paused run and stops a running one; otherwise plays the
+    /// log back in playback mode, or records a new log from the live source.
     /// </summary>
     public void ApplyChanges(bool start)
     {
+        if (start && this.isRunning && this.isPaused)
+        {
+            this.isPaused = false;
+            return;
+        }
         if (!start || this.isRunning)
         {
             this.StopLogging();
@@ -307,13 +312,13 @@ public sealed partial class ChartController
     }
 
     /// <summary>
-    /// Pauses or resumes playback or recording.
+    /// Pauses playback or recording; the record/play command resumes it.
     /// </summary>
     public void PauseLogging()
     {
         if (this.isRunning)
         {
-            this.isPaused = !this.isPaused;
+            this.isPaused = true;
         }
     }
 
