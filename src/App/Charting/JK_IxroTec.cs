@@ -81,9 +81,9 @@ namespace App.Charting
 			}
 		}
 
-		private async void LoadLayoutFromFile(string path)
+		private async Task ImportLogFile(string path)
 		{
-			IntervalTable table = new IntervalTable(path);
+			ChartData table = new ChartData(path);
 			GetDataLogger().Add(table);
 			_ = Dispatcher.Invoke(new Func<string>(GetLogFileName));
 			if (GetContentView() != null)

@@ -39,6 +39,24 @@ namespace App.Charting
 
         public bool IsOldVersionOfTune { get => mIsOldVersionOfTune; set { mIsOldVersionOfTune = value; OnPropertyChanged(nameof(IsOldVersionOfTune)); } }
 
+        /// <summary>
+        /// Opens the dialog on a tune: the VE grid and the MAF axis give the coverage maps, and no
+        /// log is loaded yet.
+        /// </summary>
+        public TuningWindow(Tune tune)
+        {
+            mTune = tune;
+            LoadedLogFiles = new ObservableCollection<LogTable>();
+            LoadedLogFiles.CollectionChanged += LoadedLogFiles_CollectionChanged;
+            double[][] veAxes = tune.GetCharacteristic(StringTable.Get(2071431379)).GetAxes();
+            mVERowAxis = veAxes[0];
+            mVEColumnAxis = veAxes[1];
+            mMAFAxis = tune.GetCharacteristic(StringTable.Get(2071432011)).GetAxes()[0];
+            InitializeComponent();
+            DataContext = this;
+            UpdateButtonStates();
+        }
+
         public bool IsTrainAndApplyEnabled { get => mIsTrainAndApplyEnabled; set { mIsTrainAndApplyEnabled = value; OnPropertyChanged(nameof(IsTrainAndApplyEnabled)); } }
 
         public bool IsGenerateVETableEnabled { get => mIsGenerateVETableEnabled; set { mIsGenerateVETableEnabled = value; OnPropertyChanged(nameof(IsGenerateVETableEnabled)); } }
@@ -837,6 +855,26 @@ namespace App.Charting
         private sealed partial class ReportActions
         {
             public static readonly ReportActions Instance = new ReportActions();
+
+            public void ShowLimitReached()
+            {
+                UiHelper.ShowMessage(null, "No more than 10 logs can be loaded.");
+            }
+
+            public void ShowLimitExceeded()
+            {
+                UiHelper.ShowMessage(null, "Only the first logs up to 10 in all are loaded.");
+            }
+
+            public void ShowLoadFailedIo()
+            {
+                UiHelper.ShowError(null, "A log file could not be read.");
+            }
+
+            public void ShowLoadFailed()
+            {
+                UiHelper.ShowError(null, "A log file could not be loaded.");
+            }
         }
 
         private sealed partial class LogLoadRequest
@@ -851,12 +889,35 @@ namespace App.Charting
         {
             public List<LogTable> logs;
             public LogLoadRequest request;
+
+            public void LoadFiles()
+            {
+                foreach (string file in this.request.files)
+                {
+                    LogTable log = new LogTable(file);
+                    this.logs.Add(log);
+                    this.request.hasChanges = true;
+                    // The columns training needs that this log lacks are reported after loading.
+                    foreach (string name in TuningModel.ColumnNames)
+                    {
+                        if (!log.ColumnIndex.ContainsKey(name) && !this.request.messages.Contains(name))
+                        {
+                            this.request.messages.Add(name);
+                        }
+                    }
+                }
+            }
         }
 
         private sealed partial class LogLoadReport
         {
             public StringBuilder report;
             public LogLoadRequest request;
+
+            public void Show()
+            {
+                UiHelper.ShowMessage(this.request.owner, this.report.ToString());
+            }
         }
 
         private sealed partial class MafTrainingState
@@ -864,12 +925,27 @@ namespace App.Charting
             public TrainingSet data;
             public TrainingJob model;
             public TuningWindow owner;
+
+            public void Train()
+            {
+                this.data = this.model.Train();
+            }
+
+            public void ShowResult()
+            {
+                UiHelper.ShowMessage(this.owner, this.data.GetError().ToString("F1") + " %");
+            }
         }
 
         private sealed partial class MafTrainingError
         {
             public Exception error;
             public TuningWindow owner;
+
+            public void Show()
+            {
+                UiHelper.ShowError(this.owner, this.error.Message);
+            }
         }
 
         private sealed partial class VeTrainingState
@@ -877,12 +953,27 @@ namespace App.Charting
             public TrainingSet data;
             public TrainingJob model;
             public TuningWindow owner;
+
+            public void Train()
+            {
+                this.data = this.model.Train();
+            }
+
+            public void ShowResult()
+            {
+                UiHelper.ShowMessage(this.owner, this.data.GetError().ToString("F1") + " %");
+            }
         }
 
         private sealed partial class VeTrainingError
         {
             public Exception error;
             public TuningWindow owner;
+
+            public void Show()
+            {
+                UiHelper.ShowError(this.owner, this.error.Message);
+            }
         }
 
         private sealed partial class TrainAndApplyState
@@ -890,12 +981,27 @@ namespace App.Charting
             public TrainingSet data;
             public TrainingJob model;
             public TuningWindow owner;
+
+            public void Train()
+            {
+                this.data = this.model.Train();
+            }
+
+            public void ShowResult()
+            {
+                UiHelper.ShowMessage(this.owner, this.data.GetError().ToString("F1") + " %");
+            }
         }
 
         private sealed partial class TrainAndApplyError
         {
             public Exception error;
             public TuningWindow owner;
+
+            public void Show()
+            {
+                UiHelper.ShowError(this.owner, this.error.Message);
+            }
         }
     }
 }
