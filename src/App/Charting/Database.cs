@@ -2105,5 +2105,636 @@ namespace App.Charting
 			}
 			return true;
 		}
+
+		internal static string FormatNumber(double value)
+		{
+			return value.ToString("R", CultureInfo.InvariantCulture);
+		}
+
+		internal static string Quote(object value, AttributeKind kind)
+		{
+			string text = Convert.ToString(value, CultureInfo.InvariantCulture) ?? string.Empty;
+			return (kind == AttributeKind.STRING) ? ("\"" + text + "\"") : text;
+		}
+
+		public sealed partial class AttributeDefinitionCollection
+		{
+			public string Name
+			{
+				get { return DbcKeyword.BA_DEF_.ToString(); }
+				set { }
+			}
+
+			string INamedEntry.GetDeclaration()
+			{
+				List<string> lines = new List<string>();
+				foreach (AttributeDefinition value in Values)
+				{
+					lines.Add(((INamedEntry)value).GetDeclaration());
+				}
+				return string.Join(Environment.NewLine, lines);
+			}
+
+			string IDefinitionBlock.GetDefaultLine()
+			{
+				List<string> lines = new List<string>();
+				foreach (AttributeDefinition value in Values)
+				{
+					string text = ((IDefinitionBlock)value).GetDefaultLine();
+					if (!string.IsNullOrEmpty(text))
+					{
+						lines.Add(text);
+					}
+				}
+				return string.Join(Environment.NewLine, lines);
+			}
+		}
+
+		public sealed partial class Node
+		{
+			[Category("Data")]
+			[Description("The object's description.")]
+			public string Comment
+			{
+				get { return comment; }
+				set { comment = value; }
+			}
+
+			[Browsable(false)]
+			public List<Message> Messages
+			{
+				get { return messages; }
+			}
+
+			[Browsable(false)]
+			public AttributeValueCollection Attributes
+			{
+				get { return attributes; }
+			}
+
+			public Database GetDatabase()
+			{
+				return database;
+			}
+
+			public void SetDatabase(Database database)
+			{
+				this.database = database;
+			}
+
+			string INamedEntry.GetDeclaration()
+			{
+				return name;
+			}
+
+			string ICommentable.GetCommentLine()
+			{
+				return string.IsNullOrEmpty(comment) ? null : $"CM_ BU_ {name} \"{comment}\";";
+			}
+
+			string ICommentable.GetAttributeLine()
+			{
+				return attributes.GetLines(this);
+			}
+		}
+
+		public sealed partial class EnvironmentVariableCollection
+		{
+			public string Name
+			{
+				get { return DbcKeyword.EV_.ToString(); }
+				set { }
+			}
+
+			string INamedEntry.GetDeclaration()
+			{
+				List<string> lines = new List<string>();
+				foreach (EnvironmentVariable value in Values)
+				{
+					lines.Add(((INamedEntry)value).GetDeclaration());
+				}
+				return string.Join(Environment.NewLine, lines);
+			}
+		}
+
+		public sealed partial class AttributeDefinition
+		{
+			[Category("Data")]
+			public ObjectKind Scope
+			{
+				get { return scope; }
+				set { scope = value; }
+			}
+
+			[Category("Data")]
+			public AttributeKind Kind
+			{
+				get { return kind; }
+				set { kind = value; }
+			}
+
+			[Category("Data")]
+			public List<string> EnumValues
+			{
+				get { return enumValues; }
+				set { enumValues = value; }
+			}
+
+			/// <summary>
+			/// Reads a default value in the form the kind implies: numbers for INT, HEX and FLOAT,
+			/// the index of the named value for ENUM (kept as text when the list is unknown),
+			/// the unquoted text for STRING.
+			/// </summary>
+			public static object ParseValue(AttributeKind kind, string text)
+			{
+				text = (text ?? string.Empty).Trim().Trim('"');
+				switch (kind)
+				{
+				case AttributeKind.INT:
+				case AttributeKind.HEX:
+					if (long.TryParse(text, NumberStyle, CultureInfo.InvariantCulture, out long integer))
+					{
+						return integer;
+					}
+					break;
+				case AttributeKind.FLOAT:
+					if (double.TryParse(text, NumberStyle, CultureInfo.InvariantCulture, out double real))
+					{
+						return real;
+					}
+					break;
+				}
+				return text;
+			}
+
+			string INamedEntry.GetDeclaration()
+			{
+				string keyword = (scope >= ObjectKind.BU_BO_REL_) ? DbcKeyword.BA_DEF_REL_.ToString() : DbcKeyword.BA_DEF_.ToString();
+				string prefix = (scope == ObjectKind.Network) ? string.Empty : (scope + " ");
+				string text = $"{keyword} {prefix}\"{name}\" {kind}";
+				switch (kind)
+				{
+				case AttributeKind.INT:
+				case AttributeKind.FLOAT:
+				case AttributeKind.HEX:
+					text += $" {FormatNumber(min)} {FormatNumber(max)}";
+					break;
+				case AttributeKind.ENUM:
+					if (enumValues != null)
+					{
+						text += " " + string.Join(",", enumValues.ConvertAll((string v) => "\"" + v + "\""));
+					}
+					break;
+				}
+				return text + ";";
+			}
+
+			string IDefinitionBlock.GetDefaultLine()
+			{
+				if (value == null)
+				{
+					return null;
+				}
+				string keyword = (scope >= ObjectKind.BU_BO_REL_) ? DbcKeyword.BA_DEF_DEF_REL_.ToString() : DbcKeyword.BA_DEF_DEF_.ToString();
+				return $"{keyword} \"{name}\" {Quote(value, (kind == AttributeKind.ENUM && value is string) ? AttributeKind.STRING : kind)};";
+			}
+		}
+
+		public sealed partial class ValueTable
+		{
+			public ValueDescriptionMap Descriptions
+			{
+				get { return descriptions; }
+				set { descriptions = value; }
+			}
+
+			string INamedEntry.GetDeclaration()
+			{
+				return $"VAL_TABLE_ {name} {descriptions.GetDeclaration()};";
+			}
+		}
+
+		public sealed partial class SignalGroupCollection
+		{
+			public string Name
+			{
+				get { return DbcKeyword.SIG_GROUP_.ToString(); }
+				set { }
+			}
+
+			string INamedEntry.GetDeclaration()
+			{
+				List<string> lines = new List<string>();
+				foreach (SignalGroup value in Values)
+				{
+					lines.Add(((INamedEntry)value).GetDeclaration());
+				}
+				return string.Join(Environment.NewLine, lines);
+			}
+		}
+
+		public sealed partial class EnvironmentVariable
+		{
+			[Category("Data")]
+			[Description("The object's description.")]
+			public string Comment
+			{
+				get { return comment; }
+				set { comment = value; }
+			}
+
+			[Browsable(false)]
+			public AttributeValueCollection Attributes
+			{
+				get { return attributes; }
+				set { attributes = value; }
+			}
+
+			string INamedEntry.GetDeclaration()
+			{
+				string nodes = (accessNodes == null || accessNodes.Count == 0) ? "Vector__XXX" : string.Join(",", accessNodes);
+				return $"EV_ {name}: {(int)type} [{FormatNumber(min)}|{FormatNumber(max)}] \"{unit}\" {FormatNumber(initialValue)} {id} DUMMY_NODE_VECTOR{(int)access} {nodes};";
+			}
+
+			string ICommentable.GetCommentLine()
+			{
+				return string.IsNullOrEmpty(comment) ? null : $"CM_ EV_ {name} \"{comment}\";";
+			}
+
+			string ICommentable.GetAttributeLine()
+			{
+				return (attributes == null) ? null : attributes.GetLines(this);
+			}
+		}
+
+		public sealed partial class ValueTableCollection
+		{
+			public string Name
+			{
+				get { return DbcKeyword.VAL_TABLE_.ToString(); }
+				set { }
+			}
+
+			string INamedEntry.GetDeclaration()
+			{
+				List<string> lines = new List<string>();
+				foreach (ValueTable value in Values)
+				{
+					lines.Add(((INamedEntry)value).GetDeclaration());
+				}
+				return string.Join(Environment.NewLine, lines);
+			}
+		}
+
+		public sealed partial class SignalGroup
+		{
+			public int Repetitions
+			{
+				get { return repetitions; }
+				set { repetitions = value; }
+			}
+
+			public HashSet<string> SignalNames
+			{
+				get { return signalNames; }
+				set { signalNames = value; }
+			}
+
+			string INamedEntry.GetDeclaration()
+			{
+				return $"SIG_GROUP_ {id} {name} {repetitions} : {string.Join(" ", signalNames)};";
+			}
+		}
+
+		public sealed partial class Message
+		{
+			public byte Length
+			{
+				get { return length; }
+				set { length = value; }
+			}
+
+			[Browsable(false)]
+			public Node Transmitter
+			{
+				get { return transmitter; }
+				set { transmitter = value; }
+			}
+
+			[Browsable(false)]
+			public List<Signal> Signals
+			{
+				get { return signals; }
+			}
+
+			[Category("Data")]
+			[Description("The object's description.")]
+			public string Comment
+			{
+				get { return comment; }
+				set { comment = value; }
+			}
+
+			[Browsable(false)]
+			public AttributeValueCollection Attributes
+			{
+				get { return attributes; }
+			}
+
+			public void AddSignal(Signal signal)
+			{
+				signal.Message = this;
+				signals.Add(signal);
+			}
+
+			public Signal FindSignal(string name)
+			{
+				return signals.Find((Signal s) => s.Name == name);
+			}
+
+			public Signal FindMultiplexedSignal()
+			{
+				return signals.Find((Signal s) => (s.Flags & SignalFlags.MultiplexedMember) != 0);
+			}
+
+			/// <summary>
+			/// Keeps the frame's payload as the latest raw value, keyed by the multiplexer value
+			/// when the message has a multiplexer signal (0 otherwise).
+			/// </summary>
+			public void ApplyFrame(NamedRecord record)
+			{
+				byte[] data = record.Data ?? new byte[0];
+				BigInteger value = new BigInteger(data, isUnsigned: true, isBigEndian: false);
+				ulong key = 0;
+				Signal multiplexer = signals.Find((Signal s) => s.IsMultiplexer);
+				if (multiplexer != null)
+				{
+					key = multiplexer.ExtractRaw(value);
+				}
+				lock (rawValues)
+				{
+					rawValues[key] = new RawValue(value, data.Length, record.Timestamp);
+				}
+			}
+
+			string INamedEntry.GetDeclaration()
+			{
+				return $"BO_ {id} {name}: {length} {transmitter?.Name ?? "Vector__XXX"}";
+			}
+
+			string ICommentable.GetCommentLine()
+			{
+				return string.IsNullOrEmpty(comment) ? null : $"CM_ BO_ {id} \"{comment}\";";
+			}
+
+			string ICommentable.GetAttributeLine()
+			{
+				return attributes.GetLines(this);
+			}
+		}
+
+		public sealed partial class AttributeValue
+		{
+			public AttributeDefinition GetDefinition()
+			{
+				return definition;
+			}
+
+			public void SetDefinition(AttributeDefinition definition)
+			{
+				this.definition = definition;
+			}
+
+			/// <summary>
+			/// The BA_ line of this value for its owner: none for the network, else the owner's
+			/// object reference.
+			/// </summary>
+			public string GetLine(INamedEntry owner)
+			{
+				string reference = string.Empty;
+				switch (owner)
+				{
+				case Node node:
+					reference = $"BU_ {node.Name} ";
+					break;
+				case Message message:
+					reference = $"BO_ {message.ID} ";
+					break;
+				case Signal signal:
+					reference = $"SG_ {signal.Message.ID} {signal.Name} ";
+					break;
+				case EnvironmentVariable variable:
+					reference = $"EV_ {variable.Name} ";
+					break;
+				}
+				return $"BA_ \"{definition.Name}\" {reference}{Quote(value, definition.Kind)};";
+			}
+		}
+
+		public sealed partial class Signal
+		{
+			public ushort StartBit
+			{
+				get { return startBit; }
+				set { startBit = value; }
+			}
+
+			public byte Length
+			{
+				get { return length; }
+				set { length = value; }
+			}
+
+			public double Factor
+			{
+				get { return factor; }
+				set { factor = value; }
+			}
+
+			public uint MultiplexerValue
+			{
+				get { return multiplexerValue; }
+				set { multiplexerValue = value; }
+			}
+
+			[Category("Data")]
+			[Description("The object's description.")]
+			public string Comment
+			{
+				get { return comment; }
+				set { comment = value; }
+			}
+
+			[Browsable(false)]
+			public List<string> Receivers
+			{
+				get { return receivers; }
+				set { receivers = value; }
+			}
+
+			[Browsable(false)]
+			public Message Message
+			{
+				get { return message; }
+				set { message = value; }
+			}
+
+			[Browsable(false)]
+			public SignalFlags Flags
+			{
+				get { return flags; }
+				set { flags = value; }
+			}
+
+			public FloatEncoding ValueEncoding
+			{
+				get { return valueEncoding; }
+				set { valueEncoding = value; }
+			}
+
+			[Browsable(false)]
+			public ValueDescriptionMap ValueDescriptions
+			{
+				get { return valueDescriptions; }
+				set { valueDescriptions = value; }
+			}
+
+			[Browsable(false)]
+			public AttributeValueCollection Attributes
+			{
+				get { return attributes; }
+			}
+
+			public bool IsMultiplexer
+			{
+				get { return (flags & SignalFlags.Multiplexer) != 0; }
+			}
+
+			public bool IsLittleEndian
+			{
+				get { return (flags & SignalFlags.LittleEndian) != 0; }
+			}
+
+			/// <summary>
+			/// The value type the raw bits hold: a float when SIG_VALTYPE_ said so, else the
+			/// smallest integer type that holds the length, signed when the signal is.
+			/// </summary>
+			public A2LDataType DataType
+			{
+				get
+				{
+					if (valueEncoding == FloatEncoding.Single)
+					{
+						return A2LDataType.FLOAT32_IEEE;
+					}
+					if (valueEncoding == FloatEncoding.Double)
+					{
+						return A2LDataType.FLOAT64_IEEE;
+					}
+					bool signed = (flags & SignalFlags.Signed) != 0;
+					if (length <= 8)
+					{
+						return signed ? A2LDataType.SBYTE : A2LDataType.UBYTE;
+					}
+					if (length <= 16)
+					{
+						return signed ? A2LDataType.SWORD : A2LDataType.UWORD;
+					}
+					if (length <= 32)
+					{
+						return signed ? A2LDataType.SLONG : A2LDataType.ULONG;
+					}
+					return signed ? A2LDataType.SignedInt64 : A2LDataType.A_UINT64;
+				}
+			}
+
+			/// <summary>
+			/// Big-endian (Motorola) signals name their most significant bit in the file; inside
+			/// the database every start bit is the least significant bit, so both orders extract
+			/// alike. Little-endian start bits stay as they are.
+			/// </summary>
+			public ushort NormalizeStartBit()
+			{
+				if (IsLittleEndian || length == 0)
+				{
+					return startBit;
+				}
+				int index = startBit / 8 * 8 + (7 - startBit % 8) + length - 1;
+				return (ushort)(index / 8 * 8 + (7 - index % 8));
+			}
+
+			/// <summary>
+			/// The start bit as the file writes it: the most significant bit for big-endian.
+			/// </summary>
+			public ushort GetFileStartBit()
+			{
+				if (IsLittleEndian || length == 0)
+				{
+					return startBit;
+				}
+				int index = startBit / 8 * 8 + (7 - startBit % 8) - length + 1;
+				return (ushort)(index / 8 * 8 + (7 - index % 8));
+			}
+
+			/// <summary>
+			/// The raw bits of this signal in a little-endian frame value.
+			/// </summary>
+			public ulong ExtractRaw(BigInteger frame)
+			{
+				ulong result = 0;
+				if (IsLittleEndian)
+				{
+					for (int i = length - 1; i >= 0; i--)
+					{
+						result = (result << 1) | (ulong)(int)((frame >> (startBit + i)) & BigInteger.One);
+					}
+					return result;
+				}
+				int bit = startBit;
+				for (int i = 0; i < length; i++)
+				{
+					result |= (ulong)(int)((frame >> bit) & BigInteger.One) << i;
+					bit = (bit % 8 == 7) ? (bit - 15) : (bit + 1);
+				}
+				return result;
+			}
+
+			string INamedEntry.GetDeclaration()
+			{
+				string marker = string.Empty;
+				if ((flags & SignalFlags.Multiplexer) != 0)
+				{
+					marker = " M";
+				}
+				else if ((flags & SignalFlags.MultiplexedMember) != 0)
+				{
+					marker = " m" + multiplexerValue;
+				}
+				string nodes = (receivers == null || receivers.Count == 0) ? "Vector__XXX" : string.Join(",", receivers);
+				return $" SG_ {name}{marker} : {GetFileStartBit()}|{length}@{(IsLittleEndian ? 1 : 0)}{(((flags & SignalFlags.Signed) != 0) ? "-" : "+")} ({FormatNumber(factor)},{FormatNumber(offset)}) [{FormatNumber(min)}|{FormatNumber(max)}] \"{unit}\" {nodes}";
+			}
+
+			string ICommentable.GetCommentLine()
+			{
+				return string.IsNullOrEmpty(comment) ? null : $"CM_ SG_ {message.ID} {name} \"{comment}\";";
+			}
+
+			string ICommentable.GetAttributeLine()
+			{
+				return attributes.GetLines(this);
+			}
+
+			/// <summary>
+			/// The VAL_ line of the signal's value descriptions, or null without any.
+			/// </summary>
+			string ISignalEntry.GetValueTypeLine()
+			{
+				if (valueDescriptions == null || valueDescriptions.Count == 0)
+				{
+					return null;
+				}
+				return $"VAL_ {message.ID} {name} {valueDescriptions.GetDeclaration()};";
+			}
+		}
 	}
 }
