@@ -68,3 +68,60 @@ internal partial class DataNode2 {
         }
     }
 }
+
+internal partial class DataNode2 {
+    public DataNode2 Parent => parent;
+
+    /// <summary>
+    /// The entry's offset in its section.
+    /// </summary>
+    public long Offset => windowSize;
+
+    public List<DataNode2> Children => children;
+
+    public NodeOwner GetOwner() {
+        return Owner;
+    }
+
+    internal void SetOwner(NodeOwner owner) {
+        Owner = owner;
+    }
+
+    void Assign(NodePath value) {
+        path = value;
+    }
+
+    void Assign(bool value) {
+        inlineData = value;
+    }
+
+    void Assign(DataNode2 value) {
+        parent = value;
+    }
+
+    void Assign(long value) {
+        windowSize = value;
+    }
+
+    public NodePath GetPath() {
+        return path;
+    }
+
+    /// <summary>
+    /// True when the entry has children.
+    /// </summary>
+    public bool IsInline() {
+        return inlineData;
+    }
+
+    public OrderedDictionary GetAttributes() {
+        return attributes;
+    }
+
+    /// <summary>
+    /// The value of an attribute, or null when the entry lacks it.
+    /// </summary>
+    public object GetValue(DwarfAttribute attribute) {
+        return attributes.Contains(attribute) ? ((KeyedValue)attributes[attribute]).Value : null;
+    }
+}

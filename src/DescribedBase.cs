@@ -5,6 +5,15 @@ public abstract class DescribedBase : CharacteristicInfo
 {
 	private string name;
 
+	protected DescribedBase()
+	{
+	}
+
+	protected DescribedBase(int position)
+		: base(position)
+	{
+	}
+
 	[XmlAttribute]
 	[CategoryAttribute("Data")]
 	[DescriptionAttribute("The unique name of the A2LNAMEDNODE.")]

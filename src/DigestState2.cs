@@ -33,3 +33,35 @@ internal sealed partial class DigestState2 {
         }
     }
 }
+
+internal sealed partial class DigestState2 {
+    /// <summary>
+    /// The address of the object.
+    /// </summary>
+    public ulong Offset => offset;
+
+    /// <summary>
+    /// The object's length in bits.
+    /// </summary>
+    public ulong Length => length;
+
+    public uint Flags => flags;
+
+    public long ModelId => modelId;
+
+    void Assign(ulong value) {
+        offset = value;
+    }
+
+    void AssignLength(ulong value) {
+        length = value;
+    }
+
+    void Assign(long value) {
+        modelId = value;
+    }
+
+    void Assign(uint value) {
+        flags = value;
+    }
+}

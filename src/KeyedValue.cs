@@ -25,3 +25,26 @@ internal sealed partial class KeyedValue
 		return string.Format(StringTable.Decode(2071414045), GetAttribute(), Value);
 	}
 }
+
+internal sealed partial class KeyedValue
+{
+	internal DwarfAttribute GetAttribute()
+	{
+		return attribute;
+	}
+
+	internal void SetAttribute(DwarfAttribute value)
+	{
+		attribute = value;
+	}
+
+	internal AttributeForm GetForm()
+	{
+		return form;
+	}
+
+	internal void SetForm(AttributeForm value)
+	{
+		form = value;
+	}
+}

@@ -59,3 +59,30 @@ internal sealed partial class PacketHeader3 {
         }
     }
 }
+
+internal sealed partial class PacketHeader3 {
+    public bool IsBigEndian => isBigEndian;
+
+    /// <summary>
+    /// The size in bytes of a target address in this unit.
+    /// </summary>
+    public byte AddressSize => flags;
+
+    public List<DataNode2> Nodes => nodes;
+
+    void Assign(bool value) {
+        isBigEndian = value;
+    }
+
+    void Assign(byte value) {
+        flags = value;
+    }
+
+    public bool UsesWideOffsets() {
+        return wideOffsets;
+    }
+
+    void UsesWideOffsets(bool value) {
+        wideOffsets = value;
+    }
+}

@@ -12,7 +12,7 @@ internal sealed class TitledNode : CharacteristicInfo
 	{
 		// The base gets spanStart too, but the field is also set here on purpose.
 		bjjl = spanStart;
-		Type = App.Charting.I1i1li1l1il1.FORMULA;
+		Type = App.Charting.Asap2Keyword.FORMULA;
 		biwx = text;
 	}
 }

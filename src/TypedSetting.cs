@@ -6,13 +6,13 @@ internal sealed partial class TypedSetting
 
 	private ulong startUnixTimestamp;
 
-	private ConfigurationRegistry.SettingType time;
+	private App.Charting.AddressAdjustResult time;
 
 	/// <summary>
 	/// By default the start is 4294967295 and the end is 0, so start is after end until real
 	/// timestamps are set.
 	/// </summary>
-	public TypedSetting(BoolValue2 dataSource, ConfigurationRegistry.SettingType time, ulong startUnixTimestamp = 4294967295uL, ulong endUnixTimestamp = 0uL)
+	public TypedSetting(BoolValue2 dataSource, App.Charting.AddressAdjustResult time, ulong startUnixTimestamp = 4294967295uL, ulong endUnixTimestamp = 0uL)
 	{
 		SetDataSource(dataSource);
 		// Type is assigned between the setters, which keeps the order data source, type, start,
@@ -22,7 +22,7 @@ internal sealed partial class TypedSetting
 		SetEndTimestamp(endUnixTimestamp);
 	}
 
-	public ConfigurationRegistry.SettingType Type
+	public App.Charting.AddressAdjustResult Type
 	{
 		get
 		{
@@ -32,5 +32,38 @@ internal sealed partial class TypedSetting
 		{
 			time = value;
 		}
+	}
+
+	internal BoolValue2 vnd()
+	{
+		return dataSource;
+	}
+
+	void SetDataSource(BoolValue2 value)
+	{
+		dataSource = value;
+	}
+
+	/// <summary>
+	/// The address found for the node.
+	/// </summary>
+	internal ulong bldf()
+	{
+		return startUnixTimestamp;
+	}
+
+	void SetStartTimestamp(ulong value)
+	{
+		startUnixTimestamp = value;
+	}
+
+	internal ulong GetEndTimestamp()
+	{
+		return endUnixTimestamp;
+	}
+
+	void SetEndTimestamp(ulong value)
+	{
+		endUnixTimestamp = value;
 	}
 }

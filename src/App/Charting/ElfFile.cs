@@ -17,6 +17,20 @@ namespace App.Charting {
             /// binding and are ignored here. Info 0x12 gives 2 (Function).
             /// </summary>
             public SymbolType Type => ( SymbolType ) ( Info & 15 );
+
+            public virtual ulong Size => throw new NotSupportedException ();
+
+            public virtual ushort SectionIndex => throw new NotSupportedException ();
+
+            internal virtual byte Info => throw new NotSupportedException ();
+
+            public ulong GetSize () {
+                return Size;
+            }
+
+            internal virtual void SwapBytes () {
+                NameOffset = BitHelper.lpv ( NameOffset );
+            }
         }
 
         public sealed partial class ElfSection {
@@ -29,6 +43,18 @@ namespace App.Charting {
             }
 
             public string Name { get => name; internal set => name = value; }
+
+            internal void bczu ( ElfSectionBase sectionHeader ) {
+                header = sectionHeader;
+            }
+
+            internal ElfSectionBase bczu () {
+                return header;
+            }
+
+            public ElfSectionBase GetHeader () {
+                return header;
+            }
         }
 
         public sealed partial class ElfSymbolEntry {
@@ -60,6 +86,14 @@ namespace App.Charting {
             }
 
             public string Name { get => name; private set => name = value; }
+
+            void bczz ( ElfSymbolBase symbolHeader ) {
+                symbol = symbolHeader;
+            }
+
+            public ElfSymbolBase GetHeader () {
+                return symbol;
+            }
         }
 
         /// <summary>
@@ -303,6 +337,35 @@ namespace App.Charting {
         public abstract partial class ElfSectionBase {
             public uint                NameOffset;
             public SectionKind         Kind;
+
+            public abstract FlagsType Flags { get; }
+
+            public abstract ulong Address { get; }
+
+            public abstract ulong Offset { get; }
+
+            public abstract ulong Size { get; }
+
+            public abstract ulong Alignment { get; }
+
+            public abstract ulong EntrySize { get; }
+
+            public abstract uint Link { get; }
+
+            public abstract uint Info { get; }
+
+            public ulong GetSize () {
+                return Size;
+            }
+
+            public ulong GetOffset () {
+                return Offset;
+            }
+
+            internal virtual void SwapBytes () {
+                NameOffset = BitHelper.lpv ( NameOffset );
+                Kind       = ( SectionKind ) BitHelper.lpv ( ( uint ) Kind );
+            }
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -319,6 +382,26 @@ namespace App.Charting {
             public ElfHeaderTable       HeaderTable;
             public ElfStringTable       StringTable;
             public uint                 ElfVersion;
+
+            public abstract ushort HeaderSize { get; }
+
+            public abstract ushort SectionCount { get; }
+
+            public abstract ushort SectionEntrySize { get; }
+
+            public abstract ushort SectionNamesIndex { get; }
+
+            public abstract ulong EntryPoint { get; }
+
+            public abstract ulong ProgramHeaderOffset { get; }
+
+            public abstract ulong SectionHeaderOffset { get; }
+
+            internal virtual void SwapBytes () {
+                HeaderTable = ( ElfHeaderTable ) BitHelper.lpv ( ( ushort ) HeaderTable );
+                StringTable = ( ElfStringTable ) BitHelper.lpv ( ( ushort ) StringTable );
+                ElfVersion  = BitHelper.lpv ( ElfVersion );
+            }
         }
 
         /// <summary>
@@ -367,7 +450,7 @@ namespace App.Charting {
         static log4net.ILog      log                              = log4net.LogManager.GetLogger ( typeof ( ElfFile ) );
         SectionList              sections                         = new SectionList ();
         NamedSymbolTable         namedSymbols                     = new NamedSymbolTable ();
-        SymbolResolver           symbolResolver;
+        ResourceIndex            symbolResolver;
         bool                     needsByteSwap;
         int                      loadOrder;
         HashSet<string>          wantedNames;
@@ -411,11 +494,15 @@ namespace App.Charting {
             namedSymbols = value;
         }
 
-        public SymbolResolver SymbolResolver () {
+        public ResourceIndex SymbolResolver () {
             return symbolResolver;
         }
 
-        internal void SetSymbolResolver( SymbolResolver value) {
+        internal void AttachIndex ( ResourceIndex index ) {
+            SetSymbolResolver ( index );
+        }
+
+        internal void SetSymbolResolver( ResourceIndex value) {
             symbolResolver = value;
         }
 
@@ -667,7 +754,7 @@ namespace App.Charting {
                 this.SetLoadOrder ( names == null ? order : int.MaxValue );
                 this.SetNeedsByteSwap ( swap );
 
-                new SymbolResolver ( this.IsByteSwapped (), this );
+                new ResourceIndex ( this.IsByteSwapped (), this );
             } catch ( Exception ex ) {
                 log.Info ( Localizer.vqk ( 2071413305 ), ex );
             }
@@ -701,8 +788,8 @@ namespace App.Charting {
             foreach ( var setting in settings ) {
                 if ( describe && ( int ) setting.Type == 0 ) {
                     CharacteristicInfo.bbsb ( ( DescribedBase ) setting.vnd () );
-                } else if ( setting.Type == I1lI1iiIllii.AdjustAddress ||
-                            setting.Type == I1lI1iiIllii.AdjustAddressAndSize & adjustSize ) {
+                } else if ( setting.Type == AddressAdjustResult.AdjustAddress ||
+                            setting.Type == AddressAdjustResult.AdjustAddressAndSize & adjustSize ) {
                     setting.vnd ().biyk = ( uint ) setting.bldf ();
                     count++;
                 }
@@ -716,7 +803,7 @@ namespace App.Charting {
         /// resets elementIndex to 0. Otherwise the raw symbol table is searched by the base name
         /// with the suffix stripped.
         /// </summary>
-        SymbolMatch FindSymbol ( SymbolReference reference, out int elementIndex ){
+        DigestState2 FindSymbol ( SymbolReference reference, out int elementIndex ){
             var name       = reference.affl ( out elementIndex );
             var lookupName = name;
 
@@ -728,7 +815,7 @@ namespace App.Charting {
                 log.Error ( Localizer.vqk ( 2071413710 ), es );
             }
 
-            if ( SymbolResolver() != null && SymbolResolver().bmld().TryGetValue(name, out SymbolMatch match)){
+            if ( SymbolResolver() != null && SymbolResolver().bmld().TryGetValue(name, out DigestState2 match)){
                 elementIndex = 0;
                 return match;
             }
@@ -739,7 +826,7 @@ namespace App.Charting {
                 return null;
             }
 
-            return( new SymbolMatch ( entry, null ) );
+            return( new DigestState2 ( entry, null ) );
         }
 
         /// <summary>
