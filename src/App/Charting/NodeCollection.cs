@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace App.Charting
@@ -8,11 +9,11 @@ namespace App.Charting
 	internal sealed class NodeCollection : SortedDictionary<string, Database.Node>
 	{
 		/// <summary>
-		/// The BU_ line that lists every node.
+		/// The (empty) bus speed section that closes NS_, and the BU_ line that lists every node.
 		/// </summary>
 		public string GetNodeLine()
 		{
-			return "BU_: " + string.Join(" ", Keys);
+			return "BS_:" + Environment.NewLine + Environment.NewLine + "BU_: " + string.Join(" ", Keys);
 		}
 	}
 }
