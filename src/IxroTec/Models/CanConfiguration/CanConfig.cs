@@ -4,8 +4,8 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using App.Charting;
-using IxroTec.LoggerService;
 using IxroTec.Models.CanConfiguration.Enums;
+using DataType = IxroTec.Models.CanConfiguration.Enums.LambdaInputType;
 using ValidationResult = FluentValidation.Results.ValidationResult;
 using System.Collections.ObjectModel;
 using System.Text.Json.Serialization;
@@ -36,6 +36,10 @@ public sealed class CanConfig : INotifyPropertyChanged
         if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
     }
     public ObservableCollection<CanConfigInstance> Cans { get; set; }
+
+    public string Name { get; set; }
+
+    public int BufferLength { get; set; }
     [XmlIgnore]
     [JsonIgnore]
     public bool HasChanges { get; set; } = false;

@@ -24,6 +24,7 @@ namespace IxroTec.Models.CanConfiguration
         private string _bytesMapInfo;
 
         private string _signalsInfo;
+        private ObservableCollection<CanMessage> _canMessages;
 
         [XmlArray("Predefined")]
         [XmlArrayItem("MessageType")]
@@ -95,7 +96,38 @@ namespace IxroTec.Models.CanConfiguration
             }
         }
 
-        public ObservableCollection<CanMessage> CanMessages { get; set; }
+        public ObservableCollection<CanMessage> CanMessages
+        {
+            get
+            {
+                return _canMessages;
+            }
+            set
+            {
+                // Each message knows the bus it belongs to, also when it is added later.
+                if (_canMessages != null)
+                {
+                    _canMessages.CollectionChanged -= OnCanMessagesChanged;
+                }
+                _canMessages = value;
+                if (_canMessages != null)
+                {
+                    _canMessages.CollectionChanged += OnCanMessagesChanged;
+                    foreach (var message in _canMessages)
+                    {
+                        message.CanConfigInstance = this;
+                    }
+                }
+            }
+        }
+
+        private void OnCanMessagesChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            foreach (CanMessage message in e.NewItems ?? Array.Empty<CanMessage>())
+            {
+                message.CanConfigInstance = this;
+            }
+        }
 
         [XmlIgnore]
         [JsonIgnore]

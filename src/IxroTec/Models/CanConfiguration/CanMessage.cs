@@ -32,6 +32,8 @@ namespace IxroTec.Models.CanConfiguration
 
         private MessageType type;
 
+        private bool isEnabled = true;
+
         private ObservableCollection<CanLambdaInput> canLambdaInputs;
         private CanLambdaInput selectedLambdaInput;
 
@@ -237,6 +239,36 @@ namespace IxroTec.Models.CanConfiguration
                 OnPropertyChanged(nameof(TypeToDisplay));
             }
         }
+
+        /// <summary>
+        /// The kind under the name the flash image writer uses; the same value as Type.
+        /// </summary>
+        [XmlIgnore]
+        [JsonIgnore]
+        public MessageType MessageType => Type;
+
+        /// <summary>
+        /// Whether a predefined message is written to the unit.
+        /// </summary>
+        public bool IsEnabled
+        {
+            get
+            {
+                return isEnabled;
+            }
+            set
+            {
+                isEnabled = value;
+                OnPropertyChanged(nameof(IsEnabled));
+            }
+        }
+
+        /// <summary>
+        /// The CAN bus configuration that holds this message.
+        /// </summary>
+        [XmlIgnore]
+        [JsonIgnore]
+        public CanConfigInstance CanConfigInstance { get; set; }
 
         [XmlIgnore]
         [JsonIgnore]

@@ -13,6 +13,12 @@ namespace IxroTec.Models.CanConfiguration.Enums
     {
         [XmlEnum("Motec")]
         [Description("MOTEC")]
-        Motec = 0
+        Motec = 0,
+        /// <summary>
+        /// A sensor read as a voltage in millivolts.
+        /// </summary>
+        [XmlEnum("mVoltage")]
+        [Description("mV")]
+        mVoltage = 1
     }
 }

@@ -53,6 +53,50 @@ namespace IxroTec.Models.CanConfiguration.Enums
         [XmlEnum("6L80")]
         [Description("6L80")]
         [Option(InterfaceKind.Preset, 18, 500)]
-        TRANSMISSION_6L80 = 8
+        TRANSMISSION_6L80 = 8,
+        [XmlEnum("OneByteOutput")]
+        [Description("One byte output")]
+        [Option(InterfaceKind.Custom, 0, 0)]
+        OneByteOutput = 9,
+        [XmlEnum("CanAx51A")]
+        [Description("CAN-AX51A")]
+        [Option(InterfaceKind.Preset, 0, 500)]
+        CanAx51A = 10,
+        [XmlEnum("CanAx52A")]
+        [Description("CAN-AX52A")]
+        [Option(InterfaceKind.Preset, 0, 500)]
+        CanAx52A = 11,
+        [XmlEnum("CanAx53A")]
+        [Description("CAN-AX53A")]
+        [Option(InterfaceKind.Preset, 0, 500)]
+        CanAx53A = 12,
+        [XmlEnum("Ceef10Autoboss")]
+        [Description("CEEF10 Autoboss")]
+        [Option(InterfaceKind.Preset, 0, 500)]
+        Ceef10Autoboss = 13,
+        /// <summary>
+        /// The kinds a new message is created with: Standard by default, Custom for a user-made
+        /// layout.
+        /// </summary>
+        [XmlEnum("Standard")]
+        [Description("Standard")]
+        [Option(InterfaceKind.Custom, 0, 0)]
+        Standard = 14,
+        [XmlEnum("Custom")]
+        [Description("Custom")]
+        [Option(InterfaceKind.Custom, 0, 0)]
+        Custom = 15,
+        [XmlEnum("Default")]
+        [Description("Default")]
+        [Option(InterfaceKind.Custom, 0, 0)]
+        Default = 16,
+        /// <summary>
+        /// The names the flash image writer uses for the same kinds: a message the unit sends
+        /// (Output), one it receives (Input) and a lambda module (LambdaInput). Declared after the
+        /// names above, so reflection-based lookups in declaration order find those first.
+        /// </summary>
+        SENDKTYPE = Output,
+        KTYPE = Input,
+        LambdaModule = LambdaInput
     }
 }
