@@ -54,7 +54,7 @@ public sealed class ConversionCoefficients
 			// coefficients in place.
 			if (divisor == 0.0)
 			{
-				context.Report(new Diagnostic(location, App.Charting.Severity.Warning, Resources3.DivisorIsZero()));
+				context.Report(new Diagnostic(location, App.Charting.MessageSeverity.Warning, Resources3.DivisorIsZero()));
 				return;
 			}
 			CoefficientB = 1.0 / divisor;

@@ -13,6 +13,15 @@ public abstract class DescribedItem2 : DescribedBase, IDisplayInfo
 
 	private string label;
 
+	protected DescribedItem2()
+	{
+	}
+
+	protected DescribedItem2(int position)
+		: base(position)
+	{
+	}
+
 	/// <summary>
 	/// Saved as an XML attribute and grouped under "Data" in the designer, the same as
 	/// DescribedRecord.

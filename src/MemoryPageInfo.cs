@@ -17,6 +17,15 @@ public sealed partial class MemoryPageInfo : NamedEntry2
     [XmlAttribute]
     [Category("Data")]
     [TypeConverter(typeof(HexValueConverter))]
+    public uint Address
+    {
+        get { return address; }
+        set { address = value; }
+    }
+
+    [XmlAttribute]
+    [Category("Data")]
+    [TypeConverter(typeof(HexValueConverter))]
     public uint Length
     {
         get { return length; }

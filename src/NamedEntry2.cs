@@ -12,4 +12,20 @@ public abstract class NamedEntry2
     /// </summary>
     [XmlIgnore, ReadOnly(isReadOnly: true)]
     public override string Name { get => base.Name; set => base.Name = value; }
+
+    protected NamedEntry2()
+    {
+    }
+
+    protected NamedEntry2(int position)
+        : base(position)
+    {
+    }
+
+    /// <summary>
+    /// The entry's position among its siblings.
+    /// </summary>
+    [XmlIgnore]
+    [Browsable(false)]
+    public int Index { get; set; }
 }

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 /// </summary>
 internal abstract class NamedNodeBase : NamedEntry2
 {
-	private App.Charting.NodeType kind;
+	private App.Charting.Asap2Keyword kind;
 
 	[XmlAttribute]
 	[CategoryAttribute("Data")]
@@ -27,12 +27,33 @@ internal abstract class NamedNodeBase : NamedEntry2
 		}
 	}
 
-	protected NamedNodeBase(CharacteristicInfo characteristic, int id, int index, App.Charting.NodeType nodeKind)
+	[XmlIgnore]
+	[Browsable(false)]
+	public App.Charting.Asap2Keyword NodeKind
+	{
+		get
+		{
+			return kind;
+		}
+		set
+		{
+			kind = value;
+		}
+	}
+
+	/// <summary>
+	/// The node this entry belongs to.
+	/// </summary>
+	[XmlIgnore]
+	[Browsable(false)]
+	public CharacteristicInfo Characteristic { get; set; }
+
+	protected NamedNodeBase(CharacteristicInfo characteristic, int id, int index, App.Charting.Asap2Keyword nodeKind)
 		: base(id)
 	{
 		Characteristic = characteristic;
 		// Type is always IF_DATA, whatever kind is passed in.
-		Type = App.Charting.NodeType.IF_DATA;
+		Type = App.Charting.Asap2Keyword.IF_DATA;
 		base.Index = index;
 		NodeKind = nodeKind;
 	}

@@ -150,6 +150,21 @@ public sealed partial class PackageWriter : IDisposable
         }
     }
 
+    private string GetWorkingPath()
+    {
+        return workingPath;
+    }
+
+    private string GetBackupPath()
+    {
+        return backupPath;
+    }
+
+    private void SetFileNames(List<string> names)
+    {
+        fileNames = names;
+    }
+
     private sealed partial class Frame
     {
         internal CharacteristicInfo reader;

@@ -48,4 +48,10 @@ internal static class Resources3
 	internal static string EnumValuePattern() => @"""([^""]*)""";
 
 	internal static string DuplicateNameMessage() => "The name is already in use.";
+
+	internal static string DivisorIsZero() => "The divisor of the conversion is zero.";
+
+	internal static string CoefficientsFormat() => "{0} {1} {2} {3} {4} {5}";
+
+	internal static string InvalidFormatMessage() => "The text is not in a valid format.";
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// The source a displayable item reads from.
+/// </summary>
+public sealed class DataSource : DescribedBase
+{
+}

@@ -1,0 +1,8 @@
+using System;
+
+/// <summary>
+/// Event data of the ASAP2 reader and writer.
+/// </summary>
+public sealed class ProgressEventArgs : EventArgs
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The value range of a data series.
+/// </summary>
+public sealed class SeriesRange : DescribedBase
+{
+}

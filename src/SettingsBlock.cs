@@ -1,0 +1,6 @@
+/// <summary>
+/// The settings node of a package.
+/// </summary>
+public sealed class SettingsBlock : DescribedBase
+{
+}

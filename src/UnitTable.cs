@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A table of the ASAP2 module: its nodes of one kind, by name.
+/// </summary>
+public sealed class UnitTable : SortedDictionary<string, CharacteristicInfo>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The VARIANT_CODING node of an ASAP2 module.
+/// </summary>
+public sealed class VariantCoding : DescribedBase
+{
+}
