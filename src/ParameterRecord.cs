@@ -81,6 +81,41 @@ public abstract class ParameterRecord : BoolValue2
         }
     }
 
+    /// <summary>
+    /// The conversion method that turns raw values into physical ones.
+    /// </summary>
+    [XmlIgnore]
+    [Browsable(false)]
+    public ConversionMethod Conversion
+    {
+        get
+        {
+            return conversion;
+        }
+        set
+        {
+            conversion = value;
+            cachedUnit = null;
+        }
+    }
+
+    /// <summary>
+    /// The ASAP2 DISPLAY_IDENTIFIER, shown instead of the name when set.
+    /// </summary>
+    [XmlAttribute]
+    [Category("Data")]
+    public string DisplayIdentifier
+    {
+        get
+        {
+            return identifier;
+        }
+        set
+        {
+            identifier = value;
+        }
+    }
+
     protected ParameterRecord()
     {
     }

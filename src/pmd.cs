@@ -46,6 +46,22 @@ public sealed partial class RegisterMap : DescribedBase
         private IndexMode m_IndexMode;
         private Measure2 m_PhysicalValue;
 
+        public IndexMode IndexMode
+        {
+            get { return m_IndexMode; }
+            set { m_IndexMode = value; }
+        }
+
+        public Measure2 PhysicalValue
+        {
+            get { return m_PhysicalValue; }
+            set { m_PhysicalValue = value; }
+        }
+
+        protected ArrayRegister()
+        {
+        }
+
         /// <summary>
         /// General constructor.
         /// </summary>
@@ -122,6 +138,31 @@ public sealed partial class RegisterMap : DescribedBase
             get { return m_Name; }
             set { m_Name = value; }
         }
+        [XmlAttribute]
+        public int OffsetAddress
+        {
+            get { return m_OffsetAddress; }
+            set { m_OffsetAddress = value; }
+        }
+
+        [XmlAttribute]
+        public A2LDataType DataType
+        {
+            get { return m_DataType; }
+            set { m_DataType = value; }
+        }
+
+        [XmlAttribute]
+        public int ElementCount
+        {
+            get { return m_ElementCount; }
+            set { m_ElementCount = value; }
+        }
+
+        /// <summary>
+        /// The size in bytes of one value of DataType.
+        /// </summary>
+        public int DataLength => (int)DataType < CharacteristicInfo.PrimaryLengths.Length ? CharacteristicInfo.PrimaryLengths[(int)DataType] : 0;
     }
 
     #endregion
@@ -135,6 +176,12 @@ public sealed partial class RegisterMap : DescribedBase
     public sealed partial class ScalarRegister : ArrayRegister
     {
         private int m_Length;
+
+        public int Length
+        {
+            get { return m_Length; }
+            set { m_Length = value; }
+        }
 
         /// <summary>
         /// Global constructor.
@@ -174,6 +221,18 @@ public sealed partial class RegisterMap : DescribedBase
     {
         private PlotDirection m_ConvertToValue;
         private Measure2 m_PhysicalValue;
+
+        public PlotDirection ConvertToValue
+        {
+            get { return m_ConvertToValue; }
+            set { m_ConvertToValue = value; }
+        }
+
+        public Measure2 PhysicalValue
+        {
+            get { return m_PhysicalValue; }
+            set { m_PhysicalValue = value; }
+        }
 
         /// <summary>
         /// General constructor.
@@ -275,6 +334,15 @@ public abstract class ScoreBase : AxisInfo
     private double m_Minimum;
     private double m_Maximum;
     private string m_Unit;
+
+    protected ScoreBase()
+    {
+    }
+
+    protected ScoreBase(int position)
+        : base(position)
+    {
+    }
 
     /// <summary>
     /// Written as an XML attribute and limited to fixed values in the property grid.

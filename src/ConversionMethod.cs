@@ -1,0 +1,25 @@
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+/// <summary>
+/// An ASAP2 conversion method (COMPU_METHOD): how raw values become physical ones, and their
+/// unit.
+/// </summary>
+public sealed class ConversionMethod : DescribedBase
+{
+	private string unit;
+
+	[XmlAttribute]
+	[Category("Data")]
+	public string Unit
+	{
+		get
+		{
+			return unit;
+		}
+		set
+		{
+			unit = value;
+		}
+	}
+}
