@@ -57,7 +57,7 @@ internal class MatrixBase<TRow, TColumn, TCell>
 		cells = values;
 	}
 
-	public virtual bool IsCompatibleWith(MatrixBase<TRow, TColumn, TCell> other)
+	public virtual bool IsCompatible(MatrixBase<TRow, TColumn, TCell> other)
 	{
 		if (other == null)
 		{

@@ -981,6 +981,11 @@ public sealed class XcpSettings2 : ProtocolElement
     private XcpBlockInfo blockInfo;
 
     private string description;
+
+    /// <summary>
+    /// The XCP COMM_MODE_BASIC flags; bit 0 is the byte order.
+    /// </summary>
+    private bravelia.ASAP2.XCP.CommModeBasic biqd => commModeBasic;
 }
 internal class SizedContainer
 {

@@ -1,0 +1,6 @@
+/// <summary>
+/// One end of a value range.
+/// </summary>
+internal sealed class Bound
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The descriptor record of a flash-programming protocol header.
+/// </summary>
+internal sealed class Descriptor2
+{
+}

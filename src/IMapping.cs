@@ -1,0 +1,6 @@
+/// <summary>
+/// A conversion between a unit and its base unit.
+/// </summary>
+internal interface IMapping
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The key (identifier) description of a parameter item.
+/// </summary>
+internal sealed class KeyDescriptor
+{
+}

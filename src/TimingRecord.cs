@@ -1,0 +1,6 @@
+/// <summary>
+/// The timing parameters of a protocol.
+/// </summary>
+internal sealed class TimingRecord
+{
+}
