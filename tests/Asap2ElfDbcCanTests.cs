@@ -23,9 +23,14 @@ public class Asap2ElfDbcCanTests : IDisposable
 
         BU_: ECU TCU
 
+        VAL_TABLE_ OnOff 0 "Off" 1 "On" ;
+
         BO_ 256 EngineData: 8 ECU
          SG_ EngineSpeed : 7|16@0+ (0.25,0) [0|16383.75] "rpm" TCU
          SG_ Mode M : 23|8@0+ (1,0) [0|255] "" TCU
+         SG_ Ratio : 39|32@0+ (1,0) [0|1] "" TCU
+
+        EV_ EnvTemp: 0 [-40|150] "degC" 20 1 DUMMY_NODE_VECTOR0 Vector__XXX;
 
         CM_ BO_ 256 "Engine frame";
         CM_ SG_ 256 EngineSpeed "Crank speed";
@@ -33,6 +38,8 @@ public class Asap2ElfDbcCanTests : IDisposable
         BA_DEF_DEF_ "GenMsgCycleTime" 100;
         BA_ "GenMsgCycleTime" BO_ 256 20;
         VAL_ 256 Mode 0 "Off" 1 "On" ;
+        SIG_VALTYPE_ 256 Ratio : 1;
+        SIG_GROUP_ 256 Group1 1 : EngineSpeed Mode;
         """;
 
     [Fact]
@@ -50,7 +57,7 @@ public class Asap2ElfDbcCanTests : IDisposable
         {
             Assert.Equal("1.0", d.Version);
             Assert.Equal(2, d.CountNodes());
-            Assert.Equal(2, d.CountSignals());
+            Assert.Equal(3, d.CountSignals());
             Database.Message message = d.Nodes["ECU"].Messages.Single();
             Assert.Equal(256u, message.ID);
             Assert.Equal("Engine frame", message.Comment);
@@ -64,11 +71,17 @@ public class Asap2ElfDbcCanTests : IDisposable
             Assert.True(mode.IsMultiplexer);
             Assert.Equal("On", mode.ValueDescriptions[1]);
             Assert.Equal(100L, d.AttributeDefinitions["GenMsgCycleTime"].Value);
+            Assert.Equal(A2LDataType.FLOAT32_IEEE, message.FindSignal("Ratio").DataType);
+            Assert.Equal("On", d.ValueTables["OnOff"].Descriptions[1]);
+            Assert.Equal(150.0, d.EnvironmentVariables["EnvTemp"].Max);
+            Assert.Equal("degC", d.EnvironmentVariables["EnvTemp"].Unit);
+            Assert.Equal(new[] { "EngineSpeed", "Mode" }, d.SignalGroups[256].SignalNames.OrderBy(n => n));
             // A multiplexer without a multiplexed member is reported.
             Assert.Contains(message, d.CollectWarnings().Keys);
         }
         Assert.Contains(" SG_ EngineSpeed : 7|16@0+ (0.25,0) [0|16383.75] \"rpm\" TCU", text);
         Assert.Contains("BA_DEF_ BO_ \"GenMsgCycleTime\" INT 0 10000;", text);
+        Assert.Single(text.Split('\n'), l => l.StartsWith("SIG_VALTYPE_"));
     }
 
     sealed class Node : BoolValue2
@@ -76,43 +89,55 @@ public class Asap2ElfDbcCanTests : IDisposable
     }
 
     /// <summary>
-    /// A minimal ELF32 image: null, .symtab, .strtab and .shstrtab sections and one object symbol.
+    /// A minimal ELF image: null, .symtab, .strtab and .shstrtab sections and one object symbol.
     /// </summary>
-    static byte[] MakeElf(bool bigEndian, string symbol, uint value, uint size)
+    static byte[] MakeElf(bool wide, bool bigEndian, string symbol, ulong value, ulong size)
     {
         byte[] strtab = Encoding.ASCII.GetBytes("\0" + symbol + "\0");
         byte[] shstrtab = Encoding.ASCII.GetBytes("\0.symtab\0.strtab\0.shstrtab\0");
         var ms = new MemoryStream();
         var w = new BinaryWriter(ms);
-        void U16(int v) { var b = BitConverter.GetBytes((ushort)v); if (bigEndian) Array.Reverse(b); w.Write(b); }
-        void U32(uint v) { var b = BitConverter.GetBytes(v); if (bigEndian) Array.Reverse(b); w.Write(b); }
-        uint symOffset = 52, strOffset = symOffset + 32, shstrOffset = strOffset + (uint)strtab.Length;
-        uint shOffset = shstrOffset + (uint)shstrtab.Length;
-        w.Write(new byte[] { 0x7F, (byte)'E', (byte)'L', (byte)'F', 1, (byte)(bigEndian ? 2 : 1), 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 });
-        U16(2); U16(20); U32(1); U32(0); U32(0); U32(shOffset); U32(0);
-        U16(52); U16(0); U16(0); U16(40); U16(4); U16(3);
-        w.Write(new byte[16]);
-        U32(1); U32(value); U32(size); w.Write((byte)0x11); w.Write((byte)0); U16(5);
+        void Put(byte[] b) { if (bigEndian) Array.Reverse(b); w.Write(b); }
+        void U16(int v) => Put(BitConverter.GetBytes((ushort)v));
+        void U32(ulong v) => Put(BitConverter.GetBytes((uint)v));
+        void U64(ulong v) => Put(BitConverter.GetBytes(v));
+        void Addr(ulong v) { if (wide) U64(v); else U32(v); }
+        uint headerSize = wide ? 64u : 52u, symSize = wide ? 24u : 16u, shSize = wide ? 64u : 40u;
+        ulong symOffset = headerSize, strOffset = symOffset + 2 * symSize, shstrOffset = strOffset + (ulong)strtab.Length;
+        ulong shOffset = shstrOffset + (ulong)shstrtab.Length;
+        w.Write(new byte[] { 0x7F, (byte)'E', (byte)'L', (byte)'F', (byte)(wide ? 2 : 1), (byte)(bigEndian ? 2 : 1), 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 });
+        U16(2); U16(20); U32(1); Addr(0); Addr(0); Addr(shOffset); U32(0);
+        U16((int)headerSize); U16(0); U16(0); U16((int)shSize); U16(4); U16(3);
+        w.Write(new byte[symSize]);
+        if (wide)
+        {
+            U32(1); w.Write((byte)0x11); w.Write((byte)0); U16(5); U64(value); U64(size);
+        }
+        else
+        {
+            U32(1); U32(value); U32(size); w.Write((byte)0x11); w.Write((byte)0); U16(5);
+        }
         w.Write(strtab);
         w.Write(shstrtab);
-        void Section(uint name, uint type, uint offset, uint length, uint link, uint entsize)
+        void Section(uint name, uint type, ulong offset, ulong length, uint link, ulong entsize)
         {
-            U32(name); U32(type); U32(0); U32(0); U32(offset); U32(length); U32(link); U32(0); U32(1); U32(entsize);
+            U32(name); U32(type); Addr(0); Addr(0); Addr(offset); Addr(length); U32(link); U32(0); Addr(1); Addr(entsize);
         }
         Section(0, 0, 0, 0, 0, 0);
-        Section(1, 2, symOffset, 32, 2, 16);
-        Section(9, 3, strOffset, (uint)strtab.Length, 0, 0);
-        Section(17, 3, shstrOffset, (uint)shstrtab.Length, 0, 0);
+        Section(1, 2, symOffset, 2 * symSize, 2, symSize);
+        Section(9, 3, strOffset, (ulong)strtab.Length, 0, 0);
+        Section(17, 3, shstrOffset, (ulong)shstrtab.Length, 0, 0);
         return ms.ToArray();
     }
 
     [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public void ElfSymbolAddressIsWrittenToItsNode(bool bigEndian)
+    [InlineData(false, false)]
+    [InlineData(false, true)]
+    [InlineData(true, true)]
+    public void ElfSymbolAddressIsWrittenToItsNode(bool wide, bool bigEndian)
     {
         string path = Path.Combine(folder, "image.elf");
-        File.WriteAllBytes(path, MakeElf(bigEndian, "engineSpeed", 0x40001234, 4));
+        File.WriteAllBytes(path, MakeElf(wide, bigEndian, "engineSpeed", 0x40001234, 4));
         using ElfFile elf = ElfFile.Open(path);
         Assert.NotNull(elf);
         Assert.Equal(new[] { ".symtab", ".strtab", ".shstrtab" }, elf.Sections().Select(s => s.Name));
