@@ -1,5 +1,8 @@
 using System.Text;
+using System.Text.Json;
 using App.Charting;
+using IxroTec.Models.CanConfiguration;
+using IxroTec.Models.CanConfiguration.Enums;
 using Xunit;
 
 namespace Program.Tests;
@@ -157,5 +160,36 @@ public class Asap2ElfDbcCanTests : IDisposable
         Assert.Equal(1u, count);
         Assert.Equal(0x40001234u, moved.Address);
         Assert.Equal(0x200u, unmatched.Address);
+    }
+
+    /// <summary>
+    /// The CAN configuration's file form is JSON (the window reads it with JsonSerializer): a bus
+    /// with a send message, its signal and a lambda module comes back whole, each message knowing
+    /// its bus and answering to the flash writer's kind names.
+    /// </summary>
+    [Fact]
+    public void CanBusConfigurationSurvivesJsonExportAndImport()
+    {
+        var bus = new CanConfigInstance(1);
+        var send = new CanMessage("Dash", "1A0", 8, 20) { Type = MessageType.Output, IsEnabled = false };
+        send.Measurements.Add(new CanConfigMeasurement("rpm", "Rpm", "", false, 8, 16, IxroTec.Models.CanConfiguration.Enums.ByteOrder.LittleEndian, UnitSignatureType.Unsigned, 0.5, 0, 0, 8000));
+        var lambda = new CanMessage("Wideband", "2F0", 8, 10) { Type = MessageType.LambdaInput };
+        lambda.LambdaInputs.Add(new CanLambdaInput("WIDEBAND_2", LambdaInputType.mVoltage));
+        bus.CanMessages.Add(send);
+        bus.CanMessages.Add(lambda);
+
+        var back = JsonSerializer.Deserialize<CanConfigInstance>(JsonSerializer.Serialize(bus));
+
+        Assert.Equal(2, back.CanMessages.Count);
+        CanMessage dash = back.CanMessages[0];
+        Assert.Equal("1A0", dash.ID);
+        Assert.Equal(20, dash.Frequency);
+        Assert.False(dash.IsEnabled);
+        Assert.Equal(MessageType.SENDKTYPE, dash.MessageType);
+        Assert.Same(back, dash.CanConfigInstance);
+        Assert.Equal(0.5, dash.Measurements.Single().Gain);
+        Assert.Equal(8, dash.Measurements.Single().StartPosition);
+        Assert.Equal(MessageType.LambdaModule, back.CanMessages[1].MessageType);
+        Assert.Equal(LambdaInputType.mVoltage, back.CanMessages[1].LambdaInputs.Single().Type);
     }
 }

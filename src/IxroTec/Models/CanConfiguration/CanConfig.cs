@@ -17,6 +17,14 @@ namespace IxroTec.Models.CanConfiguration;
 /// </summary>
 public sealed class CanConfig : INotifyPropertyChanged
 {
+    /// <summary>
+    /// For the file readers: the stored instances are set afterwards.
+    /// </summary>
+    public CanConfig()
+        : this(false)
+    {
+    }
+
     public CanConfig(bool initializeDefaults = false)
     {
         if (initializeDefaults)

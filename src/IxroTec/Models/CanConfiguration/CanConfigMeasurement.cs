@@ -244,6 +244,14 @@ namespace IxroTec.Models.CanConfiguration
         /// Unit is set last because AvailableUnits must be filled first. The unit list drives which
         /// unit is shown as selected.
         /// </summary>
+        /// <summary>
+        /// For the file readers: the stored values are set afterwards.
+        /// </summary>
+        public CanConfigMeasurement()
+        {
+            AvailableUnits = new();
+        }
+
         public CanConfigMeasurement(string measurementName, string name, string unit, bool isUnitAddedFromAvailableList, int startPosition, int width, IxroTec.Models.CanConfiguration.Enums.ByteOrder byteOrder, IxroTec.Models.CanConfiguration.Enums.UnitSignatureType type, double gain, double offset, double min, double max)
         {
             MeasurementName = measurementName;

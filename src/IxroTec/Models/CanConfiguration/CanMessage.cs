@@ -80,6 +80,15 @@ namespace IxroTec.Models.CanConfiguration
             LambdaInputs = [];
         }
 
+        /// <summary>
+        /// For the file readers: the stored values are set afterwards.
+        /// </summary>
+        public CanMessage()
+        {
+            Measurements = [];
+            LambdaInputs = [];
+        }
+
         #endregion [r][/t]Constructors[/t][/r]
 
         #region [r][t]Properties[/t][/r]
@@ -156,7 +165,7 @@ namespace IxroTec.Models.CanConfiguration
                 // A value is kept only when it is null, empty or whitespace, matches the hex
                 // pattern, or equals "New Message"; anything else is dropped and the old ID stays.
                 // The event is still raised so a bound field snaps back to the kept value.
-                if(string.IsNullOrWhiteSpace(value) || Regex.IsMatch("0x" + value, @"\A\b[0-9a-fA-F]+\b\Z") || value == "New Message")
+                if(string.IsNullOrWhiteSpace(value) || Regex.IsMatch(value, @"\A\b[0-9a-fA-F]+\b\Z") || value == "New Message")
                 {
                     id = value;
                 }
