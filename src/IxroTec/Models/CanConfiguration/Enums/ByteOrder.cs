@@ -1,6 +1,3 @@
-using System.Linq;
-using System.Collections.Generic;
-using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 
