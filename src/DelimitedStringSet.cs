@@ -1,7 +1,12 @@
+using System.Collections.Generic;
+
 /// <summary>
-/// The option names of an A2L interface element. The ASAP2 area owns it; XcpSettings2 only
-/// creates one.
+/// A set of option names, written as one delimited list.
 /// </summary>
-internal sealed class DelimitedStringSet
+internal sealed class DelimitedStringSet : HashSet<string>
 {
+	public override string ToString()
+	{
+		return string.Join(" ", this);
+	}
 }
