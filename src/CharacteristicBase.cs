@@ -8,6 +8,17 @@ public class CharacteristicBase
 {
     private double[][] axes = new double[0][];
 
+    public CharacteristicBase()
+    {
+    }
+
+    public CharacteristicBase(object value, double[][] axes, string[] axisNames)
+    {
+        Value = value;
+        SetAxes(axes);
+        AxisNames = axisNames ?? new string[0];
+    }
+
     public string Name { get; set; }
 
     public string Unit { get; set; }

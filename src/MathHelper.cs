@@ -1,21 +1,21 @@
 /// <summary>
-/// Reads of big-endian numbers from byte records.
+/// Number helpers.
 /// </summary>
-public static partial class MathHelper
+public static class MathHelper
 {
     /// <summary>
-    /// The 16-bit number at offset, most significant byte first.
-    /// </summary>
-    public static ushort blen(byte[] data, int offset)
-    {
-        return System.Buffers.Binary.BinaryPrimitives.ReadUInt16BigEndian(new System.ReadOnlySpan<byte>(data, offset, 2));
-    }
-
-    /// <summary>
-    /// The 32-bit number at offset, most significant byte first.
+    /// The big-endian 32-bit value at the offset.
     /// </summary>
     public static uint waw(byte[] data, int offset)
     {
         return System.Buffers.Binary.BinaryPrimitives.ReadUInt32BigEndian(new System.ReadOnlySpan<byte>(data, offset, 4));
+    }
+
+    /// <summary>
+    /// The big-endian 16-bit value at the offset.
+    /// </summary>
+    public static ushort blen(byte[] data, int offset)
+    {
+        return System.Buffers.Binary.BinaryPrimitives.ReadUInt16BigEndian(new System.ReadOnlySpan<byte>(data, offset, 2));
     }
 }

@@ -127,11 +127,11 @@ public static partial class MeasurementQueries
         }
 
         /// <summary>
-        /// The version as version.sequence, which the version gates compare.
+        /// The version the header carries, as type.version.sequence.
         /// </summary>
         public string ToVersionString()
         {
-            return version + "." + sequence;
+            return typeCode + "." + version + "." + sequence;
         }
 
         public string ToDisplayString()
@@ -228,6 +228,11 @@ public static partial class MeasurementQueries
             return header;
         }
 
+        private void angn(KeyHeader value)
+        {
+            header = value;
+        }
+
         public KeyHeader GetIdentity()
         {
             return header;
@@ -238,19 +243,15 @@ public static partial class MeasurementQueries
             return header;
         }
 
-        private void angn(KeyHeader header)
-        {
-            this.header = header;
-        }
-
         /// <summary>
-        /// Takes the module's file: its SHA-256 into the hash field when copyData.
+        /// Takes the SHA-256 of the file; with copyData the hash is stored in the record.
         /// </summary>
-        private void angn(byte[] fileData, bool copyData)
+        private void angn(byte[] fileHeader, bool copyData)
         {
+            byte[] digest = System.Security.Cryptography.SHA256.HashData(fileHeader);
             if (copyData)
             {
-                hash = System.Security.Cryptography.SHA256.HashData(fileData);
+                Array.Copy(digest, hash, hash.Length);
             }
         }
     }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Text.Json.Serialization;
@@ -241,6 +243,14 @@ namespace IxroTec.Models.CanConfiguration
         /// Unit is set last because AvailableUnits must be filled first. The unit list drives which
         /// unit is shown as selected.
         /// </summary>
+        /// <summary>
+        /// For the file readers: the stored values are set afterwards.
+        /// </summary>
+        public CanConfigMeasurement()
+        {
+            AvailableUnits = new();
+        }
+
         public CanConfigMeasurement(string measurementName, string name, string unit, bool isUnitAddedFromAvailableList, int startPosition, int width, IxroTec.Models.CanConfiguration.Enums.ByteOrder byteOrder, IxroTec.Models.CanConfiguration.Enums.UnitSignatureType type, double gain, double offset, double min, double max)
         {
             MeasurementName = measurementName;
