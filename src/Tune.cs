@@ -132,6 +132,11 @@ public sealed partial class Tune
     }
 
     /// <summary>
+    /// The tune's measurements by name (the file's Measurements).
+    /// </summary>
+    private readonly System.Collections.Generic.Dictionary<string, MeasurementInfo> measurements = new System.Collections.Generic.Dictionary<string, MeasurementInfo>();
+
+    /// <summary>
     /// The USB-CAN adapter link.
     /// </summary>
     public readonly RobustCanCommunication robustCanCommunication = new RobustCanCommunication();
@@ -345,6 +350,15 @@ public sealed partial class Tune
                 nameSet.Add(characteristic.Name);
             }
         }
+        measurements.Clear();
+        if (document["Measurements"] is System.Text.Json.Nodes.JsonArray measured)
+        {
+            foreach (System.Text.Json.Nodes.JsonNode node in measured)
+            {
+                string name = (string)node["Name"];
+                measurements[name] = new MeasurementInfo(name);
+            }
+        }
         settingsMap.Clear();
         if (document["WizardSelections"] is System.Text.Json.Nodes.JsonObject selections)
         {
@@ -451,6 +465,11 @@ public sealed partial class Tune
                     node["Value"] = WriteValue(characteristic.Value);
                     characteristics.Add(node);
                 }
+                System.Text.Json.Nodes.JsonArray measured = new System.Text.Json.Nodes.JsonArray();
+                foreach (string name in measurements.Keys)
+                {
+                    measured.Add(new System.Text.Json.Nodes.JsonObject { ["Name"] = name });
+                }
                 System.Text.Json.Nodes.JsonObject selections = new System.Text.Json.Nodes.JsonObject();
                 foreach (System.Collections.Generic.KeyValuePair<string, string> selection in settingsMap)
                 {
@@ -462,6 +481,7 @@ public sealed partial class Tune
                     ["Properties"] = properties,
                     ["Axes"] = axes,
                     ["Characteristics"] = characteristics,
+                    ["Measurements"] = measured,
                     ["WizardSelections"] = selections,
                     ["EcuLogConfig"] = System.Text.Json.JsonSerializer.SerializeToNode(ecuLogConfig)
                 };
@@ -1007,6 +1027,86 @@ public sealed partial class Tune
         double[,] shaped = new double[map.GetLength(0), map.GetLength(1)];
         System.Buffer.BlockCopy(values, 0, shaped, 0, values.Length * sizeof(double));
         return shaped;
+    }
+
+    // ---- Measurements ----
+
+    /// <summary>
+    /// The measurement of that name, or null.
+    /// </summary>
+    public MeasurementInfo FindMeasurement(string name)
+    {
+        MeasurementInfo measurement;
+        lock (syncRoot)
+        {
+            return name != null && measurements.TryGetValue(name, out measurement) ? measurement : null;
+        }
+    }
+
+    public MeasurementInfo blrf(string name)
+    {
+        return FindMeasurement(name);
+    }
+
+    public MeasurementInfo GetMeasuredParameter(string name)
+    {
+        return FindMeasurement(name);
+    }
+
+    public System.Collections.Generic.Dictionary<string, MeasurementInfo> GetMeasurements()
+    {
+        lock (syncRoot)
+        {
+            return new System.Collections.Generic.Dictionary<string, MeasurementInfo>(measurements);
+        }
+    }
+
+    /// <summary>
+    /// The measurements by name (the names the CAN configuration may use).
+    /// </summary>
+    public System.Collections.Generic.Dictionary<string, MeasurementInfo> GetNameMap()
+    {
+        return GetMeasurements();
+    }
+
+    /// <summary>
+    /// The measurements the CAN configuration may send.
+    /// </summary>
+    public System.Collections.Generic.Dictionary<string, MeasurementInfo> blqx()
+    {
+        return GetMeasurements();
+    }
+
+    /// <summary>
+    /// The measurements the CAN configuration may take as lambda inputs.
+    /// </summary>
+    public System.Collections.Generic.Dictionary<string, MeasurementInfo> blrq()
+    {
+        return GetMeasurements();
+    }
+
+    /// <summary>
+    /// The measurements the control unit can log by itself.
+    /// </summary>
+    public System.Collections.Generic.Dictionary<string, MeasurementInfo> GetMeasuredParameters()
+    {
+        return GetMeasurements();
+    }
+
+    /// <summary>
+    /// The same measurements by their number (their order in the tune).
+    /// </summary>
+    public System.Collections.Generic.Dictionary<int, MeasurementInfo> GetMeasuredParametersById()
+    {
+        System.Collections.Generic.Dictionary<int, MeasurementInfo> byId = new System.Collections.Generic.Dictionary<int, MeasurementInfo>();
+        lock (syncRoot)
+        {
+            foreach (MeasurementInfo measurement in measurements.Values)
+            {
+                byId[byId.Count] = measurement;
+            }
+        }
+        return byId;
     }
 
     // ---- The control unit ----
@@ -1889,6 +1989,24 @@ public sealed partial class Tune
             }
         }
         return false;
+    }
+
+    /// <summary>
+    /// The name of the tune property that lists the additional features (second: of the second
+    /// control unit).
+    /// </summary>
+    public string GetAdditionalFeaturesKey(bool second)
+    {
+        return second ? "AdditionalFeatures2" : "AdditionalFeatures";
+    }
+
+    /// <summary>
+    /// The additional features the tune lists under key (EcuAccessChecker.CheckFeature reads
+    /// them); empty when none.
+    /// </summary>
+    public string GetAdditionalFeatures(string key)
+    {
+        return GetProperty(key) ?? string.Empty;
     }
 
     /// <summary>

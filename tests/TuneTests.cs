@@ -43,6 +43,7 @@ public class TuneTests : System.IDisposable
                 new JsonObject { ["Name"] = "RpmAxis", ["Address"] = Base + 0x40, ["DataType"] = "UBYTE", ["Factor"] = 100.0, ["Values"] = new JsonArray { 10.0, 20.0 } },
                 new JsonObject { ["Name"] = "LoadAxis", ["Address"] = Base + 0x48, ["DataType"] = "UBYTE", ["Values"] = new JsonArray { 30.0, 60.0, 90.0 } }
             },
+            ["Measurements"] = new JsonArray { new JsonObject { ["Name"] = "EngineSpeed" } },
             ["Characteristics"] = new JsonArray
             {
                 new JsonObject { ["Name"] = "Ignition", ["Address"] = Base + 0x10, ["DataType"] = "FLOAT32_IEEE", ["IsLiveTunable"] = true, ["Value"] = ignition },
@@ -97,6 +98,7 @@ public class TuneTests : System.IDisposable
         Assert.Equal(new double[] { 10, 25 }, reopened.GetCharacteristic("Fuel").GetAxes()[0]);
         Assert.Equal(7.0, ((double[,])reopened.GetOriginalParameter("Fuel").Value)[1, 1]);
         Assert.Contains("Fuel", reopened.GetMarkedNames());
+        Assert.Equal("EngineSpeed", reopened.FindMeasurement("EngineSpeed").Name);
     }
 
     [Fact]
@@ -260,5 +262,34 @@ public class TuneTests : System.IDisposable
         Assert.False(EcuAccessChecker.HasCapability(tune.GetEcuCapabilities(tune.GetActiveEcuId(false)), "AdvancedUsdt"));
         Assert.True(tune.IsIxroTecTune());
         Assert.False(new Tune(string.Empty, true).IsIxroTecTune());
+    }
+
+    [Fact]
+    public void ModuleHeaderIsReadFromTheEcuAndItsVersionGated()
+    {
+        byte[] image = new byte[512];
+        byte[] record = new byte[256];
+        record[8 + 9] = 2;
+        record[8 + 10] = 4;
+        record[8 + 12] = 7;
+        System.Text.Encoding.ASCII.GetBytes("Main").CopyTo(record, 8 + 15);
+        record.CopyTo(image, 0x100);
+        using var ecu = new EcuStandIn.EcuStandIn(Base, image);
+        ecu.Start(0);
+        Tune tune = new Tune(WriteTune("modules", ecu.Port, 10.0, ("Module1Address", "0x80000100"), ("ModuleHeader", System.Convert.ToBase64String(record))), false);
+        try
+        {
+            Assert.Null(tune.blrk(false));
+            Assert.Equal("2.4.7", tune.aasi(tune.FindModule(false)));
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new EcuRequest(EcuRequest.EcuCommand.ConnectToEcu, null)).Result);
+            MeasurementQueries.MeasurementResult module = tune.blrk(false);
+            Assert.Equal("Main", module.angn().bmwj());
+            Assert.True(EcuAccessChecker.bbeu(tune.aasi(module), "2.5"));
+            Assert.Null(tune.blrt(false));
+        }
+        finally
+        {
+            tune.Close();
+        }
     }
 }
