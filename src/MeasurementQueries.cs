@@ -119,6 +119,22 @@ public static partial class MeasurementQueries
         }
 
         /// <summary>
+        /// The module identifier.
+        /// </summary>
+        public string bmwo()
+        {
+            return Text(identifier);
+        }
+
+        /// <summary>
+        /// The version (ToVersionString), as the selection dialog shows it.
+        /// </summary>
+        public string bmwl()
+        {
+            return ToVersionString();
+        }
+
+        /// <summary>
         /// The module label.
         /// </summary>
         public string anfz()
