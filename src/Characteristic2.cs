@@ -43,6 +43,55 @@ public class Characteristic2 : CharacteristicBase
     public List<CharacteristicData> Axes { get; set; } = new List<CharacteristicData>();
 
     /// <summary>
+    /// The ASAP2 kind of the node (a characteristic).
+    /// </summary>
+    [JsonIgnore]
+    public App.Charting.Asap2Keyword Type { get; set; } = App.Charting.Asap2Keyword.CHARACTERISTIC;
+
+    /// <summary>
+    /// The texts of a verbal characteristic by value ("0": "Off", "1": "On"); none for a
+    /// numeric one.
+    /// </summary>
+    public Dictionary<string, string> VerbalTable { get; set; }
+
+    /// <summary>
+    /// The conversion of the value: a verbal table (TAB_VERB) with its texts, or linear.
+    /// </summary>
+    [JsonIgnore]
+    public Conversion TableInfo
+    {
+        get
+        {
+            if (VerbalTable == null || VerbalTable.Count == 0)
+            {
+                return new Conversion(InterpolationMode.LINEAR, null);
+            }
+            SortedFloatTable table = new SortedFloatTable();
+            foreach (KeyValuePair<string, string> entry in VerbalTable)
+            {
+                table.Entries[float.Parse(entry.Key, System.Globalization.CultureInfo.InvariantCulture)] = entry.Value;
+            }
+            return new Conversion(InterpolationMode.TAB_VERB, table);
+        }
+    }
+
+    /// <summary>
+    /// How a characteristic's value reads: the conversion kind and its table.
+    /// </summary>
+    public sealed class Conversion
+    {
+        public Conversion(InterpolationMode kind, DescribedItem2 data)
+        {
+            Kind = kind;
+            Data = data;
+        }
+
+        public InterpolationMode Kind { get; }
+
+        public DescribedItem2 Data { get; }
+    }
+
+    /// <summary>
     /// Marked as changed (in the parameter browser and the comparison).
     /// </summary>
     public bool IsMarked { get; set; }

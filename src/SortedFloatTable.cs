@@ -7,6 +7,17 @@ public sealed class SortedFloatTable : DescribedItem2
     /// </summary>
     private readonly SortedList<float, string> _entries = new SortedList<float, string>();
 
+    /// <summary>
+    /// The texts by value.
+    /// </summary>
+    public SortedList<float, string> Entries
+    {
+        get
+        {
+            return _entries;
+        }
+    }
+
     internal SortedFloatTable(int capacity) : base(capacity)
     {
     }

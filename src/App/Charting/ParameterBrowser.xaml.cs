@@ -521,7 +521,7 @@ namespace App.Charting
             {
                 foreach (CharacteristicInfo reference in ((CharacteristicInfo)group).Members)
                 {
-                    if (reference.Type == CharacteristicKind.REF_CHARACTERISTIC)
+                    if (reference.Type == Asap2Keyword.REF_CHARACTERISTIC)
                     {
                         foreach (CharacteristicItem characteristic in ((ReferenceOwner)reference).Items)
                         {
@@ -556,7 +556,7 @@ namespace App.Charting
                             }
                         }
                     }
-                    else if (reference.Type == CharacteristicKind.REF_MEASUREMENT
+                    else if (reference.Type == Asap2Keyword.REF_MEASUREMENT
                         && (mode == DialogMode.All || mode == DialogMode.Measurements || mode == DialogMode.MeasurementsAndVirtual))
                     {
                         foreach (MeasurementInfo measurement in ((ReferenceHolder2)reference).Items)
@@ -636,7 +636,7 @@ namespace App.Charting
                 case DialogMode.TuneCharacteristics:
                     foreach (KeyValuePair<string, Characteristic2> pair in tune.GetCharacteristics())
                     {
-                        if (pair.Value.Type == CharacteristicKind.CHARACTERISTIC)
+                        if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
                             AddCharacteristic((CharacteristicItem)pair.Value);
                     }
                     break;
@@ -655,7 +655,7 @@ namespace App.Charting
                     Dictionary<string, MeasurementInfo> measurements = tune.GetMeasurements();
                     foreach (KeyValuePair<string, Characteristic2> pair in characteristics)
                     {
-                        if (pair.Value.Type == CharacteristicKind.CHARACTERISTIC)
+                        if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
                             AddCharacteristic((CharacteristicItem)pair.Value);
                     }
                     foreach (KeyValuePair<string, MeasurementInfo> pair in measurements)
@@ -798,7 +798,7 @@ namespace App.Charting
             {
                 foreach (KeyValuePair<string, Characteristic2> pair in characteristics)
                 {
-                    if (pair.Value.Type == CharacteristicKind.CHARACTERISTIC)
+                    if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
                         AddCharacteristic((CharacteristicItem)pair.Value);
                 }
                 foreach (KeyValuePair<string, MeasurementInfo> pair in measurements)
@@ -814,7 +814,7 @@ namespace App.Charting
             {
                 foreach (KeyValuePair<string, Characteristic2> pair in characteristics)
                 {
-                    if (pair.Value.Type == CharacteristicKind.CHARACTERISTIC)
+                    if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
                         AddCharacteristic((CharacteristicItem)pair.Value);
                 }
             }
