@@ -245,6 +245,18 @@ public sealed partial class Tune
         }
     }
 
+    /// <summary>
+    /// The channel flags (combustion or electric) that select which layout groups and stages
+    /// apply to the tune.
+    /// </summary>
+    public App.Charting.ChannelFlags Language
+    {
+        get
+        {
+            return Channels;
+        }
+    }
+
     // ---- The tune file ----
 
     /// <summary>
