@@ -300,9 +300,11 @@ public sealed partial class Tune
                 lastEntry = entries.Last;
             }
         }
-        catch (System.Exception ex) when (ex is System.Text.Json.JsonException || ex is System.InvalidOperationException || ex is System.FormatException || ex is System.InvalidCastException || ex is System.NullReferenceException || ex is System.ArgumentException)
+        catch (System.Exception ex) when (ex is System.Text.Json.JsonException || ex is System.InvalidOperationException || ex is System.FormatException || ex is System.InvalidCastException || ex is System.NullReferenceException || ex is System.ArgumentException || ex is System.Collections.Generic.KeyNotFoundException)
         {
             log.Error(ex.Message, ex);
+            // Part of the content may be the new file's: the tune no longer counts as loaded.
+            flag2 = false;
             return EcuErrors.EcuError.FileTypeNotRecognized;
         }
         return EcuErrors.EcuError.Success;

@@ -114,6 +114,11 @@ public class TuneTests : System.IDisposable
         Assert.Equal(EcuErrors.EcuError.FileTypeNotRecognized, tune.LoadTuneFile(other, true));
         Assert.Equal(EcuErrors.EcuError.TuneFileOpenFailed, tune.LoadFile(Path.Combine(folder, "missing.tune"), true).GetError());
         Assert.False(new Tune(other, true).IsLoaded());
+
+        string broken = Path.Combine(folder, "broken.tune");
+        File.WriteAllText(broken, File.ReadAllText(WriteTune("axisless")).Replace("\"Name\":\"RpmAxis\"", "\"Name\":\"OtherAxis\""));
+        Assert.Equal(EcuErrors.EcuError.FileTypeNotRecognized, tune.LoadTuneFile(broken, true));
+        Assert.False(tune.IsLoaded());
     }
 
     [Fact]
