@@ -3,7 +3,9 @@ using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Text.Unicode;
+#if WINDOWS
 using System.Windows.Media;
+#endif
 
 public static class JsonOptions
 {
@@ -13,12 +15,29 @@ public static class JsonOptions
     /// </summary>
     public static readonly JsonSerializerOptions Options = new JsonSerializerOptions
     {
+#if WINDOWS
         Converters = { new BrushJsonConverter(), new ColorJsonConverter() },
+#endif
         ReferenceHandler = ReferenceHandler.IgnoreCycles,
         WriteIndented = true,
         Encoder = JavaScriptEncoder.Create(new TextEncoderSettings(UnicodeRanges.All))
     };
 
+    /// <summary>
+    /// The same options, leaving out null values when writing.
+    /// </summary>
+    public static readonly JsonSerializerOptions JsonSerializerOptionsNullIgnore = new JsonSerializerOptions(Options)
+    {
+        DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull
+    };
+
+    public static JsonSerializerOptions Default => Options;
+
+    public static JsonSerializerOptions SerializerOptions => Options;
+
+    public static JsonSerializerOptions bbah => Options;
+
+#if WINDOWS
     private sealed class ColorJsonConverter : JsonConverter<Color>
     {
         public override Color Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
@@ -53,4 +72,5 @@ public static class JsonOptions
             writer.WriteStringValue(value.ToString());
         }
     }
+#endif
 }

@@ -231,7 +231,7 @@ public sealed partial class AlertRuleEditor : Window
 			string value = File.ReadAllText(openFileDialog.FileName);
 			try
 			{
-				List<Alert> list = JsonSerializer.Deserialize<List<Alert>>(value, JsonConfig.Options);
+				List<Alert> list = JsonSerializer.Deserialize<List<Alert>>(value, JsonOptions.Options);
 				if (list != null && list.Any())
 				{
 					// Imported rules are added after the existing ones. Nothing is replaced, and

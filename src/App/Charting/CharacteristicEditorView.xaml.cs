@@ -76,7 +76,7 @@ namespace App.Charting
 			placeholderText.Visibility = Visibility.Visible;
 			// The state string must deserialize to a non-null EditorState. A null result throws on
 			// the next line, because nothing checks for it.
-			EditorState editorState = JsonSerializer.Deserialize<EditorState>(serializedState, JsonConfig.SerializerOptions);
+			EditorState editorState = JsonSerializer.Deserialize<EditorState>(serializedState, JsonOptions.SerializerOptions);
 			SetEntries(editorState.characteristicEditorEntries);
 			// The stored index is not range-checked here. Later code indexes GetEntries() with it
 			// directly, so an index outside the list throws at that point.
@@ -1118,7 +1118,7 @@ namespace App.Charting
 				serializedHistogram = ((GetHistogramView() != null) ? GetHistogramView().Serialize() : null),
 				characteristicEditorEntries = GetEntries(),
 				SelectedParameterNr = SelectedIndex()
-			}, JsonConfig.SerializerOptions);
+			}, JsonOptions.SerializerOptions);
 		}
 
 		/// <summary>
@@ -1475,7 +1475,7 @@ namespace App.Charting
 				UnitDefinition histogramUnit = UnitConverter.Parse(item.HistogramTargetUnitStr, false, MainWindow2.GetUserPreferences().DefaultUnitType);
 				item.HistogramTargetUnitStr = histogramUnit.GetSymbol();
 			}
-			EditorState editorState = JsonSerializer.Deserialize<EditorState>(Serialize(), JsonConfig.SerializerOptions);
+			EditorState editorState = JsonSerializer.Deserialize<EditorState>(Serialize(), JsonOptions.SerializerOptions);
 			SaveLayoutConfig(editorState.characteristicEditorEntries, addNewParameters: true, layoutGroupName, tabName);
 			SetEntries(editorState.characteristicEditorEntries);
 			SetRoundingMode(DataMode.Default);

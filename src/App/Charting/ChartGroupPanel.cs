@@ -50,7 +50,7 @@ namespace App.Charting
         }
         public ChartGroupPanel(String json)
         {
-            PanelState state = JsonSerializer.Deserialize<PanelState>(json, JsonConfig.Options);
+            PanelState state = JsonSerializer.Deserialize<PanelState>(json, JsonOptions.Options);
             // A null result is not caught here: state is read just below regardless of the null
             // check.
             if (state != null)
@@ -272,7 +272,7 @@ namespace App.Charting
             PanelState state = new PanelState();
             state.groupSelectorItems = groups;
             state.subwindowName = displayName;
-            return JsonSerializer.Serialize(state, JsonConfig.Options);
+            return JsonSerializer.Serialize(state, JsonOptions.Options);
         }
         public string[] GetMeasurementNames()
         {

@@ -73,7 +73,7 @@ namespace App.Charting
 
         public ChildControlHost(string json)
         {
-            var state = JsonSerializer.Deserialize<ItemState>(json, JsonConfig.bbah);
+            var state = JsonSerializer.Deserialize<ItemState>(json, JsonOptions.bbah);
 
             // Layouts saved in absolute pixels are told apart by any size above 10, since relative
             // sizes are fractions of the canvas; such values are scaled down against a 1920x1080
@@ -741,7 +741,7 @@ namespace App.Charting
             state.height = relativeHeight;
             state.serializedChildControl = ChildControl.Serialize();
 
-            var iloadgeo = JsonSerializer.Serialize(state, JsonConfig.bbah);
+            var iloadgeo = JsonSerializer.Serialize(state, JsonOptions.bbah);
 
             return iloadgeo;
         }

@@ -88,7 +88,7 @@ namespace App.Charting
         {
             // A null or malformed string makes viewmodelData null, and the field reads below
             // throw.
-            GaugeSettings? viewmodelData = JsonSerializer.Deserialize<GaugeSettings>(multipanelSerializedString, JsonConfig.Options);
+            GaugeSettings? viewmodelData = JsonSerializer.Deserialize<GaugeSettings>(multipanelSerializedString, JsonOptions.Options);
             // Predefined values replace the deserialized ones before they are copied into fields.
             // This applies only when a non-dynamic layout has a matching entry for this variable.
             ApplyPredefinedLayout(viewmodelData);
@@ -413,7 +413,7 @@ namespace App.Charting
             viewmodeldata.gaugeStartAngle = GaugeStartAngle;
             viewmodeldata.gaugeSpanAngle = GaugeSpanAngle;
             viewmodeldata.rangeDefinitions = RangeDefinitions;
-            return JsonSerializer.Serialize(viewmodeldata, JsonConfig.Options);
+            return JsonSerializer.Serialize(viewmodeldata, JsonOptions.Options);
         }
         public string[] AvailableParameters()
         {
@@ -536,7 +536,7 @@ namespace App.Charting
 
         /// <summary>
         /// This is the JSON shape used by Serialize and the string constructor. Renaming a property
-        /// breaks saved layouts unless JsonConfig.Options maps the names.
+        /// breaks saved layouts unless JsonOptions.Options maps the names.
         /// </summary>
         public sealed class GaugeSettings
         {

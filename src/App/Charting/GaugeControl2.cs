@@ -90,7 +90,7 @@ namespace App.Charting
         {
             // The stored JSON is passed through the predefined settings for the active tab first,
             // so those settings override what was saved with the layout.
-            GaugeSettings config = JsonSerializer.Deserialize<GaugeSettings>(configJson, JsonConfig.Options);
+            GaugeSettings config = JsonSerializer.Deserialize<GaugeSettings>(configJson, JsonOptions.Options);
             ApplyPredefinedConfig(config);
             subwindowName = config.subwindowName;
             VariableName = config.variableName;
@@ -455,7 +455,7 @@ namespace App.Charting
             config.displayFormat = this.displayFormat;
             config.subwindowName = this.subwindowName;
             config.rangeDefinitions = this.RangeDefinitions;
-            return JsonSerializer.Serialize(config, JsonConfig.Options);
+            return JsonSerializer.Serialize(config, JsonOptions.Options);
         }
         public string[] GetVariableNames()
         {

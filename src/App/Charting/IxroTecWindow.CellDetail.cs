@@ -31,7 +31,7 @@ namespace App.Charting
         {
             DataContext = (object)this;
             SetTune(MainWindow2.GetInstance().GetDisplayedTune());
-            LayoutState state = System.Text.Json.JsonSerializer.Deserialize<LayoutState>(json, JsonConfig.Options);
+            LayoutState state = System.Text.Json.JsonSerializer.Deserialize<LayoutState>(json, JsonOptions.Options);
             // Possible units are attached to the items before the predefined layout and BuildCells
             // read them. The units context menu relies on item.possibleUnits.
             ApplyPossibleUnits(state);
@@ -824,7 +824,7 @@ namespace App.Charting
                 columnWidths = columnWidthRatios
             };
             // Column widths are saved as ratios, not pixels, so the layout scales with the panel.
-            return System.Text.Json.JsonSerializer.Serialize<LayoutState>(state, JsonConfig.Options);
+            return System.Text.Json.JsonSerializer.Serialize<LayoutState>(state, JsonOptions.Options);
         }
 
         public string[]? GetAdditionalNames()

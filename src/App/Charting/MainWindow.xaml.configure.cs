@@ -125,7 +125,7 @@ namespace App.Charting
 
         public ParameterControl(string serializedSubwindowJson)
         {
-            ParameterData obj = JsonSerializer.Deserialize<ParameterData>(serializedSubwindowJson, JsonConfig.bbah);
+            ParameterData obj = JsonSerializer.Deserialize<ParameterData>(serializedSubwindowJson, JsonOptions.bbah);
             // Preset values for this parameter in the current tab override the serialized ones, so
             // this must run before the fields below are copied from obj.
             PopulateWithWizardPresetData(obj);
@@ -369,7 +369,7 @@ namespace App.Charting
             data.maxValue = maxValue;
             data.rangeDefinitions = _rangeDefinitions;
             data.valueDefinitions = _valueDefinitions;
-            return JsonSerializer.Serialize(data, JsonConfig.bbah);
+            return JsonSerializer.Serialize(data, JsonOptions.bbah);
         }
 
         public string[] SubscribedLiveObjectLabels()

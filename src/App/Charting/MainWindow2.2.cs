@@ -747,7 +747,7 @@ namespace App.Charting
 			{
 				// Each click makes a separate copy by round-tripping the source through JSON, so
 				// the menu's TabSource is not shared with the layout.
-				TabItem2 tab = JsonSerializer.Deserialize<TabItem2>(((TabSource)menuItem.Tag).ToJson(), JsonConfig.Options);
+				TabItem2 tab = JsonSerializer.Deserialize<TabItem2>(((TabSource)menuItem.Tag).ToJson(), JsonOptions.Options);
 				tab.IsLayoutPredefined = false;
 				GetLayout().GetLayoutGroups()[LayoutGroupKind.Dynamic].AddTab(tab);
 				GetUserPreferences().SetLayoutFilePath(AppPaths.GetDynamicLayoutPath());
@@ -766,7 +766,7 @@ namespace App.Charting
 			bool flag = menuItem != null && menuItem.Tag is TabSource;
 			if (flag) 
 			{
-				TabItem2 tab = JsonSerializer.Deserialize<TabItem2>(((TabSource)menuItem.Tag).ToJson(), JsonConfig.Options);
+				TabItem2 tab = JsonSerializer.Deserialize<TabItem2>(((TabSource)menuItem.Tag).ToJson(), JsonOptions.Options);
 				tab.IsLayoutPredefined = false;
 				GetLayout().GetLayoutGroups()[LayoutGroupKind.Dynamic].AddTab(tab);
 				GetLayout().RebuildTabs();

@@ -287,7 +287,7 @@ namespace App.Charting
                             // silently left out of the file.
                             measurements.TryAdd(measurement.virtualMeasurementName, measurement);
                         }
-                        string json = JsonSerializer.Serialize<Dictionary<string, VirtualMeasurement>>(measurements, JsonConfig.bbah);
+                        string json = JsonSerializer.Serialize<Dictionary<string, VirtualMeasurement>>(measurements, JsonOptions.bbah);
                         System.IO.File.WriteAllText(saveFileDialog.FileName, json);
                         MessageBox.Show(Localizer.vqk(2071450307), Localizer.vqk(2070954301), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     }
@@ -314,7 +314,7 @@ namespace App.Charting
                 return;
             try
             {
-                Dictionary<string, VirtualMeasurement> dictionary = JsonSerializer.Deserialize<Dictionary<string, VirtualMeasurement>>(System.IO.File.ReadAllText(openFileDialog.FileName), JsonConfig.bbah);
+                Dictionary<string, VirtualMeasurement> dictionary = JsonSerializer.Deserialize<Dictionary<string, VirtualMeasurement>>(System.IO.File.ReadAllText(openFileDialog.FileName), JsonOptions.bbah);
                 // A file containing JSON null or an empty object adds nothing but still reports
                 // success.
                 if (dictionary != null && dictionary.Any<KeyValuePair<string, VirtualMeasurement>>())

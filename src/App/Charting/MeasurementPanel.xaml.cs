@@ -118,7 +118,7 @@ namespace App.Charting
         public MeasurementPanel(String savedSettings)
         {
             DataContext = this;
-            MeasurementPanel.PanelState inputDialogJson = JsonSerializer.Deserialize<MeasurementPanel.PanelState>(savedSettings, JsonConfig.SerializerOptions);
+            MeasurementPanel.PanelState inputDialogJson = JsonSerializer.Deserialize<MeasurementPanel.PanelState>(savedSettings, JsonOptions.SerializerOptions);
 
 
             // Compatible units are filled in before the rows are built, because the context menu
@@ -423,7 +423,7 @@ namespace App.Charting
             
             panelState.subwindowName = subwindowName;
 
-            string serialized = JsonSerializer.Serialize(panelState, JsonConfig.SerializerOptions);
+            string serialized = JsonSerializer.Serialize(panelState, JsonOptions.SerializerOptions);
 
             return serialized;
 

@@ -54,7 +54,7 @@ namespace App.Charting
                 case LayoutKind.Gauge:
                     // Each kind has its own settings type. The JSON must match the kind returned
                     // by the host.
-                    GaugeControl.GaugeSettings gaugeSettings = JsonSerializer.Deserialize<GaugeControl.GaugeSettings>(parameter.GetSettingsJson(), JsonConfig.Options);
+                    GaugeControl.GaugeSettings gaugeSettings = JsonSerializer.Deserialize<GaugeControl.GaugeSettings>(parameter.GetSettingsJson(), JsonOptions.Options);
                     // The unit is selected before min and max are written. Any conversion that
                     // OnUnitSelectionChanged makes to the measurement defaults is then overwritten
                     // by the stored limits, which are already in the saved unit.
@@ -68,7 +68,7 @@ namespace App.Charting
                     this.arcSpanTextBox.Text = gaugeSettings.gaugeSpanAngle.ToString();
                     break;
                 case LayoutKind.Numeric:
-                    GaugeControl2.GaugeSettings numericSettings = JsonSerializer.Deserialize<GaugeControl2.GaugeSettings>(parameter.GetSettingsJson(), JsonConfig.Options);
+                    GaugeControl2.GaugeSettings numericSettings = JsonSerializer.Deserialize<GaugeControl2.GaugeSettings>(parameter.GetSettingsJson(), JsonOptions.Options);
                     this.unitComboBox.SelectedItem = numericSettings.desiredUnitStr;
                     this.decimalsTextBox.Text = DecimalFormatter.GetDecimals(numericSettings.displayFormat).ToString();
                     this.minValueTextBox.Text = numericSettings.minValue.ToString();
@@ -76,7 +76,7 @@ namespace App.Charting
                     this.rangeEditor.SetStops(numericSettings.rangeDefinitions);
                     break;
                 case LayoutKind.Label:
-                    ParameterControl.ParameterData labelSettings = JsonSerializer.Deserialize<ParameterControl.ParameterData>(parameter.GetSettingsJson(), JsonConfig.Options);
+                    ParameterControl.ParameterData labelSettings = JsonSerializer.Deserialize<ParameterControl.ParameterData>(parameter.GetSettingsJson(), JsonOptions.Options);
                     this.unitComboBox.SelectedItem = labelSettings.desiredUnitStr;
                     this.decimalsTextBox.Text = DecimalFormatter.GetDecimals(labelSettings.displayFormat).ToString();
                     this.minValueTextBox.Text = labelSettings.minValue.ToString();

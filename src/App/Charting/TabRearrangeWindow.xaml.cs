@@ -122,7 +122,7 @@ namespace App.Charting
             // in the order given.
             foreach (TabSource lf in layoutFiles)
             {
-                TabItem2? tabInFile = JsonSerializer.Deserialize<TabItem2>(lf.jsonStr, JsonConfig.Default);
+                TabItem2? tabInFile = JsonSerializer.Deserialize<TabItem2>(lf.jsonStr, JsonOptions.Default);
 
                 // Tabs built from saved files are marked as not coming from a predefined layout.
                 tabInFile.IsLayoutPredefined = false;
@@ -142,7 +142,7 @@ namespace App.Charting
         {
             // Kept in a public field so the caller can read the parsed layout after the dialog
             // closes.
-            Defaults = JsonSerializer.Deserialize<LayoutData>(layoutJsonString, JsonConfig.Default);
+            Defaults = JsonSerializer.Deserialize<LayoutData>(layoutJsonString, JsonOptions.Default);
 
             // Load all the tabs from each layoutGroup in the JSON.
             var tabs = Defaults.layoutGroups.SelectMany(lg => lg.tabs).ToList();

@@ -56,7 +56,7 @@ namespace App.Charting
         public WizardControl(string serializedState)
         {
             DataContext = this;
-            var state = System.Text.Json.JsonSerializer.Deserialize<WizardSettings>(serializedState, JsonConfig.bbah);
+            var state = System.Text.Json.JsonSerializer.Deserialize<WizardSettings>(serializedState, JsonOptions.bbah);
             var wgroups = ResolveGroups(state.WizardGroups);
             ApplySavedSelections(wgroups);
             BuildCells(wgroups);
@@ -279,7 +279,7 @@ namespace App.Charting
             state.SubWindowName = subWindowName;
             state.ColumnWidths = columnRatios;
 
-            return System.Text.Json.JsonSerializer.Serialize(state, JsonConfig.bbah);
+            return System.Text.Json.JsonSerializer.Serialize(state, JsonOptions.bbah);
         }
 
         public sealed class WizardSettings

@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+
+/// <summary>
+/// A user alert: it triggers while the named measurement compares true against the operand.
+/// Alerts are kept and saved by <see cref="CalibrationService"/>.
+/// </summary>
+public sealed class Alert
+{
+    public enum ComparisonOperator
+    {
+        GreaterThan,
+        GreaterOrEqual,
+        LessThan,
+        LessOrEqual,
+        Equal,
+        NotEqual
+    }
+
+    public static readonly Dictionary<ComparisonOperator, string> OperatorNames = new Dictionary<ComparisonOperator, string>
+    {
+        { ComparisonOperator.GreaterThan, ">" },
+        { ComparisonOperator.GreaterOrEqual, ">=" },
+        { ComparisonOperator.LessThan, "<" },
+        { ComparisonOperator.LessOrEqual, "<=" },
+        { ComparisonOperator.Equal, "=" },
+        { ComparisonOperator.NotEqual, "!=" }
+    };
+
+    public string alertName { get; set; } = string.Empty;
+
+    public string measurementName { get; set; } = string.Empty;
+
+    public string measurementUnit { get; set; } = string.Empty;
+
+    public ComparisonOperator comparisonOperator { get; set; }
+
+    public double comparisonOperand { get; set; }
+
+    public bool IsEnabled { get; set; } = true;
+
+    private bool triggered;
+
+    public Alert Clone()
+    {
+        return (Alert)MemberwiseClone();
+    }
+
+    /// <summary>
+    /// Compares the measurement's value in the sample with the operand. A measurement that the
+    /// log does not hold never triggers.
+    /// </summary>
+    public bool IsTriggered(SampleGroup samples, IntervalTable intervals)
+    {
+        triggered = false;
+        if (samples?.Values != null && intervals?.ColumnIndices != null && measurementName != null
+            && intervals.ColumnIndices.TryGetValue(measurementName, out int index)
+            && index >= 0 && index < samples.Values.Length)
+        {
+            double value = samples.Values[index];
+            switch (comparisonOperator)
+            {
+                case ComparisonOperator.GreaterThan: triggered = value > comparisonOperand; break;
+                case ComparisonOperator.GreaterOrEqual: triggered = value >= comparisonOperand; break;
+                case ComparisonOperator.LessThan: triggered = value < comparisonOperand; break;
+                case ComparisonOperator.LessOrEqual: triggered = value <= comparisonOperand; break;
+                case ComparisonOperator.Equal: triggered = value == comparisonOperand; break;
+                case ComparisonOperator.NotEqual: triggered = value != comparisonOperand; break;
+            }
+        }
+        return triggered;
+    }
+
+    /// <summary>
+    /// Whether the banner lists this alert: it was triggered by the last sample checked.
+    /// </summary>
+    public bool aiwk() => triggered;
+
+    /// <summary>
+    /// Whether this alert rings the bell: an enabled alert that is triggered.
+    /// </summary>
+    public bool aiwl() => triggered && IsEnabled;
+}
