@@ -108,6 +108,14 @@ public static class ErrorLog
         public void Report(Exception ex, string message) => log.Error(message, ex);
 
         public void ReportBug(Exception ex) => log.Fatal(ex.Message, ex);
+
+        public void __nbc6c45f48a5b431f81982298(string message) => log.Error(message);
+
+        public void __nbc6c45f48a5b431f81982298(Exception ex) => log.Error(ex.Message, ex);
+
+        public void __nbc6c45f48a5b431f81982298(Exception ex, string message) => log.Error(message, ex);
+
+        public void __nda5962a084ac109f65fe7732(string message) => log.Info(message);
     }
 
     /// <summary>

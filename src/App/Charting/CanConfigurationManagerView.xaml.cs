@@ -1662,7 +1662,7 @@ namespace App.Charting
                     }
                     else
                     {
-                        var availableUnits = UnitConverter2.blxb(UnitConverter2.abpj(measurementInfo.Unit, false, MainWindow2.GetUserPreferences().DefaultUnitType));
+                        var availableUnits = UnitConverter.blxb(UnitConverter.abpj(measurementInfo.Unit, false, MainWindow2.GetUserPreferences().DefaultUnitType));
                         measurement.AvailableUnits = new ObservableCollection<string>(availableUnits);
 
                         if (!measurement.AvailableUnits.Contains(measurement.Unit))
@@ -1689,7 +1689,7 @@ namespace App.Charting
 
                     if (!string.IsNullOrWhiteSpace(measurement.Unit))
                     {
-                        var availableUnits = UnitConverter2.blxb(UnitConverter2.abpj(measurement.Unit, false, MainWindow2.GetUserPreferences().DefaultUnitType));
+                        var availableUnits = UnitConverter.blxb(UnitConverter.abpj(measurement.Unit, false, MainWindow2.GetUserPreferences().DefaultUnitType));
                         measurement.AvailableUnits = new ObservableCollection<string>(availableUnits);
 
                         if (!measurement.AvailableUnits.Contains(measurement.Unit))

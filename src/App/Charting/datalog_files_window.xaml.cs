@@ -1281,7 +1281,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
         {
             if (t.Exception != null)
             {
-                ErrorLogger.Log(t.Exception);
+                ErrorLog.ErrorLogger.Log(t.Exception);
             }
             IsIndeterminate = false;
             IsProgressBarVisible = false;
@@ -2026,7 +2026,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
             }
             catch (Exception ex)
             {
-                ErrorLogger.Log(ex);
+                ErrorLog.ErrorLogger.Log(ex);
             }
             finally
             {

@@ -471,8 +471,8 @@ public sealed class CanConfig : INotifyPropertyChanged
                         // The unit conversion is read as linear: its value at 0 is the offset and
                         // its value at 1 minus that is the factor. For Celsius to Fahrenheit this
                         // gives offset 32 and factor 1.8.
-                        offset = UnitConverter2.Convert(0, commsMeasurement.Unit, measurement.Unit);
-                        factor = UnitConverter2.Convert(1, commsMeasurement.Unit, measurement.Unit) - offset;
+                        offset = UnitConverter.Convert(0, commsMeasurement.Unit, measurement.Unit);
+                        factor = UnitConverter.Convert(1, commsMeasurement.Unit, measurement.Unit) - offset;
                     }
 
                     var nameIndex = FrequencyLookup.GetIndex(commsMeasurement.MeasurementName);
