@@ -3,10 +3,10 @@ using System;
 internal sealed class BinaryExpression : Measurement
 {
 	private readonly Sign _operator;
-	private readonly ExpressionNode2 _left;
-	private readonly ExpressionNode2 _right;
+	private readonly ExpressionNode _left;
+	private readonly ExpressionNode _right;
 
-	public BinaryExpression(string operatorText, ExpressionNode2 left, ExpressionNode2 right)
+	public BinaryExpression(string operatorText, ExpressionNode left, ExpressionNode right)
 	{
 		_operator = Parser2.abbu(operatorText);
 		_left = left;

@@ -17,9 +17,17 @@ internal sealed class ExpressionNode
 		}
 	}
 
+	/// <summary>
+	/// Whether the expression reads the named variable.
+	/// </summary>
+	public bool IsDefined(string name)
+	{
+		return expression.IsDefined(name);
+	}
+
 	public ExpressionNode(double value)
 	{
-		expression = new NumberExpression(value);
+		expression = new DoubleValue2(value);
 	}
 
 	public ExpressionNode(string name)

@@ -33,4 +33,112 @@ internal sealed partial class ExpressionParser
         sb.Replace(TextTables.Get(1123633758), TextTables.Get(1733008178));
         this.root = Parse(sb.ToString());
     }
+
+    /// <summary>
+    /// The value of the expression over the current <see cref="Variables"/>.
+    /// </summary>
+    public double Value => root.Value;
+
+    public bool IsDefined(string name) => root.IsDefined(name);
+
+    private string text;
+    private int position;
+
+    /// <summary>
+    /// Parses numbers, variable names, parentheses, the binary operators of the precedence table
+    /// ('^' right-associative, the others left) and a leading '+' or '-'. Anything else, or text
+    /// left over, throws a <see cref="System.FormatException"/>.
+    /// </summary>
+    private ExpressionNode Parse(string str)
+    {
+        text = str;
+        position = 0;
+        ExpressionNode node = ParseBinary(0);
+        SkipSpaces();
+        if (position < text.Length)
+        {
+            throw new System.FormatException("Unexpected '" + text[position] + "' at " + position + " in expression: " + text);
+        }
+        return node;
+    }
+
+    private void SkipSpaces()
+    {
+        while (position < text.Length && char.IsWhiteSpace(text[position]))
+        {
+            position++;
+        }
+    }
+
+    private ExpressionNode ParseBinary(int minPrecedence)
+    {
+        ExpressionNode left = ParseUnary();
+        while (true)
+        {
+            SkipSpaces();
+            if (position >= text.Length || !Precedence.TryGetValue(text[position], out int precedence) || precedence < minPrecedence)
+            {
+                return left;
+            }
+            char op = text[position++];
+            ExpressionNode right = ParseBinary(op == '^' ? precedence : precedence + 1);
+            left = new ExpressionNode(left, op.ToString(), right);
+        }
+    }
+
+    private ExpressionNode ParseUnary()
+    {
+        SkipSpaces();
+        if (position < text.Length && (text[position] == '-' || text[position] == '+'))
+        {
+            string sign = text[position++].ToString();
+            return new ExpressionNode(sign, ParseBinary(Precedence['^']));
+        }
+        return ParsePrimary();
+    }
+
+    private ExpressionNode ParsePrimary()
+    {
+        SkipSpaces();
+        if (position >= text.Length)
+        {
+            throw new System.FormatException("Unexpected end of expression: " + text);
+        }
+        char c = text[position];
+        if (c == '(')
+        {
+            position++;
+            ExpressionNode inner = ParseBinary(0);
+            SkipSpaces();
+            if (position >= text.Length || text[position] != ')')
+            {
+                throw new System.FormatException("Missing ')' in expression: " + text);
+            }
+            position++;
+            return inner;
+        }
+        int start = position;
+        if (char.IsDigit(c) || c == '.')
+        {
+            while (position < text.Length && (char.IsDigit(text[position]) || text[position] == '.'))
+            {
+                position++;
+            }
+            string number = text.Substring(start, position - start);
+            if (!double.TryParse(number, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double value))
+            {
+                throw new System.FormatException("Bad number '" + number + "' in expression: " + text);
+            }
+            return new ExpressionNode(value);
+        }
+        if (char.IsLetter(c) || c == '_')
+        {
+            while (position < text.Length && (char.IsLetterOrDigit(text[position]) || text[position] == '_' || text[position] == '.'))
+            {
+                position++;
+            }
+            return new ExpressionNode(text.Substring(start, position - start));
+        }
+        throw new System.FormatException("Unexpected '" + c + "' at " + position + " in expression: " + text);
+    }
 }

@@ -169,9 +169,9 @@ internal sealed class SharedCounter : Measurement
         this.name = name;
         // Names are shared across instances. The first instance for a name creates its slot at 0,
         // and later instances reuse it. A null name makes the dictionary throw.
-        if (!ExpressionParser2.Variables.ContainsKey(name))
+        if (!ExpressionParser.Variables.ContainsKey(name))
         {
-            ExpressionParser2.Variables.Add(name, 0);
+            ExpressionParser.Variables.Add(name, 0);
         }
     }
     public override double Value
@@ -180,7 +180,7 @@ internal sealed class SharedCounter : Measurement
         {
             // Reads the live shared value on every access, so changes made elsewhere under this
             // name show up here.
-            return ExpressionParser2.Variables[name];
+            return ExpressionParser.Variables[name];
         }
     }
 }

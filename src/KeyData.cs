@@ -113,6 +113,14 @@ internal sealed class DoubleValue2 : Expression2
 	}
 
 	public override double Value => _value;
+
+	public override double Evaluate(string name, double value)
+	{
+		ExpressionParser.Variables[name] = value;
+		return Value;
+	}
+
+	public override bool IsDefined(string name) => false;
 }
 
 internal sealed class Metadata : ValueHolder2

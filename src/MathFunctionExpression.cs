@@ -4,8 +4,8 @@ using Microsoft.Extensions.Logging;
 internal sealed class MathFunctionExpression : Measurement {
     private readonly string name;
     private readonly Sign function;
-    private readonly ExpressionNode2 operand;
-    public MathFunctionExpression(string name, ExpressionNode2 operand) {
+    private readonly ExpressionNode operand;
+    public MathFunctionExpression(string name, ExpressionNode operand) {
         this.name = name;
         // The function is parsed from name once, here. The name itself is kept for the error
         // message.

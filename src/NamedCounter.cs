@@ -15,4 +15,12 @@ internal sealed class NamedCounter : Expression2
         // Throws if the variable was removed from the shared table.
         get { return ExpressionParser.Variables[name]; }
     }
+
+    public override double Evaluate(string name, double value)
+    {
+        ExpressionParser.Variables[name] = value;
+        return Value;
+    }
+
+    public override bool IsDefined(string name) => this.name == name;
 }

@@ -23,4 +23,12 @@ internal sealed class SignedValueNode : Expression2 {
             }
         }
     }
+
+    public override double Evaluate(string name, double value)
+    {
+        ExpressionParser.Variables[name] = value;
+        return Value;
+    }
+
+    public override bool IsDefined(string name) => operand.IsDefined(name);
 }

@@ -1,9 +1,10 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Text.Json.Serialization;
 
 public sealed partial class VirtualMeasurement : INotifyPropertyChanged
 {
-    private ExpressionParser2 parser;
+    private ExpressionParser parser;
     private string originalExpression;
     private string parsedExpression;
     private string measurementName;
@@ -74,4 +75,74 @@ public sealed partial class VirtualMeasurement : INotifyPropertyChanged
     }
 
     public event PropertyChangedEventHandler PropertyChanged;
+
+    private void __n491cd91d35a17f3a3325ec66(string propertyName)
+    {
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+    }
+
+    /// <summary>
+    /// The name is blank: the measurement can't be stored under it.
+    /// </summary>
+    [JsonIgnore]
+    public bool IsActual => string.IsNullOrWhiteSpace(measurementName);
+
+    /// <summary>
+    /// Named, and its expression parsed: it computes values from the logged channels.
+    /// </summary>
+    [JsonIgnore]
+    public bool IsReactive => !IsActual && parser != null;
+
+    /// <summary>
+    /// Sets the four fields and parses the expression; false when the expression is malformed or
+    /// the name blank.
+    /// </summary>
+    public bool anez(string expression, string name, string displayName, string notes)
+    {
+        originalExpressionString = expression;
+        virtualMeasurementName = name;
+        virtualMeasurementDisplayName = displayName;
+        virtualMeasurementNotes = notes;
+        try
+        {
+            parser = new ExpressionParser(expression ?? string.Empty);
+            parsedExpressionString = expression;
+        }
+        catch (System.Exception ex)
+        {
+            parser = null;
+            parsedExpressionString = string.Empty;
+            ErrorLog.ErrorLogger.Debug(ex.Message);
+        }
+        return IsReactive;
+    }
+
+    /// <summary>
+    /// A copy to edit, parsed anew.
+    /// </summary>
+    public VirtualMeasurement bmwd()
+    {
+        VirtualMeasurement copy = new VirtualMeasurement();
+        copy.anez(originalExpression, measurementName, measurementDisplayName, measurementNotes);
+        return copy;
+    }
+
+    /// <summary>
+    /// The value over the given channel values (by name); NaN when the expression didn't parse.
+    /// </summary>
+    public double Evaluate(IReadOnlyDictionary<string, double> inputs)
+    {
+        if (parser == null)
+        {
+            return double.NaN;
+        }
+        lock (ExpressionParser.Variables)
+        {
+            foreach (KeyValuePair<string, double> input in inputs)
+            {
+                ExpressionParser.Variables[input.Key.ToLowerInvariant()] = input.Value;
+            }
+            return parser.Value;
+        }
+    }
 }
