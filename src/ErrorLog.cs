@@ -8,8 +8,7 @@ using Microsoft.Extensions.Logging;
 
 /// <summary>
 /// The program's error and event log: a log4net file log in the application log folder
-/// (<see cref="ErrorLogger"/>), and the same log seen as a Microsoft.Extensions.Logging logger
-/// (<see cref="LogHub"/>).
+/// (<see cref="ErrorLogger"/>), which is also a Microsoft.Extensions.Logging logger (<see cref="LogHub"/>).
 /// </summary>
 public static class ErrorLog
 {
@@ -19,7 +18,10 @@ public static class ErrorLog
 
     public static Logger ErrorLogger => GetCurrent();
 
-    public static Hub LogHub { get; } = new Hub();
+    /// <summary>
+    /// The same log, used through Microsoft.Extensions.Logging.
+    /// </summary>
+    public static Logger LogHub => GetCurrent();
 
     /// <summary>
     /// The logger, configured on first use with a file appender in <see cref="AppPaths.GetLogsFolder"/>.
@@ -82,7 +84,7 @@ public static class ErrorLog
         }
     }
 
-    public sealed class Logger
+    public sealed class Logger : ILogger
     {
         private readonly ILog log;
 
@@ -116,13 +118,7 @@ public static class ErrorLog
         public void __nbc6c45f48a5b431f81982298(Exception ex, string message) => log.Error(message, ex);
 
         public void __nda5962a084ac109f65fe7732(string message) => log.Info(message);
-    }
 
-    /// <summary>
-    /// The error log as an <see cref="ILogger"/>; every entry goes to <see cref="ErrorLogger"/>.
-    /// </summary>
-    public sealed class Hub : ILogger
-    {
         public IDisposable BeginScope<TState>(TState state) where TState : notnull => null;
 
         public bool IsEnabled(LogLevel logLevel) => logLevel != LogLevel.None;
@@ -130,8 +126,6 @@ public static class ErrorLog
         public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter)
         {
             string message = formatter(state, exception);
-            ILog log = LogManager.GetLogger(typeof(ErrorLog).Assembly, "ErrorLog");
-            GetCurrent();
             switch (logLevel)
             {
                 case LogLevel.Trace:
@@ -151,10 +145,5 @@ public static class ErrorLog
                     break;
             }
         }
-
-        /// <summary>
-        /// Logs a failure message (the callers throw right after).
-        /// </summary>
-        public void __nbc6c45f48a5b431f81982298(string message) => this.LogError(message);
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 public partial class NamedEntry : IFormattable
@@ -82,5 +83,63 @@ public partial class NamedEntry : IFormattable
         if (string.IsNullOrEmpty(Description))
             return Code;
         return Code + TextTables2.Get(1861971495) + Description;
+    }
+
+    public string Code
+    {
+        get { return code; }
+        private set { code = value; }
+    }
+
+    /// <summary>
+    /// The code as shown beside its description.
+    /// </summary>
+    public string il1I11iIIII1 => Code;
+
+    public DtcOrigin GetOrigin()
+    {
+        return origin;
+    }
+
+    private void SetOrigin(DtcOrigin origin)
+    {
+        this.origin = origin;
+    }
+
+    private static readonly Dictionary<DtcOrigin, Dictionary<string, string>> descriptionTables = new Dictionary<DtcOrigin, Dictionary<string, string>>();
+
+    /// <summary>
+    /// The description of a code from the origin's table: the file DtcDescriptions.txt (or
+    /// DtcDescriptions.&lt;origin&gt;.txt where one exists) beside the program, one "code,description"
+    /// a line. A code the table lacks has no description.
+    /// </summary>
+    private static string LoadDescription(string code, DtcOrigin origin)
+    {
+        Dictionary<string, string> table;
+        lock (descriptionTables)
+        {
+            if (!descriptionTables.TryGetValue(origin, out table))
+            {
+                table = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                string file = Path.Combine(AppContext.BaseDirectory, "DtcDescriptions." + origin + ".txt");
+                if (!File.Exists(file))
+                {
+                    file = Path.Combine(AppContext.BaseDirectory, "DtcDescriptions.txt");
+                }
+                if (File.Exists(file))
+                {
+                    foreach (string line in File.ReadLines(file))
+                    {
+                        int comma = line.IndexOf(',');
+                        if (comma > 0)
+                        {
+                            table[line.Substring(0, comma).Trim()] = line.Substring(comma + 1).Trim();
+                        }
+                    }
+                }
+                descriptionTables.Add(origin, table);
+            }
+        }
+        return code != null && table.TryGetValue(code, out string description) ? description : null;
     }
 }

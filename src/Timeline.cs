@@ -64,7 +64,7 @@ internal sealed class CustomerRecord
     private ICollection<Header> headers = new List<Header>();
 }
 
-public static class EnumDescriptions
+public static partial class EnumDescriptions
 {
 }
 

@@ -195,12 +195,12 @@ namespace App.Charting {
                     int status = Codec.ren(statusBytes);
                     // A confirmed failure outranks pending. A code with neither bit falls back to
                     // the MIL-requested class.
-                    var dtcClass = DtcStatusBits.DtcMilRequestedBit;
+                    var dtcClass = DtcStatusFlags.DtcMilRequestedBit;
 
-                    if (HasStatusBit(status, DtcStatusBits.DtcConfirmedFailedBit)) {
-                        dtcClass = DtcStatusBits.DtcConfirmedFailedBit;
-                    } else if (HasStatusBit(status, DtcStatusBits.DtcPendingBit)) {
-                        dtcClass = DtcStatusBits.DtcPendingBit;
+                    if (HasStatusBit(status, DtcStatusFlags.DtcConfirmedFailedBit)) {
+                        dtcClass = DtcStatusFlags.DtcConfirmedFailedBit;
+                    } else if (HasStatusBit(status, DtcStatusFlags.DtcPendingBit)) {
+                        dtcClass = DtcStatusFlags.DtcPendingBit;
                     }
 
                     var dtcData = new DtcItem(new NamedEntry(formattedDtc, dtcOrigin), dtcClass, isWarmUp);
