@@ -118,4 +118,77 @@ internal sealed class DeflateEngine
             this.function = function;
         }
     }
+
+    /// <summary>
+    /// The compressor that does the work: SharpZipLib's deflater, with this engine's level and
+    /// header choice.
+    /// </summary>
+    private ICSharpCode.SharpZipLib.Zip.Compression.Deflater deflater;
+
+    /// <summary>
+    /// Starts compressing at the given level (0-9, -1 for the default), with or without the zlib
+    /// header and checksum.
+    /// </summary>
+    internal int Init(DeflateOptions stream, int compressionLevel, bool noWrap)
+    {
+        if (compressionLevel == -1)
+        {
+            compressionLevel = 6;
+        }
+        if (compressionLevel < 0 || compressionLevel > 9)
+        {
+            stream.message = names[2 - (-2)];
+            return -2;
+        }
+        tree = stream;
+        level = (byte)compressionLevel;
+        deflater = new ICSharpCode.SharpZipLib.Zip.Compression.Deflater(compressionLevel, noWrap);
+        return 0;
+    }
+
+    /// <summary>
+    /// Compresses what the stream's input holds into its output. Flush 2 (sync) or 3 (full)
+    /// flushes the pending output, 4 ends the stream. Returns 0, 1 at the end of the stream, or
+    /// -5 when neither input nor output room allowed progress.
+    /// </summary>
+    internal int Deflate(int flush)
+    {
+        DeflateOptions stream = tree;
+        if (stream.nextOut == null || (stream.nextIn == null && stream.availIn != 0))
+        {
+            stream.message = names[2 - (-2)];
+            return -2;
+        }
+        long inBefore = deflater.TotalIn;
+        if (deflater.IsNeedingInput && stream.availIn > 0)
+        {
+            deflater.SetInput(stream.nextIn, stream.nextInIndex, stream.availIn);
+        }
+        if (flush == 4)
+        {
+            deflater.Finish();
+        }
+        else if (flush == 2 || flush == 3)
+        {
+            deflater.Flush();
+        }
+        int produced = deflater.Deflate(stream.nextOut, stream.nextOutIndex, stream.availOut);
+        int consumed = (int)(deflater.TotalIn - inBefore);
+        stream.nextInIndex += consumed;
+        stream.availIn -= consumed;
+        stream.totalIn += consumed;
+        stream.nextOutIndex += produced;
+        stream.availOut -= produced;
+        stream.totalOut += produced;
+        if (deflater.IsFinished)
+        {
+            return 1;
+        }
+        if (produced == 0 && consumed == 0 && flush != 0)
+        {
+            stream.message = names[2 - (-5)];
+            return -5;
+        }
+        return 0;
+    }
 }

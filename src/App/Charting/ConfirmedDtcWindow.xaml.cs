@@ -271,7 +271,7 @@ namespace App.Charting {
             }
         }
 
-        private bool HasStatusBit(int status, DtcStatusBits flag) => (status & (int)flag) != 0;
+        private bool HasStatusBit(int status, DtcStatusFlags flag) => (status & (int)flag) != 0;
 
         /// <summary>
         /// The connection state is tested before aass(), so only the first failing condition is
