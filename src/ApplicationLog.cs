@@ -6,4 +6,8 @@ internal sealed class ApplicationLog : EntryLog<DecodedPayload> {
             return StringTable.Get(2071428475);
         }
     }
+
+    public override string GetLogHeader() {
+        return "Time,Bus,Name,Data";
+    }
 }

@@ -8,4 +8,6 @@ internal sealed class ApplicationLogger : EntryLog<LogEntry>
 	private static grp sharedState = new grp();
 
 	public override string LogFileName => StringTable.vqk(2071425835);
+
+	public override string GetLogHeader() => "Time,Level,Message";
 }

@@ -14,4 +14,11 @@ internal static class ClockTimer {
         // Started in the static constructor so timing counts from the first use of the type.
         stopwatch.Start();
     }
+
+    /// <summary>
+    /// Seconds since the first use of the timer.
+    /// </summary>
+    public static double abif() {
+        return stopwatch.ElapsedTicks / (double)System.Diagnostics.Stopwatch.Frequency;
+    }
 }

@@ -11,4 +11,6 @@ internal sealed class ServiceLogger : EntryLog<FileEntry>
 	private static ServiceLogger instance;
 
 	public override string LogFileName => StringTable.Get(2071425135);
+
+	public override string GetLogHeader() => "Time,File,Action";
 }
