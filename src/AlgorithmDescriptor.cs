@@ -76,4 +76,9 @@ public sealed partial class AlgorithmDescriptor : INotifyPropertyChanged
         ItemType = itemType;
         Description = description;
     }
+
+    private void OnPropertyChanged(string propertyName)
+    {
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+    }
 }

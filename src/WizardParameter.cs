@@ -50,4 +50,9 @@ public sealed partial class WizardParameter
 			wizardCharacteristics = value;
 		}
 	}
+
+	private void OnPropertyChanged(string propertyName)
+	{
+		PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+	}
 }

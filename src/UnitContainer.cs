@@ -1,0 +1,6 @@
+/// <summary>
+/// One named parameter value of a setup-wizard algorithm (<see cref="AlgorithmDescriptor.ParameterData"/>).
+/// </summary>
+public sealed class UnitContainer
+{
+}
