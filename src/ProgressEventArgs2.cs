@@ -29,4 +29,27 @@ public sealed partial class ProgressEventArgs2 : EventArgs
 			message = value;
 		}
 	}
+
+	private void SetProgress(double value)
+	{
+		progress = value;
+	}
+
+	/// <summary>
+	/// The progress in percent of the operation's maximum; NaN when the operation has no maximum.
+	/// </summary>
+	public double GetProgressValue()
+	{
+		return progress;
+	}
+
+	public double GetPercent()
+	{
+		return progress;
+	}
+
+	public double ayvh()
+	{
+		return progress;
+	}
 }

@@ -108,11 +108,10 @@ public sealed partial class VirtualMeasurement : INotifyPropertyChanged
             parser = new ExpressionParser(expression ?? string.Empty);
             parsedExpressionString = expression;
         }
-        catch (System.Exception ex)
+        catch (System.Exception)
         {
             parser = null;
             parsedExpressionString = string.Empty;
-            ErrorLog.ErrorLogger.Debug(ex.Message);
         }
         return IsReactive;
     }
