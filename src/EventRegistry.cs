@@ -7,4 +7,29 @@ public static partial class EventRegistry
         ofx();
     }
     private static System.Collections.Generic.SortedDictionary<string, RegistryItem> entries;
+
+    private static void ofx()
+    {
+        entries = new System.Collections.Generic.SortedDictionary<string, RegistryItem>(System.StringComparer.Ordinal);
+    }
+
+    /// <summary>
+    /// Hands the event to every handler registered for its type, in the order they registered.
+    /// </summary>
+    public static void Publish(object e)
+    {
+        System.Action<object>[] handlers;
+        lock (entries)
+        {
+            if (e == null || !entries.TryGetValue(e.GetType().FullName, out RegistryItem item))
+            {
+                return;
+            }
+            handlers = item.Handlers.ToArray();
+        }
+        foreach (System.Action<object> handler in handlers)
+        {
+            handler(e);
+        }
+    }
 }
