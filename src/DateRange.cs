@@ -72,4 +72,70 @@ internal readonly partial struct DateRange : IComparableQuantity<DateTime>, IEqu
 	{
 		return GetValue().ToString() + TextTables.Decode(333580451) + GetDefault().ToString() + TextTables.Decode(1931127384) + GetLength().ToString() + TextTables.Decode(1934307533);
 	}
+
+    public DateTime GetValue()
+    {
+        return start;
+    }
+
+    public DateTime GetDefault()
+    {
+        return end;
+    }
+
+    // The struct is readonly; its constructor sets both ends through these.
+    private void SetStart(DateTime value)
+    {
+        System.Runtime.CompilerServices.Unsafe.AsRef(in start) = value;
+    }
+
+    private void SetEnd(DateTime value)
+    {
+        System.Runtime.CompilerServices.Unsafe.AsRef(in end) = value;
+    }
+
+    /// <summary>
+    /// Both ends are zero.
+    /// </summary>
+    public bool IsZero()
+    {
+        return GetValue().Equals(default(DateTime)) && GetDefault().Equals(default(DateTime));
+    }
+
+    /// <summary>
+    /// The start lies at or below the end (as <see cref="Interval2{T}.IsEmpty"/>).
+    /// </summary>
+    public bool IsEmpty()
+    {
+        return GetValue().CompareTo(GetDefault()) <= 0;
+    }
+
+    /// <summary>
+    /// The value lies between the two ends, both included.
+    /// </summary>
+    public bool Equals2(DateTime value)
+    {
+        return GetValue().CompareTo(value) <= 0 && value.CompareTo(GetDefault()) <= 0;
+    }
+
+    /// <summary>
+    /// This range lies inside the other one.
+    /// </summary>
+    public bool IsLessThan(IComparableQuantity<DateTime> other)
+    {
+        return IsEmpty() && other.IsEmpty() && other.Equals2(GetValue()) && other.Equals2(GetDefault());
+    }
+
+    /// <summary>
+    /// The other range lies inside this one.
+    /// </summary>
+    public bool IsGreaterThan(IComparableQuantity<DateTime> other)
+    {
+        return IsEmpty() && other.IsEmpty() && Equals2(other.GetValue()) && Equals2(other.GetDefault());
+    }
+
+    public TimeSpan GetLength()
+    {
+        return GetDefault() - GetValue();
+    }
 }

@@ -70,4 +70,65 @@ internal readonly partial struct IntRange : IComparableQuantity<int>, IEquatable
     public override string ToString() {
         return this.GetValue().ToString() + TextTables.GetText(1524279339) + this.GetDefault().ToString() + TextTables.GetText(254824261) + this.Width.ToString() + TextTables.GetText(1352551758);
     }
+
+    public int GetValue()
+    {
+        return start;
+    }
+
+    public int GetDefault()
+    {
+        return end;
+    }
+
+    // The struct is readonly; its constructor sets both ends through these.
+    private void SetStart(int value)
+    {
+        System.Runtime.CompilerServices.Unsafe.AsRef(in start) = value;
+    }
+
+    private void SetEnd(int value)
+    {
+        System.Runtime.CompilerServices.Unsafe.AsRef(in end) = value;
+    }
+
+    /// <summary>
+    /// Both ends are zero.
+    /// </summary>
+    public bool IsZero()
+    {
+        return GetValue().Equals(default(int)) && GetDefault().Equals(default(int));
+    }
+
+    /// <summary>
+    /// The start lies at or below the end (as <see cref="Interval2{T}.IsEmpty"/>).
+    /// </summary>
+    public bool IsEmpty()
+    {
+        return GetValue().CompareTo(GetDefault()) <= 0;
+    }
+
+    /// <summary>
+    /// The value lies between the two ends, both included.
+    /// </summary>
+    public bool Equals2(int value)
+    {
+        return GetValue().CompareTo(value) <= 0 && value.CompareTo(GetDefault()) <= 0;
+    }
+
+    /// <summary>
+    /// This range lies inside the other one.
+    /// </summary>
+    public bool IsLessThan(IComparableQuantity<int> other)
+    {
+        return IsEmpty() && other.IsEmpty() && other.Equals2(GetValue()) && other.Equals2(GetDefault());
+    }
+
+    /// <summary>
+    /// The other range lies inside this one.
+    /// </summary>
+    public bool IsGreaterThan(IComparableQuantity<int> other)
+    {
+        return IsEmpty() && other.IsEmpty() && Equals2(other.GetValue()) && Equals2(other.GetDefault());
+    }
 }

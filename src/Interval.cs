@@ -81,4 +81,65 @@ internal readonly partial struct Interval : IComparableQuantity<double>, IEquata
                 TextTables.Get(569692144)
         });
     }
+
+    public double GetValue()
+    {
+        return value;
+    }
+
+    public double GetDefault()
+    {
+        return defaultValue;
+    }
+
+    // The struct is readonly; its constructor sets both ends through these.
+    private void SetValue(double value)
+    {
+        System.Runtime.CompilerServices.Unsafe.AsRef(in value) = value;
+    }
+
+    private void SetDefault(double value)
+    {
+        System.Runtime.CompilerServices.Unsafe.AsRef(in defaultValue) = value;
+    }
+
+    /// <summary>
+    /// Both ends are zero.
+    /// </summary>
+    public bool IsZero()
+    {
+        return GetValue().Equals(default(double)) && GetDefault().Equals(default(double));
+    }
+
+    /// <summary>
+    /// The start lies at or below the end (as <see cref="Interval2{T}.IsEmpty"/>).
+    /// </summary>
+    public bool IsEmpty()
+    {
+        return GetValue().CompareTo(GetDefault()) <= 0;
+    }
+
+    /// <summary>
+    /// The value lies between the two ends, both included.
+    /// </summary>
+    public bool Equals2(double value)
+    {
+        return GetValue().CompareTo(value) <= 0 && value.CompareTo(GetDefault()) <= 0;
+    }
+
+    /// <summary>
+    /// This range lies inside the other one.
+    /// </summary>
+    public bool IsLessThan(IComparableQuantity<double> other)
+    {
+        return IsEmpty() && other.IsEmpty() && other.Equals2(GetValue()) && other.Equals2(GetDefault());
+    }
+
+    /// <summary>
+    /// The other range lies inside this one.
+    /// </summary>
+    public bool IsGreaterThan(IComparableQuantity<double> other)
+    {
+        return IsEmpty() && other.IsEmpty() && Equals2(other.GetValue()) && Equals2(other.GetDefault());
+    }
 }

@@ -105,4 +105,12 @@ internal partial struct Interval2<T> : IComparableQuantity<T> where T : ICompara
             && Equals2(other.GetValue())
             && Equals2(other.GetDefault());
     }
+
+    /// <summary>
+    /// The value lies between the two ends, both included.
+    /// </summary>
+    public bool Equals2(T value)
+    {
+        return GetValue().CompareTo(value) <= 0 && value.CompareTo(GetDefault()) <= 0;
+    }
 }
