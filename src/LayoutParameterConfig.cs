@@ -15,4 +15,10 @@ public sealed class LayoutParameterConfig : LayoutParameter
 			label = value;
 		}
 	}
+
+	public double MinValue { get; set; }
+
+	public double MaxValue { get; set; }
+
+	public System.Windows.Media.Brush Color { get; set; }
 }
