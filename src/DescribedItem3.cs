@@ -2,15 +2,15 @@ using System;
 
 internal class DescribedItem3 : NamedEntry
 {
-	public ItemKind Kind;
+	public Severity Kind;
 
-	public DescribedItem3(string name, string description, ItemKind kind)
+	public DescribedItem3(string name, string description, Severity kind)
 		: base(name, description)
 	{
 		Kind = kind;
 	}
 
-	public DescribedItem3(string name, DtcOrigin origin, ItemKind kind)
+	public DescribedItem3(string name, DtcOrigin origin, Severity kind)
 		: base(name, origin)
 	{
 		Kind = kind;
@@ -62,4 +62,9 @@ internal class DescribedItem3 : NamedEntry
 		}
 		return this.ErrorCode;
 	}
+
+	/// <summary>
+	/// The code, as the combined and "GErrorCode" formats show it.
+	/// </summary>
+	public string ErrorCode => Code;
 }
