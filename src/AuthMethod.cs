@@ -1,6 +1,13 @@
 internal readonly struct AuthMethod : IUnitSystem<AuthMethod>, IUnitProvider
 {
     /// <summary>
+    /// The system's base unit, in which its other units are measured.
+    /// </summary>
+    IDisplayable IUnitProvider.GetUnit() => Primary;
+
+    IUnitDescriptor<AuthMethod> IUnitSystem<AuthMethod>.GetUnit2() => Primary;
+
+    /// <summary>
     /// The codes 125 and 126 must stay distinct between the two descriptors.
     /// </summary>
     public static readonly Descriptor5<AuthMethod> Primary = new Descriptor5<AuthMethod>((ShortCode)(byte)125, TextTables.wfg(2030326432), TextTables.wfg(1621070386));

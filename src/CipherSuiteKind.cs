@@ -1,7 +1,14 @@
 internal readonly struct CipherSuiteKind : IUnitSystem<CipherSuiteKind>, IUnitProvider
 {
-    public static readonly UnitDefinition<CipherSuiteKind> Standard = new UnitDefinition<CipherSuiteKind>(
-        UnitCode.Standard,
+    /// <summary>
+    /// The system's base unit, in which its other units are measured.
+    /// </summary>
+    IDisplayable IUnitProvider.GetUnit() => Standard;
+
+    IUnitDescriptor<CipherSuiteKind> IUnitSystem<CipherSuiteKind>.GetUnit2() => Standard;
+
+    public static readonly Descriptor5<CipherSuiteKind> Standard = new Descriptor5<CipherSuiteKind>(
+        ShortCode.Standard,
         TextTables.Decode(493120948),
         TextTables.Decode(473308344));
 
@@ -9,8 +16,8 @@ internal readonly struct CipherSuiteKind : IUnitSystem<CipherSuiteKind>, IUnitPr
     /// The extended unit carries a factor of 1.3558179483314003 and an offset of 0; the standard
     /// unit gives neither.
     /// </summary>
-    public static readonly UnitDefinition<CipherSuiteKind> Extended = new UnitDefinition<CipherSuiteKind>(
-        UnitCode.Extended,
+    public static readonly Descriptor5<CipherSuiteKind> Extended = new Descriptor5<CipherSuiteKind>(
+        ShortCode.Extended,
         TextTables.Decode(1742196452),
         TextTables.Decode(549449452),
         1.3558179483314003,

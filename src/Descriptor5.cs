@@ -127,6 +127,7 @@ internal sealed class Descriptor5<T0> : IUnitDescriptor<T0>, IDisplayable where 
         To1UnitFunc = to1UnitFunc;
         From1UnitFunc = from1UnitFunc;
         DisplayPrecision = displayPrecision;
+        fqd.Register(displayPair, this);
     }
 
     /// <summary>
@@ -136,4 +137,66 @@ internal sealed class Descriptor5<T0> : IUnitDescriptor<T0>, IDisplayable where 
     {
         return UnitString;
     }
+
+    /// <summary>
+    /// The base unit of its system: values convert unchanged.
+    /// </summary>
+    internal Descriptor5(ShortCode displayPair, string displayName, string unitString)
+        : this(displayPair, displayName, unitString, value => value, value => value, 0)
+    {
+    }
+
+    internal Descriptor5(int displayPair, string displayName, string unitString)
+        : this((ShortCode)displayPair, displayName, unitString)
+    {
+    }
+
+    /// <summary>
+    /// A unit whose size is the given factor of the base unit, so a value times the factor is the
+    /// value in the base unit.
+    /// </summary>
+    internal Descriptor5(ShortCode displayPair, string displayName, string unitString, double factor, int displayPrecision)
+        : this(displayPair, displayName, unitString, value => value * factor, value => value / factor, displayPrecision)
+    {
+    }
+
+    /// <summary>
+    /// The base unit raised to a power, a unit of its own named by its code.
+    /// </summary>
+    internal Descriptor5(ShortCode displayPair, OptionLevel power)
+        : this(displayPair, displayPair.ToString(), displayPair.ToString())
+    {
+    }
+
+    internal Descriptor5(int displayPair, OptionLevel power)
+        : this((ShortCode)displayPair, power)
+    {
+    }
+
+    /// <summary>
+    /// The base unit with a decimal prefix (Kilo: a thousand base units).
+    /// </summary>
+    internal Descriptor5(ShortCode displayPair, mo prefix)
+        : this(displayPair, displayPair.ToString(), displayPair.ToString(), System.Math.Pow(10, (int)prefix), 0)
+    {
+    }
+
+    internal Descriptor5(ShortCode displayPair, string displayName, mo prefix)
+        : this(displayPair, displayName, displayName, System.Math.Pow(10, (int)prefix), 0)
+    {
+    }
+
+    public IUnitSystem<T0> GetSystem()
+    {
+        return compuType;
+    }
+
+    public string GetDisplayText()
+    {
+        return UnitString;
+    }
+
+    public string GetDisplayName() => DisplayName;
+
+    public IUnitProvider GetUnitProvider() => CompuType;
 }

@@ -4,6 +4,13 @@
 internal readonly struct FlagSet
     : IUnitSystem<FlagSet>, IUnitProvider
 {
+    /// <summary>
+    /// The system's base unit, in which its other units are measured.
+    /// </summary>
+    IDisplayable IUnitProvider.GetUnit() => Definition;
+
+    IUnitDescriptor<FlagSet> IUnitSystem<FlagSet>.GetUnit2() => Definition;
+
     public static readonly Descriptor5<FlagSet> Definition = new Descriptor5<FlagSet>(
         (ShortCode)(byte)170,
         TextTables.Get(922421116),

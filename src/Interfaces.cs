@@ -118,6 +118,12 @@ internal interface IKeyDeriver2
 public interface IDisplayable
 {
     string DisplayName { get; }
+    IUnitProvider CompuType { get; }
+    Func<double, double> To1UnitFunc { get; }
+    Func<double, double> From1UnitFunc { get; }
+    string GetDisplayText();
+    string GetDisplayName();
+    IUnitProvider GetUnitProvider();
 }
 
 /// <summary>
@@ -319,6 +325,7 @@ internal interface IBlockProcessor2
 internal interface IUnitValue : IComparable<IUnitValue>, IEquatable<IUnitValue>
 {
     double GetValue();
+    double GetValue(IDisplayable unit);
     double GetBase();
     IDisplayable Unit { get; }
 }

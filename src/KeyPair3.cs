@@ -86,4 +86,70 @@ internal readonly partial struct KeyPair3 : IComparableQuantity<uint>, IEquatabl
 		ajzb(lo);
 		ajzc(hi);
 	}
+
+	public uint GetValue()
+	{
+		return low;
+	}
+
+	public uint GetDefault()
+	{
+		return high;
+	}
+
+	// The struct is readonly; its constructor sets both ends through these.
+	private void ajzb(uint value)
+	{
+		System.Runtime.CompilerServices.Unsafe.AsRef(in low) = value;
+	}
+
+	private void ajzc(uint value)
+	{
+		System.Runtime.CompilerServices.Unsafe.AsRef(in high) = value;
+	}
+
+	public bool IsZero()
+	{
+		return GetValue() == 0 && GetDefault() == 0;
+	}
+
+	/// <summary>
+	/// The low end lies at or below the high end.
+	/// </summary>
+	public bool IsEmpty()
+	{
+		return GetValue() <= GetDefault();
+	}
+
+	/// <summary>
+	/// The value lies between the two ends, both included.
+	/// </summary>
+	public bool Equals2(uint value)
+	{
+		return GetValue() <= value && value <= GetDefault();
+	}
+
+	/// <summary>
+	/// This range lies inside the other one.
+	/// </summary>
+	public bool IsLessThan(IComparableQuantity<uint> other)
+	{
+		return IsEmpty() && other.IsEmpty() && other.Equals2(GetValue()) && other.Equals2(GetDefault());
+	}
+
+	/// <summary>
+	/// The other range lies inside this one.
+	/// </summary>
+	public bool IsGreaterThan(IComparableQuantity<uint> other)
+	{
+		return IsEmpty() && other.IsEmpty() && Equals2(other.GetValue()) && Equals2(other.GetDefault());
+	}
+
+	/// <summary>
+	/// The distance between the two ends, never negative.
+	/// </summary>
+	private long bmpl()
+	{
+		return Math.Abs((long)GetDefault() - (long)GetValue());
+	}
 }

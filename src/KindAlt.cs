@@ -2,6 +2,13 @@
 
 internal readonly struct KindAlt : IUnitSystem<KindAlt>, IUnitProvider
 {
+    /// <summary>
+    /// The system's base unit, in which its other units are measured.
+    /// </summary>
+    IDisplayable IUnitProvider.GetUnit() => Default;
+
+    IUnitDescriptor<KindAlt> IUnitSystem<KindAlt>.GetUnit2() => Default;
+
 	/// <summary>
 	/// Always NA, so every instance prints the same text.
 	/// </summary>

@@ -1,5 +1,12 @@
 internal readonly struct KindBinary : IUnitSystem<KindBinary>, IUnitProvider
 {
+    /// <summary>
+    /// The system's base unit, in which its other units are measured.
+    /// </summary>
+    IDisplayable IUnitProvider.GetUnit() => PerSecond;
+
+    IUnitDescriptor<KindBinary> IUnitSystem<KindBinary>.GetUnit2() => PerSecond;
+
     public static readonly Descriptor5<KindBinary> PerSecond
         = new Descriptor5<KindBinary>((ShortCode)70, TextTables.wfg(2028562305), TextTables.wfg(1143156429));
 

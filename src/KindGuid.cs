@@ -3,6 +3,13 @@ using System;
 internal readonly partial struct KindGuid : IUnitSystem<KindGuid>, IUnitProvider
 {
     /// <summary>
+    /// The system's base unit, in which its other units are measured.
+    /// </summary>
+    IDisplayable IUnitProvider.GetUnit() => ShortVariant;
+
+    IUnitDescriptor<KindGuid> IUnitSystem<KindGuid>.GetUnit2() => ShortVariant;
+
+    /// <summary>
     /// Codes 240 to 242 identify the three variants. Only the short variant is built without
     /// transform delegates and without the trailing zero argument.
     /// </summary>

@@ -1,5 +1,12 @@
 internal readonly struct KindLong : IUnitSystem<KindLong>, IUnitProvider
 {
+    /// <summary>
+    /// The system's base unit, in which its other units are measured.
+    /// </summary>
+    IDisplayable IUnitProvider.GetUnit() => Default;
+
+    IUnitDescriptor<KindLong> IUnitSystem<KindLong>.GetUnit2() => Default;
+
 	/// <summary>
 	/// Length family of units; the default entry has no scale factor.
 	/// </summary>

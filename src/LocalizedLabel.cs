@@ -3,6 +3,13 @@
 /// from the text tables.
 /// </summary>
 internal readonly struct LocalizedLabel : IUnitSystem<LocalizedLabel>, IUnitProvider {
+    /// <summary>
+    /// The system's base unit, in which its other units are measured.
+    /// </summary>
+    IDisplayable IUnitProvider.GetUnit() => Primary;
+
+    IUnitDescriptor<LocalizedLabel> IUnitSystem<LocalizedLabel>.GetUnit2() => Primary;
+
     public static readonly Descriptor5<LocalizedLabel> Primary = new Descriptor5<LocalizedLabel>(ShortCode.Newton, TextTables.Get(2021331106), TextTables.Get(255286691));
     /// <summary>
     /// One pound-force is 4.44822 newtons, so 10 lbf converts to 44.4822 N.

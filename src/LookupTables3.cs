@@ -512,6 +512,13 @@ internal sealed class CqaHolder : AdapterBase
 }
 internal readonly partial struct HashAlgorithm : IUnitSystem<HashAlgorithm>, IUnitProvider
 {
+    /// <summary>
+    /// The system's base unit, in which its other units are measured.
+    /// </summary>
+    IDisplayable IUnitProvider.GetUnit() => FirstUnit;
+
+    IUnitDescriptor<HashAlgorithm> IUnitSystem<HashAlgorithm>.GetUnit2() => FirstUnit;
+
 	public static readonly Descriptor5<HashAlgorithm> FirstUnit = new Descriptor5<HashAlgorithm>((ShortCode)58, TextTables.Get(376455772), TextTables.Get(1859149976));
 
 	public static readonly Descriptor5<HashAlgorithm> SecondUnit = new Descriptor5<HashAlgorithm>((ShortCode)59, TextTables.Get(1991590993), TextTables.Get(1594889627), 0.10471975511965978, 0);

@@ -475,6 +475,13 @@ internal sealed class CombinedSet : AdapterBase
 
 internal readonly struct KindBytes : IUnitSystem<KindBytes>, IUnitProvider
 {
+    /// <summary>
+    /// The system's base unit, in which its other units are measured.
+    /// </summary>
+    IDisplayable IUnitProvider.GetUnit() => Tier1;
+
+    IUnitDescriptor<KindBytes> IUnitSystem<KindBytes>.GetUnit2() => Tier1;
+
     public static readonly Descriptor5<KindBytes> Tier1 = new Descriptor5<KindBytes>((ShortCode)(byte)130, TextTables.Get(1050879088), TextTables.Get(1809639676));
 
     /// <summary>

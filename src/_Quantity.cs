@@ -190,4 +190,38 @@ internal readonly partial struct Quantity :
   /// <summary><c>!=</c> operator for conversion_double</summary>
   public static bool operator !=(Quantity x, IUnitValue y) => !(x == y);
   #endregion
+
+  private readonly double val;
+
+  private readonly IDisplayable _unit;
+
+  public double GetValue() => val;
+
+  /// <summary>
+  /// The value in another unit of the same unit system; a unit of another system throws.
+  /// </summary>
+  public double GetValue(IDisplayable unit)
+  {
+    if (unit == null)
+      throw new ArgumentNullException();
+    if (unit == _unit)
+      return val;
+    if (!Equals(unit.CompuType, _unit.CompuType))
+      throw new InvalidOperationException(unit.GetDisplayText() + " is no unit of " + _unit.CompuType?.DisplayName);
+    return unit.From1UnitFunc(GetBase());
+  }
+
+  /// <summary>
+  /// The value in the base unit of its unit system.
+  /// </summary>
+  public double GetBase() => _unit.To1UnitFunc(val);
+
+  public int CompareTo(IUnitValue other)
+  {
+    if (other == null)
+      return 1;
+    return Math.Round(GetBase(), 10).CompareTo(Math.Round(other.GetBase(), 10));
+  }
+
+  public bool Equals(IUnitValue other) => other != null && Math.Round(GetBase(), 10).Equals(Math.Round(other.GetBase(), 10));
 }

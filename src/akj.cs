@@ -288,6 +288,13 @@ internal sealed class SourceSet
 
 internal readonly struct PressureUnit : IUnitSystem<PressureUnit>, IUnitProvider
 {
+    /// <summary>
+    /// The system's base unit, in which its other units are measured.
+    /// </summary>
+    IDisplayable IUnitProvider.GetUnit() => Pascal;
+
+    IUnitDescriptor<PressureUnit> IUnitSystem<PressureUnit>.GetUnit2() => Pascal;
+
     public string DisplayName
     {
         get { return TextTables.wfg(2087041536); }
@@ -299,23 +306,23 @@ internal readonly struct PressureUnit : IUnitSystem<PressureUnit>, IUnitProvider
         return result;
     }
 
-    public static readonly ave<PressureUnit> Pascal = new ave<PressureUnit>(hay.Pascal, TextTables.wfg(850179133), TextTables.wfg(1434465432));
+    public static readonly Descriptor5<PressureUnit> Pascal = new Descriptor5<PressureUnit>(ShortCode.Pascal, TextTables.wfg(850179133), TextTables.wfg(1434465432));
 
-    public static readonly ave<PressureUnit> Kilopascal = new ave<PressureUnit>(hay.Kilopascal, mo.Kilo);
+    public static readonly Descriptor5<PressureUnit> Kilopascal = new Descriptor5<PressureUnit>(ShortCode.Kilopascal, mo.Kilo);
 
-    public static readonly ave<PressureUnit> Megapascal = new ave<PressureUnit>(hay.Megapascal, mo.Mega);
+    public static readonly Descriptor5<PressureUnit> Megapascal = new Descriptor5<PressureUnit>(ShortCode.Megapascal, mo.Mega);
 
     /// <summary>
     /// Each non-SI unit carries its size in pascals and a precision count. For example 1 psi is
     /// 6894.757 Pa, and 1 bar is 100000 Pa.
     /// </summary>
-    public static readonly ave<PressureUnit> InchesOfMercury = new ave<PressureUnit>(hay.InchesOfMercury, TextTables.wfg(409773862), TextTables.wfg(1966214321), 3386.389, 4);
+    public static readonly Descriptor5<PressureUnit> InchesOfMercury = new Descriptor5<PressureUnit>(ShortCode.InchesOfMercury, TextTables.wfg(409773862), TextTables.wfg(1966214321), 3386.389, 4);
 
-    public static readonly ave<PressureUnit> PoundsPerSquareInch = new ave<PressureUnit>(hay.PoundsPerSquareInch, TextTables.wfg(2010581598), TextTables.wfg(1511511056), 6894.757, 4);
+    public static readonly Descriptor5<PressureUnit> PoundsPerSquareInch = new Descriptor5<PressureUnit>(ShortCode.PoundsPerSquareInch, TextTables.wfg(2010581598), TextTables.wfg(1511511056), 6894.757, 4);
 
-    public static readonly ave<PressureUnit> Bar = new ave<PressureUnit>(hay.Bar, TextTables.wfg(600965144), TextTables.wfg(340522569), 100000.0, 5);
+    public static readonly Descriptor5<PressureUnit> Bar = new Descriptor5<PressureUnit>(ShortCode.Bar, TextTables.wfg(600965144), TextTables.wfg(340522569), 100000.0, 5);
 
-    public static readonly ave<PressureUnit> MillimetersOfMercury = new ave<PressureUnit>(hay.MillimetersOfMercury, TextTables.wfg(1548889454), TextTables.wfg(1433029281), 133.322, 3);
+    public static readonly Descriptor5<PressureUnit> MillimetersOfMercury = new Descriptor5<PressureUnit>(ShortCode.MillimetersOfMercury, TextTables.wfg(1548889454), TextTables.wfg(1433029281), 133.322, 3);
 }
 
 internal static class EmptyArrays<T0>
