@@ -5,6 +5,10 @@ internal static class AngleConstants {
     /// Multiply degrees by this to get radians, e.g. 180 degrees gives pi.
     /// </summary>
     public static readonly double RadiansPerDegree = Math.PI / 180.0;
+    /// <summary>
+    /// The angle unit's default size: one degree, in radians.
+    /// </summary>
+    public static readonly double Default = RadiansPerDegree;
     public static readonly double RadiansPerArcMinute = AngleConstants.RadiansPerDegree / 60.0;
     /// <summary>
     /// One arc second is 1/3600 of a degree.
