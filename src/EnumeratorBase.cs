@@ -73,5 +73,22 @@ internal abstract partial class EnumeratorBase
 
             return lookahead[position++];
         }
+
+        /// <summary>
+        /// Moves the unread bytes, the held-back 22 included, to the front of the buffer and reads
+        /// more input behind them. Returns how many bytes callers may now read; 0 at the end of the
+        /// input, when only the held-back bytes remain.
+        /// </summary>
+        private int FillBuffer()
+        {
+            int count = end + 22 - position;
+            Array.Copy(lookahead, position, lookahead, 0, count);
+            int read;
+            while (count < lookahead.Length && (read = input.Read(lookahead, count, lookahead.Length - count)) > 0)
+                count += read;
+            position = 0;
+            end = count - 22;
+            return end;
+        }
     }
 }
