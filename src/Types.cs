@@ -26,15 +26,6 @@ internal sealed class Int32Buffer : TableCipherBase
     private int[] values;
 }
 
-public sealed class SignalData
-{
-    public double bbec;
-    public int count;
-    public double[] bbee;
-    public bool[] bbef;
-    public double[] bbeg;
-}
-
 /// <summary>
 /// readonly fixes only the array reference. The table entries can still be overwritten, and every
 /// user of the table would see the change.
