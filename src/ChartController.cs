@@ -502,3 +502,40 @@ public sealed partial class ChartController
         }
     }
 }
+
+public sealed partial class ChartController {
+    private double interval = 50d;
+    private bool autoScale = true;
+    private bool isPaused;
+    private AppMode mode;
+    private ChartData chartData;
+    private double minimum;
+    private double maximum;
+    private double span;
+    private int pointCount;
+    private int decimals = 2;
+    private double baseline;
+    private System.Collections.Generic.Dictionary<string, int> seriesIndices = new System.Collections.Generic.Dictionary<string, int>();
+    private bool isRunning;
+    private bool isFirstUpdate = true;
+    private double lastValue;
+    private double lastTime;
+    private double lastScale = -1d;
+    private System.Diagnostics.Stopwatch updateWatch = new System.Diagnostics.Stopwatch();
+    private System.Diagnostics.Stopwatch renderWatch = new System.Diagnostics.Stopwatch();
+    private ChartSeriesOptions seriesOptions;
+    private VirtualMeasurement[] measurements;
+    public ChartController() {
+        Apply(AppMode.Default);
+    }
+    public async System.Threading.Tasks.Task AdjustAsync(bool reset, double value) {
+        // Both operands are evaluated. The reset path applies the value and returns without
+        // refreshing the content view; only the other path refreshes.
+        if (baseline == 0d & reset) {
+            Apply(true, value);
+            return;
+        }
+        Apply(false, value);
+        await App.Charting.MainWindow2.GetContentView().RefreshAsync();
+    }
+}

@@ -1,3 +1,11 @@
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Text.RegularExpressions;
+using App.Charting;
+using ICSharpCode.SharpZipLib.GZip;
+using ICSharpCode.SharpZipLib.Tar;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -55,4 +63,8 @@ public static partial class EnumDescriptions
     {
         return GetDescriptions<T>();
     }
+}
+
+public static partial class EnumDescriptions
+{
 }

@@ -55,11 +55,3 @@ public sealed class ImageHeader : NamedEntry2, IImageHeader {
 		return string.Format("{2}Clip Version: {0}, Bytes order: {3}, Output time: {1}", ((CharacteristicInfo)this).SourceIndex != -1 ? string.Empty : "Internal  ", Name, ThreadedWorker.FormatTime(TimeBase, OutputTime), NegativeOffset > 0 ? string.Format("  Negative offset: {0}", NegativeOffset) : string.Empty);
 	}
 }
-
-internal sealed class SourceHolder {
-	private readonly PolicyHandler _policyHandler;
-
-	public SourceHolder(PolicyHandler policyHandler) {
-		_policyHandler = policyHandler;
-	}
-}

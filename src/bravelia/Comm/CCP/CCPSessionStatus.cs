@@ -14,15 +14,4 @@ namespace bravelia.Comm.CCP
 		DAQ		= 0x02,
 		PGM		= 0x40,
 	}
-
-	[Flags]
-	internal enum SessionState : byte
-	{
-		None	= 0,
-		CAL		= 1,
-		DAQ		= 2,
-		RESUME	= 4,
-		STORE	= 64,
-		RUN		= 128
-	}
 }

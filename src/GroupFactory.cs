@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Text;
+using System.Text.Json.Serialization;
+using System.Windows.Controls;
+using System.Windows.Media;
+using App.Charting;
+using Microsoft.Extensions.Logging;
+
+public static class GroupFactory
+{
+	/// <summary>
+	/// Shared process-wide with no locking. It is null until assigned.
+	/// </summary>
+	private static List<WizardGroup> wizardGroups;
+
+	public static List<WizardGroup> WizardGroups
+	{
+		get
+		{
+			return wizardGroups;
+		}
+		set
+		{
+			wizardGroups = value;
+		}
+	}
+}

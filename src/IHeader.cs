@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Security.Cryptography;
+using Microsoft.Extensions.Logging;
+
+internal interface IHeader
+{
+    byte Type { get; }
+    byte Version { get; }
+    byte ReadType();
+    byte ReadVersion();
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Security.Cryptography;
+using Microsoft.Extensions.Logging;
+
+internal interface IStreamSource
+{
+    Stream Open(DtcOrigin origin);
+}

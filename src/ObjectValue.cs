@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+
+internal sealed class ObjectValue : ValueBase
+{
+    private object value;
+}

@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+
+internal sealed class ProtocolLimits : Constants
+{
+	public static readonly int Size = 56;
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Microsoft.Extensions.Logging;
+
+internal sealed class ResourceEntry : CodecBase
+{
+    #region Fields
+
+    private string m_type;
+    private bool m_dataByteArray = false;
+    private bool m_dataDoubleArray = false;
+    /// <summary>
+    /// Starts as a shared empty array rather than null.
+    /// </summary>
+    private Frame[] m_sizeArrayGroup = System.Array.Empty<Frame>();
+    private int m_sizeArrayRow = -1;
+    private int m_sizeArrayCol = -1;
+
+    #endregion
+
+    public ResourceEntry()
+    {
+    }
+}

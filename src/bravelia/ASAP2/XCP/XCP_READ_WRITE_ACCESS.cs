@@ -1,0 +1,17 @@
+using System;
+
+using log4net;
+using bravelia.Comm;
+using bravelia.Comm.CCP;
+
+namespace bravelia.ASAP2.XCP
+{
+    [Flags]
+    internal enum XCP_READ_WRITE_ACCESS : byte
+    {
+        NOT_ALLOWED = 0x01,
+        WITHOUT_ECU_ONLY = 0x02,
+        WITH_ECU_ONLY = 0x04,
+        DONT_CARE = 0x08
+    }
+}
