@@ -28,4 +28,11 @@ internal static class ClockTimer {
             return seconds;
         }
     }
+
+    /// <summary>
+    /// Seconds since the first use of the timer.
+    /// </summary>
+    public static double abif() {
+        return stopwatch.ElapsedTicks / (double)System.Diagnostics.Stopwatch.Frequency;
+    }
 }

@@ -1,15 +1,29 @@
 /// <summary>
-/// One XCP packet taken out of its transport frame: the frame counter and the packet bytes
-/// (packet identifier first).
+/// A message decoded from the bus: where it came from, its name, its frame counter and its bytes
+/// (for XCP the packet, packet identifier first).
 /// </summary>
-internal sealed class DecodedPayload
+internal sealed class DecodedPayload : TransportBase
 {
+    public App.Charting.BusType BusType;
+
+    public string Name;
+
     public ushort Counter;
+
     public byte[] Data;
+
+    public DecodedPayload()
+    {
+    }
 
     public DecodedPayload(ushort counter, byte[] data)
     {
         Counter = counter;
         Data = data;
+    }
+
+    protected override string GetText()
+    {
+        return BusType + "," + Name + "," + (Data == null ? string.Empty : System.Convert.ToHexString(Data));
     }
 }
