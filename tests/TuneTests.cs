@@ -297,4 +297,33 @@ public class TuneTests : System.IDisposable
             tune.Close();
         }
     }
+
+    [Fact]
+    public void TableIsEditedInTheUnitItIsShownIn()
+    {
+        UnitDefinition kpa = UnitConverter.Parse(StringTable.vqk(2070991055), false);
+        UnitDefinition psi = UnitConverter.Parse(StringTable.vqk(2070991067), false);
+        string path = WriteTune("units");
+        JsonObject document = JsonNode.Parse(File.ReadAllText(path)).AsObject();
+        document["Characteristics"][1]["Unit"] = StringTable.vqk(2070991055);
+        File.WriteAllText(path, document.ToJsonString());
+        Tune tune = new Tune(path, true);
+
+        double[,] shown = new double[2, 3];
+        shown[1, 2] = UnitConverter.ConvertValue(100.0, kpa, psi);
+        Assert.Equal(EcuErrors.EcuError.Success, ChartHelper.WriteValues("Fuel", shown, psi, tune));
+        Assert.Equal(100.0, ((double[,])tune.GetCharacteristic("Fuel").Value)[1, 2], 6);
+
+        Assert.Equal(EcuErrors.EcuError.Success, ChartHelper.SetValue("Fuel", 0, 1, UnitConverter.ConvertValue(50.0, kpa, psi), psi, true, tune));
+        Assert.True(ChartHelper.GetData("Fuel", kpa, null, null, out double[,] values, out double[][] axes, tune));
+        Assert.Equal(50.0, values[0, 1], 6);
+        Assert.Equal(100.0, values[1, 2], 6);
+        Assert.Equal(new double[] { 10, 20 }, axes[0]);
+
+        Assert.Equal(2, tune.GetUndoCount());
+        tune.Undo();
+        Assert.Equal(0.0, ((double[,])tune.GetCharacteristic("Fuel").Value)[0, 1], 6);
+        Assert.True(ChartHelper.ReadReferenceValues("Fuel", kpa, null, null, out double[,] reference, out _, tune));
+        Assert.Equal(6.0, reference[1, 2]);
+    }
 }
