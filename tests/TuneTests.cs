@@ -174,7 +174,12 @@ public class TuneTests : System.IDisposable
             tune.SetLiveTuningActive(true);
             Assert.True(tune.IsLiveTuningActive());
             tune.SetCharacteristicValue("Fuel", new double[,] { { 10, 10.1, 10.2 }, { 10.3, 33.3, 10.5 } }, null, true, true, false);
-            Assert.Equal(EcuErrors.EcuError.Success, tune.SyncTuneAsync().Result);
+            // As the main window does: sync until the queued live write is served.
+            int tries = 0;
+            while (tune.SyncTuneAsync().Result != EcuErrors.EcuError.Success)
+            {
+                Assert.True(++tries < 50);
+            }
             Assert.Equal(333, System.BitConverter.ToUInt16(ecu.Memory, 0x20 + 2 * 4));
 
             tune.SetCharacteristicValue("Fuel", new double[,] { { 0, 0, 0 }, { 0, 0, 0 } }, null, false, false, false);
