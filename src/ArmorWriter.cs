@@ -153,16 +153,16 @@ internal sealed partial class ArmorWriter : StreamBase
 			// The tag comes from the first byte. It is the low six bits when 0x40 is set,
 			// otherwise bits 2 to 5. For 0x99 that is 0x19 >> 2 = 6, and for 0xC2 it is 2.
 			int tagValue = ((value & 0x40) != 0) ? (value & 0x3F) : ((value & 0x3F) >> 2);
-			App.Charting.PacketTag tag = (App.Charting.PacketTag)tagValue;
+			PacketTag tag = (PacketTag)tagValue;
 			switch (tag)
 			{
-			case App.Charting.PacketTag.PublicKey:
+			case PacketTag.PublicKey:
 				type = StringTable.Get(2071106533);
 				break;
-			case App.Charting.PacketTag.SecretKey:
+			case PacketTag.SecretKey:
 				type = StringTable.Get(2071106444);
 				break;
-			case App.Charting.PacketTag.Signature:
+			case PacketTag.Signature:
 				type = StringTable.Get(2071106484);
 				break;
 			default:

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 internal sealed class AttributeCollection : AttributeBase
 {
-	public AttributeCollection(PacketReader packetReader, bool isConstructed) : base(App.Charting.PacketTag.UserAttribute, isConstructed)
+	public AttributeCollection(PacketReader packetReader, bool isConstructed) : base(PacketTag.UserAttribute, isConstructed)
 	{
 		SizedStreamWrapper reader = new SizedStreamWrapper(packetReader);
 		List<TokenKey> values = new List<TokenKey>();
@@ -19,7 +19,7 @@ internal sealed class AttributeCollection : AttributeBase
 	/// <summary>
 	/// The array is stored by reference, so later caller edits show through here.
 	/// </summary>
-	public AttributeCollection(TokenKey[] X509ExtensionValueArray) : base(App.Charting.PacketTag.UserAttribute)
+	public AttributeCollection(TokenKey[] X509ExtensionValueArray) : base(PacketTag.UserAttribute)
 	{
 		attributes = X509ExtensionValueArray;
 	}

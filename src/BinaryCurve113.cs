@@ -5,6 +5,8 @@ using Org.BouncyCastle.Math;
 /// </summary>
 internal sealed partial class BinaryCurve113 : BinaryCurve
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new BinaryFieldElement4(x);
+
     protected readonly CurvePointCoder pointCoder;
 
     /// <summary>

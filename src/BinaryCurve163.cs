@@ -2,6 +2,8 @@ using Org.BouncyCastle.Math;
 
 internal sealed class BinaryCurve163 : BinaryCurve
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new BinaryFieldElement3(x);
+
     private static readonly CurvePoint[] Constants = new CurvePoint[] { new BinaryFieldElement3(BigInteger.One) };
 
     protected readonly BinaryPoint163 field;

@@ -6,6 +6,8 @@ using Org.BouncyCastle.Math;
 /// </summary>
 internal sealed class BinaryCurve283 : BinaryCurve
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new FieldElementPoint(x);
+
     protected readonly CurveConfig Config;
 
     public BinaryCurve283() : base(283, 5, 7, 12)

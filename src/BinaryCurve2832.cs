@@ -2,6 +2,8 @@ using Org.BouncyCastle.Math;
 
 internal sealed class BinaryCurve2832 : BinaryCurve
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new FieldElementPoint(x);
+
     /// <summary>
     /// One shared Z of One, used by every instance.
     /// </summary>

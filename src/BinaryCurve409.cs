@@ -2,6 +2,8 @@ using Org.BouncyCastle.Math;
 
 internal sealed class BinaryCurve409 : BinaryCurve
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new BinaryFieldElement409(x);
+
     private static readonly CurvePoint[] Constants = new CurvePoint[] { new BinaryFieldElement409(BigInteger.One) };
 
     protected readonly BinaryPoint409 field;

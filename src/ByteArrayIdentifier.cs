@@ -2,24 +2,24 @@
 
 
 internal sealed class ByteArrayIdentifier
-    : TaggedPacketBase, UserIdPacket
+    : AttributeBase, UserIdPacket
 {
     /// <summary>
     /// Equality and hashing both use these bytes, so they must not change after construction.
     /// </summary>
     private readonly byte[] contents;
 
-    public ByteArrayIdentifier(PacketReader value, bool includeNullParameters) : base(App.Charting.PacketTag.UserId, includeNullParameters)
+    public ByteArrayIdentifier(PacketReader value, bool includeNullParameters) : base(PacketTag.UserId, includeNullParameters)
     {
         this.contents = value.ReadBytes();
     }
 
-    public ByteArrayIdentifier(string str) : base(App.Charting.PacketTag.UserId)
+    public ByteArrayIdentifier(string str) : base(PacketTag.UserId)
     {
         this.contents = TextDecoder.Decode(str);
     }
 
-    public ByteArrayIdentifier(byte[] bs) : base(App.Charting.PacketTag.UserId)
+    public ByteArrayIdentifier(byte[] bs) : base(PacketTag.UserId)
     {
         // Cloned so a caller changing its array later cannot alter this identifier's equality or
         // hash.

@@ -9,4 +9,14 @@ internal sealed class ColumnSet
     {
         _keys = keys;
     }
+
+    internal EntryKey[] ToArray()
+    {
+        return (EntryKey[])_keys.Clone();
+    }
+
+    internal int GetCount()
+    {
+        return _keys.Length;
+    }
 }

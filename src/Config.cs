@@ -128,4 +128,170 @@ internal sealed partial class Config
 			throw new ArgumentException("unknown buffer size for JH");
 		}
 	}
+
+	private void SetMode(int value)
+	{
+		mode = value;
+	}
+
+	internal int GetMode()
+	{
+		return mode;
+	}
+
+	private void SetRandom(KeyBuffer value)
+	{
+		random = value;
+	}
+
+	private void SetK(int value)
+	{
+		k = value;
+	}
+
+	internal int GetK()
+	{
+		return k;
+	}
+
+	private void SetL(int value)
+	{
+		l = value;
+	}
+
+	internal int GetL()
+	{
+		return l;
+	}
+
+	private void SetEta(int value)
+	{
+		eta = value;
+	}
+
+	private void SetTau(int value)
+	{
+		tau = value;
+	}
+
+	private void SetBeta(int value)
+	{
+		beta = value;
+	}
+
+	private void SetGamma1(int value)
+	{
+		gamma1 = value;
+	}
+
+	internal int GetGamma1()
+	{
+		return gamma1;
+	}
+
+	private void SetGamma2(int value)
+	{
+		gamma2 = value;
+	}
+
+	private void SetOmega(int value)
+	{
+		omega = value;
+	}
+
+	internal int GetOmega()
+	{
+		return omega;
+	}
+
+	private void SetCTildeBytes(int value)
+	{
+		cTildeBytes = value;
+	}
+
+	internal int GetCTildeBytes()
+	{
+		return cTildeBytes;
+	}
+
+	private void SetPolyVecHPackedBytes(int value)
+	{
+		polyVecHPackedBytes = value;
+	}
+
+	internal int GetPolyVecHPackedBytes()
+	{
+		return polyVecHPackedBytes;
+	}
+
+	private void SetPolyZPackedBytes(int value)
+	{
+		polyZPackedBytes = value;
+	}
+
+	internal int GetPolyZPackedBytes()
+	{
+		return polyZPackedBytes;
+	}
+
+	private void SetPolyW1PackedBytes(int value)
+	{
+		polyW1PackedBytes = value;
+	}
+
+	private void SetPolyEtaPackedBytes(int value)
+	{
+		polyEtaPackedBytes = value;
+	}
+
+	internal int GetPolyEtaPackedBytes()
+	{
+		return polyEtaPackedBytes;
+	}
+
+	private void SetPublicKeyBytes(int value)
+	{
+		publicKeyBytes = value;
+	}
+
+	private void SetSecretKeyBytes(int value)
+	{
+		secretKeyBytes = value;
+	}
+
+	private void SetSignatureBytes(int value)
+	{
+		signatureBytes = value;
+	}
+
+	private void SetGamma1Blocks(int value)
+	{
+		gamma1Blocks = value;
+	}
+
+	private void SetDigest(DigestBase2 value)
+	{
+		digest = value;
+	}
+
+	internal DigestBase2 GetDigest()
+	{
+		return digest;
+	}
+
+	/// <summary>
+	/// Rows of the public matrix (k).
+	/// </summary>
+	internal int ahnn()
+	{
+		return k;
+	}
+
+	/// <summary>
+	/// Columns of the public matrix (l).
+	/// </summary>
+	internal int ahno()
+	{
+		return l;
+	}
 }

@@ -6,6 +6,10 @@ internal abstract class Constants
 {
     private readonly byte[] data;
 
+    private protected Constants()
+    {
+    }
+
     internal Constants(int length, PacketReader reader)
     {
         // Lengths above KeyOwner.oue are rejected before allocation, so no oversized buffer is

@@ -13,7 +13,12 @@ internal class Cursor : ConfigEntry
         this.reader = reader;
     }
 
-    internal Cursor(PacketReader reader, App.Charting.PacketTag tag, bool newFormat)
+    internal Cursor(PacketReader reader, PacketTag tag)
+        : this(reader, tag, false)
+    {
+    }
+
+    internal Cursor(PacketReader reader, PacketTag tag, bool newFormat)
         : base(tag, newFormat)
     {
         this.reader = reader;

@@ -2,6 +2,8 @@ using Org.BouncyCastle.Math;
 
 internal sealed class CurveContext : PrimeCurveBase
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new bng(x);
+
     protected readonly adc curveContext;
 
     /// <summary>

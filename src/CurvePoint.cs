@@ -38,4 +38,16 @@ internal abstract partial class CurvePoint
     {
         return ToBigInteger().bojg(16);
     }
+
+    /// <summary>
+    /// Two elements are equal when they stand for the same integer.
+    /// </summary>
+    internal bool __n6debc3679dc90c819962b145(CurvePoint other)
+    {
+        if (ReferenceEquals(this, other))
+        {
+            return true;
+        }
+        return other != null && ToBigInteger().Equals(other.ToBigInteger());
+    }
 }

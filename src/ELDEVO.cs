@@ -336,6 +336,8 @@ internal sealed class ParameterHolder : AdapterBase
 }
 internal sealed class EllipticCurve : PrimeCurveBase
 {
+	internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new FieldElement(x);
+
 	protected readonly CurveInfo curveInfo;
 
 	public static readonly Org.BouncyCastle.Math.BigInteger CurveOrder = FieldElement.Modulus;

@@ -2,6 +2,8 @@ using Org.BouncyCastle.Math;
 
 sealed class EcCurve : PrimeCurveBase
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new FieldElement5(x);
+
     public static readonly BigInteger Prime = FieldElement5.lyk;
 
     private static readonly CurvePoint[] AffineCoordinates = new CurvePoint[] { new FieldElement5(BigInteger.bhjw) };

@@ -5,6 +5,7 @@ internal sealed class IntegerValue : ValueBase
 	protected readonly BigInteger number;
 
 	internal IntegerValue(BigInteger number)
+		: base(number, 1)
 	{
 		this.number = number;
 	}

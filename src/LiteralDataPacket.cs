@@ -5,7 +5,7 @@ internal sealed class LiteralDataPacket : Cursor
     private readonly long modificationTime;
 
     internal LiteralDataPacket(PacketReader reader, bool newFormat)
-        : base(reader, App.Charting.PacketTag.LiteralData, newFormat)
+        : base(reader, PacketTag.LiteralData, newFormat)
     {
         // Field order is fixed: format octet, name length octet, name bytes, then a 32-bit time.
         format = reader.ReadOctet();

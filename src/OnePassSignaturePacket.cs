@@ -17,7 +17,7 @@ internal sealed class OnePassSignaturePacket : AttributeBase
 	/// key id, and then the nested octet.
 	/// </summary>
 	internal OnePassSignaturePacket(PacketReader reader, bool flag)
-		: base(App.Charting.PacketTag.OnePassSignature, flag)
+		: base(PacketTag.OnePassSignature, flag)
 	{
 		version = reader.ReadOctet();
 		signatureType = reader.ReadOctet();
@@ -28,7 +28,7 @@ internal sealed class OnePassSignaturePacket : AttributeBase
 	}
 
 	public OnePassSignaturePacket(int signatureType, BufferSource hashAlgorithm, KeyAlgorithm keyAlgorithm, long keyId, bool isNested)
-		: base(App.Charting.PacketTag.OnePassSignature)
+		: base(PacketTag.OnePassSignature)
 	{
 		version = 3;
 		this.signatureType = signatureType;

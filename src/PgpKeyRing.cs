@@ -19,10 +19,10 @@ internal sealed class PgpKeyRing : PacketBase2
         this.keys = new System.Collections.Generic.List<KeyBlock3>();
         this.publicSubkeys = new System.Collections.Generic.List<SubkeyBlock>();
         PacketReader reader = PacketReader.xpi(inputStream);
-        App.Charting.PacketTag tag = reader.xpq();
-        if (tag != App.Charting.PacketTag.SecretKey)
+        PacketTag tag = reader.xpq();
+        if (tag != PacketTag.SecretKey)
         {
-            if (tag != App.Charting.PacketTag.SecretSubkey)
+            if (tag != PacketTag.SecretSubkey)
             {
                 string message = StringTable.vqk(2071127010);
                 int tagValue = (int)tag;
@@ -32,7 +32,7 @@ internal sealed class PgpKeyRing : PacketBase2
         SecretKeyPacket secretKey = (SecretKeyPacket)reader.xpp();
         // Experimental2 packets following a secret key are read and discarded before the trust and
         // signature packets.
-        while (reader.xpo() == App.Charting.PacketTag.Experimental2)
+        while (reader.xpo() == PacketTag.Experimental2)
         {
             reader.xpp();
         }
@@ -48,14 +48,14 @@ internal sealed class PgpKeyRing : PacketBase2
         this.keys.Add(new KeyBlock3(secretKey, new SubkeyBlock(secretKey.bllr(), trust, signatures, userIds, userTrusts, userSignatures)));
         // Reading stops at the first packet that is neither kind of subkey, so any packets after
         // that are left unread.
-        while (reader.xpo() == App.Charting.PacketTag.SecretSubkey || reader.xpo() == App.Charting.PacketTag.PublicSubkey)
+        while (reader.xpo() == PacketTag.SecretSubkey || reader.xpo() == PacketTag.PublicSubkey)
         {
             // Secret subkeys go into keys beside the primary key, while public subkeys only go
             // into publicSubkeys.
-            if (reader.xpo() == App.Charting.PacketTag.SecretSubkey)
+            if (reader.xpo() == PacketTag.SecretSubkey)
             {
                 SecretSubkeyPacket secretSubkey = (SecretSubkeyPacket)reader.xpp();
-                while (reader.xpo() == App.Charting.PacketTag.Experimental2)
+                while (reader.xpo() == PacketTag.Experimental2)
                 {
                     reader.xpp();
                 }

@@ -3,6 +3,8 @@ using Org.BouncyCastle.Math;
 internal sealed class PrimeCurve
     : PrimeCurveBase
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new PrimeFieldElement(x);
+
     protected readonly hqk generator;
 
     public PrimeCurve()

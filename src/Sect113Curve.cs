@@ -5,6 +5,8 @@ using Org.BouncyCastle.Math;
 /// </summary>
 internal sealed class Sect113Curve : PrimeCurveBase
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new FieldElement3(x);
+
     /// <summary>
     /// Holds FieldElement3's modulus. The group order is a separate value assigned to order in the
     /// constructor.

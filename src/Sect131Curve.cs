@@ -5,6 +5,8 @@ using Org.BouncyCastle.Math;
 /// </summary>
 internal sealed class Sect131Curve : BinaryCurve
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new Sect131FieldElement(x);
+
     private static readonly CurvePoint[] defaultPoints = new CurvePoint[1]
     {
         new Sect131FieldElement(BigInteger.One)

@@ -6,6 +6,8 @@ using Org.BouncyCastle.Math;
 /// </summary>
 internal sealed class Sect193Curve : BinaryCurve
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new Sect193FieldElement(x);
+
     private static readonly CurvePoint[] defaultPoints = new CurvePoint[1]
     {
         new Sect193FieldElement(BigInteger.One)

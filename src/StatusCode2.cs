@@ -74,4 +74,23 @@ internal sealed partial class StatusCode2 {
     public override string ToString() {
         return StringTable.GetString(2070977061) + ClassFormatter.Format(this.GetClassifier()) + StringTable.GetString(2071054359) + SubClassFormatter.Format(this.GetSubClassifier()) + StringTable.GetString(2071016067);
     }
+
+    /// <summary>
+    /// Splits a two-byte code into its high byte (classifier) and low byte (sub-classifier).
+    /// </summary>
+    internal static StatusCode2 FromCode(int code) {
+        return new StatusCode2((short)((code >> 8) & 0xff), (short)(code & 0xff));
+    }
+
+    internal static StatusCode2 FromClasses(short classifier, short subClassifier) {
+        return new StatusCode2(classifier, subClassifier);
+    }
+
+    internal short GetClassifier() {
+        return classifier;
+    }
+
+    internal short GetSubClassifier() {
+        return subClassifier;
+    }
 }

@@ -101,6 +101,8 @@ internal sealed class ByteRangeReader : AdapterBase
 
 internal sealed class BinaryCurveOne : PrimeCurveBase
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new PrimeFieldElement2(x);
+
     public BinaryCurveOne() : base(BinaryCurveOne.FieldOrder, true)
     {
         this.Multiplier = new ggq(this, null, null);
@@ -519,6 +521,8 @@ internal static partial class TimerNative
 
 internal sealed class BinaryCurveTwo : PrimeCurveBase
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new ScalarFieldElement(x);
+
     public BinaryCurveTwo() : base(BinaryCurveTwo.FieldOrder, true)
     {
         this.Multiplier = new gfm(this, null, null);

@@ -268,6 +268,8 @@ internal sealed class CryptoTransformWrapper : BlockTransform2 {
     }
 }
 internal sealed class Sect233K1Curve : BinaryCurve {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new BinaryFieldElement2(x);
+
     protected readonly CurveGenerator generator;
     /// <summary>
     /// Field of degree 233 reduced by x^233 + x^74 + 1; the trailing zeros mark a trinomial rather
@@ -527,6 +529,8 @@ internal sealed class HashEngine : IStreamCombiner, IWriter {
     }
 }
 internal sealed class Sect163K1Curve : BinaryCurve {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new BinaryFieldElement3(x);
+
     protected readonly CurveGenerator2 generator;
     /// <summary>
     /// Field of degree 163 reduced by the pentanomial x^163 + x^7 + x^6 + x^3 + 1.

@@ -1,0 +1,6 @@
+/// <summary>
+/// Describes a protocol alert.
+/// </summary>
+internal sealed class AlertDescription
+{
+}

@@ -1,0 +1,2 @@
+// The OpenPGP hash algorithm tags are the package's own enumeration.
+global using BufferSource = Org.BouncyCastle.Bcpg.HashAlgorithmTag;

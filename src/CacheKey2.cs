@@ -1,0 +1,6 @@
+/// <summary>
+/// Key of a cached block-cipher schedule.
+/// </summary>
+internal sealed class CacheKey2
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the message codes exchanged in a session.
+/// </summary>
+internal abstract class CodeBase
+{
+}

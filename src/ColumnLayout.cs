@@ -1,0 +1,6 @@
+/// <summary>
+/// Layout of a precomputed point table.
+/// </summary>
+internal sealed class ColumnLayout
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Describes the curve agreed in a handshake.
+/// </summary>
+internal sealed class CurveDescriptor
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The finite field of a curve.
+/// </summary>
+internal abstract class CurveField
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Curve data held by a protocol handler.
+/// </summary>
+internal sealed class CurveInfo2
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One entry of a descriptor.
+/// </summary>
+internal sealed class DescriptorEntry
+{
+}

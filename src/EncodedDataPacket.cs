@@ -1,0 +1,6 @@
+/// <summary>
+/// A packet holding encoded (compressed) data.
+/// </summary>
+internal sealed class EncodedDataPacket : ConfigEntry
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// An optional entry of a policy handler.
+/// </summary>
+internal sealed class HandlerEntry
+{
+}

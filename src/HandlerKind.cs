@@ -1,0 +1,6 @@
+/// <summary>
+/// The kind part of a policy handler.
+/// </summary>
+internal sealed class HandlerKind
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The value part of a policy handler.
+/// </summary>
+internal sealed class HandlerValue
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A handshake message.
+/// </summary>
+internal abstract class HandshakeMessage
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a session that processes protocol blocks.
+/// </summary>
+internal interface IBlockProcessor
+{
+}

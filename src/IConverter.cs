@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a precomputed helper that converts points of a curve.
+/// </summary>
+internal interface IConverter
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a key or packet part that carries a printable form.
+/// </summary>
+internal interface IDisplayLabel
+{
+}

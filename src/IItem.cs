@@ -1,0 +1,6 @@
+/// <summary>
+/// An entry that can stand in a key ring or packet sequence.
+/// </summary>
+internal interface IItem
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a holder of handshake parameters.
+/// </summary>
+internal interface IParameterBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a receiver of handshake parameters.
+/// </summary>
+internal interface IParameterSink
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Transforms points of a curve.
+/// </summary>
+internal interface ITransformer
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Checks the parameters a handshake is built from.
+/// </summary>
+internal interface IValidator
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Identifies a protocol variant offered in a handshake.
+/// </summary>
+internal sealed class Identifier2
+{
+}

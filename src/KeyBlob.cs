@@ -1,0 +1,6 @@
+/// <summary>
+/// Key-exchange material of a handshake.
+/// </summary>
+internal abstract class KeyBlob
+{
+}

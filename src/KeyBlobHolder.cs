@@ -1,0 +1,6 @@
+/// <summary>
+/// Holds the key blob of a protocol handler.
+/// </summary>
+internal sealed class KeyBlobHolder
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A key share offered in a handshake.
+/// </summary>
+internal sealed class KeyShare
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Queue of handshake messages awaiting processing.
+/// </summary>
+internal sealed class MessageQueue
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A named key-exchange group.
+/// </summary>
+internal sealed class NamedGroup
+{
+}

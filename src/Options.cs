@@ -1,0 +1,6 @@
+/// <summary>
+/// Signing options of a handshake context.
+/// </summary>
+internal sealed class Options
+{
+}

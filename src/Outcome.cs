@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the results a handshake step hands back.
+/// </summary>
+internal abstract class Outcome
+{
+}

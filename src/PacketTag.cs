@@ -1,0 +1,2 @@
+// The OpenPGP packet tags are the package's own enumeration.
+global using PacketTag = Org.BouncyCastle.Bcpg.PacketTag;

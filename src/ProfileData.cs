@@ -1,0 +1,6 @@
+/// <summary>
+/// The profile a handshake runs under.
+/// </summary>
+internal sealed class ProfileData
+{
+}

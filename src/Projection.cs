@@ -1,0 +1,6 @@
+/// <summary>
+/// One element of a context state.
+/// </summary>
+internal sealed class Projection
+{
+}

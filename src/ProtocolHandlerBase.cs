@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the protocol handlers.
+/// </summary>
+internal abstract class ProtocolHandlerBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The hash service of a handshake context.
+/// </summary>
+internal sealed class Service
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A pair of subtrees of a key package.
+/// </summary>
+internal sealed class SubtreePair
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A packet-stream object that carries a tag.
+/// </summary>
+internal abstract class TaggedObject : DataObject
+{
+}

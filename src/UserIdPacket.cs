@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a packet that carries a user identity.
+/// </summary>
+internal interface UserIdPacket
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a block cipher state that can be cloned and reset.
+/// </summary>
+internal interface bci
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the symmetric primitives that feed the post-quantum engines.
+/// </summary>
+internal abstract class bdq
+{
+}
