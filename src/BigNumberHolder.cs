@@ -3,15 +3,15 @@
 /// </summary>
 internal sealed class BigNumberHolder : EncoderBase, IDisplayLabel
 {
-    private readonly IntegerValue value;
+    private readonly NonNegativeInteger value;
 
     public BigNumberHolder(PacketReader reader)
     {
-        value = new IntegerValue(reader);
+        value = new NonNegativeInteger(reader);
     }
 
     public BigNumberHolder(Org.BouncyCastle.Math.BigInteger number)
     {
-        value = new IntegerValue(number);
+        value = new NonNegativeInteger(number);
     }
 }

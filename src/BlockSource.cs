@@ -7,6 +7,7 @@ internal sealed class BlockSource : bdq
     private readonly Guard largeGuard = new Guard(256);
 
     public BlockSource()
+        : base(168, 136)
     {
     }
 }

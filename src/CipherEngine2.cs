@@ -1,6 +1,17 @@
 /// <summary>
-/// An engine built from a post-quantum parameter set.
+/// The engine of one post-quantum parameter set.
 /// </summary>
-internal abstract class CipherEngine2
+internal sealed class CipherEngine2
 {
+    private readonly CipherSuite suite;
+
+    internal CipherEngine2(CipherSuite suite)
+    {
+        this.suite = suite;
+    }
+
+    internal CipherSuite GetSuite()
+    {
+        return suite;
+    }
 }

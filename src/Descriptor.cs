@@ -18,6 +18,19 @@ internal sealed partial class Descriptor
         this.entries = entries;
         this.version = version;
     }
+    public Descriptor(byte[] data, DescriptorEntry[] entries)
+        : this(0, data, entries)
+    {
+    }
+
+    /// <summary>
+    /// One entry for each codec, with no data.
+    /// </summary>
+    public Descriptor(IPayloadCodec[] codecs)
+        : this(0, null, System.Array.ConvertAll(codecs, codec => new DescriptorEntry(codec)))
+    {
+    }
+
     public int Length
     {
         get

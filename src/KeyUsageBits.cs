@@ -11,4 +11,9 @@ internal sealed class KeyUsageBits : EntryKey
     public static readonly byte BitFour = 4;
 
     public static readonly byte BitEight = 8;
+
+    public KeyUsageBits(bool critical, bool isLongLength, byte[] data)
+        : base(KeyKind.KeyFlags, critical, isLongLength, data)
+    {
+    }
 }

@@ -10,4 +10,9 @@ internal abstract class PolicyBase : KeyMaterial
 	{
 		this.cipherSuite = cipherSuite;
 	}
+
+	internal CipherSuite GetSuite()
+	{
+		return cipherSuite;
+	}
 }

@@ -61,7 +61,7 @@ internal sealed partial class PoolSettings
         }
         // Derived values below are computed only after every level-specific setting is assigned,
         // because they read those settings back.
-        this.amej(new sr());
+        this.amej(new BlockSource());
         ames(this.ameq() + this.bmuc());
         this.amew(32 + this.bmuc() * 320);
         // Sum of the base size, the per-chain size and the header size; for level 2 this starts
@@ -117,5 +117,156 @@ internal sealed partial class PoolSettings
 
     private int blockCount;
 
-    private sr state;
+    private BlockSource state;
+
+    // The settings are written and read under short names: amej sets k (mode), the random
+    // source and the symmetric primitive; amek l; amel eta; amem tau; amen beta; ameo gamma1;
+    // amep gamma2; ameq omega; amer the challenge bytes; ames the hint bytes; amet the z bytes;
+    // ameu the w1 bytes; amev the eta bytes; amew the public key bytes; amex the signature bytes;
+    // amey the gamma1 blocks. bmuc reads k and bmud the symmetric primitive.
+
+    private void amej(KeyBuffer value)
+    {
+        keyBuffer = value;
+    }
+
+    private void amej(int value)
+    {
+        mode = value;
+    }
+
+    private void amek(int value)
+    {
+        chainDepth = value;
+    }
+
+    private void amel(int value)
+    {
+        minLength = value;
+    }
+
+    private void amem(int value)
+    {
+        lazyLimit = value;
+    }
+
+    private void amen(int value)
+    {
+        niceLength = value;
+    }
+
+    private void ameo(int value)
+    {
+        windowSize = value;
+    }
+
+    private void amep(int value)
+    {
+        hashSize = value;
+    }
+
+    private void ameq(int value)
+    {
+        threshold = value;
+    }
+
+    private void amer(int value)
+    {
+        headerBytes = value;
+    }
+
+    private void ames(int value)
+    {
+        offset = value;
+    }
+
+    private void amet(int value)
+    {
+        blockLength = value;
+    }
+
+    private void ameu(int value)
+    {
+        lowMark = value;
+    }
+
+    private void amev(int value)
+    {
+        highMark = value;
+    }
+
+    private void amew(int value)
+    {
+        frameSize = value;
+    }
+
+    private void amex(int value)
+    {
+        totalSize = value;
+    }
+
+    private void amey(int value)
+    {
+        blockCount = value;
+    }
+
+    private void amej(BlockSource value)
+    {
+        state = value;
+    }
+
+    internal int amek()
+    {
+        return chainDepth;
+    }
+
+    internal int ameo()
+    {
+        return windowSize;
+    }
+
+    internal int ameq()
+    {
+        return threshold;
+    }
+
+    internal int amer()
+    {
+        return headerBytes;
+    }
+
+    internal int ames()
+    {
+        return offset;
+    }
+
+    internal int amet()
+    {
+        return blockLength;
+    }
+
+    internal int bmuc()
+    {
+        return mode;
+    }
+
+    internal BlockSource bmud()
+    {
+        return state;
+    }
+
+    internal int GetCount()
+    {
+        return mode;
+    }
+
+    internal int GetSize()
+    {
+        return chainDepth;
+    }
+
+    internal BlockSource GetBlockSource()
+    {
+        return state;
+    }
 }
