@@ -14,4 +14,9 @@ internal sealed class BigNumberHolder : EncoderBase, IDisplayLabel
     {
         value = new NonNegativeInteger(number);
     }
+
+    internal override void Encode(System.IO.Stream output)
+    {
+        value.Encode(output);
+    }
 }

@@ -36,4 +36,9 @@ internal abstract class Constants
         this.data = new byte[length];
         Array.Copy(bytes, 0, this.data, 0, length);
     }
+
+    internal override void Encode(System.IO.Stream output)
+    {
+        output.Write(data, 0, data.Length);
+    }
 }

@@ -52,4 +52,15 @@ internal sealed partial class CurveDefinition
 			return self.bitLength;
 		}
     }
+
+	/// <summary>
+	/// Each vector must hold exactly two values, neither of them null.
+	/// </summary>
+	private static void ValidateValues(Org.BouncyCastle.Math.BigInteger[] values, string name)
+	{
+		if (values == null || values.Length != 2 || values[0] == null || values[1] == null)
+		{
+			throw new ArgumentException("Must consist of exactly 2 (non-null) values", name);
+		}
+	}
 }

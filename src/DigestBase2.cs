@@ -49,6 +49,8 @@ internal abstract partial class DigestBase2
     /// <summary>
     /// The ushort overloads cap the offset at 65535; larger offsets need the int overloads.
     /// </summary>
+    internal int StreamBlockBytes => FirstLength;
+
     internal abstract void Absorb(byte[] bytes, ushort off);
 
     internal abstract void Squeeze(byte[] bytes, ushort off);

@@ -79,4 +79,17 @@ internal sealed partial class KeyPackage2
         }
         return sb.ToString();
     }
+
+    /// <summary>
+    /// Keeps a copy of the parameters, so later changes by the caller do not reach the package.
+    /// </summary>
+    private void SetParameters(byte[] parameters)
+    {
+        this.parameters = parameters == null ? null : (byte[])parameters.Clone();
+    }
+
+    public KeyBlock2 GetKeyBlock()
+    {
+        return keyBlock;
+    }
 }

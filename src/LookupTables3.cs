@@ -371,6 +371,11 @@ internal sealed partial class NonNegativeInteger : EncoderBase
 		}
 		this.value = value;
 	}
+
+	internal override void Encode(System.IO.Stream output)
+	{
+		WriteValue(output, value);
+	}
 }
 internal partial class BufferedTextReader : IDisposable
 {

@@ -21,4 +21,11 @@ internal sealed class ProjectivePoint
         this.y = new NonNegativeInteger(y);
         this.z = new NonNegativeInteger(z);
     }
+
+    internal override void Encode(System.IO.Stream output)
+    {
+        x.Encode(output);
+        y.Encode(output);
+        z.Encode(output);
+    }
 }

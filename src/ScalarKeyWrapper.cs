@@ -15,4 +15,9 @@ internal sealed class ScalarKeyWrapper
 	{
 		value = new NonNegativeInteger(number);
 	}
+
+	internal override void Encode(System.IO.Stream output)
+	{
+		value.Encode(output);
+	}
 }

@@ -77,6 +77,14 @@ internal sealed class ModularPair : EncoderBase, IDisplayLabel
         this.secondRemainder = value.Remainder(second.Subtract(BigInteger.One));
         this.combined = ByteSequence.zuq(first, second);
     }
+
+    internal override void Encode(System.IO.Stream output)
+    {
+        value.Encode(output);
+        first.Encode(output);
+        second.Encode(output);
+        inverse.Encode(output);
+    }
 }
 
 internal sealed class FlagHolder
