@@ -1,7 +1,7 @@
 /// <summary>
 /// An OpenPGP packet: its tag and whether it came in the new (RFC 4880) length format.
 /// </summary>
-internal abstract class ConfigEntry
+internal abstract class ConfigEntry : DataObject
 {
     private readonly PacketTag tag;
     private readonly bool newFormat;

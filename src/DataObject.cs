@@ -1,5 +1,5 @@
 /// <summary>
-/// Base of the objects a packet reader hands out besides packets.
+/// Base of everything a packet reader hands out.
 /// </summary>
 internal abstract class DataObject
 {

@@ -253,6 +253,22 @@ internal sealed partial class PacketReader : StreamBase3
 			}
 			return 0;
 		}
+
+		/// <summary>
+		/// Reads the length of the next part of a partial-length body. Returns false at the end of
+		/// the input; clears continueWithNext once a final (non-partial) length is read.
+		/// </summary>
+		private bool TryReadNextChunk()
+		{
+			int length = ReadBodyLength(input, out bool partial);
+			if (length < 0)
+			{
+				return false;
+			}
+			continueWithNext = partial;
+			remaining = (uint)length;
+			return true;
+		}
 	}
 
 	private readonly Stream input;
@@ -329,6 +345,243 @@ internal sealed partial class PacketReader : StreamBase3
 			input.Dispose();
 		}
 		base.Dispose(disposing);
+	}
+
+	/// <summary>
+	/// The stream itself if it is a packet reader already, else a reader over it.
+	/// </summary>
+	internal static PacketReader xpi(Stream input)
+	{
+		return input as PacketReader ?? new PacketReader(input);
+	}
+
+	/// <summary>
+	/// Reads one byte; the end of the input throws.
+	/// </summary>
+	internal byte ReadRequiredByte()
+	{
+		int value = ReadByte();
+		if (value < 0)
+		{
+			throw new EndOfStreamException();
+		}
+		return (byte)value;
+	}
+
+	internal byte ReadOctet()
+	{
+		return ReadRequiredByte();
+	}
+
+	internal byte xpn()
+	{
+		return ReadRequiredByte();
+	}
+
+	/// <summary>
+	/// Fills the buffer; the end of the input before it is full throws.
+	/// </summary>
+	internal void ReadFully(Span<byte> buffer)
+	{
+		while (!buffer.IsEmpty)
+		{
+			int read = Read(buffer);
+			if (read < 1)
+			{
+				throw new EndOfStreamException();
+			}
+			buffer = buffer.Slice(read);
+		}
+	}
+
+	internal void ReadFully(byte[] buffer)
+	{
+		ReadFully(buffer.AsSpan());
+	}
+
+	internal void xpl(byte[] buffer)
+	{
+		ReadFully(buffer.AsSpan());
+	}
+
+	/// <summary>
+	/// Everything left in the input.
+	/// </summary>
+	internal byte[] ReadAll()
+	{
+		MemoryStream output = new MemoryStream();
+		CopyTo(output);
+		return output.ToArray();
+	}
+
+	internal byte[] xpj()
+	{
+		return ReadAll();
+	}
+
+	internal byte[] ReadBytes()
+	{
+		return ReadAll();
+	}
+
+	/// <summary>
+	/// The tag of the next packet, read ahead without consuming it; Reserved at the end of the input.
+	/// </summary>
+	internal PacketTag xpo()
+	{
+		if (!hasPeekedByte)
+		{
+			peekedByte = input.ReadByte();
+			hasPeekedByte = true;
+		}
+		if (peekedByte < 0)
+		{
+			return PacketTag.Reserved;
+		}
+		int header = peekedByte & 0x3f;
+		return (peekedByte & 0x40) != 0 ? (PacketTag)header : (PacketTag)(header >> 2);
+	}
+
+	/// <summary>
+	/// Skips marker packets and returns the tag of the packet after them.
+	/// </summary>
+	internal PacketTag xpq()
+	{
+		PacketTag tag;
+		while ((tag = xpo()) == PacketTag.Marker)
+		{
+			ReadPacket();
+		}
+		return tag;
+	}
+
+	internal ConfigEntry xpp()
+	{
+		return ReadPacket();
+	}
+
+	internal ConfigEntry ReadEntry()
+	{
+		return ReadPacket();
+	}
+
+	internal DataObject ReadObject()
+	{
+		return ReadPacket();
+	}
+
+	/// <summary>
+	/// Reads the next packet: its header (old or new format), then its body through a stream
+	/// limited to the body length, read by the packet class of its tag. Null at the end of the
+	/// input.
+	/// </summary>
+	internal ConfigEntry ReadPacket()
+	{
+		int header = ReadByte();
+		if (header < 0)
+		{
+			return null;
+		}
+		if ((header & 0x80) == 0)
+		{
+			throw new IOException("invalid header encountered");
+		}
+		bool newFormat = (header & 0x40) != 0;
+		PacketTag tag;
+		int bodyLength;
+		bool partial = false;
+		if (newFormat)
+		{
+			tag = (PacketTag)(header & 0x3f);
+			bodyLength = ReadBodyLength(this, out partial);
+			if (bodyLength < 0)
+			{
+				throw new EndOfStreamException();
+			}
+		}
+		else
+		{
+			tag = (PacketTag)((header & 0x3f) >> 2);
+			switch (header & 0x3)
+			{
+				case 0:
+					bodyLength = ReadRequiredByte();
+					break;
+				case 1:
+					bodyLength = (ReadRequiredByte() << 8) | ReadRequiredByte();
+					break;
+				case 2:
+					bodyLength = (ReadRequiredByte() << 24) | (ReadRequiredByte() << 16) | (ReadRequiredByte() << 8) | ReadRequiredByte();
+					break;
+				default:
+					// Indeterminate length: the body runs to the end of the input.
+					bodyLength = 0;
+					partial = true;
+					break;
+			}
+		}
+		PacketReader body = bodyLength == 0 && partial
+			? this
+			: new PacketReader(new LengthLimitedStream(this, partial, (uint)bodyLength));
+		switch (tag)
+		{
+			case PacketTag.PublicKeyEncryptedSession:
+				return new PublicKeyEncryptedPacket(body, newFormat);
+			case PacketTag.Signature:
+				return new PublicKeyPacket(body, newFormat);
+			case PacketTag.OnePassSignature:
+				return new OnePassSignaturePacket(body, newFormat);
+			case PacketTag.SecretKey:
+				return new SecretKeyPacket(tag, body, newFormat);
+			case PacketTag.CompressedData:
+				return new EncodedDataPacket(body, newFormat);
+			case PacketTag.LiteralData:
+				return new LiteralDataPacket(body, newFormat);
+			case PacketTag.Trust:
+				return new ByteBuffer2(body, newFormat);
+			case PacketTag.UserId:
+				return new ByteArrayIdentifier(body, newFormat);
+			case PacketTag.UserAttribute:
+				return new AttributeCollection(body, newFormat);
+			case PacketTag.SymmetricEncryptedIntegrityProtected:
+				return new IntegrityProtectedPacket(body, newFormat);
+			case PacketTag.AeadEncData:
+				return new AeadEncryptedPacket(body, newFormat);
+			case PacketTag.Padding:
+				return new PaddingPacket(body, newFormat);
+			default:
+				// Other packets keep their body as a stream for the caller to read.
+				return new Cursor(body, tag, newFormat);
+		}
+	}
+
+	/// <summary>
+	/// Reads a new-format body length: one byte below 192, two bytes up to 223, 255 and four
+	/// bytes, or a partial length (a power of two) for 224 to 254. Returns -1 at the end of the
+	/// input.
+	/// </summary>
+	private static int ReadBodyLength(Stream input, out bool partial)
+	{
+		partial = false;
+		int first = input.ReadByte();
+		if (first < 0)
+		{
+			return -1;
+		}
+		if (first < 192)
+		{
+			return first;
+		}
+		if (first <= 223)
+		{
+			return ((first - 192) << 8) + input.ReadByte() + 192;
+		}
+		if (first == 255)
+		{
+			return (input.ReadByte() << 24) | (input.ReadByte() << 16) | (input.ReadByte() << 8) | input.ReadByte();
+		}
+		partial = true;
+		return 1 << (first & 0x1f);
 	}
 }
 internal sealed class SourceHolder2 : VersionBase

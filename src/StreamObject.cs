@@ -1,6 +1,10 @@
 /// <summary>
-/// A packet-stream object that wraps a nested stream.
+/// A packet whose body stays a stream for the reader.
 /// </summary>
-internal abstract class StreamObject : DataObject
+internal abstract class StreamObject : Cursor
 {
+    protected StreamObject(PacketReader reader, PacketTag tag)
+        : base(reader, tag)
+    {
+    }
 }

@@ -1,6 +1,10 @@
 /// <summary>
-/// A packet-stream object that carries a tag.
+/// A packet read whole that carries its tag (such as a marker packet).
 /// </summary>
-internal abstract class TaggedObject : DataObject
+internal abstract class TaggedObject : AttributeBase
 {
+    protected TaggedObject(PacketTag tag)
+        : base(tag)
+    {
+    }
 }
