@@ -23,7 +23,7 @@ internal sealed class OnePassSignaturePacket : AttributeBase
 		signatureType = reader.ReadOctet();
 		hashAlgorithm = (BufferSource)reader.ReadOctet();
 		keyAlgorithm = (KeyAlgorithm)reader.ReadOctet();
-		keyId = StreamUtil.ReadUInt64(reader);
+		keyId = StreamHelper.ReadUInt64(reader);
 		nested = reader.ReadOctet();
 	}
 

@@ -26,8 +26,8 @@ internal sealed partial class PublicKeyPacket : AttributeBase
             signatureType = reader.ReadRequiredByte();
             // Stored seconds are multiplied by 1000L in long arithmetic, giving milliseconds
             // without 32-bit overflow: 4,000,000,000 s becomes 4,000,000,000,000 ms.
-            creationTime = StreamUtilities.ReadUInt32(reader) * 1000L;
-            keyId = StreamUtilities.ReadUInt64(reader);
+            creationTime = StreamHelper.ReadUInt32(reader) * 1000L;
+            keyId = StreamHelper.ReadUInt64(reader);
             keyAlgorithm = (KeyAlgorithm)reader.ReadRequiredByte();
             hashAlgorithm = (BufferSource)reader.ReadRequiredByte();
         }
