@@ -229,4 +229,12 @@ internal sealed class CatalogNodes
     public static readonly DataNode CatalogEntry102 = CatalogEntry100.__nba201b661ec4d725c433aee3(StringTable.vqk(2071172274));
 
     public static readonly DataNode CatalogEntry103 = CatalogEntry100.__nba201b661ec4d725c433aee3(StringTable.vqk(2071172170));
+
+    /// <summary>
+    /// The digests of the one-time signature profiles: SHA-256 (hash algorithm 1) and SHAKE256
+    /// (hash algorithm 12).
+    /// </summary>
+    public static readonly DataNode Primary = CatalogEntry02;
+
+    public static readonly DataNode Secondary = CatalogEntry13;
 }

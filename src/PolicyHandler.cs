@@ -1,3 +1,4 @@
+using System;
 internal sealed class PolicyHandler : AdapterBase
 {
     private readonly HandlerKind kind;

@@ -69,4 +69,11 @@ internal sealed partial class ShortIdentifier {
     public override int GetHashCode() {
         return ArrayHelper.ComputeHashCode(bytes);
     }
+
+    /// <summary>
+    /// The identifier whose bytes are the UTF-8 encoding of the name.
+    /// </summary>
+    private static ShortIdentifier Create(string name) {
+        return new ShortIdentifier(System.Text.Encoding.UTF8.GetBytes(name));
+    }
 }
