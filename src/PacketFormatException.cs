@@ -1,0 +1,10 @@
+/// <summary>
+/// A packet that breaks the format.
+/// </summary>
+internal class PacketFormatException : System.IO.IOException
+{
+    internal PacketFormatException(string message)
+        : base(message)
+    {
+    }
+}
