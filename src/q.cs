@@ -187,7 +187,7 @@ internal static partial class HandlerRegistry
         // Names are matched without regard to case, so two names that differ only in case cannot
         // both be registered.
         HandlerRegistry.nodesByName = new Dictionary<string, DataNode>(StringComparer.OrdinalIgnoreCase);
-        HandlerRegistry.handlersByNode = new Dictionary<DataNode, gvv>();
+        HandlerRegistry.handlersByNode = new Dictionary<DataNode, ProfileHandlerBase>();
         HandlerRegistry.namesByNode = new Dictionary<DataNode, string>();
         HandlerRegistry.npv("ActiveController", ObjectIdentifiers.Oid22, HandlerRegistry.ProfileHandler06.Instance06);
         HandlerRegistry.npv("ActuatorInfo", ObjectIdentifiers.Oid11, HandlerRegistry.ProfileHandler01.Instance01);
@@ -241,163 +241,163 @@ internal static partial class HandlerRegistry
 
     private static readonly Dictionary<string, DataNode> nodesByName;
 
-    private static readonly Dictionary<DataNode, gvv> handlersByNode;
+    private static readonly Dictionary<DataNode, ProfileHandlerBase> handlersByNode;
 
     private static readonly Dictionary<DataNode, string> namesByNode;
 
-    internal sealed class ProfileHandler01 : gvv
+    internal sealed class ProfileHandler01 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance01 = new HandlerRegistry.ProfileHandler01();
+        internal static readonly ProfileHandlerBase Instance01 = new HandlerRegistry.ProfileHandler01();
     }
 
-    internal sealed class ProfileHandler02 : gvv
+    internal sealed class ProfileHandler02 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance02 = new HandlerRegistry.ProfileHandler02();
+        internal static readonly ProfileHandlerBase Instance02 = new HandlerRegistry.ProfileHandler02();
     }
 
-    internal sealed class ProfileHandler03 : gvv
+    internal sealed class ProfileHandler03 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance03 = new HandlerRegistry.ProfileHandler03();
+        internal static readonly ProfileHandlerBase Instance03 = new HandlerRegistry.ProfileHandler03();
     }
 
-    internal sealed class ProfileHandler04 : gvv
+    internal sealed class ProfileHandler04 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance04 = new HandlerRegistry.ProfileHandler04();
+        internal static readonly ProfileHandlerBase Instance04 = new HandlerRegistry.ProfileHandler04();
     }
 
-    internal sealed class ProfileHandler05 : gvv
+    internal sealed class ProfileHandler05 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance05 = new HandlerRegistry.ProfileHandler05();
+        internal static readonly ProfileHandlerBase Instance05 = new HandlerRegistry.ProfileHandler05();
     }
 
-    internal sealed class ProfileHandler06 : gvv
+    internal sealed class ProfileHandler06 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance06 = new HandlerRegistry.ProfileHandler06();
+        internal static readonly ProfileHandlerBase Instance06 = new HandlerRegistry.ProfileHandler06();
     }
 
-    internal sealed class ProfileHandler07 : gvv
+    internal sealed class ProfileHandler07 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance07 = new HandlerRegistry.ProfileHandler07();
+        internal static readonly ProfileHandlerBase Instance07 = new HandlerRegistry.ProfileHandler07();
     }
 
-    internal sealed class ProfileHandler08 : gvv
+    internal sealed class ProfileHandler08 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance08 = new HandlerRegistry.ProfileHandler08();
+        internal static readonly ProfileHandlerBase Instance08 = new HandlerRegistry.ProfileHandler08();
     }
 
-    internal sealed class ProfileHandler09 : gvv
+    internal sealed class ProfileHandler09 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance09 = new HandlerRegistry.ProfileHandler09();
+        internal static readonly ProfileHandlerBase Instance09 = new HandlerRegistry.ProfileHandler09();
     }
 
-    internal sealed class ProfileHandler10 : gvv
+    internal sealed class ProfileHandler10 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance10 = new HandlerRegistry.ProfileHandler10();
+        internal static readonly ProfileHandlerBase Instance10 = new HandlerRegistry.ProfileHandler10();
     }
 
-    internal sealed class ProfileHandler11 : gvv
+    internal sealed class ProfileHandler11 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance11 = new HandlerRegistry.ProfileHandler11();
+        internal static readonly ProfileHandlerBase Instance11 = new HandlerRegistry.ProfileHandler11();
     }
 
-    internal sealed class ProfileHandler12 : gvv
+    internal sealed class ProfileHandler12 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance12 = new HandlerRegistry.ProfileHandler12();
+        internal static readonly ProfileHandlerBase Instance12 = new HandlerRegistry.ProfileHandler12();
     }
 
-    internal sealed class ProfileHandler13 : gvv
+    internal sealed class ProfileHandler13 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance13 = new HandlerRegistry.ProfileHandler13();
+        internal static readonly ProfileHandlerBase Instance13 = new HandlerRegistry.ProfileHandler13();
     }
 
-    internal sealed class ProfileHandler14 : gvv
+    internal sealed class ProfileHandler14 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance14 = new HandlerRegistry.ProfileHandler14();
+        internal static readonly ProfileHandlerBase Instance14 = new HandlerRegistry.ProfileHandler14();
     }
 
-    internal sealed class ProfileHandler15 : gvv
+    internal sealed class ProfileHandler15 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance15 = new HandlerRegistry.ProfileHandler15();
+        internal static readonly ProfileHandlerBase Instance15 = new HandlerRegistry.ProfileHandler15();
     }
 
-    internal sealed class ProfileHandler16 : gvv
+    internal sealed class ProfileHandler16 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance16 = new HandlerRegistry.ProfileHandler16();
+        internal static readonly ProfileHandlerBase Instance16 = new HandlerRegistry.ProfileHandler16();
     }
 
-    internal sealed class ProfileHandler17 : gvv
+    internal sealed class ProfileHandler17 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance17 = new HandlerRegistry.ProfileHandler17();
+        internal static readonly ProfileHandlerBase Instance17 = new HandlerRegistry.ProfileHandler17();
     }
 
-    internal sealed class ProfileHandler18 : gvv
+    internal sealed class ProfileHandler18 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance18 = new HandlerRegistry.ProfileHandler18();
+        internal static readonly ProfileHandlerBase Instance18 = new HandlerRegistry.ProfileHandler18();
     }
 
-    internal sealed class ProfileHandler19 : gvv
+    internal sealed class ProfileHandler19 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance19 = new HandlerRegistry.ProfileHandler19();
+        internal static readonly ProfileHandlerBase Instance19 = new HandlerRegistry.ProfileHandler19();
     }
 
-    internal sealed class ProfileHandler20 : gvv
+    internal sealed class ProfileHandler20 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance20 = new HandlerRegistry.ProfileHandler20();
+        internal static readonly ProfileHandlerBase Instance20 = new HandlerRegistry.ProfileHandler20();
     }
 
-    internal sealed class ProfileHandler21 : gvv
+    internal sealed class ProfileHandler21 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance21 = new HandlerRegistry.ProfileHandler21();
+        internal static readonly ProfileHandlerBase Instance21 = new HandlerRegistry.ProfileHandler21();
     }
 
-    internal sealed class ProfileHandler22 : gvv
+    internal sealed class ProfileHandler22 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance22 = new HandlerRegistry.ProfileHandler22();
+        internal static readonly ProfileHandlerBase Instance22 = new HandlerRegistry.ProfileHandler22();
     }
 
-    internal sealed class ProfileHandler23 : gvv
+    internal sealed class ProfileHandler23 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance23 = new HandlerRegistry.ProfileHandler23();
+        internal static readonly ProfileHandlerBase Instance23 = new HandlerRegistry.ProfileHandler23();
     }
 
-    internal sealed class ProfileHandler24 : gvv
+    internal sealed class ProfileHandler24 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance24 = new HandlerRegistry.ProfileHandler24();
+        internal static readonly ProfileHandlerBase Instance24 = new HandlerRegistry.ProfileHandler24();
     }
 
-    internal sealed class ProfileHandler25 : gvv
+    internal sealed class ProfileHandler25 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance25 = new HandlerRegistry.ProfileHandler25();
+        internal static readonly ProfileHandlerBase Instance25 = new HandlerRegistry.ProfileHandler25();
     }
 
-    internal sealed class ProfileHandler26 : gvv
+    internal sealed class ProfileHandler26 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance26 = new HandlerRegistry.ProfileHandler26();
+        internal static readonly ProfileHandlerBase Instance26 = new HandlerRegistry.ProfileHandler26();
     }
 
-    internal sealed class ProfileHandler27 : gvv
+    internal sealed class ProfileHandler27 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance27 = new HandlerRegistry.ProfileHandler27();
+        internal static readonly ProfileHandlerBase Instance27 = new HandlerRegistry.ProfileHandler27();
     }
 
-    internal sealed class ProfileHandler28 : gvv
+    internal sealed class ProfileHandler28 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance28 = new HandlerRegistry.ProfileHandler28();
+        internal static readonly ProfileHandlerBase Instance28 = new HandlerRegistry.ProfileHandler28();
     }
 
-    internal sealed class ProfileHandler29 : gvv
+    internal sealed class ProfileHandler29 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance29 = new HandlerRegistry.ProfileHandler29();
+        internal static readonly ProfileHandlerBase Instance29 = new HandlerRegistry.ProfileHandler29();
     }
 
-    internal sealed class ProfileHandler30 : gvv
+    internal sealed class ProfileHandler30 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance30 = new HandlerRegistry.ProfileHandler30();
+        internal static readonly ProfileHandlerBase Instance30 = new HandlerRegistry.ProfileHandler30();
     }
 
-    internal sealed class ProfileHandler31 : gvv
+    internal sealed class ProfileHandler31 : ProfileHandlerBase
     {
-        internal static readonly gvv Instance31 = new HandlerRegistry.ProfileHandler31();
+        internal static readonly ProfileHandlerBase Instance31 = new HandlerRegistry.ProfileHandler31();
     }
 }
 internal sealed class KeyedCipherBase : KeyMaterial
