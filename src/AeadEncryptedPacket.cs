@@ -19,7 +19,7 @@ internal sealed class AeadEncryptedPacket
         version = reader.xpn();
         if (version != 1)
         {
-            throw new cew(StringTable.vqk(2071107123) + version.ToString());
+            throw new UnsupportedPacketException(StringTable.vqk(2071107123) + version.ToString());
         }
         cipherAlgorithm = (SymmetricAlgorithm2)reader.xpn();
         aeadAlgorithm = (CipherParameters2)reader.xpn();
@@ -27,17 +27,17 @@ internal sealed class AeadEncryptedPacket
         // The accepted chunk size range is 0 to 16.
         if (chunkSize < 0 || chunkSize > 16)
         {
-            throw new eaf(StringTable.vqk(2071107543));
+            throw new PacketFormatException(StringTable.vqk(2071107543));
         }
         try
         {
             // The IV length depends on the AEAD algorithm; an unsupported one surfaces as eaf
             // naming the algorithm.
-            iv = new byte[dyk.afbc(aeadAlgorithm)];
+            iv = new byte[AeadLengths.GetIvLength(aeadAlgorithm)];
         }
         catch (ArgumentException e)
         {
-            throw new eaf(StringTable.vqk(2071107568) + aeadAlgorithm.ToString(), e);
+            throw new PacketFormatException(StringTable.vqk(2071107568) + aeadAlgorithm.ToString(), e);
         }
         reader.xpl(iv);
     }

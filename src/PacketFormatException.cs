@@ -7,4 +7,9 @@ internal class PacketFormatException : System.IO.IOException
         : base(message)
     {
     }
+
+    internal PacketFormatException(string message, System.Exception innerException)
+        : base(message, innerException)
+    {
+    }
 }
