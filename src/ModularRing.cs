@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the polynomial rings the post-quantum engines multiply in.
+/// </summary>
+internal abstract class ModularRing
+{
+}
