@@ -31,7 +31,7 @@ internal sealed partial class BinaryFieldElement4
     {
         BinaryFieldElement4 self = this;
 
-        return self.Equals(obj as BinaryFieldElement4);
+        return self.EqualsElement(obj as BinaryFieldElement4);
     }
 
     public override int GetHashCode()

@@ -28,7 +28,7 @@ internal sealed partial class FieldElement3 : acc
         this.words = x;
     }
 
-    public override bool Equals(object obj) => Equals(obj as FieldElement3);
+    public override bool Equals(object obj) => IsEqualTo(obj as FieldElement3);
 
     public override int GetHashCode() => Modulus.GetHashCode() ^ ArrayHelper.ubt(words, 0, 17);
 }
