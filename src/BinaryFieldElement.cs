@@ -37,4 +37,10 @@ internal sealed partial class BinaryFieldElement : FieldElementBase
         // to hold.
         return 23900158 ^ ArrayHelper.HashRange(Words, 0, 4);
     }
+
+    public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(Words);
+
+    protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => BinaryField(239, 158, 0, 0, x);
+
+    protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new BinaryFieldElement(x);
 }

@@ -37,4 +37,10 @@ internal sealed partial class BinaryFieldElement3 : FieldElementBase
     {
         return 163763 ^ ArrayHelper.HashCode(Words, 0, 3);
     }
+
+    public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(Words);
+
+    protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => BinaryField(163, 3, 6, 7, x);
+
+    protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new BinaryFieldElement3(x);
 }

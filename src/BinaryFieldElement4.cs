@@ -42,4 +42,10 @@ internal sealed partial class BinaryFieldElement4
         // constructor accepts.
         return 113009 ^ ArrayHelper.ComputeHash(self.Words, 0, 2);
     }
+
+	public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(Words);
+
+	protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => BinaryField(113, 9, 0, 0, x);
+
+	protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new BinaryFieldElement4(x);
 }

@@ -39,4 +39,10 @@ internal sealed partial class FieldElement2 : acc
         // Mixes the Modulus hash with a hash over the first seven words of Elements.
         return Modulus.GetHashCode() ^ ArrayHelper.ubt(this.Elements, 0, 7);
     }
+
+    public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(Elements);
+
+    protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => PrimeField(Modulus, x);
+
+    protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new FieldElement2(x);
 }

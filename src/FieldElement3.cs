@@ -31,4 +31,10 @@ internal sealed partial class FieldElement3 : acc
     public override bool Equals(object obj) => IsEqualTo(obj as FieldElement3);
 
     public override int GetHashCode() => Modulus.GetHashCode() ^ ArrayHelper.ubt(words, 0, 17);
+
+    public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(words);
+
+    protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => PrimeField(Modulus, x);
+
+    protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new FieldElement3(x);
 }

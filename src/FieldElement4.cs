@@ -39,4 +39,10 @@ internal sealed class FieldElement4 : FieldElementBase
 		// The hash covers only words 0 to 5.
 		return Q.GetHashCode() ^ ArrayHelper.ComputeHash(words, 0, 6);
 	}
+
+	public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(words);
+
+	protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => PrimeField(Q, x);
+
+	protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new FieldElement4(x);
 }

@@ -1,7 +1,7 @@
 /// <summary>
 /// Base of the field elements of binary (characteristic two) curves.
 /// </summary>
-internal abstract class FieldElementBase : CurvePoint
+internal abstract class FieldElementBase : LiftedFieldElement
 {
     protected bool EqualsElement(CurvePoint other)
     {

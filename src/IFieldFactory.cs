@@ -38,6 +38,14 @@ internal abstract class IFieldFactory
     }
 
     /// <summary>
+    /// Bits of a field element: the degree of a binary field, else the bit length of the prime.
+    /// </summary>
+    internal int GetFieldSize()
+    {
+        return field.GetDimension() > 1 ? field.GetDimension() : field.GetCharacteristic().BitLength;
+    }
+
+    /// <summary>
     /// Throws unless the modulus is probably prime.
     /// </summary>
     protected static void CheckPrime(BigInteger modulus)

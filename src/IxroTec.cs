@@ -332,6 +332,12 @@ internal sealed partial class FieldElement : acc
 		// a hash code; Equals still tells them apart.
 		return Modulus.GetHashCode() ^ ArrayHelper.ubt(Words, 0, 4);
 	}
+
+	public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(Words);
+
+	protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => PrimeField(Modulus, x);
+
+	protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new FieldElement(x);
 }
 
 public static partial class UnitConverter

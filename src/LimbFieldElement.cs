@@ -43,4 +43,10 @@ internal sealed partial class LimbFieldElement
         // Only the first six limbs are hashed, mixed with the modulus hash.
         return Modulus.GetHashCode() ^ ArrayHelper.ubt(limbs, 0, 6);
     }
+
+    public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(limbs);
+
+    protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => PrimeField(Modulus, x);
+
+    protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new LimbFieldElement(x);
 }

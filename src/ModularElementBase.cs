@@ -1,7 +1,7 @@
 /// <summary>
 /// Base of the field elements of prime-field curves held in 32-bit words.
 /// </summary>
-internal abstract class ModularElementBase : CurvePoint
+internal abstract class ModularElementBase : LiftedFieldElement
 {
     protected bool EqualsElement(CurvePoint other)
     {

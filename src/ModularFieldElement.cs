@@ -35,4 +35,10 @@ internal sealed partial class ModularFieldElement : ModularElementBase
     /// Only the first 8 words are hashed, so words must hold at least 8 entries.
     /// </summary>
     public override int GetHashCode() => Modulus.GetHashCode() ^ ArrayHelper.GetHashCode(words, 0, 8);
+
+    public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(words);
+
+    protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => PrimeField(Modulus, x);
+
+    protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new ModularFieldElement(x);
 }

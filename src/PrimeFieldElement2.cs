@@ -38,4 +38,10 @@ internal sealed partial class PrimeFieldElement2 : acc
         // Mixes the five element words with the modulus hash, so equal elements give equal hashes.
         return Modulus.GetHashCode() ^ ArrayHelper.ubt(words, 0, 5);
     }
+
+    public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(words);
+
+    protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => PrimeField(Modulus, x);
+
+    protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new PrimeFieldElement2(x);
 }

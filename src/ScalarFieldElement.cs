@@ -39,4 +39,10 @@ internal sealed partial class ScalarFieldElement : acc
         // hashes.
         return Modulus.GetHashCode() ^ ArrayHelper.ubt(words, 0, 8);
     }
+
+    public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(words);
+
+    protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => PrimeField(Modulus, x);
+
+    protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new ScalarFieldElement(x);
 }

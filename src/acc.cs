@@ -1,7 +1,7 @@
 /// <summary>
 /// Base of the field elements of prime-field curves.
 /// </summary>
-internal abstract class acc : CurvePoint
+internal abstract class acc : LiftedFieldElement
 {
     protected bool IsEqualTo(CurvePoint other)
     {
@@ -19,6 +19,11 @@ internal abstract class acc : CurvePoint
     }
 
     protected bool __nf8747cafc1f80ed5d6f15fb7(CurvePoint other)
+    {
+        return __n6debc3679dc90c819962b145(other);
+    }
+
+    protected bool __n92016c340497730f0752fae0(CurvePoint other)
     {
         return __n6debc3679dc90c819962b145(other);
     }

@@ -25,6 +25,12 @@ internal sealed partial class Sect571FieldElement : FieldElementBase {
         // Hashes all nine words, the full width needed for 571 bits.
         return 5711052 ^ ArrayHelper.ComputeHash(Words, 0, 9);
     }
+
+    public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(Words);
+
+    protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => BinaryField(571, 2, 5, 10, x);
+
+    protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new Sect571FieldElement(x);
 }
 public sealed partial class LayoutSection {
     private string tabName;
@@ -124,6 +130,12 @@ internal sealed partial class Sect131FieldElement : FieldElementBase {
         // Three words cover the 131-bit field, so the hash reads all of them.
         return 131832 ^ ArrayHelper.ComputeHash(Words, 0, 3);
     }
+
+    public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(Words);
+
+    protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => BinaryField(131, 2, 3, 8, x);
+
+    protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new Sect131FieldElement(x);
 }
 internal sealed class ElementSequence : AdapterBase {
     private readonly FilterResolver elements;
