@@ -65,4 +65,6 @@ internal sealed partial class BinaryCurveParameters : BinaryCurve
             this.size = size;
         }
     }
+
+    internal override CurvePoint FromBigInteger(BigInteger x) => new PolynomialFieldElement(m, k1, k2, k3, x);
 }
