@@ -21,7 +21,7 @@ internal sealed class Sect113Curve : PrimeCurveBase
     protected readonly Sect113Point context;
 
     public Sect113Curve()
-        : base(CurveOrder, isMontgomeryFriendly: true)
+        : base(CurveOrder, true)
     {
         context = new Sect113Point(this, null, null);
         // Sign 1 treats each decoded byte array as an unsigned big-endian magnitude.
