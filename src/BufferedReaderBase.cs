@@ -14,6 +14,15 @@ internal sealed class BufferedReaderBase
     private readonly int iterationCount = -1;
     private readonly int protectionMode = -1;
 
+    /// <summary>
+    /// A simple specifier (type 0): the hash of the passphrase, without salt.
+    /// </summary>
+    internal BufferedReaderBase(BufferSource hashAlgorithm)
+    {
+        type = 0;
+        this.hashAlgorithm = hashAlgorithm;
+    }
+
     internal BufferedReaderBase(Stream input)
     {
         type = ReadRequired(input);
