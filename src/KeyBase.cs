@@ -20,4 +20,8 @@ internal class KeyBase
         this.random = random;
         this.strength = strength;
     }
+
+    internal KeyBuffer GetRandom() => random;
+
+    internal int GetStrength() => strength;
 }
