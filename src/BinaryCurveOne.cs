@@ -12,6 +12,8 @@ using ICSharpCode.SharpZipLib.Tar;
 
 internal sealed class BinaryCurveOne : PrimeCurveBase
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new PrimeFieldElement2(x);
+
     public BinaryCurveOne() : base(BinaryCurveOne.FieldOrder, true)
     {
         this.Multiplier = new ggq(this, null, null);

@@ -6,6 +6,10 @@ internal abstract class Constants
 {
     private readonly byte[] data;
 
+    private protected Constants()
+    {
+    }
+
     internal Constants(int length, PacketReader reader)
     {
         // Lengths above KeyOwner.oue are rejected before allocation, so no oversized buffer is
@@ -31,5 +35,10 @@ internal abstract class Constants
         // Copies the input, so later changes to bytes do not affect this instance.
         this.data = new byte[length];
         Array.Copy(bytes, 0, this.data, 0, length);
+    }
+
+    internal override void Encode(System.IO.Stream output)
+    {
+        output.Write(data, 0, data.Length);
     }
 }

@@ -1,3 +1,6 @@
-internal class ContextHandle
+/// <summary>
+/// One context held by a composite key.
+/// </summary>
+internal sealed class ContextHandle
 {
 }

@@ -24,4 +24,10 @@ internal sealed partial class Sect131FieldElement : FieldElementBase {
         // Three words cover the 131-bit field, so the hash reads all of them.
         return 131832 ^ ArrayHelper.ComputeHash(Words, 0, 3);
     }
+
+    public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(Words);
+
+    protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => BinaryField(131, 2, 3, 8, x);
+
+    protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new Sect131FieldElement(x);
 }
