@@ -12,6 +12,8 @@ using ICSharpCode.SharpZipLib.Tar;
 
 internal sealed class BinaryCurveTwo : PrimeCurveBase
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new ScalarFieldElement(x);
+
     public BinaryCurveTwo() : base(BinaryCurveTwo.FieldOrder, true)
     {
         this.Multiplier = new gfm(this, null, null);

@@ -12,6 +12,8 @@ using Microsoft.Extensions.Logging;
 
 internal sealed class EllipticCurve : PrimeCurveBase
 {
+	internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new FieldElement(x);
+
 	protected readonly CurveInfo curveInfo;
 
 	public static readonly Org.BouncyCastle.Math.BigInteger CurveOrder = FieldElement.Modulus;

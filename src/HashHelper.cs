@@ -1,7 +1,20 @@
-/// <summary>Null-safe hash codes of single objects.</summary>
+/// <summary>
+/// The hash code of an object, zero for null.
+/// </summary>
 internal static class HashHelper
 {
-    public static int HashOf(object value) => value == null ? 0 : value.GetHashCode();
+    internal static int kti(object obj)
+    {
+        return obj == null ? 0 : obj.GetHashCode();
+    }
 
-    public static int kti(object value) => HashOf(value);
+    internal static int ComputeHashCode(object obj)
+    {
+        return kti(obj);
+    }
+
+    internal static int HashOf(object obj)
+    {
+        return kti(obj);
+    }
 }

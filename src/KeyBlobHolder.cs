@@ -1,3 +1,6 @@
-internal class KeyBlobHolder
+/// <summary>
+/// Holds the key blob of a protocol handler.
+/// </summary>
+internal sealed class KeyBlobHolder
 {
 }

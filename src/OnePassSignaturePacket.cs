@@ -17,18 +17,18 @@ internal sealed class OnePassSignaturePacket : AttributeBase
 	/// key id, and then the nested octet.
 	/// </summary>
 	internal OnePassSignaturePacket(PacketReader reader, bool flag)
-		: base(App.Charting.PacketTag.OnePassSignature, flag)
+		: base(PacketTag.OnePassSignature, flag)
 	{
 		version = reader.ReadOctet();
 		signatureType = reader.ReadOctet();
 		hashAlgorithm = (BufferSource)reader.ReadOctet();
 		keyAlgorithm = (KeyAlgorithm)reader.ReadOctet();
-		keyId = StreamUtil.ReadUInt64(reader);
+		keyId = StreamHelper.ReadUInt64(reader);
 		nested = reader.ReadOctet();
 	}
 
 	public OnePassSignaturePacket(int signatureType, BufferSource hashAlgorithm, KeyAlgorithm keyAlgorithm, long keyId, bool isNested)
-		: base(App.Charting.PacketTag.OnePassSignature)
+		: base(PacketTag.OnePassSignature)
 	{
 		version = 3;
 		this.signatureType = signatureType;

@@ -1,7 +1,20 @@
 /// <summary>
-/// Supplies the random source to use: the caller's, or a fresh system-backed one.
+/// Hands out the random source to use: the one given, or a new default source.
 /// </summary>
 internal static class RandomFactory
 {
-    public static KeyBuffer sql(KeyBuffer random) => random ?? new KeyBuffer();
+    internal static KeyBuffer CreateDefault()
+    {
+        return new KeyBuffer();
+    }
+
+    internal static KeyBuffer GetOrCreate(KeyBuffer random)
+    {
+        return random ?? CreateDefault();
+    }
+
+    internal static KeyBuffer sql(KeyBuffer random)
+    {
+        return GetOrCreate(random);
+    }
 }

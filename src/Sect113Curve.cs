@@ -5,6 +5,8 @@ using Org.BouncyCastle.Math;
 /// </summary>
 internal sealed class Sect113Curve : PrimeCurveBase
 {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new FieldElement3(x);
+
     /// <summary>
     /// Holds FieldElement3's modulus. The group order is a separate value assigned to order in the
     /// constructor.
@@ -19,7 +21,7 @@ internal sealed class Sect113Curve : PrimeCurveBase
     protected readonly Sect113Point context;
 
     public Sect113Curve()
-        : base(CurveOrder, isMontgomeryFriendly: true)
+        : base(CurveOrder, true)
     {
         context = new Sect113Point(this, null, null);
         // Sign 1 treats each decoded byte array as an unsigned big-endian magnitude.
