@@ -1,6 +1,55 @@
 internal abstract class AdapterBase : IPosition
 {
-	public abstract CertificateIdentifier GetKey();
+	/// <summary>
+	/// A structure that only holds fields is the SEQUENCE of the ASN.1 values among them.
+	/// </summary>
+	public virtual CertificateIdentifier GetKey()
+	{
+		return new FilterResolver(FieldElements());
+	}
+	public byte[] GetEncoded()
+	{
+		return GetKey().GetDerEncoded();
+	}
+	/// <summary>
+	/// Every encoding name gives the DER encoding.
+	/// </summary>
+	public byte[] GetEncoded(string encoding)
+	{
+		return GetEncoded();
+	}
+	/// <summary>
+	/// The instance fields holding ASN.1 values (big integers and byte arrays as INTEGER and OCTET
+	/// STRING), base class first, each in declaration order; null fields are left out.
+	/// </summary>
+	internal AdapterBase[] FieldElements()
+	{
+		System.Collections.Generic.List<System.Type> types = new();
+		for (System.Type t = GetType(); t != typeof(AdapterBase) && t != typeof(CertificateIdentifier); t = t.BaseType)
+		{
+			types.Insert(0, t);
+		}
+		System.Collections.Generic.List<AdapterBase> items = new();
+		foreach (System.Type t in types)
+		{
+			foreach (System.Reflection.FieldInfo field in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+			{
+				switch (field.GetValue(this))
+				{
+					case AdapterBase item:
+						items.Add(item);
+						break;
+					case Org.BouncyCastle.Math.BigInteger number:
+						items.Add(new NumberWrapper(number));
+						break;
+					case byte[] bytes:
+						items.Add(new DefaultProvider(bytes));
+						break;
+				}
+			}
+		}
+		return items.ToArray();
+	}
 	/// <summary>
 	/// Hashing and equality both use GetKey only and are sealed, so subclasses compare by
 	/// identifier.
