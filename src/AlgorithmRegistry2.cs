@@ -48,6 +48,18 @@ internal static partial class AlgorithmRegistry2
     }
 
     /// <summary>
+    /// Ties a name, an identifier and its provider in all three tables. A later entry under the
+    /// same name or identifier replaces the earlier one rather than throwing.
+    /// </summary>
+    private static void Register(string name, DataNode id, ProviderBase provider)
+    {
+        idsByName[name] = id;
+        namesById[id] = name;
+        providersById[id] = provider;
+    }
+
+
+    /// <summary>
     /// Each provider below is a stateless singleton, created once and shared through its Instance
     /// field, so every registration refers to the same object.
     /// </summary>

@@ -32,4 +32,9 @@ internal abstract class Catalog2 {
     public static readonly DataNode Group = ConstantTypes.Node09.Branch(StringTable.Get(2071172153));
     public static readonly DataNode GroupChild = Group.Branch(StringTable.Get(2071172170));
     public static readonly DataNode Sigma = ConstantTypes.Node10.Branch(StringTable.Get(2071172447));
+
+    // Identifiers read elsewhere that the table did not hold; each stands as its own
+    // identifier named after the table and member.
+    public static readonly DataNode Ampy = new DataNode(nameof(Catalog2) + "." + nameof(Ampy));
+    public static readonly DataNode Amqi = new DataNode(nameof(Catalog2) + "." + nameof(Amqi));
 }

@@ -229,4 +229,67 @@ internal sealed class CatalogNodes
     public static readonly DataNode CatalogEntry102 = CatalogEntry100.__nba201b661ec4d725c433aee3(StringTable.vqk(2071172274));
 
     public static readonly DataNode CatalogEntry103 = CatalogEntry100.__nba201b661ec4d725c433aee3(StringTable.vqk(2071172170));
+
+    // Identifiers read elsewhere that the table did not hold; each stands as its own
+    // identifier named after the table and member.
+    public static readonly DataNode Babl = new DataNode(nameof(CatalogNodes) + "." + nameof(Babl));
+    public static readonly DataNode babl = new DataNode(nameof(CatalogNodes) + "." + nameof(babl));
+    public static readonly DataNode Babm = new DataNode(nameof(CatalogNodes) + "." + nameof(Babm));
+    public static readonly DataNode babm = new DataNode(nameof(CatalogNodes) + "." + nameof(babm));
+    public static readonly DataNode Babn = new DataNode(nameof(CatalogNodes) + "." + nameof(Babn));
+    public static readonly DataNode babn = new DataNode(nameof(CatalogNodes) + "." + nameof(babn));
+    public static readonly DataNode Babo = new DataNode(nameof(CatalogNodes) + "." + nameof(Babo));
+    public static readonly DataNode babo = new DataNode(nameof(CatalogNodes) + "." + nameof(babo));
+    public static readonly DataNode Babp = new DataNode(nameof(CatalogNodes) + "." + nameof(Babp));
+    public static readonly DataNode Babq = new DataNode(nameof(CatalogNodes) + "." + nameof(Babq));
+    public static readonly DataNode Babr = new DataNode(nameof(CatalogNodes) + "." + nameof(Babr));
+    public static readonly DataNode Babs = new DataNode(nameof(CatalogNodes) + "." + nameof(Babs));
+    public static readonly DataNode Babt = new DataNode(nameof(CatalogNodes) + "." + nameof(Babt));
+    public static readonly DataNode Babu = new DataNode(nameof(CatalogNodes) + "." + nameof(Babu));
+    public static readonly DataNode Babv = new DataNode(nameof(CatalogNodes) + "." + nameof(Babv));
+    public static readonly DataNode Babw = new DataNode(nameof(CatalogNodes) + "." + nameof(Babw));
+    public static readonly DataNode babw = new DataNode(nameof(CatalogNodes) + "." + nameof(babw));
+    public static readonly DataNode badl = new DataNode(nameof(CatalogNodes) + "." + nameof(badl));
+    public static readonly DataNode badm = new DataNode(nameof(CatalogNodes) + "." + nameof(badm));
+    public static readonly DataNode badn = new DataNode(nameof(CatalogNodes) + "." + nameof(badn));
+    public static readonly DataNode bado = new DataNode(nameof(CatalogNodes) + "." + nameof(bado));
+    public static readonly DataNode badp = new DataNode(nameof(CatalogNodes) + "." + nameof(badp));
+    public static readonly DataNode badr = new DataNode(nameof(CatalogNodes) + "." + nameof(badr));
+    public static readonly DataNode bads = new DataNode(nameof(CatalogNodes) + "." + nameof(bads));
+    public static readonly DataNode badt = new DataNode(nameof(CatalogNodes) + "." + nameof(badt));
+    public static readonly DataNode badu = new DataNode(nameof(CatalogNodes) + "." + nameof(badu));
+    public static readonly DataNode badv = new DataNode(nameof(CatalogNodes) + "." + nameof(badv));
+    public static readonly DataNode badw = new DataNode(nameof(CatalogNodes) + "." + nameof(badw));
+    public static readonly DataNode badx = new DataNode(nameof(CatalogNodes) + "." + nameof(badx));
+    public static readonly DataNode bady = new DataNode(nameof(CatalogNodes) + "." + nameof(bady));
+    public static readonly DataNode badz = new DataNode(nameof(CatalogNodes) + "." + nameof(badz));
+    public static readonly DataNode baea = new DataNode(nameof(CatalogNodes) + "." + nameof(baea));
+    public static readonly DataNode CatalogEntry2 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogEntry2));
+    public static readonly DataNode CatalogEntry3 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogEntry3));
+    public static readonly DataNode CatalogEntry4 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogEntry4));
+    public static readonly DataNode CatalogEntry5 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogEntry5));
+    public static readonly DataNode CatalogEntry6 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogEntry6));
+    public static readonly DataNode CatalogEntry7 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogEntry7));
+    public static readonly DataNode CatalogEntry8 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogEntry8));
+    public static readonly DataNode CatalogEntry9 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogEntry9));
+    public static readonly DataNode CatalogRoot01 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogRoot01));
+    public static readonly DataNode CatalogRoot02 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogRoot02));
+    public static readonly DataNode CatalogRoot03 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogRoot03));
+    public static readonly DataNode CatalogRoot04 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogRoot04));
+    public static readonly DataNode CatalogRoot05 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogRoot05));
+    public static readonly DataNode CatalogRoot06 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogRoot06));
+    public static readonly DataNode CatalogRoot07 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogRoot07));
+    public static readonly DataNode CatalogRoot08 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogRoot08));
+    public static readonly DataNode CatalogRoot09 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogRoot09));
+    public static readonly DataNode CatalogRoot10 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogRoot10));
+    public static readonly DataNode CatalogRoot11 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogRoot11));
+    public static readonly DataNode CatalogRoot12 = new DataNode(nameof(CatalogNodes) + "." + nameof(CatalogRoot12));
+    public static readonly DataNode Node1 = new DataNode(nameof(CatalogNodes) + "." + nameof(Node1));
+    public static readonly DataNode Node2 = new DataNode(nameof(CatalogNodes) + "." + nameof(Node2));
+    public static readonly DataNode Node3 = new DataNode(nameof(CatalogNodes) + "." + nameof(Node3));
+    public static readonly DataNode Node4 = new DataNode(nameof(CatalogNodes) + "." + nameof(Node4));
+    public static readonly DataNode Node5 = new DataNode(nameof(CatalogNodes) + "." + nameof(Node5));
+    public static readonly DataNode Node6 = new DataNode(nameof(CatalogNodes) + "." + nameof(Node6));
+    public static readonly DataNode Primary = new DataNode(nameof(CatalogNodes) + "." + nameof(Primary));
+    public static readonly DataNode Secondary = new DataNode(nameof(CatalogNodes) + "." + nameof(Secondary));
 }

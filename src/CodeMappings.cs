@@ -29,4 +29,15 @@ internal static partial class CodeMappings
         Register(StringTable.Get(2071145719), ObjectIdentifiers.Oid28);
         Register(StringTable.Get(2071145699), ObjectIdentifiers.Oid29);
     }
+
+    /// <summary>
+    /// Ties a name and an identifier both ways. A later entry under the same name or identifier
+    /// replaces the earlier one rather than throwing.
+    /// </summary>
+    private static void Register(string name, DataNode node)
+    {
+        byName[name] = node;
+        byNode[node] = name;
+    }
+
 }

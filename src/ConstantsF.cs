@@ -57,4 +57,25 @@ abstract class ConstantsF
 	public static readonly DataNode GroupKC = GroupK.__nba201b661ec4d725c433aee3(StringTable.vqk(2071172170));
 
 	public static readonly DataNode GroupL = Group.__nba201b661ec4d725c433aee3(StringTable.vqk(2071146731));
+
+    // Identifiers read elsewhere that the table did not hold; each stands as its own
+    // identifier named after the table and member.
+    public static readonly DataNode Anhp = new DataNode(nameof(ConstantsF) + "." + nameof(Anhp));
+    public static readonly DataNode Anhq = new DataNode(nameof(ConstantsF) + "." + nameof(Anhq));
+    public static readonly DataNode anhr = new DataNode(nameof(ConstantsF) + "." + nameof(anhr));
+    public static readonly DataNode anhs = new DataNode(nameof(ConstantsF) + "." + nameof(anhs));
+    public static readonly DataNode Entry193 = new DataNode(nameof(ConstantsF) + "." + nameof(Entry193));
+    public static readonly DataNode Entry194 = new DataNode(nameof(ConstantsF) + "." + nameof(Entry194));
+    public static readonly DataNode Entry197 = new DataNode(nameof(ConstantsF) + "." + nameof(Entry197));
+    public static readonly DataNode Entry198 = new DataNode(nameof(ConstantsF) + "." + nameof(Entry198));
+    public static readonly DataNode Entry199 = new DataNode(nameof(ConstantsF) + "." + nameof(Entry199));
+    public static readonly DataNode Entry200 = new DataNode(nameof(ConstantsF) + "." + nameof(Entry200));
+    public static readonly DataNode Value1 = new DataNode(nameof(ConstantsF) + "." + nameof(Value1));
+    public static readonly DataNode Value11 = new DataNode(nameof(ConstantsF) + "." + nameof(Value11));
+    public static readonly DataNode Value12 = new DataNode(nameof(ConstantsF) + "." + nameof(Value12));
+    public static readonly DataNode Value13 = new DataNode(nameof(ConstantsF) + "." + nameof(Value13));
+    public static readonly DataNode Value14 = new DataNode(nameof(ConstantsF) + "." + nameof(Value14));
+    public static readonly DataNode Value17 = new DataNode(nameof(ConstantsF) + "." + nameof(Value17));
+    public static readonly DataNode Value18 = new DataNode(nameof(ConstantsF) + "." + nameof(Value18));
+    public static readonly DataNode Value2 = new DataNode(nameof(ConstantsF) + "." + nameof(Value2));
 }

@@ -115,4 +115,16 @@ internal static partial class OidRegistry2
 		Register(StringTable.Get(2071165909), ConstantsH.Oid13, ProfileHandler10.Instance);
 		Register(StringTable.Get(2071165951), ConstantsH.Oid14, ProfileHandler14.Instance);
 	}
+
+	/// <summary>
+	/// Ties a name, an identifier and its handler in all three tables. A later entry under the
+	/// same name or identifier replaces the earlier one rather than throwing.
+	/// </summary>
+	private static void Register(string name, DataNode node, ProfileHandlerBase handler)
+	{
+		nodesByName[name] = node;
+		namesByNode[node] = name;
+		handlersByNode[node] = handler;
+	}
+
 }
