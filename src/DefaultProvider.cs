@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// The DER octet string and the ways it is made from bytes.
 /// </summary>
-internal partial class DefaultProvider
+internal partial class DefaultProvider : DataSource2
 {
     public DefaultProvider(byte[] contents)
         : base(contents)

@@ -223,4 +223,12 @@ internal sealed partial class Defaults2 : Logger
             }
         }
     }
+
+    /// <summary>
+    /// Keeps the algorithm identifier for a digest node, with NULL parameters where asked.
+    /// </summary>
+    private static void Register(DataNode node, bool withNullParameters)
+    {
+        Providers.Add(node, new ProviderWrapper(node, withNullParameters ? NullValues.Instance : null));
+    }
 }

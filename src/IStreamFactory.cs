@@ -1,0 +1,6 @@
+/// <summary>
+/// Makes the streams that content is read from or written to.
+/// </summary>
+internal interface IStreamFactory
+{
+}
