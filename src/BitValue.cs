@@ -6,4 +6,9 @@ internal sealed partial class BitValue : NumberWrapper
 	public static readonly BitValue Zero = new BitValue(0);
 
 	public static readonly BitValue One = new BitValue(1);
+
+	private BitValue(int value)
+		: base(value)
+	{
+	}
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 
 internal abstract partial class KeyParser : CertificateIdentifier, IReadOnlyCollection<AdapterBase>
 {
@@ -84,6 +86,11 @@ internal abstract partial class KeyParser : CertificateIdentifier, IReadOnlyColl
         return ((IEnumerable<AdapterBase>)Items).GetEnumerator();
     }
 
+    IEnumerator IEnumerable.GetEnumerator()
+    {
+        return GetEnumerator();
+    }
+
     public virtual AdapterBase this[int index]
     {
         get { return Items[index]; }
@@ -100,6 +107,44 @@ internal abstract partial class KeyParser : CertificateIdentifier, IReadOnlyColl
     public override string ToString()
     {
         return SelectIterators.ToCollectionString<AdapterBase>(Items);
+    }
+
+    /// <summary>
+    /// Puts the items into DER order, ascending by their encodings (the array is sorted in
+    /// place). No separate encodings are kept, so the result is null.
+    /// </summary>
+    private static VersionedItem[] BuildGroups(AdapterBase[] items)
+    {
+        byte[][] encodings = Array.ConvertAll(items, item => item.GetKey().GetDerEncoded());
+        Array.Sort(encodings, items, Comparer<byte[]>.Create(CompareEncodings));
+        return null;
+    }
+
+    private static int CompareEncodings(byte[] a, byte[] b)
+    {
+        for (int i = 0; i < a.Length && i < b.Length; i++)
+        {
+            if (a[i] != b[i])
+            {
+                return a[i].CompareTo(b[i]);
+            }
+        }
+        return a.Length.CompareTo(b.Length);
+    }
+
+    /// <summary>
+    /// A SET: the elements' encodings in ascending order, as DER requires.
+    /// </summary>
+    internal override void EncodeTo(Stream output)
+    {
+        byte[][] encodings = Array.ConvertAll(Items, item => item.GetKey().GetDerEncoded());
+        Array.Sort(encodings, Comparer<byte[]>.Create(CompareEncodings));
+        MemoryStream contents = new MemoryStream();
+        foreach (byte[] encoding in encodings)
+        {
+            contents.Write(encoding, 0, encoding.Length);
+        }
+        WriteElement(output, 0x31, contents.ToArray());
     }
 
     internal sealed class EmptyHolder : ValueProvider
@@ -122,6 +167,16 @@ internal abstract partial class KeyParser : CertificateIdentifier, IReadOnlyColl
         {
             _owner = owner;
             _index = 0;
+        }
+
+        public IPosition NextElement()
+        {
+            return _index < _owner.Items.Length ? _owner.Items[_index++] : null;
+        }
+
+        public CertificateIdentifier GetKey()
+        {
+            return _owner;
         }
     }
 }

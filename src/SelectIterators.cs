@@ -90,6 +90,19 @@ internal abstract partial class SelectIterators
 			return result;
 		}
 
+		/// <summary>
+		/// Closes the source enumerator when it is open; a finished or unstarted one has nothing
+		/// to close.
+		/// </summary>
+		[DebuggerHidden]
+		void IDisposable.Dispose()
+		{
+			if (state == -3 || state == 1)
+			{
+				DisposeEnumerator();
+			}
+		}
+
 		private void DisposeEnumerator()
 		{
 			state = -1;
@@ -153,5 +166,22 @@ internal abstract partial class SelectIterators
 		{
 			return ((IEnumerable<TResult>)this).GetEnumerator();
 		}
+	}
+
+	/// <summary>
+	/// The items as text: "[a, b, c]", null items written as "null".
+	/// </summary>
+	public static string ToCollectionString<T>(IEnumerable<T> items)
+	{
+		System.Text.StringBuilder sb = new System.Text.StringBuilder("[");
+		foreach (T item in items)
+		{
+			if (sb.Length > 1)
+			{
+				sb.Append(", ");
+			}
+			sb.Append(item == null ? "null" : item.ToString());
+		}
+		return sb.Append(']').ToString();
 	}
 }

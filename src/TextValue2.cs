@@ -5,7 +5,7 @@ using System.Text;
 /// <summary>
 /// An ASN.1 PrintableString: letters, digits, space and '()+,-./:=?.
 /// </summary>
-internal sealed class TextValue2 : CertificateIdentifier
+internal sealed class TextValue2 : Binary, IStringValue
 {
     private readonly string text;
 

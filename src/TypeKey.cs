@@ -4,6 +4,14 @@ internal abstract class TypeKey
 {
     internal readonly Type Target;
 
+    /// <summary>
+    /// A key for the type that declares the deriving class.
+    /// </summary>
+    protected TypeKey()
+    {
+        Target = GetType().DeclaringType;
+    }
+
     internal TypeKey(Type target)
     {
         Target = target;

@@ -1,0 +1,6 @@
+/// <summary>
+/// The output that encodings are written to.
+/// </summary>
+internal class ConfigContext
+{
+}

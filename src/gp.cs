@@ -1,0 +1,6 @@
+/// <summary>
+/// A bit string that can be read while parsing.
+/// </summary>
+internal interface gp
+{
+}
