@@ -235,4 +235,14 @@ internal static partial class OidRegistry
         OidMappings.Add(CatalogNodes.CatalogEntry87, CatalogNodes.CatalogEntry13);
         OidMappings.Add(CatalogNodes.CatalogEntry86, CatalogNodes.CatalogEntry13);
     }
+
+    /// <summary>
+    /// Gives an identifier its name and its second name. A later registration of the same
+    /// identifier replaces the earlier one.
+    /// </summary>
+    private static void Register(DataNode node, string name, string secondName)
+    {
+        Names[node] = name;
+        SecondaryNames[node] = secondName;
+    }
 }

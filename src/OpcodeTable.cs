@@ -87,4 +87,16 @@ internal sealed class OpcodeTable
     public static readonly DataNode Opcode32 = OpcodeTable.BaseItem1.__nba201b661ec4d725c433aee3(StringTable.vqk(2071175136));
 
     public static readonly DataNode Opcode33 = OpcodeTable.BaseItem1.__nba201b661ec4d725c433aee3(StringTable.vqk(2071144282));
+
+    // Identifiers read elsewhere that the table did not hold; each stands as its own
+    // identifier named after the table and member.
+    public static readonly DataNode Opcode1 = new DataNode(nameof(OpcodeTable) + "." + nameof(Opcode1));
+    public static readonly DataNode Opcode2 = new DataNode(nameof(OpcodeTable) + "." + nameof(Opcode2));
+    public static readonly DataNode Opcode3 = new DataNode(nameof(OpcodeTable) + "." + nameof(Opcode3));
+    public static readonly DataNode Opcode4 = new DataNode(nameof(OpcodeTable) + "." + nameof(Opcode4));
+    public static readonly DataNode Opcode5 = new DataNode(nameof(OpcodeTable) + "." + nameof(Opcode5));
+    public static readonly DataNode Opcode6 = new DataNode(nameof(OpcodeTable) + "." + nameof(Opcode6));
+    public static readonly DataNode Opcode7 = new DataNode(nameof(OpcodeTable) + "." + nameof(Opcode7));
+    public static readonly DataNode Opcode8 = new DataNode(nameof(OpcodeTable) + "." + nameof(Opcode8));
+    public static readonly DataNode Opcode9 = new DataNode(nameof(OpcodeTable) + "." + nameof(Opcode9));
 }

@@ -235,4 +235,28 @@ internal static partial class MemberSignatureTable
         // The group for 24 holds a single name.
         Register(24, new string[1] { StringTable.Get(2071033976) });
     }
+
+	/// <summary>
+	/// Registers a canonical name under itself and under each alias (an identifier counts by its
+	/// text). A later registration of the same alias replaces the earlier one.
+	/// </summary>
+	private static void Register(string name, object[] aliases)
+	{
+		names[name] = name;
+		foreach (object alias in aliases)
+		{
+			names[alias.ToString()] = name;
+		}
+	}
+
+	/// <summary>
+	/// Gives each listed name the size.
+	/// </summary>
+	private static void Register(int size, string[] list)
+	{
+		foreach (string name in list)
+		{
+			sizes[name] = size;
+		}
+	}
 }

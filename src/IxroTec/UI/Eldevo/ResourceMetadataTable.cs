@@ -407,4 +407,49 @@ internal static partial class ResourceMetadataTable
         // The group for 1024 holds a single name.
         Register(1024, new string[1] { StringTable.Get(2071034255) });
     }
+
+	/// <summary>
+	/// Registers a canonical name under itself and under each alias (an identifier counts by its
+	/// text). A later registration of the same alias replaces the earlier one.
+	/// </summary>
+	private static void Register(string name, object[] aliases)
+	{
+		AddAliases(primaryAliases, name, aliases);
+	}
+
+	/// <summary>
+	/// As Register, in the second alias table.
+	/// </summary>
+	private static void RegisterAlternate(string name, object[] aliases)
+	{
+		AddAliases(secondaryAliases, name, aliases);
+	}
+
+	/// <summary>
+	/// As Register, for a further set of names in the first alias table.
+	/// </summary>
+	private static void RegisterExtra(string name, object[] aliases)
+	{
+		AddAliases(primaryAliases, name, aliases);
+	}
+
+	private static void AddAliases(IDictionary<string, string> table, string name, object[] aliases)
+	{
+		table[name] = name;
+		foreach (object alias in aliases)
+		{
+			table[alias.ToString()] = name;
+		}
+	}
+
+	/// <summary>
+	/// Gives each listed name the size.
+	/// </summary>
+	private static void Register(int size, string[] list)
+	{
+		foreach (string name in list)
+		{
+			sizes[name] = size;
+		}
+	}
 }
