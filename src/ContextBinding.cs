@@ -1,3 +1,5 @@
+using System;
+
 internal sealed class ContextBinding : AdapterBase
 {
     private readonly ExpressionSource expressions;

@@ -47,7 +47,10 @@ internal sealed class NameCollection
         return elements.Length == 0 ? EmptyItems : (AdapterBase[])elements.Clone();
     }
 
-    public static AdapterBase[] yzm(AdapterBase[] elements) => Copy(elements);
+    /// <summary>
+    /// The elements as a new array.
+    /// </summary>
+    public static AdapterBase[] yzm<T>(IEnumerable<T> elements) where T : AdapterBase => ToArray(elements);
 
     public static AdapterBase[] ToArray(IEnumerable<AdapterBase> elements)
     {

@@ -1,3 +1,5 @@
+using System;
+
 internal sealed class ProviderBinding : AdapterBase
 {
     private readonly ProviderWrapper provider;

@@ -19,4 +19,20 @@ internal class ProviderHolder2 : AdapterBase
         }
         this.parser = parser;
     }
+
+    public static ProviderHolder2 GetInstance(object obj)
+    {
+        switch (obj)
+        {
+            case null:
+                return null;
+            case ProviderHolder2 holder:
+                return holder;
+            case IPosition position when position.GetKey() is ProviderHolder2 keyHolder:
+                return keyHolder;
+        }
+        throw new ArgumentException("illegal object in GetInstance: " + obj.GetType().Name, nameof(obj));
+    }
+
+    public static ProviderHolder2 bbez(object obj) => GetInstance(obj);
 }

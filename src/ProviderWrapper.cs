@@ -42,8 +42,8 @@ internal class ProviderWrapper : AdapterBase
                 return wrapper;
             case BaseWrapper2 sequence:
                 return new ProviderWrapper(DataNode.GetInstance(sequence[0]), sequence.Count > 1 ? sequence[1] : null);
-            case IPosition position:
-                return GetInstance(position.GetKey());
+            case IPosition position when position.GetKey() is BaseWrapper2 keySequence:
+                return GetInstance(keySequence);
         }
         throw new System.ArgumentException("illegal object in GetInstance: " + obj.GetType().Name, nameof(obj));
     }
