@@ -32,4 +32,15 @@ internal partial class CertificateHolder : AdapterBase
         string text = source == null ? StringTable.Get(2071156088) : ByteCodec.ToHex(source.GetBytes());
         return StringTable.Get(2071156087) + text + StringTable.Get(2071176132);
     }
+
+    /// <summary>
+    /// The issuer names and the serial number come together or not at all.
+    /// </summary>
+    private static void Validate(NameResolver resolver, NumberWrapper serial)
+    {
+        if ((resolver == null) != (serial == null))
+        {
+            throw new System.ArgumentException("issuer and serial number must be given together");
+        }
+    }
 }
