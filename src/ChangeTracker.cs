@@ -31,6 +31,61 @@ internal class ChangeTracker : Binary, gp, IPosition
 		Encoded = ArrayHelper.ubu(data, (byte)padBits);
 	}
 
+	/// <summary>
+	/// Whole bytes, no pad bits.
+	/// </summary>
+	public ChangeTracker(byte[] data)
+		: this(data, 0)
+	{
+	}
+
+	public ChangeTracker(ReadOnlySpan<byte> data)
+		: this(data.ToArray(), 0)
+	{
+	}
+
+	/// <summary>
+	/// The DER encoding of the object, as whole bytes.
+	/// </summary>
+	public ChangeTracker(AdapterBase obj)
+		: this(obj.GetEncoded(), 0)
+	{
+	}
+
+	/// <summary>
+	/// Up to the first four bytes as an int, the first byte lowest; pad bits read as zero.
+	/// </summary>
+	public int GetCount()
+	{
+		int value = 0;
+		int end = Math.Min(5, Encoded.Length - 1);
+		for (int i = 1; i < end; i++)
+		{
+			value |= Encoded[i] << (8 * (i - 1));
+		}
+		if (1 <= end && end < 5)
+		{
+			int padBits = Encoded[0];
+			byte last = (byte)(Encoded[end] & (0xFF << padBits));
+			value |= last << (8 * (end - 1));
+		}
+		return value;
+	}
+
+	/// <summary>
+	/// The bit string's bytes without the pad count, unused bits cleared.
+	/// </summary>
+	public byte[] __n9cc6493811c0da9682da5435()
+	{
+		if (Encoded.Length == 1)
+		{
+			return Array.Empty<byte>();
+		}
+		byte[] bytes = ArrayHelper.CopyOfRange(Encoded, 1, Encoded.Length);
+		bytes[bytes.Length - 1] &= (byte)(0xFF << Encoded[0]);
+		return bytes;
+	}
+
 	public ChangeTracker(int namedBits)
 	{
 		if (namedBits == 0)

@@ -1,10 +1,11 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
 /// A growable list of ASN.1 elements, gathered before a sequence or set is built from them.
 /// </summary>
-internal sealed class NameCollection
+internal sealed class NameCollection : IReadOnlyCollection<AdapterBase>
 {
     internal static readonly AdapterBase[] EmptyItems = new AdapterBase[0];
 
@@ -23,6 +24,16 @@ internal sealed class NameCollection
     public int Count => items.Count;
 
     public AdapterBase this[int index] => items[index];
+
+    public IEnumerator<AdapterBase> GetEnumerator()
+    {
+        return items.GetEnumerator();
+    }
+
+    IEnumerator IEnumerable.GetEnumerator()
+    {
+        return GetEnumerator();
+    }
 
     public void Add(AdapterBase element)
     {

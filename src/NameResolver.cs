@@ -32,4 +32,9 @@ internal sealed partial class NameResolver : AdapterBase
         }
         return builder.ToString();
     }
+
+    private static FilterFactory[] CopyEntries(FilterFactory[] entries)
+    {
+        return (FilterFactory[])entries.Clone();
+    }
 }

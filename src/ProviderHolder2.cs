@@ -28,8 +28,6 @@ internal class ProviderHolder2 : AdapterBase
                 return null;
             case ProviderHolder2 holder:
                 return holder;
-            case IPosition position when position.GetKey() is ProviderHolder2 keyHolder:
-                return keyHolder;
         }
         throw new ArgumentException("illegal object in GetInstance: " + obj.GetType().Name, nameof(obj));
     }

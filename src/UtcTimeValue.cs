@@ -75,6 +75,11 @@ internal partial class UtcTimeValue : CertificateIdentifier
         return jbg(2049);
     }
 
+    public DateTime ToDateTime(int twoDigitYearMax)
+    {
+        return jbg(twoDigitYearMax);
+    }
+
     /// <summary>
     /// Reads YYMMDDhhmm[ss] followed by Z or a +hhmm/-hhmm offset; precision is 1 with seconds,
     /// 0 without. The result is in UTC.

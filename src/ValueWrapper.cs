@@ -52,4 +52,9 @@ internal sealed partial class ValueWrapper
             return IsCritical() == other.IsCritical();
         return false;
     }
+
+    public bool IsCritical()
+    {
+        return critical;
+    }
 }
