@@ -2,7 +2,7 @@ using System;
 
 internal class ChangeTracker : Binary, gp, IPosition
 {
-	internal static readonly byte[] EmptyBytes;
+	internal static readonly byte[] EmptyBytes = new byte[] { 0 };
 	private static readonly char[] Characters;
 	internal readonly byte[] Encoded;
 
@@ -36,6 +36,14 @@ internal class ChangeTracker : Binary, gp, IPosition
 	/// </summary>
 	public ChangeTracker(byte[] data)
 		: this(data, 0)
+	{
+	}
+
+	/// <summary>
+	/// An empty bit string, for subclasses that set no bits.
+	/// </summary>
+	protected ChangeTracker()
+		: this(0)
 	{
 	}
 

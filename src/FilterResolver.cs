@@ -76,6 +76,8 @@ internal class FilterResolver : BaseWrapper2
 
     public static FilterResolver ayky<T>(IReadOnlyCollection<T> elements) where T : AdapterBase => Create(NameCollection.ToArray(elements));
 
+    public static FilterResolver ayky<T>(T[] elements) where T : AdapterBase => Create((AdapterBase[])elements);
+
     public static FilterResolver FromArray(params AdapterBase[] elements) => Create(elements);
 
     public static FilterResolver FromElements(params AdapterBase[] elements) => Create(elements);

@@ -4,6 +4,14 @@ internal class ProviderWrapper : AdapterBase
     
     private readonly AdapterBase _inner;
     
+    /// <summary>
+    /// An identifier with its parameters absent.
+    /// </summary>
+    public ProviderWrapper(DataNode node)
+        : this(node, null)
+    {
+    }
+
     public ProviderWrapper(DataNode node, AdapterBase inner)
     {
         // The node is required, while inner may be null.

@@ -44,4 +44,12 @@ internal sealed partial class ValueDescriptor : AdapterBase
         }
         return StringTable.vqk(2071155332) + this.ohm().ToString() + StringTable.vqk(2071155366) + number.Value?.ToString();
     }
+
+    /// <summary>
+    /// Whether the flag is set.
+    /// </summary>
+    public bool ohm()
+    {
+        return flagState != null && flagState.IsTrue();
+    }
 }
