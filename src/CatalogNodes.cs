@@ -232,13 +232,9 @@ internal sealed class CatalogNodes
 
     // Identifiers read elsewhere that the table did not hold; each stands as its own
     // identifier named after the table and member.
-    public static readonly DataNode Babl = new DataNode(nameof(CatalogNodes) + "." + nameof(Babl));
     public static readonly DataNode babl = new DataNode(nameof(CatalogNodes) + "." + nameof(babl));
-    public static readonly DataNode Babm = new DataNode(nameof(CatalogNodes) + "." + nameof(Babm));
     public static readonly DataNode babm = new DataNode(nameof(CatalogNodes) + "." + nameof(babm));
-    public static readonly DataNode Babn = new DataNode(nameof(CatalogNodes) + "." + nameof(Babn));
     public static readonly DataNode babn = new DataNode(nameof(CatalogNodes) + "." + nameof(babn));
-    public static readonly DataNode Babo = new DataNode(nameof(CatalogNodes) + "." + nameof(Babo));
     public static readonly DataNode babo = new DataNode(nameof(CatalogNodes) + "." + nameof(babo));
     public static readonly DataNode Babp = new DataNode(nameof(CatalogNodes) + "." + nameof(Babp));
     public static readonly DataNode Babq = new DataNode(nameof(CatalogNodes) + "." + nameof(Babq));
@@ -247,7 +243,6 @@ internal sealed class CatalogNodes
     public static readonly DataNode Babt = new DataNode(nameof(CatalogNodes) + "." + nameof(Babt));
     public static readonly DataNode Babu = new DataNode(nameof(CatalogNodes) + "." + nameof(Babu));
     public static readonly DataNode Babv = new DataNode(nameof(CatalogNodes) + "." + nameof(Babv));
-    public static readonly DataNode Babw = new DataNode(nameof(CatalogNodes) + "." + nameof(Babw));
     public static readonly DataNode babw = new DataNode(nameof(CatalogNodes) + "." + nameof(babw));
     public static readonly DataNode badl = new DataNode(nameof(CatalogNodes) + "." + nameof(badl));
     public static readonly DataNode badm = new DataNode(nameof(CatalogNodes) + "." + nameof(badm));
@@ -292,4 +287,11 @@ internal sealed class CatalogNodes
     public static readonly DataNode Node6 = new DataNode(nameof(CatalogNodes) + "." + nameof(Node6));
     public static readonly DataNode Primary = new DataNode(nameof(CatalogNodes) + "." + nameof(Primary));
     public static readonly DataNode Secondary = new DataNode(nameof(CatalogNodes) + "." + nameof(Secondary));
+
+    // The same identifiers under their capitalised names.
+    public static readonly DataNode Babl = babl;
+    public static readonly DataNode Babm = babm;
+    public static readonly DataNode Babn = babn;
+    public static readonly DataNode Babo = babo;
+    public static readonly DataNode Babw = babw;
 }

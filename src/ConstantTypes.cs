@@ -73,14 +73,12 @@ internal static class ConstantTypes
     public static readonly DataNode Oid34 = new DataNode(nameof(ConstantTypes) + "." + nameof(Oid34));
     public static readonly DataNode Oid35 = new DataNode(nameof(ConstantTypes) + "." + nameof(Oid35));
     public static readonly DataNode Oid82 = new DataNode(nameof(ConstantTypes) + "." + nameof(Oid82));
-    public static readonly DataNode Rgq = new DataNode(nameof(ConstantTypes) + "." + nameof(Rgq));
     public static readonly DataNode rgq = new DataNode(nameof(ConstantTypes) + "." + nameof(rgq));
     public static readonly DataNode rgr = new DataNode(nameof(ConstantTypes) + "." + nameof(rgr));
     public static readonly DataNode rgs = new DataNode(nameof(ConstantTypes) + "." + nameof(rgs));
     public static readonly DataNode rgt = new DataNode(nameof(ConstantTypes) + "." + nameof(rgt));
     public static readonly DataNode rgu = new DataNode(nameof(ConstantTypes) + "." + nameof(rgu));
     public static readonly DataNode rgx = new DataNode(nameof(ConstantTypes) + "." + nameof(rgx));
-    public static readonly DataNode Rgz = new DataNode(nameof(ConstantTypes) + "." + nameof(Rgz));
     public static readonly DataNode rgz = new DataNode(nameof(ConstantTypes) + "." + nameof(rgz));
     public static readonly DataNode rha = new DataNode(nameof(ConstantTypes) + "." + nameof(rha));
     public static readonly DataNode rhb = new DataNode(nameof(ConstantTypes) + "." + nameof(rhb));
@@ -144,4 +142,8 @@ internal static class ConstantTypes
     public static readonly DataNode Value7 = new DataNode(nameof(ConstantTypes) + "." + nameof(Value7));
     public static readonly DataNode Value8 = new DataNode(nameof(ConstantTypes) + "." + nameof(Value8));
     public static readonly DataNode Value9 = new DataNode(nameof(ConstantTypes) + "." + nameof(Value9));
+
+    // The same identifiers under their capitalised names.
+    public static readonly DataNode Rgq = rgq;
+    public static readonly DataNode Rgz = rgz;
 }

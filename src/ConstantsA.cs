@@ -33,7 +33,6 @@ internal abstract class ConstantsA
     public static readonly DataNode anjc = new DataNode(nameof(ConstantsA) + "." + nameof(anjc));
     public static readonly DataNode anjd = new DataNode(nameof(ConstantsA) + "." + nameof(anjd));
     public static readonly DataNode anje = new DataNode(nameof(ConstantsA) + "." + nameof(anje));
-    public static readonly DataNode Anjk = new DataNode(nameof(ConstantsA) + "." + nameof(Anjk));
     public static readonly DataNode anjk = new DataNode(nameof(ConstantsA) + "." + nameof(anjk));
     public static readonly DataNode anjl = new DataNode(nameof(ConstantsA) + "." + nameof(anjl));
     public static readonly DataNode anjm = new DataNode(nameof(ConstantsA) + "." + nameof(anjm));
@@ -55,4 +54,7 @@ internal abstract class ConstantsA
     public static readonly DataNode Value7 = new DataNode(nameof(ConstantsA) + "." + nameof(Value7));
     public static readonly DataNode Value8 = new DataNode(nameof(ConstantsA) + "." + nameof(Value8));
     public static readonly DataNode Value9 = new DataNode(nameof(ConstantsA) + "." + nameof(Value9));
+
+    // The same identifiers under their capitalised names.
+    public static readonly DataNode Anjk = anjk;
 }

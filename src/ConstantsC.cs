@@ -4,7 +4,6 @@
 /// </summary>
 internal static class ConstantsC
 {
-    public static readonly DataNode Bbuq = new DataNode(nameof(ConstantsC) + "." + nameof(Bbuq));
     public static readonly DataNode bbuq = new DataNode(nameof(ConstantsC) + "." + nameof(bbuq));
     public static readonly DataNode bbuu = new DataNode(nameof(ConstantsC) + "." + nameof(bbuu));
     public static readonly DataNode bbuv = new DataNode(nameof(ConstantsC) + "." + nameof(bbuv));
@@ -13,7 +12,6 @@ internal static class ConstantsC
     public static readonly DataNode bbvv = new DataNode(nameof(ConstantsC) + "." + nameof(bbvv));
     public static readonly DataNode bbwb = new DataNode(nameof(ConstantsC) + "." + nameof(bbwb));
     public static readonly DataNode bbwc = new DataNode(nameof(ConstantsC) + "." + nameof(bbwc));
-    public static readonly DataNode Bbwd = new DataNode(nameof(ConstantsC) + "." + nameof(Bbwd));
     public static readonly DataNode bbwd = new DataNode(nameof(ConstantsC) + "." + nameof(bbwd));
     public static readonly DataNode Entry01 = new DataNode(nameof(ConstantsC) + "." + nameof(Entry01));
     public static readonly DataNode Entry02 = new DataNode(nameof(ConstantsC) + "." + nameof(Entry02));
@@ -72,4 +70,8 @@ internal static class ConstantsC
     public static readonly DataNode Value7 = new DataNode(nameof(ConstantsC) + "." + nameof(Value7));
     public static readonly DataNode Value8 = new DataNode(nameof(ConstantsC) + "." + nameof(Value8));
     public static readonly DataNode Value9 = new DataNode(nameof(ConstantsC) + "." + nameof(Value9));
+
+    // The same identifiers under their capitalised names.
+    public static readonly DataNode Bbuq = bbuq;
+    public static readonly DataNode Bbwd = bbwd;
 }

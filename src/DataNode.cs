@@ -32,6 +32,11 @@ internal class DataNode : CertificateIdentifier
         return identifier;
     }
 
+    public string GetName()
+    {
+        return identifier;
+    }
+
     public string zwc()
     {
         return identifier;
