@@ -15,4 +15,9 @@ internal sealed class HeaderSource : AdapterBase
         this.tracker = tracker ?? throw new System.ArgumentNullException(StringTable.vqk(2071145875));
         this.wrapper = wrapper;
     }
+
+    public VersionedContext GetContext()
+    {
+        return context;
+    }
 }
