@@ -64,4 +64,34 @@ internal sealed partial class LookAheadStream : StreamBase2
         lookAhead = bnnz();
         return result;
     }
+
+    internal void SetEndOnZero(bool value)
+    {
+        endOnZero = value;
+    }
+
+    /// <summary>
+    /// The next byte; the stream must not end here.
+    /// </summary>
+    private int bnnz()
+    {
+        int b = Inner.ReadByte();
+        if (b < 0)
+        {
+            throw new EndOfStreamException();
+        }
+        return b;
+    }
+
+    /// <summary>
+    /// Reads the second zero of the end-of-contents marker, then ends this element.
+    /// </summary>
+    private void azzq()
+    {
+        if (bnnz() != 0)
+        {
+            throw new IOException("malformed end-of-contents marker");
+        }
+        MarkEnd();
+    }
 }
