@@ -42,4 +42,6 @@ internal partial class DefaultProvider : DataSource2
     public static DefaultProvider nzk(byte[] contents) => nzj(contents);
 
     public static DefaultProvider nzl(byte[] contents) => nzj(contents);
+
+    public static DefaultProvider Wrap(byte[] contents) => nzj(contents);
 }

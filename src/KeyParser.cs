@@ -147,6 +147,24 @@ internal abstract partial class KeyParser : CertificateIdentifier, IReadOnlyColl
         WriteElement(output, 0x31, contents.ToArray());
     }
 
+    public static KeyParser GetInstance(object obj)
+    {
+        switch (obj)
+        {
+            case null:
+                return null;
+            case KeyParser set:
+                return set;
+            case IPosition position when position.GetKey() is KeyParser keySet:
+                return keySet;
+        }
+        throw new ArgumentException("illegal object in GetInstance: " + obj.GetType().Name, nameof(obj));
+    }
+
+    public static KeyParser obg(object obj) => GetInstance(obj);
+
+    public static KeyParser Parse(object obj) => GetInstance(obj);
+
     internal sealed class EmptyHolder : ValueProvider
     {
         /// <summary>
