@@ -41,6 +41,14 @@ internal sealed partial class PayloadItem
 	{
 		return _name + StringTable.Get(2071155012) + _value;
 	}
+
+	/// <summary>
+	/// The text's hash, 0 for null.
+	/// </summary>
+	private static int HashOf(string text)
+	{
+		return text == null ? 0 : text.GetHashCode();
+	}
 }
 
 internal abstract class ObjectIdentifiers3
