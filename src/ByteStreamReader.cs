@@ -16,4 +16,12 @@ internal partial class ByteStreamReader : AdapterBase
     {
         data = ExtractBytes(source);
     }
+
+    /// <summary>
+    /// The key identifier of a public key: the SHA-1 hash of its key bits.
+    /// </summary>
+    private static byte[] ExtractBytes(ExpressionSource source)
+    {
+        return System.Security.Cryptography.SHA1.HashData(source.GetKeyData().__n9cc6493811c0da9682da5435());
+    }
 }

@@ -29,4 +29,12 @@ internal sealed class ExpressionSource : AdapterBase
         : this(provider, new ChangeTracker(data))
     {
     }
+
+    /// <summary>
+    /// The public key bits.
+    /// </summary>
+    public ChangeTracker GetKeyData()
+    {
+        return tracker;
+    }
 }
