@@ -39,4 +39,20 @@ internal sealed partial class AttributeChain : AdapterBase
         }
         return builder.ToString();
     }
+
+    /// <summary>
+    /// The text of the entry's name.
+    /// </summary>
+    private string GetKindName()
+    {
+        return ((IStringValue)entry.Name).GetString();
+    }
+
+    /// <summary>
+    /// The resolver's names as text, in order.
+    /// </summary>
+    private string[] GetEntryNames()
+    {
+        return Array.ConvertAll(resolver.GetNames(), name => name.Name is IStringValue text ? text.GetString() : name.Name.ToString());
+    }
 }

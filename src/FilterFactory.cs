@@ -36,4 +36,21 @@ internal sealed class FilterFactory : AdapterBase, ICertificateStore
     {
         return new CertificateKeyValue(tag == DirectoryName, tag, name);
     }
+
+    /// <summary>
+    /// A general name, or the tagged object it is written as.
+    /// </summary>
+    public static FilterFactory GetInstance(object obj)
+    {
+        switch (obj)
+        {
+            case null:
+                return null;
+            case FilterFactory name:
+                return name;
+            case IPosition position when position.GetKey() is CertificateReader tagged:
+                return new FilterFactory(tagged.TagNo, tagged.BaseObject);
+        }
+        throw new System.ArgumentException("illegal object in GetInstance: " + obj.GetType().Name, nameof(obj));
+    }
 }

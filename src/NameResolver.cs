@@ -37,4 +37,46 @@ internal sealed partial class NameResolver : AdapterBase
     {
         return (FilterFactory[])entries.Clone();
     }
+
+    public int Count()
+    {
+        return entries.Length;
+    }
+
+    public FilterFactory[] GetNames()
+    {
+        return (FilterFactory[])entries.Clone();
+    }
+
+    /// <summary>
+    /// The names from a sequence of general names.
+    /// </summary>
+    public static NameResolver GetInstance(object obj)
+    {
+        switch (obj)
+        {
+            case null:
+                return null;
+            case NameResolver resolver:
+                return resolver;
+            case IPosition position when position.GetKey() is BaseWrapper2 sequence:
+                FilterFactory[] names = new FilterFactory[sequence.Count];
+                for (int i = 0; i < names.Length; i++)
+                {
+                    names[i] = FilterFactory.GetInstance(sequence[i]);
+                }
+                return new NameResolver(names);
+        }
+        throw new ArgumentException("illegal object in GetInstance: " + obj.GetType().Name, nameof(obj));
+    }
+
+    public static NameResolver Resolve(object obj) => GetInstance(obj);
+
+    /// <summary>
+    /// The names inside a tagged object.
+    /// </summary>
+    public static NameResolver Create(CertificateReader reader, bool declaredExplicit)
+    {
+        return GetInstance(reader.GetBaseObject(declaredExplicit, 0x30));
+    }
 }
