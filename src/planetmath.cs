@@ -378,6 +378,23 @@ internal sealed class SourceReader : AdapterBase {
         // null here.
         this.tracker = tracker;
     }
+    public static SourceReader GetInstance(object obj) {
+        switch (obj) {
+            case null:
+                return null;
+            case SourceReader reader:
+                return reader;
+            case IPosition position when position.GetKey() is BaseWrapper2 sequence:
+                return new SourceReader(NameResolver.GetInstance(sequence[0]), NumberWrapper.GetInstance(sequence[1]), sequence.Count > 2 ? (ChangeTracker)sequence[2] : null);
+        }
+        throw new System.ArgumentException("illegal object in GetInstance: " + obj.GetType().Name, nameof(obj));
+    }
+    /// <summary>
+    /// The issuer and serial inside a tagged object.
+    /// </summary>
+    public static SourceReader Create(CertificateReader reader, bool declaredExplicit) {
+        return GetInstance(reader.GetBaseObject(declaredExplicit, 0x30));
+    }
 }
 public sealed partial class ChartController {
     private double interval = 50d;
