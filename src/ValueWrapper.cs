@@ -57,4 +57,10 @@ internal sealed partial class ValueWrapper
     {
         return critical;
     }
+
+    public bool GetFlag() => critical;
+
+    public bool GetLabel() => critical;
+
+    public bool ajde() => critical;
 }
