@@ -1,3 +1,7 @@
-internal abstract class EnumeratorBase2
+/// <summary>
+/// Reads the elements of a constructed ASN.1 value one at a time; null after the last.
+/// </summary>
+internal interface EnumeratorBase2
 {
+    IPosition NextElement();
 }

@@ -52,4 +52,15 @@ internal sealed partial class ValueWrapper
             return IsCritical() == other.IsCritical();
         return false;
     }
+
+    public bool IsCritical()
+    {
+        return critical;
+    }
+
+    public bool GetFlag() => critical;
+
+    public bool GetLabel() => critical;
+
+    public bool ajde() => critical;
 }
