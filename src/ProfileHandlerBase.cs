@@ -1,6 +1,5 @@
 /// <summary>
-/// Base of the named-parameter handlers that the identifier registries hand out, one shared
-/// instance per handler class.
+/// Holds one named parameter profile; the registry keeps one shared instance per profile.
 /// </summary>
 internal abstract class ProfileHandlerBase
 {

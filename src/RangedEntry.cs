@@ -13,4 +13,12 @@ internal sealed class RangedEntry : IConfigurable
         this.count = count;
         this.inner = inner;
     }
+
+    /// <summary>
+    /// Bytes of the whole element in DER.
+    /// </summary>
+    public int GetLength()
+    {
+        return CertificateIdentifier.GetEncodedLength(count, inner.GetLength());
+    }
 }
