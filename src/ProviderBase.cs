@@ -1,5 +1,5 @@
 /// <summary>
-/// Base of the stateless providers that the algorithm registry files under their identifiers.
+/// Holds one named curve's parameters; the registry keeps one shared instance per curve.
 /// </summary>
 internal abstract class ProviderBase
 {
