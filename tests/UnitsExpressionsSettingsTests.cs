@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using App.Charting;
-using IxroTec.UIManagement;
 using Xunit;
 
 namespace Program.Tests;
 
-// Left out of the test build (tests/Program.Tests.csproj) until src/IxroTec.cs (UnitConverter's
-// tables), src/Types.cs (Expression2, Measurement), src/Interfaces.cs (IDisplayable) and, for the
-// preferences, the net10.0 build of UserPreferencesManager compile.
 public class UnitsExpressionsSettingsTests
 {
     private static string TempFolder()
@@ -84,20 +80,5 @@ public class UnitsExpressionsSettingsTests
         VirtualMeasurement loaded = new Catalog(file).GetVirtualMeasurements()["rps"];
         Assert.Equal("Revolutions per second", loaded.virtualMeasurementDisplayName);
         Assert.Equal(50, loaded.Evaluate(new Dictionary<string, double> { { "rpm", 3000 } }), 9);
-    }
-
-    [Fact]
-    public void UserPreferencesSaveAndLoadUnderTheAppPathsRoot()
-    {
-        AppPaths.RootFolder = TempFolder();
-        var preferences = new UserPreferencesManager(AppPaths.GetUserPreferencesFile());
-        preferences.SetDesiredPerformance(33);
-        preferences.SetPreferedUnit("Boost", "psi");
-        Assert.True(File.Exists(AppPaths.GetUserPreferencesFile()));
-
-        var loaded = new UserPreferencesManager(AppPaths.GetUserPreferencesFile());
-        Assert.Equal(33, loaded.DesiredUiUpdateFps);
-        Assert.Equal("psi", loaded.GetPreferredUnit("Boost"));
-        Assert.Null(loaded.GetPreferredUnit("Rpm"));
     }
 }

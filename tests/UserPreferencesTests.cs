@@ -1,0 +1,32 @@
+using System.IO;
+using IxroTec.UIManagement;
+using Xunit;
+
+namespace Program.Tests;
+
+// Left out of the test build (tests/Program.Tests.csproj): UserPreferencesManager does not build on
+// net10.0, since SetActiveAccessLevel calls MainWindow2.GetDashboard() (the WPF main window).
+public class UserPreferencesTests
+{
+    private static string TempFolder()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "h9-tests-" + Path.GetRandomFileName());
+        Directory.CreateDirectory(folder);
+        return folder;
+    }
+
+    [Fact]
+    public void UserPreferencesSaveAndLoadUnderTheAppPathsRoot()
+    {
+        AppPaths.RootFolder = TempFolder();
+        var preferences = new UserPreferencesManager(AppPaths.GetUserPreferencesFile());
+        preferences.SetDesiredPerformance(33);
+        preferences.SetPreferedUnit("Boost", "psi");
+        Assert.True(File.Exists(AppPaths.GetUserPreferencesFile()));
+
+        var loaded = new UserPreferencesManager(AppPaths.GetUserPreferencesFile());
+        Assert.Equal(33, loaded.DesiredUiUpdateFps);
+        Assert.Equal("psi", loaded.GetPreferredUnit("Boost"));
+        Assert.Null(loaded.GetPreferredUnit("Rpm"));
+    }
+}
