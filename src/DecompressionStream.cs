@@ -46,6 +46,18 @@ internal partial class DecompressionStream : StreamBase3 {
         }
         base.Dispose(disposing);
     }
+    /// <summary>
+    /// Once only: marks the stream finished and, when asked, disposes of the wrapped stream.
+    /// </summary>
+    protected void FinishStream(bool disposeStream) {
+        if (finished) {
+            return;
+        }
+        finished = true;
+        if (disposeStream) {
+            baseStream.Dispose();
+        }
+    }
     public override int Read(byte[] buffer, int offset, int count) {
         // Reading zero bytes returns at once without touching the inflater.
         ArrayGuard.CheckRange(buffer, offset, count);

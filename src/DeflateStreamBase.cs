@@ -50,6 +50,49 @@ internal partial class DeflateStreamBase : StreamBase
         base.Dispose(disposing);
     }
 
+    /// <summary>
+    /// Once only: ends the codec's output (flush 4 ends the stream), writes what it still holds
+    /// and, when asked, disposes of the wrapped stream.
+    /// </summary>
+    protected void FinishStream(bool disposeStream)
+    {
+        if (isDisposed)
+            return;
+
+        try
+        {
+            try
+            {
+                do
+                {
+                    options.NextOut = outputBuffer;
+                    options.NextOutIndex = 0;
+                    options.AvailableOut = outputBuffer.Length;
+
+                    int result = deflating ? options.Deflate(4) : options.Inflate(4);
+                    if (result != 1 && result != 0)
+                        throw new IOException((deflating ? StringTable.Get(2070987171) : StringTable.Get(2070987178)) + StringTable.Get(2070987096) + options.Message);
+
+                    int produced = outputBuffer.Length - options.AvailableOut;
+                    if (produced > 0)
+                        baseStream.Write(outputBuffer, 0, produced);
+                }
+                while (options.AvailableIn > 0 || options.AvailableOut == 0);
+
+                Flush();
+            }
+            catch (IOException)
+            {
+            }
+        }
+        finally
+        {
+            isDisposed = true;
+            if (disposeStream)
+                baseStream.Dispose();
+        }
+    }
+
     public override void Flush()
     {
         baseStream.Flush();
