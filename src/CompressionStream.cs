@@ -17,6 +17,11 @@ internal sealed partial class CompressionStream : StreamBase
         this.format = format;
     }
 
+    public CompressionStream(Stream output)
+        : this(output, HeaderFormat.Legacy)
+    {
+    }
+
     public CompressionStream(Stream output, PacketTag tag)
     {
         this.output = output ?? throw new ArgumentNullException(StringTable.Get(2071105627));
@@ -73,6 +78,144 @@ internal sealed partial class CompressionStream : StreamBase
         if (bufferBits > 30)
             throw new IOException(StringTable.Get(2071105655));
         bufferSize = 1 << bufferBits;
+        bufferOffset = 0;
+    }
+
+    /// <summary>
+    /// Writes a packet header. The legacy format holds tags up to 15 only, with a length of one,
+    /// two or four bytes or none (partial: indeterminate length); other tags and the current format
+    /// get a tag byte of 0xC0 | tag and, unless partial, the length in the current encoding.
+    /// A pending partial body is ended first.
+    /// </summary>
+    private void WriteHeader(PacketTag tag, bool useLegacy, bool partial, long length)
+    {
+        if (buffer != null)
+        {
+            Finish();
+        }
+
+        int header = 0x80;
+        if ((int)tag <= 15 && useLegacy)
+        {
+            header |= (int)tag << 2;
+            if (partial)
+            {
+                output.WriteByte((byte)(header | 0x03));
+            }
+            else if (length <= 0xFF)
+            {
+                output.WriteByte((byte)header);
+                output.WriteByte((byte)length);
+            }
+            else if (length <= 0xFFFF)
+            {
+                output.WriteByte((byte)(header | 0x01));
+                output.WriteByte((byte)(length >> 8));
+                output.WriteByte((byte)length);
+            }
+            else
+            {
+                output.WriteByte((byte)(header | 0x02));
+                WriteLength4(length);
+            }
+            return;
+        }
+
+        output.WriteByte((byte)(header | 0x40 | (int)tag));
+        if (partial)
+        {
+            bufferOffset = 0;
+        }
+        else
+        {
+            WriteLength(length);
+        }
+    }
+
+    /// <summary>
+    /// A length in the current format: one byte below 192, two bytes up to 8383, else 0xFF and
+    /// four bytes.
+    /// </summary>
+    private void WriteLength(long length)
+    {
+        if (length < 192)
+        {
+            output.WriteByte((byte)length);
+        }
+        else if (length <= 8383)
+        {
+            length -= 192;
+            output.WriteByte((byte)(((length >> 8) & 0xFF) + 192));
+            output.WriteByte((byte)length);
+        }
+        else
+        {
+            output.WriteByte(0xFF);
+            WriteLength4(length);
+        }
+    }
+
+    private void WriteLength4(long length)
+    {
+        output.WriteByte((byte)(length >> 24));
+        output.WriteByte((byte)(length >> 16));
+        output.WriteByte((byte)(length >> 8));
+        output.WriteByte((byte)length);
+    }
+
+    /// <summary>
+    /// Writes a full chunk behind its partial-length byte (0xE0 | bits).
+    /// </summary>
+    private void FlushPartial()
+    {
+        output.WriteByte((byte)(0xE0 | bufferBits));
+        output.Write(buffer, 0, bufferSize);
+        bufferOffset = 0;
+    }
+
+    private void WritePartial(byte[] data, int offset, int count)
+    {
+        WritePartial(data.AsSpan(offset, count));
+    }
+
+    private void WritePartial(ReadOnlySpan<byte> data)
+    {
+        while (data.Length > 0)
+        {
+            if (bufferOffset == bufferSize)
+            {
+                FlushPartial();
+            }
+            int n = Math.Min(data.Length, bufferSize - bufferOffset);
+            data.Slice(0, n).CopyTo(buffer.AsSpan(bufferOffset));
+            bufferOffset += n;
+            data = data.Slice(n);
+        }
+    }
+
+    private void WritePartial(byte value)
+    {
+        if (bufferOffset == bufferSize)
+        {
+            FlushPartial();
+        }
+        buffer[bufferOffset++] = value;
+    }
+
+    /// <summary>
+    /// Ends a partial-length body: what is buffered goes out as the last chunk, with a plain
+    /// length. Without a chunk buffer there is nothing to end.
+    /// </summary>
+    public void Finish()
+    {
+        if (buffer == null)
+        {
+            return;
+        }
+        WriteLength(bufferOffset);
+        output.Write(buffer, 0, bufferOffset);
+        Array.Clear(buffer, 0, buffer.Length);
+        buffer = null;
         bufferOffset = 0;
     }
 
