@@ -58,6 +58,15 @@ internal partial class DecompressionStream : StreamBase3 {
             baseStream.Dispose();
         }
     }
+    /// <summary>
+    /// Disposal that leaves the wrapped stream open.
+    /// </summary>
+    protected void DisposeCore(bool disposing) {
+        if (disposing) {
+            FinishStream(false);
+        }
+        base.Dispose(disposing);
+    }
     public override int Read(byte[] buffer, int offset, int count) {
         // Reading zero bytes returns at once without touching the inflater.
         ArrayGuard.CheckRange(buffer, offset, count);

@@ -93,6 +93,17 @@ internal partial class DeflateStreamBase : StreamBase
         }
     }
 
+    /// <summary>
+    /// Disposal that ends the codec's output but leaves the wrapped stream open.
+    /// </summary>
+    protected void bmic(bool disposing)
+    {
+        if (disposing)
+            FinishStream(false);
+
+        base.Dispose(disposing);
+    }
+
     public override void Flush()
     {
         baseStream.Flush();

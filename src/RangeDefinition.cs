@@ -5,10 +5,16 @@ using System.Windows.Media;
 /// </summary>
 public sealed class RangeDefinition
 {
+    [System.Text.Json.Serialization.JsonConstructor]
     public RangeDefinition(double startValue, Color color)
     {
         this.startValue = startValue;
         this.color = color;
+    }
+
+    public RangeDefinition(Color color, double startValue)
+        : this(startValue, color)
+    {
     }
 
     public double startValue { get; set; }
