@@ -296,6 +296,8 @@ public static partial class UnitConverter
 
     public static UnitDefinition abpj(string unit, UnitType unitType) => Parse(unit, unitType);
 
+    public static UnitDefinition abpj(UnitDefinition unit, UnitType unitType) => Parse(unit?.bmng, unitType);
+
     public static UnitDefinition GetCompatibleUnits(string unit, bool convertDistToUS, UnitType unitType) => Parse(unit, convertDistToUS, unitType);
 
     /// <summary>
