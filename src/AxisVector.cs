@@ -12,6 +12,34 @@ internal sealed class AxisVector<T>
 
 	public T[] Values { get; }
 
+	public T[] Points => Values;
+
+	public string Name { get; set; }
+
+	public string Unit { get; set; }
+
+	public bool IsCompatible(AxisVector<T> other)
+	{
+		return ValuesEqual(other);
+	}
+
+	/// <summary>
+	/// The axis of the difference of two grids of n points an axis. Only equal axes can be
+	/// subtracted, and their difference keeps their points, name and unit.
+	/// </summary>
+	public AxisVector<T> Subtract(AxisVector<T> other, int n)
+	{
+		if (!IsCompatible(other))
+		{
+			throw new System.ArgumentException();
+		}
+		AxisVector<T> result = new AxisVector<T>(Values.Length);
+		Values.CopyTo(result.Values, 0);
+		result.Name = Name;
+		result.Unit = Unit;
+		return result;
+	}
+
 	/// <summary>
 	/// True when both axes hold the same points in the same order.
 	/// </summary>

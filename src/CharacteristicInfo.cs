@@ -37,6 +37,19 @@ public abstract class CharacteristicInfo
 		bjjl = position;
 	}
 
+	/// <summary>
+	/// The position in the source the node was read from; -1 for a node made by the program.
+	/// </summary>
+	[XmlIgnore]
+	[Browsable(false)]
+	public int SourceIndex
+	{
+		get
+		{
+			return bjjl;
+		}
+	}
+
 	[XmlIgnore]
 	[Browsable(false)]
 	public App.Charting.Asap2Keyword Type

@@ -1,5 +1,13 @@
 internal sealed partial class DataGrid<T0, T1> : MatrixBase<T0, T1, Quantity>
 {
+  public DataGrid(int rowCount, int columnCount) : base(rowCount, columnCount)
+  {
+  }
+
+  public DataGrid(Quantity[,] values) : base(values)
+  {
+  }
+
   /// <inheritdoc />
   public override bool IsCompatible(MatrixBase<T0, T1, Quantity> other)
   {
@@ -44,13 +52,13 @@ internal sealed partial class DataGrid<T0, T1> : MatrixBase<T0, T1, Quantity>
 
     // Axis points come from the axis subtraction with the same n, copied into the new grid's own
     // axes.
-    GridAxis<T1> current = YAxis.Subtract(b.YAxis, n);
+    AxisVector<T1> current = YAxis.Subtract(b.YAxis, n);
     for (int k = 0; k < current.Points.Length; k++)
     {
       grid.YAxis.Points[k] = current.Points[k];
     }
 
-    GridAxis<T0> current2 = XAxis.Subtract(b.XAxis, n);
+    AxisVector<T0> current2 = XAxis.Subtract(b.XAxis, n);
     for (int l = 0; l < current2.Points.Length; l++)
     {
       grid.XAxis.Points[l] = current2.Points[l];

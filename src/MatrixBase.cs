@@ -11,6 +11,17 @@ internal class MatrixBase<TRow, TColumn, TCell>
 	public bool IsDirty;
 
 	/// <summary>
+	/// Whatever the owner hangs on the matrix; copies keep the same reference.
+	/// </summary>
+	public object Tag;
+
+	public TCell[,] Values => cells;
+
+	public AxisVector<TRow> XAxis => rows;
+
+	public AxisVector<TColumn> YAxis => columns;
+
+	/// <summary>
 	/// Every matrix has at least one row and one column. Cell storage is sized from the axis
 	/// lengths.
 	/// </summary>

@@ -182,6 +182,10 @@ public sealed partial class PackageWriter : IDisposable
             this.depth = depth;
         }
 
+        private Frame()
+        {
+        }
+
         internal static Frame Sentinel = new Frame();
     }
 }

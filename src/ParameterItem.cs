@@ -4,7 +4,7 @@ using App.Charting;
 
 internal sealed partial class ParameterItem : CharacteristicInfo
 {
-    private ByteOrder2 byteOrder;
+    private App.Charting.ByteOrder2 byteOrder;
     private string name;
     private string description;
     private string format;
@@ -17,7 +17,7 @@ internal sealed partial class ParameterItem : CharacteristicInfo
     private MeasurementInfo measurement;
     private Characteristic2 firstCharacteristic;
     private Characteristic2 secondCharacteristic;
-    private ByteOrder2 effectiveByteOrder;
+    private App.Charting.ByteOrder2 effectiveByteOrder;
     private double lowerLimit;
     private double upperLimit;
     private Preferences preferences;
@@ -47,14 +47,21 @@ internal sealed partial class ParameterItem : CharacteristicInfo
     [Category("Data")]
     [TypeConverter(typeof(FixedValuesConverter))]
     [Description("If not explicitly set, the value from A2LMOD_COMMON is taken.")]
-    public ByteOrder2 ByteOrder
+    public App.Charting.ByteOrder2 ByteOrder
     {
         // Resets the effective byte order to NotSet whenever the byte order changes.
         set
         {
             byteOrder = value;
-            effectiveByteOrder = ByteOrder2.NotSet;
+            effectiveByteOrder = App.Charting.ByteOrder2.NotSet;
         }
+    }
+
+    [XmlIgnore]
+    [Browsable(false)]
+    public ConversionMethod Conversion
+    {
+        get { return conversion; }
     }
 
     [XmlAttribute]
@@ -113,6 +120,20 @@ internal sealed partial class ParameterItem : CharacteristicInfo
             get { return offset; }
             set { offset = value; }
         }
+
+        [XmlAttribute]
+        public int Size
+        {
+            get { return size; }
+            set { size = value; }
+        }
+
+        [XmlAttribute]
+        public int Count
+        {
+            get { return count; }
+            set { count = value; }
+        }
     }
 
     [TypeConverter(typeof(ExpandableObjectConverter))]
@@ -135,6 +156,20 @@ internal sealed partial class ParameterItem : CharacteristicInfo
         {
             get { return offset; }
             set { offset = value; }
+        }
+
+        [XmlAttribute]
+        public int Size
+        {
+            get { return size; }
+            set { size = value; }
+        }
+
+        [XmlAttribute]
+        public int Count
+        {
+            get { return count; }
+            set { count = value; }
         }
     }
 }

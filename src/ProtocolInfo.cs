@@ -33,12 +33,12 @@ internal sealed class ProtocolInfo : PacketBase {
         set { _version = value; }
     }
 
-    private ByteOrder2 _byteOrder;
+    private App.Charting.ByteOrder2 _byteOrder;
     /// <summary>
     /// The converter controls how the byte order is listed and chosen in the grid.
     /// </summary>
     [XmlAttribute, Category("Data"), TypeConverter(typeof(ByteOrderConverter))]
-    public ByteOrder2 ByteOrder {
+    public App.Charting.ByteOrder2 ByteOrder {
         get { return _byteOrder; }
         set { _byteOrder = value; }
     }

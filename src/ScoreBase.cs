@@ -8,7 +8,7 @@ public abstract class ScoreBase : AxisInfo
 {
     private string m_Name;
     private string m_Description;
-    private ByteOrder2 m_ByteOrder;
+    private App.Charting.ByteOrder2 m_ByteOrder;
     private double m_Minimum;
     private double m_Maximum;
     private string m_Unit;
@@ -28,7 +28,7 @@ public abstract class ScoreBase : AxisInfo
     [XmlAttribute]
     [Category("Data")]
     [TypeConverter(typeof(FixedValuesConverter))]
-    public ByteOrder2 ByteOrder
+    public App.Charting.ByteOrder2 ByteOrder
     {
         get { return m_ByteOrder; }
         set { m_ByteOrder = value; }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 
-public struct SectionEntry
+internal struct SectionEntry
 {
 	public SessionOptions Key;
 	public CertificateData Certificate;

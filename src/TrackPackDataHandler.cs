@@ -9,7 +9,7 @@ public sealed class ImageHeader : NamedEntry2, IImageHeader {
 	private uint _offset;
 	private uint _length;
 	private ushort _count;
-	private ByteOrder2 _byteOrder;
+	private App.Charting.ByteOrder2 _byteOrder;
 	private MetadataBlock _metadata;
 	private SectionInfo _primarySection;
 	private SectionInfo _secondarySection;
@@ -44,9 +44,30 @@ public sealed class ImageHeader : NamedEntry2, IImageHeader {
 	[XmlAttribute]
 	[Category("Data")]
 	[TypeConverter(typeof(ByteOrderConverter))]
-	public ByteOrder2 ByteOrder {
+	public App.Charting.ByteOrder2 ByteOrder {
 		get { return _byteOrder; }
 		set { _byteOrder = value; }
+	}
+
+	/// <summary>
+	/// Seconds per time unit of the output time.
+	/// </summary>
+	[XmlAttribute]
+	[Category("Data")]
+	public double TimeBase { get; set; }
+
+	/// <summary>
+	/// Output time of the clip, in time-base units.
+	/// </summary>
+	[XmlAttribute]
+	[Category("Data")]
+	public uint OutputTime { get; set; }
+
+	[XmlAttribute]
+	[Category("Data")]
+	public uint NegativeOffset {
+		get { return _offset; }
+		set { _offset = value; }
 	}
 
 	public override string ToString() {

@@ -1,0 +1,6 @@
+/// <summary>
+/// The bits that a key-exchange session has gathered.
+/// </summary>
+internal sealed class BitBuffer
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A group of software components.
+/// </summary>
+public sealed class ComponentGroup : ShortNamedSpec
+{
+}

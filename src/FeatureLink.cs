@@ -1,0 +1,6 @@
+/// <summary>
+/// A reference from a software system to a feature.
+/// </summary>
+public sealed class FeatureLink : ShortNamedSpec
+{
+}

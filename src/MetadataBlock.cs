@@ -1,0 +1,6 @@
+/// <summary>
+/// The metadata block of a clip image header.
+/// </summary>
+public sealed class MetadataBlock
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A named list of values.
+/// </summary>
+public sealed class NamedValueList : ShortNamedSpec
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One section (primary or secondary) of a clip image header.
+/// </summary>
+public sealed class SectionInfo
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A software component (SW-COMPONENT) of a software system.
+/// </summary>
+public sealed class SoftwareComponent : ShortNamedSpec
+{
+}
