@@ -28,4 +28,14 @@ internal static class ByteOrder2
     {
         return System.Buffers.Binary.BinaryPrimitives.ReverseEndianness(value);
     }
+
+    /// <summary>
+    /// The length in bytes of a value of an ASAP2 data type.
+    /// </summary>
+    public static int GetSize(A2LDataType type)
+    {
+        return type == A2LDataType.BITFIELD ? 4 : CharacteristicInfo.PrimaryLengths[(int)type];
+    }
+
+    public static int lpw(A2LDataType type) => GetSize(type);
 }

@@ -1,12 +1,34 @@
+using System.ComponentModel;
+using System.Xml.Serialization;
+
 /// <summary>
-/// A measurement of the ECU that can be logged.
+/// A measurement of the ECU that can be logged (an ASAP2 MEASUREMENT at its address).
 /// </summary>
-public class MeasurementInfo
+public class MeasurementInfo : BoolValue2
 {
+    /// <summary>
+    /// The number of elements (ARRAY_SIZE); a plain value has one.
+    /// </summary>
+    internal int count = 1;
+
     public MeasurementInfo(string name)
     {
         this.Name = name;
     }
 
-    public string Name { get; }
+    /// <summary>
+    /// The data type of one element.
+    /// </summary>
+    [XmlAttribute]
+    [Category("Data")]
+    public A2LDataType Format { get; set; }
+
+    internal A2LDataType binh => Format;
+
+    public int GetCount()
+    {
+        return count;
+    }
+
+    internal int bjpg() => GetCount();
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// What an acquisition list builder has visited.
+/// </summary>
+internal sealed class VisitTracker
+{
+}
