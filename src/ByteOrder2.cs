@@ -34,7 +34,7 @@ internal static class ByteOrder2
     /// </summary>
     public static int GetSize(A2LDataType type)
     {
-        return type == A2LDataType.BITFIELD ? 4 : CharacteristicInfo.PrimaryLengths[(int)type];
+        return CharacteristicInfo.PrimaryLengths[(int)type];
     }
 
     public static int lpw(A2LDataType type) => GetSize(type);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading;
+using IxroTec.UI.Eldevo;
 using log4net;
 using Microsoft.Extensions.Logging;
 using Microsoft.Win32.SafeHandles;

@@ -16,4 +16,13 @@ public abstract class HandlerTable : SortedDictionary<ushort, Handler2>
 	protected HandlerTable()
     {
     }
+
+	/// <summary>
+	/// Empties the table and its registry.
+	/// </summary>
+	public void bmaz()
+	{
+		Clear();
+		registry.Clear();
+	}
 }

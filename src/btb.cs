@@ -1,0 +1,6 @@
+/// <summary>
+/// The settings of the CCP master.
+/// </summary>
+internal sealed class btb
+{
+}
