@@ -60,6 +60,7 @@ internal sealed partial class BlockHashEngine : IByteStream
 		nodeOffset = other.nodeOffset;
 		nodeDepth = other.nodeDepth;
 		innerHashLength = other.innerHashLength;
+		CopyEngine(other.engine);
 	}
 
 	public BlockHashEngine(int digestBits)
@@ -89,4 +90,26 @@ internal sealed partial class BlockHashEngine : IByteStream
 		nodeDepth = 0;
 		ajxd();
 	}
+
+	/// <summary>The package's digest of this algorithm, which does the hashing.</summary>
+	private Org.BouncyCastle.Crypto.IDigest engine;
+
+	public int GetSize() => engine.GetDigestSize();
+
+	public int __nd27dc53fd8f90f0db6269986() => engine.GetDigestSize();
+
+	public int GetLength() => engine.GetDigestSize();
+
+	public int GetBlockSize() => engine.GetByteLength();
+
+	public void BlockUpdate(byte[] input, int offset, int length) => engine.BlockUpdate(input, offset, length);
+
+	public int Read(byte[] output, int offset) => engine.DoFinal(output, offset);
+
+	public void Reset() => engine.Reset();
+
+	private void CopyEngine(Org.BouncyCastle.Crypto.IDigest other) => engine = (Org.BouncyCastle.Crypto.IDigest)((Org.BouncyCastle.Utilities.IMemoable)other).Copy();
+
+	/// <summary>Starts the hash over with this instance's size, key, salt and personalization.</summary>
+	private void ajxd() => engine = new Org.BouncyCastle.Crypto.Digests.Blake2sDigest(key, digestLength, salt, personalization);
 }

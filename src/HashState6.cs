@@ -31,6 +31,7 @@ internal sealed partial class HashState6 : IByteStream
         counterLow = other.counterLow;
         counterHigh = other.counterHigh;
         finalFlag = other.finalFlag;
+        CopyEngine(other.engine);
     }
 
     /// <summary>
@@ -43,4 +44,26 @@ internal sealed partial class HashState6 : IByteStream
         outputLength = bitLength / 8;
         agcc();
     }
+
+    /// <summary>The package's digest of this algorithm, which does the hashing.</summary>
+    private Org.BouncyCastle.Crypto.IDigest engine;
+
+    public int GetSize() => engine.GetDigestSize();
+
+    public int __nd27dc53fd8f90f0db6269986() => engine.GetDigestSize();
+
+    public int GetLength() => engine.GetDigestSize();
+
+    public int GetBlockSize() => engine.GetByteLength();
+
+    public void BlockUpdate(byte[] input, int offset, int length) => engine.BlockUpdate(input, offset, length);
+
+    public int Read(byte[] output, int offset) => engine.DoFinal(output, offset);
+
+    public void Reset() => engine.Reset();
+
+    private void CopyEngine(Org.BouncyCastle.Crypto.IDigest other) => engine = (Org.BouncyCastle.Crypto.IDigest)((Org.BouncyCastle.Utilities.IMemoable)other).Copy();
+
+    /// <summary>Starts the hash over with this instance's size, key, salt and personalization.</summary>
+    private void agcc() => engine = new Org.BouncyCastle.Crypto.Digests.Blake2bDigest(key, outputLength, salt, personalization);
 }

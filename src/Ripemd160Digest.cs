@@ -31,4 +31,8 @@ internal sealed partial class Ripemd160Digest : DigestBase
     private int wordOffset;
 
     private int[] words = new int[16];
+
+    protected override Org.BouncyCastle.Crypto.IDigest CreateEngine() => new Org.BouncyCastle.Crypto.Digests.RipeMD160Digest();
+
+    private void nog(Ripemd160Digest d) => CopyState(d);
 }

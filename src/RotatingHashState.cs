@@ -37,4 +37,8 @@ internal sealed partial class RotatingHashState : DigestBase
     {
         afzs(other);
     }
+
+    protected override Org.BouncyCastle.Crypto.IDigest CreateEngine() => new Org.BouncyCastle.Crypto.Digests.SM3Digest();
+
+    private void afzs(RotatingHashState other) => CopyState(other);
 }

@@ -31,4 +31,8 @@ internal sealed partial class Sha1Digest : DigestBase
     private int wordOffset;
 
     private int[] words = new int[16];
+
+    protected override Org.BouncyCastle.Crypto.IDigest CreateEngine() => new Org.BouncyCastle.Crypto.Digests.Sha1Digest();
+
+    private void nnp(Sha1Digest d) => CopyState(d);
 }

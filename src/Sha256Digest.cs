@@ -40,4 +40,10 @@ internal sealed partial class Sha256Digest : DigestBase
     private uint[] words = new uint[64];
 
     private static readonly uint[] RoundConstants;
+
+    protected override Org.BouncyCastle.Crypto.IDigest CreateEngine() => new Org.BouncyCastle.Crypto.Digests.Sha256Digest();
+
+    private void nmt() => Reset();
+
+    private void nmt(Sha256Digest digest) => CopyState(digest);
 }

@@ -78,4 +78,33 @@ internal sealed partial class WideDigest : IByteStream, ICipher2
     private static readonly byte[] PermutationC;
 
     private static readonly byte[] PermutationD;
+
+    /// <summary>The package's digest of this algorithm, which does the hashing.</summary>
+    private Org.BouncyCastle.Crypto.IDigest engine;
+
+    private Org.BouncyCastle.Crypto.IDigest Engine => engine ??= new Org.BouncyCastle.Crypto.Digests.Dstu7564Digest(digestSize * 8);
+
+    public int GetSize() => Engine.GetDigestSize();
+
+    public int __nd27dc53fd8f90f0db6269986() => Engine.GetDigestSize();
+
+    public int GetLength() => Engine.GetDigestSize();
+
+    public int GetBlockSize() => Engine.GetByteLength();
+
+    public void BlockUpdate(byte[] input, int offset, int length) => Engine.BlockUpdate(input, offset, length);
+
+    public int Read(byte[] output, int offset) => Engine.DoFinal(output, offset);
+
+    public void Reset() => Engine.Reset();
+
+    private void CopyEngine(Org.BouncyCastle.Crypto.IDigest other) => engine = (Org.BouncyCastle.Crypto.IDigest)((Org.BouncyCastle.Utilities.IMemoable)other).Copy();
+
+    /// <summary>Takes over the other digest's size and state.</summary>
+    private void nlq(WideDigest other)
+    {
+        digestSize = other.digestSize;
+        blockSize = other.blockSize;
+        CopyEngine(other.Engine);
+    }
 }
