@@ -94,4 +94,25 @@ internal partial class DecompressionStream : StreamBase3 {
         }
         return singleByte[0];
     }
+
+    /// <summary>
+    /// Closes this stream once; the source stream is closed too unless <paramref name="disposeInput"/>
+    /// is false (the leave-open variant).
+    /// </summary>
+    protected void FinishStream(bool disposeInput) {
+        if (finished) {
+            return;
+        }
+        finished = true;
+        if (disposeInput) {
+            baseStream.Dispose();
+        }
+    }
+
+    /// <summary>Closes this stream and leaves the source stream open.</summary>
+    protected void DisposeCore(bool disposing) {
+        if (disposing) {
+            FinishStream(false);
+        }
+    }
 }

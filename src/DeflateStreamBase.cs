@@ -91,4 +91,59 @@ internal partial class DeflateStreamBase : StreamBase
         // Reuses one shared byte array, so this is not safe for concurrent calls.
         Write(singleByte, 0, 1);
     }
+
+    /// <summary>
+    /// Drives the engine with the finish flag until all pending output is written, then flushes.
+    /// </summary>
+    public virtual void Finish()
+    {
+        do
+        {
+            options.NextOut = outputBuffer;
+            options.NextOutIndex = 0;
+            options.AvailableOut = outputBuffer.Length;
+            int result = deflating ? options.Deflate(4) : options.Inflate(4);
+            if (result != 1 && result != 0)
+                throw new IOException((deflating ? StringTable.Get(2070987171) : StringTable.Get(2070987178)) + StringTable.Get(2070987096) + options.Message);
+            int written = outputBuffer.Length - options.AvailableOut;
+            if (written > 0)
+                baseStream.Write(outputBuffer, 0, written);
+        }
+        while (options.AvailableIn > 0 || options.AvailableOut == 0);
+        Flush();
+    }
+
+    /// <summary>
+    /// Finishes the compressed data once; the target stream is closed too unless
+    /// <paramref name="disposeOutput"/> is false (the leave-open variant).
+    /// </summary>
+    protected void FinishStream(bool disposeOutput)
+    {
+        if (isDisposed)
+            return;
+        try
+        {
+            try
+            {
+                Finish();
+            }
+            catch (IOException)
+            {
+            }
+        }
+        finally
+        {
+            isDisposed = true;
+            if (disposeOutput)
+                baseStream.Dispose();
+            baseStream = null;
+        }
+    }
+
+    /// <summary>Finishes the compressed data and leaves the target stream open.</summary>
+    protected void bmic(bool disposing)
+    {
+        if (disposing)
+            FinishStream(false);
+    }
 }

@@ -22,4 +22,5 @@ internal interface ICipherEngine2
     int Encrypt(byte[] output, int outputOffset);
     int Decrypt(byte[] input, byte[] output, int outputOffset);
     int Decrypt(byte[] input, int offset, int count, byte[] output, int outputOffset);
+    void Reset();
 }

@@ -19,4 +19,14 @@ internal abstract partial class StreamOwner : IDisposable
 		// The finalizer is skipped because Dispose(true) has already done the cleanup.
 		GC.SuppressFinalize(this);
 	}
+
+	/// <summary>Finishes the output once; later calls do nothing.</summary>
+	protected virtual void Dispose(bool disposing)
+	{
+		if (disposing && stream != null)
+		{
+			Reset();
+			stream = null;
+		}
+	}
 }
