@@ -44,4 +44,16 @@ sealed partial class AesEngine : TableCipherBase
             mdsTable3[i] = mulX[0] | (values[0] << 8) | (mulY[0] << 16) | (mulX[0] << 24);
         }
     }
+
+    /// <summary>x shifted right once in GF(2^8) modulo the MDS polynomial 0x169.</summary>
+    private static int Lfsr1(int x) => (x >> 1) ^ ((x & 0x01) != 0 ? 0xB4 : 0);
+
+    /// <summary>x shifted right twice in GF(2^8) modulo the MDS polynomial 0x169.</summary>
+    private static int Lfsr2(int x) => (x >> 2) ^ ((x & 0x02) != 0 ? 0xB4 : 0) ^ ((x & 0x01) != 0 ? 0x5A : 0);
+
+    /// <summary>x times the MDS entry 0x5B.</summary>
+    private static int amxv(int x) => x ^ Lfsr2(x);
+
+    /// <summary>x times the MDS entry 0xEF.</summary>
+    private static int amxw(int x) => x ^ Lfsr1(x) ^ Lfsr2(x);
 }

@@ -1,3 +1,7 @@
-internal class CipherAlgorithmKind
+/// <summary>
+/// Symmetric algorithm a <see cref="SymmetricCipherContext"/> works with.
+/// </summary>
+internal enum CipherAlgorithmKind
 {
+    Aes,
 }

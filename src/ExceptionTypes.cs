@@ -11,4 +11,6 @@ internal abstract class ExceptionTypes
 	// identifier named after the table and member.
 	public static readonly DataNode Type8 = new DataNode(nameof(ExceptionTypes) + "." + nameof(Type8));
 	public static readonly DataNode Type9 = new DataNode(nameof(ExceptionTypes) + "." + nameof(Type9));
+	public static readonly DataNode TypeA = new DataNode(nameof(ExceptionTypes) + "." + nameof(TypeA));
+	public static readonly DataNode TypeB = new DataNode(nameof(ExceptionTypes) + "." + nameof(TypeB));
 }

@@ -34,4 +34,17 @@ internal sealed partial class SymmetricCipherContext : IDisposable
 			disposable.Dispose();
 		}
 	}
+
+	/// <summary>
+	/// Selects the algorithm; a cipher built for the previous one is dropped along with its key
+	/// and IV.
+	/// </summary>
+	public void SetAlgorithm(CipherAlgorithmKind kind)
+	{
+		algorithm = kind;
+		cipher?.Dispose();
+		cipher = null;
+		keySet = false;
+		ivSet = false;
+	}
 }
