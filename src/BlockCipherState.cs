@@ -64,4 +64,16 @@ internal sealed partial class BlockCipherState : IAeadCipher, ICipher
 		// Runs last, after all buffers exist.
 		Initialize(macSize);
 	}
+
+	/// <summary>
+	/// Sets how many bytes the length field takes: 4, 6 or 8; anything else is refused.
+	/// </summary>
+	private void Initialize(int size)
+	{
+		if (size != 4 && size != 6 && size != 8)
+		{
+			throw new System.ArgumentException("Nb = 4 is recommended by DSTU7624 but can be changed to only 6 or 8 in this implementation");
+		}
+		chunkSize = size;
+	}
 }

@@ -3,7 +3,7 @@ using BcDigest = Org.BouncyCastle.Crypto.IDigest;
 using Org.BouncyCastle.Utilities;
 
 /// <summary>
-/// Base of the block digests (SHA-1, SHA-256, RIPEMD-160, SM3): each subclass names its
+/// Base of the block digests (SHA-1, SHA-256, SHA-512/t, RIPEMD-160, SM3, GOST R 34.11-2012): each subclass names its
 /// algorithm, and the package's digest of that algorithm does the hashing. Also usable as the
 /// package's IDigest, so HMAC and the KDFs take it directly.
 /// </summary>
@@ -23,6 +23,12 @@ internal abstract class DigestBase : IByteStream, BcDigest
     protected abstract BcDigest CreateEngine();
 
     private BcDigest Engine => engine ??= CreateEngine();
+
+    /// <summary>Starts over with a fresh instance of the algorithm.</summary>
+    protected void Restart()
+    {
+        engine = CreateEngine();
+    }
 
     /// <summary>Takes over the other digest's state, leaving the two independent.</summary>
     protected void CopyState(DigestBase other)

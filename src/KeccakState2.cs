@@ -35,4 +35,11 @@ internal sealed partial class KeccakState2 : gsu
         outputLength = other.outputLength;
         __nf9c90beaec896c0b43d2426f(other);
     }
+
+    protected override Org.BouncyCastle.Crypto.IDigest CreateEngine() => new Org.BouncyCastle.Crypto.Digests.Sha512tDigest(outputLength * 8);
+
+    /// <summary>Starts over with the initial value of SHA-512/t for this output size.</summary>
+    private void afyt(int bitLength) => Restart();
+
+    private void __nf9c90beaec896c0b43d2426f(KeccakState2 other) => CopyState(other);
 }

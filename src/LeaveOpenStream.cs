@@ -27,4 +27,12 @@ internal partial class LeaveOpenStream : ForwardingStream2
 
 		base.Dispose(disposing);
 	}
+
+	/// <summary>
+	/// Writes out anything held back before the stream closes. This stream writes straight
+	/// through, so nothing is held back here.
+	/// </summary>
+	internal virtual void srf()
+	{
+	}
 }

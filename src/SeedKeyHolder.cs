@@ -9,4 +9,8 @@ internal sealed class SeedKeyHolder : BlockDigest
     {
         __nf9c90beaec896c0b43d2426f(other);
     }
+
+    protected override Org.BouncyCastle.Crypto.IDigest CreateEngine() => new Org.BouncyCastle.Crypto.Digests.Gost3411_2012_256Digest();
+
+    private void __nf9c90beaec896c0b43d2426f(SeedKeyHolder other) => CopyState(other);
 }
