@@ -54,4 +54,61 @@ internal sealed partial class Keccak : TableCipherBase
         internal abstract void Inverse(ulong[] input, ulong[] output);
         protected LaneOperations(ulong[] key, ulong[] tweak) { this.key = key; this.tweak = tweak; }
     }
+
+    /// <summary>Threefish-256 rounds over the shared key schedule and tweak.</summary>
+    private sealed class Lanes256 : LaneOperations
+    {
+        public Lanes256(ulong[] key, ulong[] tweak) : base(key, tweak) { }
+
+        internal override void Forward(ulong[] input, ulong[] output) => RunBlock(true, 256, key, tweak, input, output);
+
+        internal override void Inverse(ulong[] input, ulong[] output) => RunBlock(false, 256, key, tweak, input, output);
+    }
+
+    /// <summary>Threefish-512 rounds over the shared key schedule and tweak.</summary>
+    private sealed class Lanes512 : LaneOperations
+    {
+        public Lanes512(ulong[] key, ulong[] tweak) : base(key, tweak) { }
+
+        internal override void Forward(ulong[] input, ulong[] output) => RunBlock(true, 512, key, tweak, input, output);
+
+        internal override void Inverse(ulong[] input, ulong[] output) => RunBlock(false, 512, key, tweak, input, output);
+    }
+
+    /// <summary>Threefish-1024 rounds over the shared key schedule and tweak.</summary>
+    private sealed class Lanes1024 : LaneOperations
+    {
+        public Lanes1024(ulong[] key, ulong[] tweak) : base(key, tweak) { }
+
+        internal override void Forward(ulong[] input, ulong[] output) => RunBlock(true, 1024, key, tweak, input, output);
+
+        internal override void Inverse(ulong[] input, ulong[] output) => RunBlock(false, 1024, key, tweak, input, output);
+    }
+
+    /// <summary>
+    /// One Threefish block by the package's engine, keyed with the first words of the schedule
+    /// (the raw key) and the first two tweak words.
+    /// </summary>
+    private static void RunBlock(bool encrypt, int blockSizeBits, ulong[] key, ulong[] tweak, ulong[] input, ulong[] output)
+    {
+        int words = blockSizeBits / 64;
+        byte[] keyBytes = new byte[words * 8];
+        byte[] tweakBytes = new byte[16];
+        byte[] block = new byte[words * 8];
+        for (int i = 0; i < words; i++)
+        {
+            System.Buffers.Binary.BinaryPrimitives.WriteUInt64LittleEndian(keyBytes.AsSpan(i * 8), key[i]);
+            System.Buffers.Binary.BinaryPrimitives.WriteUInt64LittleEndian(block.AsSpan(i * 8), input[i]);
+        }
+        System.Buffers.Binary.BinaryPrimitives.WriteUInt64LittleEndian(tweakBytes.AsSpan(0), tweak[0]);
+        System.Buffers.Binary.BinaryPrimitives.WriteUInt64LittleEndian(tweakBytes.AsSpan(8), tweak[1]);
+        var engine = new Org.BouncyCastle.Crypto.Engines.ThreefishEngine(blockSizeBits);
+        engine.Init(encrypt, new Org.BouncyCastle.Crypto.Parameters.TweakableBlockCipherParameters(
+            new Org.BouncyCastle.Crypto.Parameters.KeyParameter(keyBytes), tweakBytes));
+        engine.ProcessBlock(block, 0, block, 0);
+        for (int i = 0; i < words; i++)
+        {
+            output[i] = System.Buffers.Binary.BinaryPrimitives.ReadUInt64LittleEndian(block.AsSpan(i * 8));
+        }
+    }
 }
