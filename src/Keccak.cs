@@ -3,6 +3,9 @@ using System;
 internal sealed partial class Keccak : TableCipherBase
 {
     public int GetBlockSize() => blockSizeBytes;
+
+    /// <summary>Block size in bytes, as the Skein engine asks for it.</summary>
+    public int __n12936f00cc483a34f8aa2ad9() => blockSizeBytes;
     /// <summary>
     /// Precomputed i mod 17, 9, 5 and 3 for i in 0..79, so the round code can use lookups instead
     /// of division. For example, Mod17[20] is 3.

@@ -70,6 +70,15 @@ internal sealed partial class PackedBitSet : ICipher2
         private int position;
 
         private ulong[] words;
+
+        /// <summary>Takes over the other store's pending bytes, position and header.</summary>
+        public void CopyFrom(BitStore other)
+        {
+            Array.Copy(other.buffer, 0, this.buffer, 0, this.buffer.Length);
+            this.position = other.position;
+            Array.Copy(other.words, 0, this.words, 0, this.words.Length);
+            this.header.CopyFrom(other.header);
+        }
     }
 
     public sealed class BitEntry
@@ -137,6 +146,32 @@ internal sealed partial class PackedBitSet : ICipher2
         private ulong[] words = new ulong[2];
 
         private bool flag;
+
+        private const ulong FirstBit = 1UL << 62;
+
+        private const ulong FinalBit = 1UL << 63;
+
+        /// <summary>Starts a new chain: position zero, type zero, first block set.</summary>
+        public void nts()
+        {
+            this.words[0] = 0UL;
+            this.words[1] = 0UL;
+            this.flag = false;
+            this.words[1] |= FirstBit;
+        }
+
+        /// <summary>True while the first block of the chain is pending.</summary>
+        public bool bkem() => (this.words[1] & FirstBit) != 0;
+
+        /// <summary>True for the last block of the chain.</summary>
+        public bool ntt() => (this.words[1] & FinalBit) != 0;
+
+        /// <summary>Takes over the other header's words and flag.</summary>
+        public void CopyFrom(BitHeader other)
+        {
+            this.words = (ulong[])other.words.Clone();
+            this.flag = other.flag;
+        }
     }
 
     private sealed class HeaderWriter
@@ -156,4 +191,30 @@ internal sealed partial class PackedBitSet : ICipher2
 
         private byte[] bytes = new byte[32];
     }
+
+    /// <summary>Output size in bytes.</summary>
+    internal int ntd() => this.outputBytes;
+
+    /// <summary>State (block) size in bytes.</summary>
+    private int nte() => this.digest.GetBlockSize();
+
+    /// <summary>
+    /// Takes over the other engine's chain, key, parameters and pending block; both must have the
+    /// same state and output sizes.
+    /// </summary>
+    private void ntd(PackedBitSet other)
+    {
+        if (other.nte() != this.nte() || other.outputBytes != this.outputBytes)
+        {
+            throw new InvalidOperationException("Incompatible parameters in provided SkeinEngine.");
+        }
+        this.chainValue = CloneOrNull(other.chainValue);
+        this.initialChainValue = CloneOrNull(other.initialChainValue);
+        this.keyBytes = CloneOrNull(other.keyBytes);
+        this.preMessageEntries = CloneOrNull(other.preMessageEntries);
+        this.postMessageEntries = CloneOrNull(other.postMessageEntries);
+        this.store.CopyFrom(other.store);
+    }
+
+    private static T[] CloneOrNull<T>(T[] array) => array == null ? null : (T[])array.Clone();
 }

@@ -9,4 +9,7 @@ internal sealed class SlidingWindowState : BlockTransformBase {
     public SlidingWindowState(SlidingWindowState other) {
         bits = new PackedBitSet(other.bits);
     }
+
+    /// <summary>Size of the code in bytes: the engine's output size.</summary>
+    public override int GetBlockSize() => bits.ntd();
 }
