@@ -32,4 +32,15 @@ internal partial class BufferedTextReader : IDisposable
 		Dispose(disposing: true);
 		GC.SuppressFinalize(this);
 	}
+
+	/// <summary>Closes the source reader and the replay buffer.</summary>
+	protected virtual void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			writer.Dispose();
+			buffer.Dispose();
+			reader.Dispose();
+		}
+	}
 }

@@ -19,4 +19,12 @@ internal sealed partial class CipherStreamHolder : IDisposable
 		Dispose(true);
 		GC.SuppressFinalize(this);
 	}
+
+	private void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			_stream.Dispose();
+		}
+	}
 }
