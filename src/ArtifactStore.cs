@@ -32,5 +32,16 @@ internal sealed partial class ArtifactStore : HolderBase
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>Wipes both buffers on the first call; later calls do nothing.</summary>
+        private void Dispose(bool disposing)
+        {
+            if (!disposed)
+            {
+                ArrayHelper.bkyc(first);
+                ArrayHelper.bkyc(second);
+                disposed = true;
+            }
+        }
     }
 }
