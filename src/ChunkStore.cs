@@ -17,4 +17,7 @@ internal sealed class ChunkStore : KeyInfo {
             chunks = new System.Collections.Generic.Dictionary<int, byte[]>(source);
         }
     }
+
+    /// <summary>The parameters by type.</summary>
+    internal System.Collections.Generic.IDictionary<int, byte[]> GetChunks() => chunks;
 }

@@ -196,7 +196,7 @@ internal sealed partial class PackedBitSet : ICipher2
     internal int ntd() => this.outputBytes;
 
     /// <summary>State (block) size in bytes.</summary>
-    private int nte() => this.digest.GetBlockSize();
+    internal int nte() => this.digest.GetBlockSize();
 
     /// <summary>
     /// Takes over the other engine's chain, key, parameters and pending block; both must have the
@@ -214,7 +214,39 @@ internal sealed partial class PackedBitSet : ICipher2
         this.preMessageEntries = CloneOrNull(other.preMessageEntries);
         this.postMessageEntries = CloneOrNull(other.postMessageEntries);
         this.store.CopyFrom(other.store);
+        this.engine = (Org.BouncyCastle.Crypto.Digests.SkeinEngine)other.Engine.Copy();
     }
 
     private static T[] CloneOrNull<T>(T[] array) => array == null ? null : (T[])array.Clone();
+
+    /// <summary>The package's Skein engine of the same state and output sizes, which does the hashing.</summary>
+    private Org.BouncyCastle.Crypto.Digests.SkeinEngine engine;
+
+    private Org.BouncyCastle.Crypto.Digests.SkeinEngine Engine =>
+        this.engine ??= new Org.BouncyCastle.Crypto.Digests.SkeinEngine(this.digest.GetBlockSize() * 8, this.outputBytes * 8);
+
+    /// <summary>Starts the engine with the given parameters (key, personalisation...), or plain with null.</summary>
+    internal void Init(ChunkStore parameters)
+    {
+        Org.BouncyCastle.Crypto.Parameters.SkeinParameters converted = null;
+        if (parameters != null)
+        {
+            var builder = new Org.BouncyCastle.Crypto.Parameters.SkeinParameters.Builder();
+            foreach (KeyValuePair<int, byte[]> chunk in parameters.GetChunks())
+            {
+                builder.Set(chunk.Key, chunk.Value);
+            }
+            converted = builder.Build();
+        }
+        this.Engine.Init(converted);
+    }
+
+    internal void Update(byte input) => this.Engine.Update(input);
+
+    internal void BlockUpdate(byte[] input, int offset, int length) => this.Engine.BlockUpdate(input, offset, length);
+
+    /// <summary>Writes the output at <paramref name="offset"/> and starts over; returns the bytes written.</summary>
+    internal int DoFinal(byte[] output, int offset) => this.Engine.DoFinal(output, offset);
+
+    internal void Reset() => this.Engine.Reset();
 }

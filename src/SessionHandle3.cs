@@ -15,4 +15,20 @@ internal sealed partial class SessionHandle3 : IByteStream, ICipher2
 	{
 		bits = new PackedBitSet(other.bits);
 	}
+
+	private void ajvs(ChunkStore parameters) => bits.Init(parameters);
+
+	public int GetSize() => bits.ntd();
+
+	public int __nd27dc53fd8f90f0db6269986() => bits.ntd();
+
+	public int GetLength() => bits.ntd();
+
+	public int GetBlockSize() => bits.nte();
+
+	public void BlockUpdate(byte[] input, int offset, int length) => bits.BlockUpdate(input, offset, length);
+
+	public int Read(byte[] output, int offset) => bits.DoFinal(output, offset);
+
+	public void Reset() => bits.Reset();
 }
