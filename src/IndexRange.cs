@@ -29,4 +29,7 @@ internal sealed partial class IndexRange : IConfigurable
     private readonly IConfigurable func;
 
     private readonly int length;
+
+    /// <summary>Length of the whole tagged encoding: header and the wrapped element.</summary>
+    public int GetLength() => LeaveOpenStream.GetEncodedLength(to, length);
 }

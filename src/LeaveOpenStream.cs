@@ -35,4 +35,36 @@ internal partial class LeaveOpenStream : ForwardingStream2
 	internal virtual void srf()
 	{
 	}
+
+	/// <summary>Total encoded length of the given elements.</summary>
+	internal static int ComputeLength(IConfigurable[] elements)
+	{
+		int total = 0;
+		foreach (IConfigurable element in elements)
+			total += element.GetLength();
+		return total;
+	}
+
+	/// <summary>
+	/// Length of a definite-length encoding: identifier octets for the tag number, length
+	/// octets, then the contents.
+	/// </summary>
+	internal static int GetEncodedLength(int tagNo, int contentsLength)
+	{
+		int identifierLength = 1;
+		if (tagNo >= 31)
+		{
+			identifierLength = 2;
+			while ((tagNo >>= 7) > 0)
+				identifierLength++;
+		}
+		int lengthLength = 1;
+		if (contentsLength >= 128)
+		{
+			lengthLength = 2;
+			for (int rest = contentsLength; (rest >>= 8) > 0;)
+				lengthLength++;
+		}
+		return identifierLength + lengthLength + contentsLength;
+	}
 }

@@ -16,4 +16,7 @@ internal sealed class TreeNodes : IConfigurable
 		// Length is computed once here; changing the children array later does not update it.
 		length = LeaveOpenStream.ComputeLength(children);
 	}
+
+	/// <summary>Length of the whole constructed encoding: header and all children.</summary>
+	public int GetLength() => LeaveOpenStream.GetEncodedLength(index, length);
 }
