@@ -10,4 +10,12 @@ internal sealed class CryptoTransformWrapper : BlockTransform2 {
     public override void Dispose() {
         transform.Dispose();
     }
+
+    public override int TransformBlock(byte[] input, int inputOffset, int inputCount, byte[] output, int outputOffset) {
+        return transform.TransformBlock(input, inputOffset, inputCount, output, outputOffset);
+    }
+
+    public override byte[] TransformFinalBlock(byte[] input, int inputOffset, int inputCount) {
+        return transform.TransformFinalBlock(input, inputOffset, inputCount);
+    }
 }

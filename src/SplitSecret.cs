@@ -26,4 +26,40 @@ internal struct SplitSecret : IByteArrayWriter
 		_maskedLength = (uint)(length ^ _mask);
 		Payload = payload;
 	}
+
+	/// <summary>Checks that <paramref name="count"/> bytes from <paramref name="position"/> lie within the length.</summary>
+	private void CheckRange(long position, long count)
+	{
+		long length = _maskedLength ^ _mask;
+		if (position < 0L || count < 0L || position + count > length)
+		{
+			throw new ArgumentOutOfRangeException(nameof(position));
+		}
+	}
+
+	public void WriteByte(long position, byte value)
+	{
+		CheckRange(position, 1L);
+		Payload[position] = value;
+	}
+
+	public byte[] ReadBytes(long position, int count)
+	{
+		CheckRange(position, count);
+		byte[] result = new byte[count];
+		Array.Copy(Payload, position, result, 0L, count);
+		return result;
+	}
+
+	public void Read(long position, Span<byte> buffer)
+	{
+		CheckRange(position, buffer.Length);
+		new ReadOnlySpan<byte>(Payload, (int)position, buffer.Length).CopyTo(buffer);
+	}
+
+	public void Write(long position, ReadOnlySpan<byte> data)
+	{
+		CheckRange(position, data.Length);
+		data.CopyTo(new Span<byte>(Payload, (int)position, data.Length));
+	}
 }
