@@ -13,6 +13,9 @@ internal abstract partial class StreamOwner : IDisposable
 		// A null stream is rejected here, so the field always starts non-null.
 		this.stream = (stream ?? throw new ArgumentNullException(StringTable.Get(2071167729)));
 	}
+	/// <summary>The stream the encoding is written to.</summary>
+	protected System.IO.Stream OutStream => stream;
+
 	public void Dispose()
 	{
 		Dispose(true);
