@@ -28,4 +28,14 @@ internal sealed partial class FixedBlock2
         System.Array.Copy(source.data, 0, this.data, 0, 16);
         this.kqc(value);
     }
+
+    /// <summary>
+    /// Sets the address type (big-endian at byte 16) and clears the type-specific words after
+    /// it; the layer and tree words before it stay.
+    /// </summary>
+    internal void kqc(uint type)
+    {
+        System.Buffers.Binary.BinaryPrimitives.WriteUInt32BigEndian(new System.Span<byte>(this.data, 16, 4), type);
+        System.Array.Clear(this.data, 20, this.data.Length - 20);
+    }
 }
