@@ -24,4 +24,10 @@ internal sealed partial class GroupParameters
     private readonly Org.BouncyCastle.Math.BigInteger prime;
 
     private readonly Org.BouncyCastle.Math.BigInteger[] generators;
+
+    /// <summary>A copy of the generators, so later changes to the caller's array do not reach this instance.</summary>
+    private static Org.BouncyCastle.Math.BigInteger[] njo(Org.BouncyCastle.Math.BigInteger[] values)
+    {
+        return (Org.BouncyCastle.Math.BigInteger[])values.Clone();
+    }
 }
