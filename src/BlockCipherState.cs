@@ -72,7 +72,7 @@ internal sealed partial class BlockCipherState : IAeadCipher, ICipher
 	{
 		if (size != 4 && size != 6 && size != 8)
 		{
-			throw new System.ArgumentException("Nb = 4 is recommended by DSTU7624 but can be changed to only 6 or 8 in this implementation");
+			throw new System.ArgumentException("length field size must be 4, 6 or 8 bytes", nameof(size));
 		}
 		chunkSize = size;
 	}

@@ -96,7 +96,7 @@ internal sealed class CipherEngine4 : BlockTransformBase, IDigest3, IByteStream
     private void CheckKey()
     {
         if (!initialised)
-            throw new System.InvalidOperationException("KMAC not initialized");
+            throw new System.InvalidOperationException("no key set");
     }
 
     private void AbsorbLength(int outputBytes)

@@ -206,7 +206,7 @@ internal sealed partial class PackedBitSet : ICipher2
     {
         if (other.nte() != this.nte() || other.outputBytes != this.outputBytes)
         {
-            throw new InvalidOperationException("Incompatible parameters in provided SkeinEngine.");
+            throw new InvalidOperationException("other engine has a different state or output size");
         }
         this.chainValue = CloneOrNull(other.chainValue);
         this.initialChainValue = CloneOrNull(other.initialChainValue);

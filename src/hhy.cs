@@ -1,5 +1,5 @@
 /// <summary>
-/// Word packing of the crypto code: integers to and from byte arrays.
+/// Word packing of the crypto code: integers into byte arrays.
 /// </summary>
 internal static class hhy
 {
