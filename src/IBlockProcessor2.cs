@@ -11,4 +11,7 @@ internal interface IBlockProcessor2
 {
     void Configure(bool forEncryption, CipherParameters parameters);
     int Process(byte[] input, int inputOffset, byte[] output, int outputOffset);
+
+    /// <summary>Block size in bytes.</summary>
+    int GetBlockSize();
 }
