@@ -139,5 +139,113 @@ internal sealed partial class PublicKeyPacket : AttributeBase
         }
     }
 
+    public PublicKeyPacket(int version, int signatureType, long keyId, KeyAlgorithm keyAlgorithm, BufferSource hashAlgorithm, EntryKey[] hashedData, EntryKey[] unhashedData, byte[] fingerprint, NonNegativeInteger[] signature)
+        : this(version, false, signatureType, keyId, keyAlgorithm, hashAlgorithm, hashedData, unhashedData, fingerprint, signature)
+    {
+    }
+
+    /// <summary>
+    /// A subpacket area: a two-byte length, then subpackets each with its own length, a type byte
+    /// (the top bit marks it critical) and its data.
+    /// </summary>
+    private static EntryKey[] ReadSubpackets(PacketReader reader)
+    {
+        int length = (reader.ReadRequiredByte() << 8) | reader.ReadRequiredByte();
+        byte[] area = new byte[length];
+        reader.ReadFully(area);
+        System.Collections.Generic.List<EntryKey> list = new System.Collections.Generic.List<EntryKey>();
+        int pos = 0;
+        while (pos < area.Length)
+        {
+            int first = area[pos++];
+            int bodyLength;
+            bool isLongLength = false;
+            if (first < 192)
+            {
+                bodyLength = first;
+            }
+            else if (first < 255)
+            {
+                bodyLength = ((first - 192) << 8) + area[pos++] + 192;
+            }
+            else
+            {
+                isLongLength = true;
+                bodyLength = (area[pos] << 24) | (area[pos + 1] << 16) | (area[pos + 2] << 8) | area[pos + 3];
+                pos += 4;
+            }
+            if (bodyLength < 1 || pos + bodyLength > area.Length)
+            {
+                throw new EndOfStreamException();
+            }
+            int type = area[pos];
+            bool critical = (type & 0x80) != 0;
+            byte[] data = new byte[bodyLength - 1];
+            System.Array.Copy(area, pos + 1, data, 0, data.Length);
+            pos += bodyLength;
+            switch ((KeyKind)(type & 0x7F))
+            {
+                case KeyKind.IssuerKeyId when data.Length >= 8:
+                    list.Add(new IssuerKeySubpacket(critical, isLongLength, data));
+                    break;
+                case KeyKind.CreationTime when data.Length >= 4:
+                    list.Add(new CreationTimeSubpacket(critical, isLongLength, data));
+                    break;
+                case KeyKind.KeyFlags:
+                    list.Add(new KeyUsageBits(critical, isLongLength, data));
+                    break;
+                default:
+                    list.Add(new EntryKey((KeyKind)(type & 0x7F), critical, isLongLength, data));
+                    break;
+            }
+        }
+        return list.ToArray();
+    }
+
+    private static ulong GetKeyId(IssuerKeySubpacket issuer)
+    {
+        return issuer.KeyId;
+    }
+
+    private static long GetCreationTime(CreationTimeSubpacket created)
+    {
+        return created.Seconds * 1000L;
+    }
+
+    /// <summary>
+    /// The issuer key id from both areas, the unhashed area last.
+    /// </summary>
+    private void ProcessAllSubpackets()
+    {
+        foreach (EntryKey[] area in new[] { hashedData, unhashedData })
+        {
+            if (area == null)
+            {
+                continue;
+            }
+            foreach (EntryKey subpacket in area)
+            {
+                if (subpacket is IssuerKeySubpacket issuer)
+                {
+                    keyId = GetKeyId(issuer);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The creation time from the hashed area.
+    /// </summary>
+    private void ProcessHashedSubpackets()
+    {
+        foreach (EntryKey subpacket in hashedData)
+        {
+            if (subpacket is CreationTimeSubpacket created)
+            {
+                creationTime = GetCreationTime(created);
+            }
+        }
+    }
+
     public int Version => version;
 }
