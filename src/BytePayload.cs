@@ -12,6 +12,14 @@ internal sealed class BytePayload : PayloadBase
 	/// <summary>
 	/// With copy false the caller's array is shared, so later changes to it show through.
 	/// </summary>
+	/// <summary>
+	/// The UTF-8 bytes of the text.
+	/// </summary>
+	internal BytePayload(string value)
+		: this(System.Text.Encoding.UTF8.GetBytes(value), false)
+	{
+	}
+
 	internal BytePayload(byte[] data, bool copy)
 	{
 		if (data == null)

@@ -41,5 +41,10 @@ internal sealed partial class Collection : AdapterBase
     {
         public static Func<string, AdapterBase> Factory;
         public static readonly Collection.IndexFuncCache Instance = new Collection.IndexFuncCache();
+
+        internal AdapterBase Create(string name)
+        {
+            return new BytePayload(name);
+        }
     }
 }

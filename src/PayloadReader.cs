@@ -7,6 +7,10 @@ internal class PayloadReader : BaseReader
     private HeaderInfo header;
     private ByteStreamReader reader;
 
+    protected PayloadReader()
+    {
+    }
+
     public PayloadReader(HeaderInfo header, SourceHandle source)
     {
         this.header = header;
