@@ -9,4 +9,12 @@ internal sealed class MessageWrapper : ByteBlock, IPosition
 	{
 		this.stream = stream;
 	}
+
+	/// <summary>
+	/// The rest of the stream as an octet string.
+	/// </summary>
+	public CertificateIdentifier GetKey()
+	{
+		return new DefaultProvider(ArrayGuard.ReadAll(stream));
+	}
 }
