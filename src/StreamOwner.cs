@@ -19,4 +19,14 @@ internal abstract partial class StreamOwner : IDisposable
 		// The finalizer is skipped because Dispose(true) has already done the cleanup.
 		GC.SuppressFinalize(this);
 	}
+	/// <summary>
+	/// Disposing ends the output (Reset), so what was bound is written out.
+	/// </summary>
+	protected virtual void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			Reset();
+		}
+	}
 }

@@ -22,4 +22,12 @@ internal sealed partial class VersionedBundle : AdapterBase
 		version = NumberWrapper.Default;
 		this.files = CopyFiles(files);
 	}
+
+	/// <summary>
+	/// A copy of the array, so later changes by the caller do not show through.
+	/// </summary>
+	private static CertificateFile[] CopyFiles(CertificateFile[] files)
+	{
+		return (CertificateFile[])files.Clone();
+	}
 }
