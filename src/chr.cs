@@ -1,0 +1,6 @@
+/// <summary>
+/// Marker interface implemented by CloneableParameters; the files call none of its members.
+/// </summary>
+internal interface chr
+{
+}
