@@ -1,3 +1,5 @@
+using System;
+
 internal sealed class FormatVersionInfo : AdapterBase
 {
     private readonly NumberWrapper version;

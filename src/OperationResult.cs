@@ -1,3 +1,5 @@
+using System;
+
 internal sealed class OperationResult : AdapterBase
 {
     private readonly NumberWrapper code;
