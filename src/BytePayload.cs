@@ -1,6 +1,6 @@
 using System;
 
-internal sealed class BytePayload : PayloadBase
+internal sealed class BytePayload : PayloadBase, IStringValue
 {
 	internal sealed class DefaultReader : PayloadReader
 	{
@@ -27,5 +27,18 @@ internal sealed class BytePayload : PayloadBase
 			throw new ArgumentNullException(StringTable.Get(2071188705));
 		}
 		this.data = (copy ? ArrayHelper.Clone(data) : data);
+	}
+
+	/// <summary>
+	/// DER: a UTF8String (tag 12) holding the bytes.
+	/// </summary>
+	internal override void EncodeTo(System.IO.Stream output)
+	{
+		WriteElement(output, 0x0C, data);
+	}
+
+	public string GetString()
+	{
+		return System.Text.Encoding.UTF8.GetString(data);
 	}
 }

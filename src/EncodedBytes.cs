@@ -1,4 +1,4 @@
-internal sealed class EncodedBytes : Binary {
+internal sealed class EncodedBytes : Binary, IStringValue {
     private readonly byte[] bytes;
     public EncodedBytes(string text) {
         if (text == null) {
@@ -20,5 +20,8 @@ internal sealed class EncodedBytes : Binary {
         /// A single shared serializer instance is used for all callers.
         /// </summary>
         internal static readonly ValueProvider Shared = new EncodedBytes.SharedSerializer();
+    }
+    public string GetString() {
+        return Transcoder.Decode(bytes);
     }
 }
