@@ -75,4 +75,11 @@ internal abstract class AdapterBase : IPosition
 		// is unequal.
 		return object.ReferenceEquals(key, otherKey) || otherKey != null && key.Matches(otherKey);
 	}
+	/// <summary>
+	/// One line of a structure's text: the label, then the value.
+	/// </summary>
+	internal void AppendField(System.Text.StringBuilder builder, string label, string value)
+	{
+		builder.Append(label).Append(value).AppendLine();
+	}
 }
