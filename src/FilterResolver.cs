@@ -84,5 +84,7 @@ internal class FilterResolver : BaseWrapper2
 
     public static FilterResolver FromCollection(NameCollection elements) => Create(elements);
 
+    public static FilterResolver FromCollection<T>(IReadOnlyCollection<T> elements) where T : AdapterBase => Create(elements, element => element);
+
     public static FilterResolver Resolve(params AdapterBase[] elements) => Create(elements);
 }
