@@ -125,4 +125,155 @@ internal sealed partial class CompressionStream : StreamBase
         }
         base.Dispose(disposing);
     }
+
+    /// <summary>
+    /// Writes a packet header. The legacy form puts the tag in bits 2 to 5 and a length of one, two
+    /// or four bytes (or none for an open-ended length); the current form puts the tag in bits 0 to
+    /// 5 and the length in one, two or five bytes, or leaves it to the partial-length chunks.
+    /// </summary>
+    private void WriteHeader(PacketTag tag, bool legacy, bool partial, long bodyLength)
+    {
+        if (buffer != null)
+        {
+            WriteLastChunk();
+        }
+        int header = 0x80;
+        if (legacy)
+        {
+            header |= (int)tag << 2;
+            if (partial)
+            {
+                output.WriteByte((byte)(header | 0x03));
+            }
+            else if (bodyLength <= 0xFF)
+            {
+                output.WriteByte((byte)header);
+                output.WriteByte((byte)bodyLength);
+            }
+            else if (bodyLength <= 0xFFFF)
+            {
+                output.WriteByte((byte)(header | 0x01));
+                output.WriteByte((byte)(bodyLength >> 8));
+                output.WriteByte((byte)bodyLength);
+            }
+            else
+            {
+                output.WriteByte((byte)(header | 0x02));
+                WriteUInt32(bodyLength);
+            }
+        }
+        else
+        {
+            header |= 0x40 | (int)tag;
+            output.WriteByte((byte)header);
+            if (partial)
+            {
+                bufferOffset = 0;
+            }
+            else
+            {
+                WriteLength(bodyLength);
+            }
+        }
+    }
+
+    private void WriteLength(long length)
+    {
+        if (length < 192)
+        {
+            output.WriteByte((byte)length);
+        }
+        else if (length <= 8383)
+        {
+            length -= 192;
+            output.WriteByte((byte)(((length >> 8) & 0xFF) + 192));
+            output.WriteByte((byte)length);
+        }
+        else
+        {
+            output.WriteByte(0xFF);
+            WriteUInt32(length);
+        }
+    }
+
+    private void WriteUInt32(long value)
+    {
+        output.WriteByte((byte)(value >> 24));
+        output.WriteByte((byte)(value >> 16));
+        output.WriteByte((byte)(value >> 8));
+        output.WriteByte((byte)value);
+    }
+
+    /// <summary>
+    /// A full chunk: its partial-length byte (0xE0 plus the power of two), then the chunk.
+    /// </summary>
+    private void WriteChunk()
+    {
+        output.WriteByte((byte)(0xE0 | bufferBits));
+        output.Write(buffer, 0, bufferSize);
+        bufferOffset = 0;
+    }
+
+    /// <summary>
+    /// The last chunk, with an ordinary length, ends the packet.
+    /// </summary>
+    private void WriteLastChunk()
+    {
+        WriteLength(bufferOffset);
+        output.Write(buffer, 0, bufferOffset);
+        buffer = null;
+        bufferOffset = 0;
+    }
+
+    private void WritePartial(byte[] data, int offset, int count)
+    {
+        WritePartial(new ReadOnlySpan<byte>(data, offset, count));
+    }
+
+    private void WritePartial(ReadOnlySpan<byte> data)
+    {
+        if (bufferOffset == bufferSize)
+        {
+            WriteChunk();
+        }
+        if (data.Length <= bufferSize - bufferOffset)
+        {
+            data.CopyTo(buffer.AsSpan(bufferOffset));
+            bufferOffset += data.Length;
+            return;
+        }
+        int room = bufferSize - bufferOffset;
+        data.Slice(0, room).CopyTo(buffer.AsSpan(bufferOffset));
+        bufferOffset += room;
+        data = data.Slice(room);
+        WriteChunk();
+        while (data.Length > bufferSize)
+        {
+            output.WriteByte((byte)(0xE0 | bufferBits));
+            output.Write(data.Slice(0, bufferSize));
+            data = data.Slice(bufferSize);
+        }
+        data.CopyTo(buffer);
+        bufferOffset = data.Length;
+    }
+
+    private void WritePartial(byte value)
+    {
+        if (bufferOffset == bufferSize)
+        {
+            WriteChunk();
+        }
+        buffer[bufferOffset++] = value;
+    }
+
+    /// <summary>
+    /// Ends an open partial-length packet with its last chunk.
+    /// </summary>
+    public void Finish()
+    {
+        if (buffer != null)
+        {
+            WriteLastChunk();
+        }
+    }
 }
