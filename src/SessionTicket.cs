@@ -89,4 +89,22 @@ internal sealed partial class SessionTicket : IEquatable<SessionTicket>
     private readonly string version;
 
     private readonly string sequence;
+
+    /// <summary>
+    /// The record's equality contract: only tickets of this exact type compare equal.
+    /// </summary>
+    private Type bipy => typeof(SessionTicket);
+
+    /// <summary>
+    /// Appends each field as "name = value", separated by commas; true when something was
+    /// appended.
+    /// </summary>
+    private bool __n26b25e53fedcc624bae15e9c(StringBuilder builder)
+    {
+        builder.Append("offset = ").Append(offset?.ToString());
+        builder.Append(", data = ").Append(data?.ToString());
+        builder.Append(", version = ").Append(version);
+        builder.Append(", sequence = ").Append(sequence);
+        return true;
+    }
 }
