@@ -32,6 +32,19 @@ internal sealed partial class LookupTable2
 		{
 			return hash;
 		}
+
+		/// <summary>
+		/// Equal when the wrappers are equal; the cached hashes are compared first.
+		/// </summary>
+		public bool Equals(LookupTable2.HashKey other)
+		{
+			return hash == other.hash && wrapper.Equals(other.wrapper);
+		}
+
+		private static int ComputeHash(ProviderWrapper wrapper)
+		{
+			return wrapper.GetHashCode();
+		}
 	}
 
 	private readonly Logger logger;
