@@ -1,11 +1,9 @@
-using Org.BouncyCastle.Crypto.Digests;
-
 /// <summary>
 /// SHA-1 as a digest stream: 20-byte output, 64-byte blocks.
 /// </summary>
 internal sealed class HashState4 : IByteStream
 {
-	private readonly Sha1Digest digest = new Sha1Digest();
+	private readonly Org.BouncyCastle.Crypto.Digests.Sha1Digest digest = new Org.BouncyCastle.Crypto.Digests.Sha1Digest();
 
 	public int GetSize()
 	{

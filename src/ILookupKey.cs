@@ -1,6 +1,0 @@
-/// <summary>
-/// Marker interface implemented by KeyData; the files call none of its members.
-/// </summary>
-internal interface ILookupKey
-{
-}

@@ -1,7 +1,0 @@
-/// <summary>
-/// An ASN.1 structure held by PacketStream. The files read none of its members; it encodes as the
-/// SEQUENCE of its fields (see <see cref="AdapterBase.GetKey"/>).
-/// </summary>
-internal class UnknownStatus : AdapterBase
-{
-}

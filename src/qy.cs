@@ -1,6 +1,0 @@
-/// <summary>
-/// Held or extended by StreamSession; the files call none of its members.
-/// </summary>
-internal class qy
-{
-}
