@@ -22,4 +22,14 @@ internal sealed class CertificateFile
     /// Not cached: every read goes to the context's current version.
     /// </summary>
     public int Version => context.Version;
+
+    public Grammar GetIssuer()
+    {
+        return context.Issuer;
+    }
+
+    public NumberWrapper GetSerialNumber()
+    {
+        return context.SerialNumber;
+    }
 }

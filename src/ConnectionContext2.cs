@@ -61,4 +61,8 @@ internal sealed class ConnectionContext2
 			return self.type.IntValue() + 1;
 		}
     }
+
+	public NumberWrapper SerialNumber => isCritical;
+
+	public Grammar Issuer => unhashedData;
 }

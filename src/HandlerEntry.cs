@@ -1,6 +1,6 @@
 /// <summary>
 /// An optional entry of a policy handler.
 /// </summary>
-internal sealed class HandlerEntry
+internal sealed class HandlerEntry : AdapterBase
 {
 }
