@@ -46,4 +46,11 @@ internal sealed partial class DomainParameters2 : KeyInfo
         // hash alike.
         return p.GetHashCode() ^ q.GetHashCode() ^ g.GetHashCode();
     }
+    /// <summary>
+    /// Equal when p, q and g are equal; the validation value is left out, as in GetHashCode.
+    /// </summary>
+    private bool IsEqual(DomainParameters2 other)
+    {
+        return p.Equals(other.p) && q.Equals(other.q) && g.Equals(other.g);
+    }
 }
