@@ -79,4 +79,9 @@ internal sealed partial class OidConstants2 : DataNode
     /// </summary>
     public static readonly OidConstants2 AliasOidTen = BaseOidAlpha;
     public static readonly OidConstants2 AliasOidEleven = BaseOidBeta;
+
+    public OidConstants2(string identifier)
+        : base(identifier)
+    {
+    }
 }
