@@ -224,4 +224,112 @@ internal sealed partial class ArmorWriter : StreamBase
 		}
 		base.Dispose(disposing);
 	}
+
+	public ArmorWriter(Stream output)
+		: this(output, true)
+	{
+	}
+
+	/// <summary>
+	/// The version header's value: this program's name and version.
+	/// </summary>
+	private static string CreateVersionString()
+	{
+		System.Reflection.AssemblyName name = typeof(ArmorWriter).Assembly.GetName();
+		return name.Name + " v" + name.Version;
+	}
+
+	/// <summary>
+	/// Sets a header to the one value given; a null value removes it.
+	/// </summary>
+	public void SetHeader(string key, string value)
+	{
+		if (value == null)
+		{
+			headers.Remove(key);
+			return;
+		}
+		headers[key] = new List<string> { value };
+	}
+
+	private void WriteHeaderLine(string key, string value)
+	{
+		WriteText(key + ": " + value + newLine);
+	}
+
+	private void WriteText(string text)
+	{
+		for (int i = 0; i < text.Length; i++)
+		{
+			output.WriteByte((byte)text[i]);
+		}
+	}
+
+	/// <summary>
+	/// Three bytes as four base-64 characters.
+	/// </summary>
+	private static void Encode(Stream stream, byte[] data)
+	{
+		Encode(stream, data, 3);
+	}
+
+	/// <summary>
+	/// One to three bytes as four base-64 characters, padded with '='.
+	/// </summary>
+	private static void Encode(Stream stream, byte[] data, int length)
+	{
+		int d1 = data[0];
+		stream.WriteByte(encodingTable[(d1 >> 2) & 0x3F]);
+		if (length == 1)
+		{
+			stream.WriteByte(encodingTable[(d1 << 4) & 0x3F]);
+			stream.WriteByte((byte)'=');
+			stream.WriteByte((byte)'=');
+			return;
+		}
+		int d2 = data[1];
+		stream.WriteByte(encodingTable[((d1 << 4) | (d2 >> 4)) & 0x3F]);
+		if (length == 2)
+		{
+			stream.WriteByte(encodingTable[(d2 << 2) & 0x3F]);
+			stream.WriteByte((byte)'=');
+			return;
+		}
+		int d3 = data[2];
+		stream.WriteByte(encodingTable[((d2 << 2) | (d3 >> 6)) & 0x3F]);
+		stream.WriteByte(encodingTable[d3 & 0x3F]);
+	}
+
+	/// <summary>
+	/// Writes the bytes still buffered, the checksum line (when checksums are on) and the footer.
+	/// </summary>
+	private void Finish()
+	{
+		if (bufferCount > 0)
+		{
+			if (crc != null)
+			{
+				for (int i = 0; i < bufferCount; i++)
+				{
+					crc.Update(buffer[i]);
+				}
+			}
+			Encode(output, buffer, bufferCount);
+			bufferCount = 0;
+		}
+		WriteText(newLine);
+		if (crc != null)
+		{
+			WriteText("=");
+			int value = crc.Value;
+			byte[] checksum = new byte[] { (byte)(value >> 16), (byte)(value >> 8), (byte)value };
+			Encode(output, checksum, 3);
+			WriteText(newLine);
+		}
+		WriteText(footerStart);
+		WriteText(type);
+		WriteText(footerTail);
+		WriteText(newLine);
+		output.Flush();
+	}
 }

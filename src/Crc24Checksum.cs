@@ -52,4 +52,23 @@ internal sealed class Crc24Checksum
 	/// Only the low 24 bits of the register form the checksum.
 	/// </summary>
 	public int Value => crc & 16777215;
+
+	public void Update(byte value)
+	{
+		int index = (value ^ (crc >> 16)) & 255;
+		crc = (crc << 8) ^ Table0[index];
+	}
+
+	/// <summary>
+	/// Takes the three bytes at offset at once.
+	/// </summary>
+	public void Update(byte[] data, int offset)
+	{
+		crc = Table2[(data[offset] ^ (crc >> 16)) & 255] ^ Table1[(data[offset + 1] ^ (crc >> 8)) & 255] ^ Table0[(data[offset + 2] ^ crc) & 255];
+	}
+
+	public void Reset()
+	{
+		crc = 11994318;
+	}
 }
