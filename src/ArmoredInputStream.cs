@@ -303,4 +303,221 @@ internal sealed partial class ArmoredInputStream : StreamBase3
         {
         }
     }
+
+    /// <summary>
+    /// The armor header line that starts a clear-signed message.
+    /// </summary>
+    private const string ClearTextHeader = "-----BEGIN PGP SIGNED MESSAGE-----";
+
+    /// <summary>
+    /// Maps each base-64 character to its six bits; every other character maps to 0xFF.
+    /// </summary>
+    private static byte[] BuildDecodingTable()
+    {
+        byte[] table = new byte[128];
+        for (int i = 0; i < table.Length; i++)
+        {
+            table[i] = 0xFF;
+        }
+        for (int i = 0; i < 26; i++)
+        {
+            table['A' + i] = (byte)i;
+            table['a' + i] = (byte)(26 + i);
+        }
+        for (int i = 0; i < 10; i++)
+        {
+            table['0' + i] = (byte)(52 + i);
+        }
+        table['+'] = 62;
+        table['/'] = 63;
+        return table;
+    }
+
+    /// <summary>
+    /// The headers accepted in strict mode: comment, hash, message id, charset and version.
+    /// </summary>
+    private static List<string> DefaultAllowedHeaders()
+    {
+        return new List<string>
+        {
+            ArmorWriter.CommentKey,
+            ArmorWriter.HashKey,
+            ArmorWriter.MessageKey,
+            ArmorWriter.CharsetKey,
+            ArmorWriter.VersionKey
+        };
+    }
+
+    /// <summary>
+    /// Checking the checksum means a block without one is refused.
+    /// </summary>
+    private void VerifyChecksumPresence()
+    {
+        requireChecksum = true;
+    }
+
+    /// <summary>
+    /// The next byte that is not a space, tab, form feed or vertical tab; only 7-bit bytes are
+    /// armor.
+    /// </summary>
+    private int ReadIgnoreSpace()
+    {
+        int c;
+        do
+        {
+            c = input.ReadByte();
+        }
+        while (c == ' ' || c == '\t' || c == '\f' || c == '\v');
+        if (c >= 128)
+        {
+            throw new StreamFormatException(StringTable.Get(2071106618));
+        }
+        return c;
+    }
+
+    /// <summary>
+    /// Four base-64 characters into result. Returns where the bytes start: 0 for three bytes, 1
+    /// for two ("=" last), 2 for one ("==" last).
+    /// </summary>
+    private static int DecodeQuad(int in0, int in1, int in2, int in3, byte[] result)
+    {
+        if (in3 < 0)
+        {
+            throw new EndOfStreamException();
+        }
+        if (in2 == '=')
+        {
+            int b1 = decodingTable[in0], b2 = decodingTable[in1];
+            CheckArmor(b1 | b2);
+            result[2] = (byte)((b1 << 2) | (b2 >> 4));
+            return 2;
+        }
+        if (in3 == '=')
+        {
+            int b1 = decodingTable[in0], b2 = decodingTable[in1], b3 = decodingTable[in2];
+            CheckArmor(b1 | b2 | b3);
+            result[1] = (byte)((b1 << 2) | (b2 >> 4));
+            result[2] = (byte)((b2 << 4) | (b3 >> 2));
+            return 1;
+        }
+        {
+            int b1 = decodingTable[in0], b2 = decodingTable[in1], b3 = decodingTable[in2], b4 = decodingTable[in3];
+            CheckArmor(b1 | b2 | b3 | b4);
+            result[0] = (byte)((b1 << 2) | (b2 >> 4));
+            result[1] = (byte)((b2 << 4) | (b3 >> 2));
+            result[2] = (byte)((b3 << 6) | b4);
+            return 0;
+        }
+    }
+
+    private static void CheckArmor(int bits)
+    {
+        if (bits >= 128)
+        {
+            throw new StreamFormatException(StringTable.Get(2071106618));
+        }
+    }
+
+    /// <summary>
+    /// Reads the armor header line and the header lines after it, up to the blank line. A clear-
+    /// signed message switches to clear text. In strict mode only the allowed header keys pass.
+    /// </summary>
+    private bool ParseHeaders()
+    {
+        header = null;
+        int c;
+        int last = 0;
+        bool headerFound = false;
+        headerList = new List<string>();
+        if (restart)
+        {
+            headerFound = true;
+        }
+        else
+        {
+            while ((c = input.ReadByte()) >= 0)
+            {
+                if (c == '-' && (last == 0 || last == '\n' || last == '\r'))
+                {
+                    headerFound = true;
+                    break;
+                }
+                last = c;
+            }
+        }
+        if (headerFound)
+        {
+            System.Text.StringBuilder line = new System.Text.StringBuilder("-");
+            bool eolReached = false;
+            bool crLf = false;
+            if (restart)
+            {
+                line.Append('-');
+            }
+            while ((c = input.ReadByte()) >= 0)
+            {
+                if (last == '\r' && c == '\n')
+                {
+                    crLf = true;
+                }
+                if (eolReached && last != '\r' && c == '\n')
+                {
+                    break;
+                }
+                if (eolReached && c == '\r')
+                {
+                    break;
+                }
+                if (c == '\r' || (last != '\r' && c == '\n'))
+                {
+                    string text = line.ToString();
+                    if (text.Trim().Length < 1)
+                    {
+                        break;
+                    }
+                    if (headerList.Count > 0 && text.IndexOf(':') < 0)
+                    {
+                        throw new StreamFormatException(StringTable.Get(2071106640));
+                    }
+                    headerList.Add(text);
+                    line.Length = 0;
+                }
+                if (c != '\n' && c != '\r')
+                {
+                    line.Append((char)c);
+                    eolReached = false;
+                }
+                else if (c == '\r' || (last != '\r' && c == '\n'))
+                {
+                    eolReached = true;
+                }
+                last = c;
+            }
+            if (crLf)
+            {
+                input.ReadByte();
+            }
+        }
+        if (headerList.Count > 0)
+        {
+            header = headerList[0];
+            if (strict)
+            {
+                for (int i = 1; i < headerList.Count; i++)
+                {
+                    string entry = headerList[i];
+                    int colon = entry.IndexOf(':');
+                    string key = colon < 0 ? entry : entry.Substring(0, colon).Trim();
+                    if (!allowedHeaders.Contains(key))
+                    {
+                        throw new StreamFormatException(StringTable.Get(2071106640));
+                    }
+                }
+            }
+        }
+        clearText = header == ClearTextHeader;
+        newLineFound = true;
+        restart = false;
+        return headerFound;
+    }
 }
