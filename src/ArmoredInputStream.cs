@@ -370,7 +370,7 @@ internal sealed partial class ArmoredInputStream : StreamBase3
         while (c == ' ' || c == '\t' || c == '\f' || c == '\v');
         if (c >= 128)
         {
-            throw new StreamFormatException(StringTable.Get(2071106618));
+            throw new IOException();
         }
         return c;
     }
@@ -414,7 +414,7 @@ internal sealed partial class ArmoredInputStream : StreamBase3
     {
         if (bits >= 128)
         {
-            throw new StreamFormatException(StringTable.Get(2071106618));
+            throw new IOException();
         }
     }
 
@@ -477,7 +477,7 @@ internal sealed partial class ArmoredInputStream : StreamBase3
                     }
                     if (headerList.Count > 0 && text.IndexOf(':') < 0)
                     {
-                        throw new StreamFormatException(StringTable.Get(2071106640));
+                        throw new IOException();
                     }
                     headerList.Add(text);
                     line.Length = 0;
@@ -510,7 +510,7 @@ internal sealed partial class ArmoredInputStream : StreamBase3
                     string key = colon < 0 ? entry : entry.Substring(0, colon).Trim();
                     if (!allowedHeaders.Contains(key))
                     {
-                        throw new StreamFormatException(StringTable.Get(2071106640));
+                        throw new IOException();
                     }
                 }
             }

@@ -19,7 +19,7 @@ internal static class CipherInfo
 			case CipherParameters2.Gcm:
 				return 12;
 			default:
-				throw new ArgumentException(StringTable.Get(2071131897) + algorithm.ToString());
+				throw new ArgumentException(algorithm.ToString());
 		}
 	}
 }

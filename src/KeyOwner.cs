@@ -85,7 +85,7 @@ internal class KeyOwner : AttributeBase
 				keyParts.Add(ReadFixed(reader, 57));
 				break;
 			default:
-				throw new IOException(StringTable.Get(2071131414) + algorithm.ToString());
+				throw new IOException(algorithm.ToString());
 		}
 	}
 

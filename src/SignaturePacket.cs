@@ -48,4 +48,49 @@ internal sealed partial class SignaturePacket : BigIntegerBase
 		Prepare();
 		Complete();
 	}
+
+	/// <summary>
+	/// The key derivation hashes with SHA-256 or stronger.
+	/// </summary>
+	private void Prepare()
+	{
+		switch (hashAlgorithm)
+		{
+			case BufferSource.Sha256:
+			case BufferSource.Sha384:
+			case BufferSource.Sha512:
+				break;
+			default:
+				throw new InvalidOperationException();
+		}
+	}
+
+	/// <summary>
+	/// The key is wrapped with AES-128 or stronger.
+	/// </summary>
+	private void Complete()
+	{
+		switch (keyAlgorithm)
+		{
+			case SymmetricAlgorithm2.Aes128:
+			case SymmetricAlgorithm2.Aes192:
+			case SymmetricAlgorithm2.Aes256:
+				break;
+			default:
+				throw new InvalidOperationException();
+		}
+	}
+
+	/// <summary>
+	/// The base key, then the KDF parameters: their length 3, the version, the hash and the key
+	/// algorithm.
+	/// </summary>
+	internal override void Encode(System.IO.Stream output)
+	{
+		base.Encode(output);
+		output.WriteByte(3);
+		output.WriteByte(version);
+		output.WriteByte((byte)hashAlgorithm);
+		output.WriteByte((byte)keyAlgorithm);
+	}
 }

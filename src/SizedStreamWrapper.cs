@@ -31,10 +31,10 @@ internal sealed class SizedStreamWrapper {
             longLength = true;
             length = (ReadRequired() << 24) | (ReadRequired() << 16) | (ReadRequired() << 8) | ReadRequired();
         } else {
-            throw new System.IO.IOException(StringTable.Get(2071106390));
+            throw new System.IO.IOException();
         }
         if (length < 1 || length > size) {
-            throw new System.IO.IOException(StringTable.Get(2071106381) + length);
+            throw new System.IO.IOException();
         }
         int type = ReadRequired();
         byte[] data = new byte[length - 1];
