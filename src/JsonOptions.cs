@@ -3,7 +3,9 @@ using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Text.Unicode;
+#if WINDOWS
 using System.Windows.Media;
+#endif
 
 public static class JsonOptions
 {
@@ -13,12 +15,15 @@ public static class JsonOptions
     /// </summary>
     public static readonly JsonSerializerOptions Options = new JsonSerializerOptions
     {
+#if WINDOWS
         Converters = { new BrushJsonConverter(), new ColorJsonConverter() },
+#endif
         ReferenceHandler = ReferenceHandler.IgnoreCycles,
         WriteIndented = true,
         Encoder = JavaScriptEncoder.Create(new TextEncoderSettings(UnicodeRanges.All))
     };
 
+#if WINDOWS
     private sealed class ColorJsonConverter : JsonConverter<Color>
     {
         public override Color Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
@@ -53,4 +58,5 @@ public static class JsonOptions
             writer.WriteStringValue(value.ToString());
         }
     }
+#endif
 }

@@ -6,21 +6,21 @@ using System.Text.Json;
 using App.Charting;
 
 
-public sealed partial class DeviceManager
+public sealed partial class LayoutData
 {
     private List<WindowLayoutState> _layoutGroups = new List<WindowLayoutState>();
     private ChannelRegistry _loggingChannelManager = new ChannelRegistry();
     [System.Text.Json.Serialization.JsonIgnore]
     private readonly object _updateLock = new object();
 
-    private ChannelInfo2 _selectedTab;
+    private TabItem2 _selectedTab;
     private WindowLayoutState _selectedDevice;
     private bool _isUpdating;
     private Dictionary<LayoutGroupKind, WindowLayoutState> _tabGroups = new Dictionary<LayoutGroupKind, WindowLayoutState>();
     private LayoutGroupKind _tabIndex = LayoutGroupKind.Logging;
 
 
-    public enum ScaleMode { Light, Dark };
+    public enum ScaleMode { Light, Dark, UIScaling = Light, Resizing = Dark };
 
 
     /// <summary>
@@ -43,9 +43,9 @@ public sealed partial class DeviceManager
 
     /// <summary>
     /// System.Text.Json uses this parameterless constructor when the file or text load deserializes
-    /// a DeviceManager, so it must stay free of UI access and reset work.
+    /// a LayoutData, so it must stay free of UI access and reset work.
     /// </summary>
-    public DeviceManager()
+    public LayoutData()
     {
     }
 
@@ -53,7 +53,7 @@ public sealed partial class DeviceManager
     /// uiScaleMode has not been read from any input here, so the light toggle reflects its current
     /// value, not a saved one.
     /// </summary>
-    public DeviceManager(bool showWelcome)
+    public LayoutData(bool showWelcome)
     {
         ResetChannelData();
         
@@ -62,10 +62,7 @@ public sealed partial class DeviceManager
             layoutGroups = new List<WindowLayoutState>();
             layoutGroups.Add(new WindowLayoutState());
 
-            if (uiScaleMode == ScaleMode.Light)
-                MainWindow2.GetInstance().UILight.IsChecked = true;
-            else
-                MainWindow2.GetInstance().UILight.IsChecked = false;
+            ShowScaleMode();
         }
 
         // These three updates run in this order on every path and expect layoutGroups to be set
@@ -75,7 +72,7 @@ public sealed partial class DeviceManager
         UpdateSelection();
     }
 
-    public DeviceManager(string configfile, bool singleton = false, string configtext = null)
+    public LayoutData(string configfile, bool singleton = false, string configtext = null)
     {
         ResetChannelData();
 
@@ -88,16 +85,19 @@ public sealed partial class DeviceManager
 
 
 
-            DeviceManager incomingData;
+            LayoutData incomingData;
             if (singleton)
             {
+#if !WINDOWS
+                throw new PlatformNotSupportedException();
+#else
                 // Import path: if the dialog is cancelled, the constructor returns early and skips
                 // the toggle and the three updates.
                 TabSelectionWindow window = new TabSelectionWindow(configfile, configtext);
                 window.ShowDialog();
                 if (window.DialogResult == true)
                 {
-                    List<ChannelInfo2> tabsSelected = window.SelectedTabs.ToList();
+                    List<TabItem2> tabsSelected = window.SelectedTabs.ToList();
                     incomingData = window.CardConfig;
                     // Indexes group 0, so an imported config with no groups throws here and takes
                     // the fallback path.
@@ -109,7 +109,7 @@ public sealed partial class DeviceManager
                     ConfigApplied(false);
                     return;
                 }
-
+#endif
             }
             else
             {
@@ -123,7 +123,7 @@ public sealed partial class DeviceManager
                     
                 // JSON "null" deserializes to null, and the next dereference then throws into the
                 // fallback path.
-                incomingData = JsonSerializer.Deserialize<DeviceManager>(jsonString, JsonOptions.Options);
+                incomingData = JsonSerializer.Deserialize<LayoutData>(jsonString, JsonOptions.Options);
             }
             
             uiScaleMode = incomingData.uiScaleMode;
@@ -155,10 +155,7 @@ public sealed partial class DeviceManager
             layoutGroups.Add(new WindowLayoutState());
         }
 
-        if (uiScaleMode == ScaleMode.Light)
-            MainWindow2.GetInstance().UILight.IsChecked = true;
-        else
-            MainWindow2.GetInstance().UILight.IsChecked = false;
+        ShowScaleMode();
 
         UpdateLayout();
         UpdateTabGroups();

@@ -16,7 +16,7 @@ namespace App.Charting
         private bool _isLoading = false;
         private ObservableCollection<TabItem2> _deselectedTabs;
         private ObservableCollection<TabItem2> _selectedTabs;
-        public LayoutData? Defaults;
+        public LayoutData? CardConfig;
 
         private string layoutJsonString = string.Empty;
 
@@ -142,10 +142,10 @@ namespace App.Charting
         {
             // Kept in a public field so the caller can read the parsed layout after the dialog
             // closes.
-            Defaults = JsonSerializer.Deserialize<LayoutData>(layoutJsonString, JsonConfig.Default);
+            CardConfig = JsonSerializer.Deserialize<LayoutData>(layoutJsonString, JsonConfig.Default);
 
             // Load all the tabs from each layoutGroup in the JSON.
-            var tabs = Defaults.layoutGroups.SelectMany(lg => lg.tabs).ToList();
+            var tabs = CardConfig.layoutGroups.SelectMany(lg => lg.uiLayouts).ToList();
 
             // Initialize the collections on the UI thread.
             DeselectedTabs = new ObservableCollection<TabItem2>();

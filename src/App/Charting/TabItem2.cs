@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Serialization;
+
+namespace App.Charting
+{
+    /// <summary>
+    /// One tab (page) of a layout group. Its widgets are kept as the JSON strings that
+    /// ChildControlHost.Serialize writes, so a layout file holds each page's widgets by kind,
+    /// position and settings.
+    /// </summary>
+    public sealed partial class TabItem2
+    {
+        private List<string> serializedItems = new List<string>();
+
+        public string Name { get; set; }
+
+        public int Index { get; set; }
+
+        public bool IsLayoutPredefined { get; set; }
+
+        public bool IsLocked { get; set; }
+
+        public List<string> items
+        {
+            get { return serializedItems; }
+            set { serializedItems = value ?? new List<string>(); }
+        }
+
+        /// <summary>Characteristic and parameter names changed since the page was shown.</summary>
+        [JsonIgnore]
+        public HashSet<string> ChangedNames { get; } = new HashSet<string>();
+
+        public void MarkChanged(IEnumerable<string> names)
+        {
+            foreach (string name in names ?? Enumerable.Empty<string>())
+                MarkChanged(name, false);
+        }
+
+        public void MarkChanged(string name, bool isAxis)
+        {
+            if (!string.IsNullOrEmpty(name))
+                ChangedNames.Add(name);
+        }
+
+        public void MarkParameterChanged(string name) => MarkChanged(name, false);
+
+        public void RefreshParameter(string name) => MarkChanged(name, false);
+    }
+}

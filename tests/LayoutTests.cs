@@ -1,0 +1,116 @@
+using System.IO;
+using System.Linq;
+using App.Charting;
+using Xunit;
+
+namespace Program.Tests;
+
+/// <summary>
+/// Layout files through LayoutData: open, save, reset.
+/// </summary>
+public class LayoutTests
+{
+    private const string LayoutFile = """
+    {
+      "layoutGroups": [
+        {
+          "Name": "Mine",
+          "uiLayouts": [
+            { "Name": "Fuel", "Index": 1, "IsLocked": true, "items": [ "{\"itemType\":1,\"serializedChildControl\":\"rpm\"}" ] },
+            { "Name": "Spark", "Index": 0, "items": [] }
+          ]
+        }
+      ],
+      "loggingChannelManager": {
+        "mandatoryChannels": {},
+        "optionalChannels": { "rpm": { "loggedChannelName": "rpm", "loggingIntervalMs": 20, "interpolateChannel": false } }
+      },
+      "uiScaleMode": 1
+    }
+    """;
+
+    private static string TempFile(string text = null)
+    {
+        string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".json");
+        if (text != null)
+            File.WriteAllText(path, text);
+        return path;
+    }
+
+    [Fact]
+    public void LayoutFileOpensSavesAndOpensAgainUnchanged()
+    {
+        string first = TempFile(LayoutFile);
+        string second = TempFile();
+
+        LayoutData layout = new LayoutData(first, false, null);
+        Assert.Equal(LayoutData.ScaleMode.Resizing, layout.uiScaleMode);
+        Assert.True(layout.Save(second, true));
+        LayoutData reopened = new LayoutData(second, false, null);
+
+        WindowLayoutState group = reopened.GetLayoutGroups()[LayoutGroupKind.Dynamic];
+        Assert.Same(reopened.layoutGroups[0], group);
+        Assert.Same(reopened, group.Owner);
+        Assert.Equal("Mine", group.Name);
+        Assert.Equal(new[] { "Spark", "Fuel" }, group.uiLayouts.OrderBy(t => t.Index).Select(t => t.Name));
+        TabItem2 fuel = group.uiLayouts.Single(t => t.Name == "Fuel");
+        Assert.True(fuel.IsLocked);
+        Assert.Equal("{\"itemType\":1,\"serializedChildControl\":\"rpm\"}", Assert.Single(fuel.items));
+        LoggingChannel rpm = reopened.loggingChannelManager.optionalChannels["rpm"];
+        Assert.Equal(20, rpm.loggingIntervalMs);
+        Assert.False(rpm.interpolateChannel);
+        Assert.Equal(LayoutData.ScaleMode.Resizing, reopened.uiScaleMode);
+        Assert.True(reopened.zhn("rpm"));
+        Assert.False(reopened.zhn("map"));
+    }
+
+    [Fact]
+    public void SelectedGroupShowsItsFirstTab()
+    {
+        LayoutData layout = new LayoutData(TempFile(LayoutFile), false, null);
+
+        layout.SetTabGroup(LayoutGroupKind.Dynamic);
+
+        Assert.Equal(LayoutGroupKind.Dynamic, layout.GetGroupKind());
+        Assert.Equal("Spark", layout.GetCurrentPage().Name);
+        Assert.False(layout.GetActiveGroup().IsLayoutPredefined);
+        layout.SetTabGroup(LayoutGroupKind.Fuel);
+        Assert.True(layout.GetActiveGroup().IsLayoutPredefined);
+        Assert.Null(layout.GetCurrentPage());
+    }
+
+    [Theory]
+    [InlineData("missing")]
+    [InlineData("{ not json")]
+    [InlineData("null")]
+    public void UnreadableLayoutFallsBackToOneEmptyGroup(string content)
+    {
+        string path = content == "missing" ? TempFile() : TempFile(content);
+
+        LayoutData layout = new LayoutData(path, false, null);
+
+        Assert.Empty(Assert.Single(layout.layoutGroups).uiLayouts);
+        Assert.NotNull(layout.GetLayoutGroups()[LayoutGroupKind.Dynamic]);
+    }
+
+    [Fact]
+    public void ResetGivesOneEmptyGroupAndSaveToAnUnwritablePathFails()
+    {
+        LayoutData layout = new LayoutData(true);
+
+        Assert.Empty(Assert.Single(layout.layoutGroups).uiLayouts);
+        Assert.False(layout.Save(Path.Combine(TempFile("x"), "layout.json"), true));
+    }
+
+    [Fact]
+    public void ImportedTabsAreNumberedAfterTheGroupsOwn()
+    {
+        LayoutData layout = new LayoutData(TempFile(LayoutFile), false, null);
+        WindowLayoutState group = layout.GetLayoutGroups()[LayoutGroupKind.Dynamic];
+
+        group.AppendTabs(new() { new TabItem2 { Name = "Idle" } });
+
+        Assert.Equal(2, group.GetLastLayout().Index);
+        Assert.Equal("Idle", group.GetLastLayout().Name);
+    }
+}
