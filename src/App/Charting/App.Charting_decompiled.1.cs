@@ -880,9 +880,9 @@ namespace App.Charting
 			return false;
 		}
 
-		public bme.ViewMode GetViewMode()
+		public HitTester.LayoutMode GetViewMode()
 		{
-			return bme.ViewMode.bmh;
+			return HitTester.LayoutMode.bmh;
 		}
 
 		public void OnSettingsChanged(string layoutGroupType = null, string tabName = null)

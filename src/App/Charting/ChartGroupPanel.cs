@@ -477,7 +477,7 @@ namespace App.Charting
             }
         }
 
-        public HitTester.ViewMode GetViewMode() { return HitTester.ViewMode.Default; }
+        public HitTester.LayoutMode GetViewMode() { return HitTester.LayoutMode.Default; }
         #endregion
         #region 生成组动作
         public void OnSettingsChanged(string sourceName = null, string targetName = null)

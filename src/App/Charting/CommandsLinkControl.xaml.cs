@@ -869,7 +869,7 @@ namespace App.Charting
         {
         }
 
-        public HitTester.ViewMode GetViewMode()
+        public HitTester.LayoutMode GetViewMode()
         {
             return ChildControl.GetViewMode();
         }

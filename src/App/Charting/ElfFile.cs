@@ -7,7 +7,7 @@ using System.Text;
 
 namespace App.Charting {
     internal sealed partial class ElfFile : IDisposable {
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
         public partial class ElfSymbolBase {
             public uint NameOffset;
 
@@ -67,7 +67,7 @@ namespace App.Charting {
         /// compared with and read from the file directly. Field order must match the file layout
         /// exactly.
         /// </summary>
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
         internal sealed class ElfSectionHeader64 : ElfSectionBase {
             static internal readonly int StructSize = Marshal.SizeOf ( typeof ( ElfSectionHeader64 ) );
             FlagsType flags;
@@ -112,7 +112,7 @@ namespace App.Charting {
             }
         }
 
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
         internal sealed class ElfSectionHeader32 : ElfSectionBase {
             static internal readonly int StructSize = Marshal.SizeOf ( typeof ( ElfSectionHeader32 ) );
             uint flags;
@@ -157,7 +157,7 @@ namespace App.Charting {
         /// The 32-bit header differs from the 64-bit one only in the width of the entry point and
         /// the two table offsets. Either size is accepted as HeaderSize in Open.
         /// </summary>
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
         internal sealed class ElfHeader32 : ElfHeader {
             internal static readonly int StructSize = Marshal.SizeOf ( typeof ( ElfHeader32 ) );
             uint entryPoint;
@@ -200,7 +200,7 @@ namespace App.Charting {
             }
         }
 
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
         internal sealed class ElfHeader64 : ElfHeader {
             static internal readonly int StructSize = Marshal.SizeOf ( typeof ( ElfHeader64 ) );
             ulong            entryPoint;
@@ -243,7 +243,7 @@ namespace App.Charting {
             }
         }
 
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
         internal sealed class ElfSymbol32 : ElfSymbolBase {
             uint symbolValue;
             uint size;
@@ -272,7 +272,7 @@ namespace App.Charting {
         /// the 32-bit one. This keeps the 8-byte fields aligned in the file, and the declaration
         /// order must follow it.
         /// </summary>
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
         internal sealed class ElfSymbol64 : ElfSymbolBase {
             byte  infoBits;
             byte  other;
@@ -299,13 +299,13 @@ namespace App.Charting {
             }
         }
 
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
         public abstract partial class ElfSectionBase {
             public uint                NameOffset;
             public SectionKind         Kind;
         }
 
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
         public abstract partial class ElfHeader {
             public uint                 Version;
             public ElfClass             Class;

@@ -518,7 +518,7 @@ namespace App.Charting
             //nothing
         }
 
-        public HitTester.ViewMode GetViewMode() => HitTester.ViewMode.None;
+        public HitTester.LayoutMode GetViewMode() => HitTester.LayoutMode.None;
 
         public void ApplyUnitChange(string layoutGroupType = null, string tabName = null)
         {

@@ -552,9 +552,9 @@ namespace App.Charting
         {
         }
 
-        public HitTester.ViewMode GetViewMode()
+        public HitTester.LayoutMode GetViewMode()
         {
-            return HitTester.ViewMode.Metric;
+            return HitTester.LayoutMode.Metric;
         }
 
         public void ChangeUnit(string? loadedConfigurationType = null, string? loadedConfigurationTabName = null)

@@ -730,7 +730,7 @@ namespace App.Charting {
 				ValueGrid.ClearSelection(true);
 			}
 		}
-		public HitTester.ViewMode GetViewMode() {
+		public HitTester.LayoutMode GetViewMode() {
 			return ValueGrid.GetHitTarget();
 		}
 		public void ResetFormat(string contentID = null, string contentName = null) {

@@ -253,7 +253,7 @@ public sealed partial class HeatmapView2 : UserControl, IChartHost
     {
     }
 
-    public ViewMode GetViewMode()
+    public HitTester.LayoutMode GetViewMode()
     {
         return this.heatmapGrid.GetHitTarget();
     }

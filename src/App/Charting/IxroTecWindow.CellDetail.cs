@@ -1135,7 +1135,7 @@ namespace App.Charting
             }
         }
 
-        public HitTester.ViewMode GetViewMode()
+        public HitTester.LayoutMode GetViewMode()
         {
             return this.grid.GetHitTarget();
         }

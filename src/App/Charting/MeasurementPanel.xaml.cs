@@ -533,7 +533,7 @@ namespace App.Charting
                 GraphView.ClearSelection(true);
         }
 
-        public HitTester.ViewMode GetHitTarget()
+        public HitTester.LayoutMode GetHitTarget()
         {
             return GraphView.GetHitTarget();
         }

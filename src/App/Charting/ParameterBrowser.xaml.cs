@@ -101,9 +101,9 @@ namespace App.Charting
             return LayoutKind.ParameterBrowser;
         }
 
-        public ViewMode GetViewMode()
+        public HitTester.LayoutMode GetViewMode()
         {
-            return ViewMode.Normal;
+            return HitTester.LayoutMode.Normal;
         }
 
         public void OnStatusChanged(object status)

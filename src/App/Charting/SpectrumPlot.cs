@@ -912,9 +912,9 @@ namespace App.Charting
         }
 
         /// <returns></returns>
-        public HitTester.ViewMode BXDataExportType()
+        public HitTester.LayoutMode BXDataExportType()
         {
-            return HitTester.ViewMode.TR;
+            return HitTester.LayoutMode.TR;
         }
 
         public void ApplyOptions(string bainstName = null, string xName = null)

@@ -322,7 +322,7 @@ namespace App.Charting
 
         public void OnNameChanged(string _1, string _2) { }
 
-        public HitTester.ViewMode GetViewMode() => Canvas.GetHitTarget();
+        public HitTester.LayoutMode GetViewMode() => Canvas.GetHitTarget();
 
 
         private void OnCanvasPreviewMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
