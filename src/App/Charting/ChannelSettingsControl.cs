@@ -180,6 +180,7 @@ namespace App.Charting
 
         Window pickerWindow;
 
+#if DECOMPILED_CONNECT
         StackPanel RootPanel;
 
         TextBlock CountText;
@@ -191,6 +192,7 @@ namespace App.Charting
         Button AddButton;
 
         bool contentLoaded;
+#endif
 
         public ChannelSettingsControl()
         {
@@ -455,6 +457,7 @@ namespace App.Charting
             defaultView.Refresh();
         }
 
+#if DECOMPILED_CONNECT
         [GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
         [DebuggerNonUserCode]
         internal Delegate CreateHandlerDelegate(Type delegateType, string handler)
@@ -528,5 +531,6 @@ namespace App.Charting
 
             contentLoaded = true;
         }
+#endif
     }
 }

@@ -13,7 +13,7 @@ namespace App.Charting
 	/// Draws Text as a single glyph run into a DrawingImage, optionally wrapping lines to the
 	/// control's current width.
 	/// </summary>
-	public sealed class GlyphTextControl : global::System.Windows.Controls.UserControl, global::System.Windows.Markup.IComponentConnector
+	public sealed partial class GlyphTextControl : global::System.Windows.Controls.UserControl, global::System.Windows.Markup.IComponentConnector
 	{
 		public string Text = string.Empty;
 
@@ -35,11 +35,13 @@ namespace App.Charting
 
 		private GlyphTypeface glyphTypeface = null;
 
+#if DECOMPILED_CONNECT
 		internal global::System.Windows.Controls.Image image;
 
 		internal global::System.Windows.Media.DrawingImage drawingImage;
 
 		private bool contentLoaded;
+#endif
 
 		public GlyphTextControl()
 		{
@@ -236,6 +238,7 @@ namespace App.Charting
 			Redraw();
 		}
 
+#if DECOMPILED_CONNECT
 		[global::System.Diagnostics.DebuggerNonUserCode]
 		[global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
 		public void InitializeComponent()
@@ -270,5 +273,6 @@ namespace App.Charting
 				break;
 			}
 		}
+#endif
 	}
 }

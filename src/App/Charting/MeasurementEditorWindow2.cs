@@ -15,7 +15,7 @@ using System.Windows.Media;
 
 namespace App.Charting;
 
-public sealed class MeasurementEditorWindow2 : Window, INotifyPropertyChanged, IComponentConnector, IStyleConnector
+public sealed partial class MeasurementEditorWindow2 : Window, INotifyPropertyChanged, IComponentConnector, IStyleConnector
 {
 	public bool DialogAccepted;
 
@@ -33,6 +33,7 @@ public sealed class MeasurementEditorWindow2 : Window, INotifyPropertyChanged, I
 
 	private string saveButtonText;
 
+#if DECOMPILED_CONNECT
 	internal StackPanel ActionPanel;
 
 	internal Button AddGroupButton;
@@ -74,6 +75,7 @@ public sealed class MeasurementEditorWindow2 : Window, INotifyPropertyChanged, I
 	internal Button CancelButton;
 
 	private bool contentLoaded;
+#endif
 
 	public ObservableCollection<MeasurementSetting> TopLevelGroups;
 
@@ -797,6 +799,7 @@ public sealed class MeasurementEditorWindow2 : Window, INotifyPropertyChanged, I
 		Close();
 	}
 
+#if DECOMPILED_CONNECT
 	[DebuggerNonUserCode]
 	[GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
 	public void InitializeComponent()
@@ -917,4 +920,5 @@ public sealed class MeasurementEditorWindow2 : Window, INotifyPropertyChanged, I
 			((ListView)target).SelectionChanged += ChildList_SelectionChanged;
 		}
 	}
+#endif
 }

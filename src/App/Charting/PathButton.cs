@@ -11,12 +11,14 @@ namespace App.Charting
     using System.Windows.Markup;
     using System.Windows.Shapes;
 
-    public sealed class PathButton : UserControl, IComponentConnector
+    public sealed partial class PathButton : UserControl, IComponentConnector
     {
+#if DECOMPILED_CONNECT
         internal PathButton root;
         internal Grid contentGrid;
         internal Path iconPath;
         private bool contentLoaded = false ;
+#endif
         public event RoutedEventHandler? Click;
 
         public PathButton()
@@ -41,6 +43,7 @@ namespace App.Charting
             }
         }
 
+#if DECOMPILED_CONNECT
         [DebuggerNonUserCode]
         [GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
         public void InitializeComponent()
@@ -77,5 +80,6 @@ namespace App.Charting
                     break;
             }
         }
+#endif
     }
 }

@@ -12,15 +12,17 @@ namespace App.Charting
 	/// Editable list of colour-and-name rows kept in step with the panel children; the add button
 	/// stays as the last panel child.
 	/// </summary>
-	public sealed class SelectionListControl : global::System.Windows.Controls.UserControl, global::System.Windows.Markup.IComponentConnector
+	public sealed partial class SelectionListControl : global::System.Windows.Controls.UserControl, global::System.Windows.Markup.IComponentConnector
 	{
 		private List<string> selectedNames;
 
+#if DECOMPILED_CONNECT
 		internal global::System.Windows.Controls.StackPanel itemsPanel;
 
 		internal global::System.Windows.Controls.Button addButton;
 
 		private bool contentLoaded;
+#endif
 
 		public List<ColorItem> Entries = new List<ColorItem>();
 
@@ -165,6 +167,7 @@ namespace App.Charting
 			}
 		}
 
+#if DECOMPILED_CONNECT
 		[global::System.Diagnostics.DebuggerNonUserCode]
 		[global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
 		public void InitializeComponent()
@@ -200,5 +203,6 @@ namespace App.Charting
 				break;
 			}
 		}
+#endif
 	}
 }

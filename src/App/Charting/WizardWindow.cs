@@ -11,17 +11,19 @@ using System.Windows.Markup;
 
 namespace App.Charting
 {
-	public sealed class WizardWindow : global::System.Windows.Window, global::System.ComponentModel.INotifyPropertyChanged, global::System.Windows.Markup.IComponentConnector, global::System.Windows.Markup.IStyleConnector
+	public sealed partial class WizardWindow : global::System.Windows.Window, global::System.ComponentModel.INotifyPropertyChanged, global::System.Windows.Markup.IComponentConnector, global::System.Windows.Markup.IStyleConnector
 	{
 		public bool IsConfirmed;
 
 		private ObservableCollection<WizardGroup> wizardGroups;
 
+#if DECOMPILED_CONNECT
 		internal global::System.Windows.Controls.Button confirmButton;
 
 		internal global::System.Windows.Controls.Button cancelButton;
 
 		private bool contentLoaded;
+#endif
 
 		/// <summary>
 		/// Builds fresh groups, then marks as selected each group whose title matches a group in
@@ -122,6 +124,7 @@ namespace App.Charting
 			Close();
 		}
 
+#if DECOMPILED_CONNECT
 		[global::System.Diagnostics.DebuggerNonUserCode]
 		[global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
 		public void InitializeComponent()
@@ -175,5 +178,6 @@ namespace App.Charting
 			}
 			}
 		}
+#endif
 	}
 }
