@@ -120,7 +120,7 @@ namespace App.Charting
                 for (int y = 0; y < values.GetLength(1); y++)
                 {
                     if (values[x, y] != before[x, y])
-                        values[x, y] = Math.Round(values[x, y], Clamp(decimals, 0, 15));
+                        values[x, y] = Math.Round(values[x, y], Clamp(decimals, 0, 15), MidpointRounding.AwayFromZero);
                 }
             }
         }
