@@ -114,6 +114,23 @@ namespace App.Charting
 			GetTableView()?.ValueGrid.FitWidthToCells();
 		}
 
+		#region IChartHost
+		string IChartHost.GetTitle() => GetPendingText();
+		void IChartHost.SetTitle(string title) => SetPendingText(title);
+		void IChartHost.SetBounds(double left, double top, double width, double height) => ArrangeViews(left, top, width, height);
+		void IChartHost.SetChildValue(object value) => OnValueChanged(value);
+		string[] IChartHost.GetChildUnitNames() => GetCharacteristicNames();
+		string[] IChartHost.GetLabelKeys() => GetMeasurementNames();
+		LayoutKind IChartHost.GetLayoutKind() => GetLayoutMode();
+		void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
+		void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
+		void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => HandleAdjustCommand(args, value);
+		void IChartHost.SetSelectedIndex(int index) => SelectEntry(index);
+		void IChartHost.SetSelected(bool selected) => SetReadOnly(selected);
+		HitTester.LayoutMode IChartHost.GetViewMode() => HitTest();
+		void IChartHost.Reload(string first, string second) => RefreshUnits(first, second);
+		#endregion
+
 		public LayoutKind GetLayoutMode()
 		{
 			return LayoutKind.CharacteristicEditor;

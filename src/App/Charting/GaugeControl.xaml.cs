@@ -432,6 +432,22 @@ namespace App.Charting
             FontHelper.FocusControl(focusablecontrol);
         }
 
+        #region IChartHost
+        string IChartHost.GetTitle() => GetLabel();
+        void IChartHost.SetTitle(string title) => SetLabel(title);
+        void IChartHost.SetBounds(double left, double top, double width, double height) => ResizeGauge(left, top, width, height);
+        void IChartHost.SetChildValue(object value) => UpdateFromDataSource(value);
+        string[] IChartHost.GetChildUnitNames() => AvailableParameters();
+        string[] IChartHost.GetLabelKeys() => GetExtraNames();
+        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
+        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
+        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => AdjustDecimalPlaces(args, value);
+        void IChartHost.Detach() => DetachHandlers();
+        void IChartHost.SetSelectedIndex(int index) => OnIndexChanged(index);
+        void IChartHost.SetSelected(bool selected) => OnFlagChanged(selected);
+        void IChartHost.Reload(string first, string second) => ApplyUnitChange(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind() => LayoutKind.None;
 
         public void HandleKeyDown(object sender, KeyEventArgs e)

@@ -472,6 +472,25 @@ namespace App.Charting
             FontHelper.SelectControl(FontHelper.GetHostControl(this));
         }
 
+        #region IChartHost
+        double IChartHost.GetMinimumHeight() => ((IChartHost)this).GetMinHeight();
+        double IChartHost.GetMinimumWidth() => ((IChartHost)this).GetMinWidth();
+        string IChartHost.GetTitle() => GetSubwindowName();
+        void IChartHost.SetTitle(string title) => SetSubwindowName(title);
+        void IChartHost.SetBounds(double left, double top, double width, double height) => ResizeGauge(left, top, width, height);
+        void IChartHost.SetChildValue(object value) => UpdateFromSource(value);
+        string IChartHost.Serialize() => GetConfiguration();
+        string[] IChartHost.GetChildUnitNames() => GetVariableNames();
+        string[] IChartHost.GetLabelKeys() => GetSecondaryVariableNames();
+        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
+        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
+        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => ChangeDecimals(args, value);
+        void IChartHost.Detach() => Cleanup();
+        void IChartHost.SetSelectedIndex(int index) => SetSegmentCount(index);
+        void IChartHost.SetSelected(bool selected) => SetEnabledState(selected);
+        void IChartHost.Reload(string first, string second) => ChangeUnit(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind()
         {
             return LayoutKind.Square_1;

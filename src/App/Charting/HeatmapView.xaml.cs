@@ -460,6 +460,22 @@ namespace App.Charting {
 			Selected?.Invoke(this);
 			Activated?.Invoke(this);
 		}
+		#region IChartHost
+		string IChartHost.GetTitle() => GetContentKey();
+		void IChartHost.SetTitle(string title) => SetDataFormat(title);
+		void IChartHost.SetBounds(double left, double top, double width, double height) => ArrangeLayout(left, top, width, height);
+		void IChartHost.SetChildValue(object value) { }
+		string IChartHost.Serialize() => GetDescription();
+		string[] IChartHost.GetChildUnitNames() => GetLinkedSources();
+		string[] IChartHost.GetLabelKeys() => GetSourceNames();
+		void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnPreviewKeyDown(sender, e);
+		void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+		void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => ApplyOperation(args, value);
+		void IChartHost.SetSelectedIndex(int index) => OnIndexChanged(index);
+		void IChartHost.SetSelected(bool selected) => SetReadOnly(selected);
+		void IChartHost.Reload(string first, string second) => ResetFormat(first, second);
+		#endregion
+
 		public LayoutKind GetLayoutKind() {
 			return LayoutKind.Bar;
 		}

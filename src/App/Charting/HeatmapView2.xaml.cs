@@ -86,6 +86,25 @@ public sealed partial class HeatmapView2 : UserControl, IChartHost
 
     #region IChartHost Members
 
+    #region IChartHost
+    double IChartHost.GetMinimumHeight() => MinHeight();
+    double IChartHost.GetMinimumWidth() => MinWidth();
+    string IChartHost.GetTitle() => Title();
+    void IChartHost.SetTitle(string title) => Title(title);
+    void IChartHost.SetBounds(double left, double top, double width, double height) => ArrangeContent(left, top, width, height);
+    void IChartHost.SetChildValue(object value) => OnDataChanged(value);
+    string IChartHost.Serialize() => GetTooltip();
+    string[] IChartHost.GetChildUnitNames() => GetUnits();
+    string[] IChartHost.GetLabelKeys() => GetLegend();
+    LayoutKind IChartHost.GetLayoutKind() => GetLayout();
+    void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+    void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+    void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => SetScale(args, value);
+    void IChartHost.SetSelectedIndex(int index) => SetIndex(index);
+    void IChartHost.SetSelected(bool selected) => OnActivated(selected);
+    void IChartHost.Reload(string first, string second) => Notify(first, second);
+    #endregion
+
     public LayoutKind GetLayout()
     {
         return LayoutKind.Heatmap;

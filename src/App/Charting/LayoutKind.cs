@@ -36,6 +36,7 @@ namespace App.Charting
         Trace = 21,
         Bar = 22,
         Heatmap = 23,
+        Surface = 24,
 
         /// <summary>The built-in views of the View menu.</summary>
         gCANin = 40,

@@ -388,6 +388,26 @@ namespace App.Charting
             UiHelper.bjzh((Control)UiHelper.bjzg(this));
         }
 
+        #region IChartHost
+        double IChartHost.GetMinimumHeight() => DefaultHeight();
+        double IChartHost.GetMinimumWidth() => DefaultWidth();
+        string IChartHost.GetTitle() => GetWindowLabel();
+        void IChartHost.SetTitle(string title) => WindowLabel(title);
+        void IChartHost.SetBounds(double left, double top, double width, double height) => ApplySize(left, top, width, height);
+        void IChartHost.SetChildValue(object value) => UpdateFromValue(value);
+        string IChartHost.Serialize() => SerializeState();
+        string[] IChartHost.GetChildUnitNames() => SubscribedLiveObjectLabels();
+        string[] IChartHost.GetLabelKeys() => PersistedSubscribedLiveObjectLabels();
+        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnSpinStep((MathHelper.AdjustAction)args, value);
+        void IChartHost.Detach() => ClearDataContext();
+        void IChartHost.SetSelectedIndex(int index) => SetIndex(index);
+        void IChartHost.SetSelected(bool selected) => SetEnabled(selected);
+        HitTester.LayoutMode IChartHost.GetViewMode() => GetLayoutMode();
+        void IChartHost.Reload(string first, string second) => ApplyUnit(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind()
         {
             return LayoutKind.LiveVar;

@@ -450,6 +450,23 @@ namespace App.Charting
             FontHelper.ActivateControl(FontHelper.GetParentControl(this));
         }
 
+        #region IChartHost
+        string IChartHost.GetTitle() => GetSubwindowName();
+        void IChartHost.SetTitle(string title) => SetSubwindowName(title);
+        void IChartHost.SetBounds(double left, double top, double width, double height) => ApplySize(left, top, width, height);
+        void IChartHost.SetChildValue(object value) => OnDataUpdated(value);
+        string IChartHost.Serialize() => SerializedString();
+        string[] IChartHost.GetChildUnitNames() => GetParameterNames();
+        string[] IChartHost.GetLabelKeys() => GetClientParameterNames();
+        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => ChangeDecimals(args, value);
+        void IChartHost.SetSelectedIndex(int index) => OnSelectedIndexChanged(index);
+        void IChartHost.SetSelected(bool selected) => SetGridVisible(selected);
+        HitTester.LayoutMode IChartHost.GetViewMode() => GetHitTarget();
+        void IChartHost.Reload(string first, string second) => ResetUnits(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind()
         {
             return LayoutKind.Table;

@@ -96,6 +96,25 @@ namespace App.Charting
             return null;
         }
 
+        #region IChartHost
+        double IChartHost.GetMinimumHeight() => ((IChartHost)this).GetMinHeight();
+        double IChartHost.GetMinimumWidth() => ((IChartHost)this).GetMinWidth();
+        string IChartHost.GetTitle() => DisplayName;
+        void IChartHost.SetTitle(string title) { DisplayName = title; }
+        void IChartHost.SetBounds(double left, double top, double width, double height) => LayoutContent(left, top, width, height);
+        void IChartHost.SetChildValue(object value) => OnStatusChanged(value);
+        string IChartHost.Serialize() => Subtitle;
+        string[] IChartHost.GetChildUnitNames() => GetItemNames();
+        string[] IChartHost.GetLabelKeys() => GetItemTitles();
+        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDownPreview(sender, e);
+        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnColumnResized(args, value);
+        void IChartHost.Detach() => Cleanup();
+        void IChartHost.SetSelectedIndex(int index) => SetLevel(index);
+        void IChartHost.SetSelected(bool selected) => SetReadOnly(selected);
+        void IChartHost.Reload(string first, string second) => ApplyFilter(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind()
         {
             return LayoutKind.ParameterBrowser;
@@ -126,7 +145,7 @@ namespace App.Charting
         {
         }
 
-        public void OnColumnResized(PointerArgs args, double width)
+        public void OnColumnResized(GraphLayoutHelper.PointerArgs args, double width)
         {
         }
 

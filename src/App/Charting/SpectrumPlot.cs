@@ -860,6 +860,26 @@ namespace App.Charting
         }
 
         
+        #region IChartHost
+        double IChartHost.GetMinimumHeight() => GetRightMargin();
+        double IChartHost.GetMinimumWidth() => GetBottomMargin();
+        string IChartHost.GetTitle() => GetSourceName();
+        void IChartHost.SetTitle(string title) => SetSourceName(title);
+        void IChartHost.SetBounds(double left, double top, double width, double height) => ResizeLayout(left, top, width, height);
+        void IChartHost.SetChildValue(object value) => RefreshData(value);
+        string IChartHost.Serialize() => GetDescription();
+        string[] IChartHost.GetChildUnitNames() => GetDataNames();
+        string[] IChartHost.GetLabelKeys() => GetHistoryNames();
+        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnValueChanged(args, value);
+        void IChartHost.Detach() => Unsubscribe();
+        void IChartHost.SetSelectedIndex(int index) => SetIndex(index);
+        void IChartHost.SetSelected(bool selected) => SetEnabled(selected);
+        HitTester.LayoutMode IChartHost.GetViewMode() => BXDataExportType();
+        void IChartHost.Reload(string first, string second) => ApplyOptions(first, second);
+        #endregion
+
         /// <summary>
         /// Get trace target
         /// </summary>

@@ -13,7 +13,7 @@ namespace App.Charting
     /// <summary>
     /// Interaktionslogik für SubwindowCanvas.xaml
     /// </summary>
-    public sealed partial class SubwindowCanvas : UserControl, IInputHandler
+    public sealed partial class SubwindowCanvas : UserControl, IChartHost
     {
         private string _name;
 
@@ -112,9 +112,29 @@ namespace App.Charting
         }
 
         //Getters and setters
-        public DisplayMode GetDisplayMode()
+        #region IChartHost
+        double IChartHost.GetMinimumHeight() => GetMinHeight();
+        double IChartHost.GetMinimumWidth() => GetMinWidth();
+        LayoutKind IChartHost.GetLayoutKind() => GetDisplayMode();
+        string IChartHost.GetTitle() => GetWindowName();
+        void IChartHost.SetTitle(string title) => SetWindowName(title);
+        void IChartHost.SetBounds(double left, double top, double width, double height) => ApplySize(left, top, width, height);
+        void IChartHost.SetChildValue(object value) => NotifyContent(value);
+        string[] IChartHost.GetChildUnitNames() => GetAliases();
+        string[] IChartHost.GetLabelKeys() => GetNames();
+        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnZoomChanged((MathHelper.AdjustAction)args, value);
+        void IChartHost.Detach() => ClearAll();
+        void IChartHost.SetSelectedIndex(int index) => OnIndexChanged(index);
+        void IChartHost.SetSelected(bool selected) => OnEnabledChanged(selected);
+        HitTester.LayoutMode IChartHost.GetViewMode() => GetLayoutMode();
+        void IChartHost.Reload(string first, string second) => UpdateItemTexts(first, second);
+        #endregion
+
+        public LayoutKind GetDisplayMode()
         {
-            return DisplayMode.Subwindow;
+            return LayoutKind.Subwindow;
         }
 
         public string[] GetAliases()
@@ -390,7 +410,7 @@ namespace App.Charting
         /// </summary>
         /// <param name="control"></param>
         /// <returns></returns>
-        private SubwindowItem AddControl(IInputHandler icontrol)
+        private SubwindowItem AddControl(IChartHost icontrol)
         {
             UserControl control = (UserControl)icontrol;
 
@@ -428,7 +448,7 @@ namespace App.Charting
             {
                 var pb = (SubwindowItem)((MenuItem)e.OriginalSource).Tag;
                 // Only these three kinds are reloaded; any other kind does nothing.
-                if (pb.Kind == DisplayMode.SegmentGauge || pb.Kind == DisplayMode.Gauge || pb.Kind == DisplayMode.Parameter)
+                if (pb.Kind == LayoutKind.SegmentGauge || pb.Kind == LayoutKind.Gauge || pb.Kind == LayoutKind.Parameter)
                 {
                     // The replacement is added first and the old item removed only if that worked,
                     // so a failed reload leaves the original in place.
@@ -487,23 +507,23 @@ namespace App.Charting
             return AddControl(x);
         }
 
-        private void ApplyTransparentBackground(IInputHandler icontrol)
+        private void ApplyTransparentBackground(IChartHost icontrol)
         {
             switch (icontrol.GetDisplayMode())
             {
-                case DisplayMode.SegmentGauge:
+                case LayoutKind.SegmentGauge:
                     {
                         var cb = (GaugeControl2)icontrol;
                         cb.RootCanvas.Background = Brushes.Transparent;
                         break;
                     }
-                case DisplayMode.Gauge:
+                case LayoutKind.Gauge:
                     {
                         var l = (GaugeControl)icontrol;
                         l.gaugeCanvas.Background = Brushes.Transparent;
                         break;
                     }
-                case DisplayMode.Parameter:
+                case LayoutKind.Parameter:
                     {
                         var ico = (ParameterControl)icontrol;
                         ico.RootGrid.Background = Brushes.Transparent;
@@ -512,19 +532,19 @@ namespace App.Charting
             }
         }
 
-        public SubwindowItem AddItemOfKind(string sName, DisplayMode kind)
+        public SubwindowItem AddItemOfKind(string sName, LayoutKind kind)
         {
             switch (kind)
             {
-                case DisplayMode.SegmentGauge:
+                case LayoutKind.SegmentGauge:
                     var cb = new GaugeControl2(sName);
                     cb.RootCanvas.Background = Brushes.Transparent;
                     return AddControl(cb);
-                case DisplayMode.Gauge:
+                case LayoutKind.Gauge:
                     var l = new GaugeControl(sName);
                     l.gaugeCanvas.Background = Brushes.Transparent;
                     return AddControl(l);
-                case DisplayMode.Parameter:
+                case LayoutKind.Parameter:
                     var ico = new ParameterControl(sName);
                     ico.RootGrid.Background = Brushes.Transparent;
                     return AddControl(ico);
@@ -542,7 +562,7 @@ namespace App.Charting
         /// <param name="kind">kind of the usercontrol</param>
         /// <param name="sName">name used for the usercontrol</param>
         /// <returns></returns>
-        public SubwindowItem AddItemWithContent(DisplayMode kind, string sName)
+        public SubwindowItem AddItemWithContent(LayoutKind kind, string sName)
         {
             var x = UiHelper.CreateControl(kind, null, sName);
             if (x == null)
@@ -556,19 +576,19 @@ namespace App.Charting
         //Handler for button click
         private void OnAddGaugeClick( object? sender, RoutedEventArgs e)
         {
-            var pb = AddItemWithContent(DisplayMode.Gauge, string.Empty);
+            var pb = AddItemWithContent(LayoutKind.Gauge, string.Empty);
             MainWindow2.GetInstance().RefreshLayoutView();
         }
 
         private void OnAddSegmentGaugeClick(object? sender, RoutedEventArgs e)
         {
-            var pb = AddItemWithContent(DisplayMode.SegmentGauge, string.Empty);
+            var pb = AddItemWithContent(LayoutKind.SegmentGauge, string.Empty);
             MainWindow2.GetInstance().RefreshLayoutView();
         }
 
         private void OnAddParameterClick(object? sender, RoutedEventArgs e)
         {
-            var pb = AddItemWithContent(DisplayMode.Parameter, string.Empty);
+            var pb = AddItemWithContent(LayoutKind.Parameter, string.Empty);
             MainWindow2.GetInstance().RefreshLayoutView();
         }
 

@@ -224,6 +224,24 @@ namespace App.Charting
             }
         }
 
+        #region IChartHost
+        double IChartHost.GetMinimumHeight() => GetMinHeight();
+        double IChartHost.GetMinimumWidth() => GetMinWidth();
+        string IChartHost.GetTitle() => GetSubWindowName();
+        void IChartHost.SetTitle(string title) => SetSubWindowName(title);
+        void IChartHost.SetBounds(double left, double top, double width, double height) => ResizeLayout(left, top, width, height);
+        void IChartHost.SetChildValue(object value) => HandleDataContext(value);
+        string IChartHost.Serialize() => SerializeState();
+        string[] IChartHost.GetChildUnitNames() => GetRowHeaders();
+        string[] IChartHost.GetLabelKeys() => GetColumnHeaders();
+        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnCopyKeyDown(sender, e);
+        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnSizeChanged(args, value);
+        void IChartHost.SetSelectedIndex(int index) => OnIndexChanged(index);
+        void IChartHost.SetSelected(bool selected) => SetEnabledState(selected);
+        void IChartHost.Reload(string first, string second) => OnNameChanged(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind() => LayoutKind.WizardKeyboard;
 
         public double GetMinWidth() => minWidth;
