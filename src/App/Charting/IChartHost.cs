@@ -68,5 +68,9 @@ namespace App.Charting
         string[] GetParameterNames() => GetChildUnitNames();
 
         void HandleKeyDown(object sender, KeyEventArgs e) => ForwardKeyDown(sender, e);
+
+        void ApplySize(double left, double top, double width, double height) => SetBounds(left, top, width, height);
+
+        void ClearAll() => Detach();
     }
 }
