@@ -96,6 +96,24 @@ public sealed partial class LayoutData
         }
     }
 
+    /// <summary>Takes the tab out of the selected group; it stops being the current page.</summary>
+    public void RemoveLayout(TabItem2 tab)
+    {
+        _selectedDevice?.uiLayouts.Remove(tab);
+        if (_selectedTab == tab)
+            _selectedTab = null;
+        _isDirty = true;
+    }
+
+    /// <summary>Keeps only the tab in the selected group.</summary>
+    public void RemoveOtherLayouts(TabItem2 tab)
+    {
+        _selectedDevice?.uiLayouts.RemoveAll(other => other != tab);
+        tab.Index = 0;
+        _selectedTab = tab;
+        _isDirty = true;
+    }
+
     private void ConfigApplied(bool applied)
     {
         _isValid = applied;

@@ -6,7 +6,7 @@ namespace App.Charting
     /// The program's start: opens the main window with the file named by the first command-line
     /// argument, or with none.
     /// </summary>
-    public partial class App : Application
+    public partial class ChartingApp : Application
     {
         protected override void OnStartup(StartupEventArgs e) {
             base.OnStartup(e);

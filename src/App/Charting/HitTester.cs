@@ -36,7 +36,7 @@ namespace App.Charting
         private const double EdgeWidth = 6;
         private const double MinimumSize = 20;
 
-        public static Cursor GetCursor(LayoutMode mode)
+        public static System.Windows.Input.Cursor GetCursor(LayoutMode mode)
         {
             switch (mode)
             {
@@ -55,7 +55,7 @@ namespace App.Charting
         }
 
         /// <summary>Over a widget's body: a hand where the widget takes clicks, else the arrow.</summary>
-        public static Cursor GetCursor(LayoutKind kind)
+        public static System.Windows.Input.Cursor GetCursor(LayoutKind kind)
         {
             return kind == LayoutKind.Subwindow || kind == LayoutKind.Gauge || kind == LayoutKind.SegmentGauge ? Cursors.Arrow : Cursors.Hand;
         }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using App.Charting;
 
@@ -24,5 +26,70 @@ public sealed partial class LayoutData
             if (tab.Hosts.Count > 0)
                 tab.StoreItems();
         }
+    }
+
+    /// <summary>
+    /// Makes the tab the current page and builds the canvas that shows it, its widgets made
+    /// from their saved settings. A widget that cannot be read back is logged and left out.
+    /// </summary>
+    public LayoutCanvasControl OpenLayout(TabItem2 tab)
+    {
+        StorePages();
+        foreach (TabItem2 open in layoutGroups.SelectMany(group => group.uiLayouts))
+            open.Hosts.Clear();
+        _selectedTab = tab;
+        LayoutCanvasControl view = new LayoutCanvasControl();
+        if (tab == null)
+            return view;
+        foreach (string item in tab.items)
+        {
+            try
+            {
+                ChildControlHost host = new ChildControlHost(item);
+                view.ItemCanvas.Children.Add(host);
+                tab.Hosts.Add(host);
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.LogHub.LogError(ex, ex.Message);
+            }
+        }
+        return view;
+    }
+
+    /// <summary>The first page of the selected group.</summary>
+    public LayoutCanvasControl GetDefaultView() => OpenLayout(_selectedDevice?.uiLayouts.OrderBy(tab => tab.Index).FirstOrDefault());
+
+    /// <summary>Shows the current page, or the group's first one, in the main window.</summary>
+    public void VisualizeTabControlProperties(bool rebuildTabs)
+    {
+        MainWindow2.GetInstance().ShowContentView(_selectedTab != null ? OpenLayout(_selectedTab) : GetDefaultView());
+        if (rebuildTabs)
+            RebuildTabs();
+    }
+
+    /// <summary>After the group changed, shows its first page unless the page shown belongs to it.</summary>
+    public void RefreshPages(bool force)
+    {
+        if (force || _selectedTab == null || _selectedDevice == null || !_selectedDevice.uiLayouts.Contains(_selectedTab) || _selectedTab.Hosts.Count == 0)
+            MainWindow2.GetInstance().ShowContentView(GetDefaultView());
+    }
+
+    public void RebuildTabs()
+    {
+        UpdateLayout();
+        MainWindow2.GetContentView()?.TabGroupPanel.RefreshTabs();
+    }
+
+    /// <summary>The widgets of the page shown, which take the logger's updates.</summary>
+    public List<IChartHost> GetAlertsForActiveTab(object _) => _selectedTab?.Hosts.Cast<IChartHost>().ToList() ?? new List<IChartHost>();
+
+    /// <summary>The canvas changed size: the page's widgets keep their share of it.</summary>
+    public void SetCanvasSize(double width, double height)
+    {
+        if (_selectedTab == null || width <= 0 || height <= 0)
+            return;
+        foreach (ChildControlHost host in _selectedTab.Hosts)
+            host.ApplyScale(true, width, height);
     }
 }

@@ -83,6 +83,22 @@ public sealed partial class MeasurementEditorWindow2 : Window, INotifyPropertyCh
 
 	private List<MeasurementSetting> selectedMeasurements;
 
+	/// <summary>
+	/// Opens on the groups of the chart group being edited, or on none for a new one. The panel's
+	/// own list is kept, so GetPredefinedLayoutSource can hand it back unchanged.
+	/// </summary>
+	public MeasurementEditorWindow2(ChartGroupPanel groupPanel = null)
+	{
+		this.groupPanel = groupPanel;
+		originalGroups = groupPanel?.groups;
+		TopLevelGroups = new ObservableCollection<MeasurementSetting>(groupPanel?.groups ?? new List<MeasurementSetting>());
+		SaveButtonText = groupPanel == null ? "Create" : "Apply";
+		DataContext = this;
+		InitializeComponent();
+		RefreshMeasurementList();
+		DisableEditingForPredefinedLayout();
+	}
+
 	public MeasurementSetting CurrentlySelectedGroup
 	{
 		get

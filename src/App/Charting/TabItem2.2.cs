@@ -17,5 +17,15 @@ namespace App.Charting
         {
             items = Hosts.Select(host => host.Serialize()).ToList();
         }
+
+        /// <summary>Puts the widget last in the page's order, adding it when asked.</summary>
+        public void PlaceItem(ChildControlHost host, bool add = false)
+        {
+            if (!Hosts.Remove(host) && !add)
+                return;
+            Hosts.Add(host);
+        }
+
+        public void RemoveItem(ChildControlHost host) => Hosts.Remove(host);
     }
 }
