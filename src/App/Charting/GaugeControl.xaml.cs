@@ -24,7 +24,7 @@ namespace App.Charting
 
         //private members
         private string subWindowName;
-        public List<GradientStop2> RangeDefinitions;
+        public List<RangeDefinition> RangeDefinitions;
 
         private double circularRadiusWidth = 6;
         private double thinGaugeLineThickness = 1;
@@ -154,7 +154,7 @@ namespace App.Charting
             desiredUnit = UnitConverter.GetUnit(DesiredUnit, true);
 
             if (RangeDefinitions == null)
-                RangeDefinitions = new List<GradientStop2>();
+                RangeDefinitions = new List<RangeDefinition>();
 
             // Spans of 360 or more wrap here, so a full 360 sweep becomes 0 and the arcs and
             // needle collapse to the start angle; 400 becomes 40.
@@ -182,7 +182,7 @@ namespace App.Charting
             // Ranges are read in list order: each one ends where the next one starts, and the last
             // one runs to the end angle. A start value outside Min..Max places its arc outside the
             // sweep.
-            GradientStop2.DetermineColorOfRangeDefinitions(RangeDefinitions, MinValue, MaxValue);
+            RangeDefinition.DetermineColorOfRangeDefinitions(RangeDefinitions, MinValue, MaxValue);
             for (int i = 0; i < RangeDefinitions.Count; i++)
             {
                 // This maps a value linearly onto the sweep. With Min 0, Max 10, start 50 and span
@@ -566,7 +566,7 @@ namespace App.Charting
             public double gaugeDivisionFactor { get; set; }
             public double minValue { get; set; }
             public double maxValue { get; set; }
-            public List<GradientStop2> rangeDefinitions { get; set; }
+            public List<RangeDefinition> rangeDefinitions { get; set; }
         }
 
         #endregion

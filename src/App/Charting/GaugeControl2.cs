@@ -46,7 +46,7 @@ namespace App.Charting
 
         public double MinValue;
         public double MaxValue;
-        public List<GradientStop2> RangeDefinitions;
+        public List<RangeDefinition> RangeDefinitions;
 
         private double currentValue;
 
@@ -82,8 +82,8 @@ namespace App.Charting
             private string _displayFormat;
             public string subwindowName { get { return this._subwindowName; } set { _subwindowName = value; } }
             private string _subwindowName;
-            public List<GradientStop2> rangeDefinitions { get { return this._rangeDefinitions; } set { _rangeDefinitions = value; } }
-            private List<GradientStop2> _rangeDefinitions;            
+            public List<RangeDefinition> rangeDefinitions { get { return this._rangeDefinitions; } set { _rangeDefinitions = value; } }
+            private List<RangeDefinition> _rangeDefinitions;            
         }
 
         public GaugeControl2(string configJson)
@@ -159,7 +159,7 @@ namespace App.Charting
 
 			// Ranges are normalised against the limits before ShowValue indexes them by
 			// startValue.
-			RangeDefinitions = GradientStop2.NormalizeRanges(RangeDefinitions, MinValue, MaxValue);
+			RangeDefinitions = RangeDefinition.NormalizeRanges(RangeDefinitions, MinValue, MaxValue);
 			sourceUnit = MainWindow2.GetWorkspace().GetSourceUnit(VariableName);
 			targetUnit = UnitConverter.GetUnit(DesiredUnit, true);
 

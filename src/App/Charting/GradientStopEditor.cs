@@ -9,7 +9,7 @@ namespace App.Charting;
 /// </summary>
 public sealed partial class GradientStopEditor : UserControl
 {
-	public List<GradientStop2> Stops = new List<GradientStop2>();
+	public List<RangeDefinition> Stops = new List<RangeDefinition>();
 
 	private List<GradientStopRow> rows = new List<GradientStopRow>();
 
@@ -20,7 +20,7 @@ public sealed partial class GradientStopEditor : UserControl
 		InitializeComponent();
 	}
 
-	public GradientStopEditor(List<GradientStop2> ds)
+	public GradientStopEditor(List<RangeDefinition> ds)
 	{
 		InitializeComponent();
 		SetStops(ds);
@@ -49,7 +49,7 @@ public sealed partial class GradientStopEditor : UserControl
 		}
 	}
 
-	private void AddRow(GradientStop2? ds)
+	private void AddRow(RangeDefinition? ds)
 	{
 		// The add button is always the last child of StopPanel, so inserting at Count - 1 keeps it
 		// below every row and makes each row's panel index equal its index in rows.
@@ -85,15 +85,15 @@ public sealed partial class GradientStopEditor : UserControl
 		}
 	}
 
-	public void SetStops(List<GradientStop2>? ds)
+	public void SetStops(List<RangeDefinition>? ds)
 	{
-		GradientStop2? stop = null;
+		RangeDefinition? stop = null;
 		ClearRows();
 		if (ds == null)
 		{
 			return;
 		}
-		foreach (GradientStop2 d in ds)
+		foreach (RangeDefinition d in ds)
 		{
 			stop = d;
 			AddRow(stop);
@@ -103,18 +103,18 @@ public sealed partial class GradientStopEditor : UserControl
 
 	private void AddButton_Click(object? sender, RoutedEventArgs e)
 	{
-		AddRow((GradientStop2?)null);
+		AddRow((RangeDefinition?)null);
 	}
 
 	public bool CollectStops()
 	{
-		Stops = new List<GradientStop2>();
+		Stops = new List<RangeDefinition>();
 		for (int i = 0; i < rows.Count; i++)
 		{
 			// Rows whose values fail to read are skipped; the result is always true.
 			if (rows[i].TryReadValues())
 			{
-				Stops.Add(new GradientStop2(rows[i].Color, rows[i].StartValue));
+				Stops.Add(new RangeDefinition(rows[i].StartValue, rows[i].Color));
 			}
 		}
 		return true;
