@@ -1,6 +1,11 @@
 namespace App.Charting
 {
-    /// <summary>What a table edit does with the values it is given (pasted or typed).</summary>
+    /// <summary>
+    /// What a table edit does with the values it is given (pasted, typed or taken from the
+    /// histogram). The histogram toolbar names the seven edits after its menu entries (Copy,
+    /// CopyWithAxes, ...), in the order of the edits; those names share the edits' values. A
+    /// plain paste sets the cells, and paste special takes the average.
+    /// </summary>
     public enum CellOperation
     {
         None,
@@ -11,12 +16,12 @@ namespace App.Charting
         AddPercent,
         AddHalfPercent,
         Average,
-        Copy,
-        CopyWithAxes,
-        CopyXAxis,
-        CopyYAxis,
-        Clear,
-        Paste,
-        PasteSpecial
+        Copy = Set,
+        CopyWithAxes = Add,
+        CopyXAxis = Subtract,
+        Clear = Multiply,
+        CopyYAxis = AddPercent,
+        Paste = Set,
+        PasteSpecial = Average
     }
 }

@@ -554,6 +554,9 @@ namespace App.Charting {
 		private void OnPasteAverageClick(object sender, System.Windows.RoutedEventArgs args) {
 			ApplyEdit(CellOperation.Average, null, null, null);
 		}
+		private void OnPasteSpecialClick(object sender, System.Windows.RoutedEventArgs args) {
+			ApplyEdit(CellOperation.PasteSpecial, null, null, null);
+		}
 
 		private void OnSaveToFileClick(object sender, System.Windows.RoutedEventArgs args) {
 			try {
