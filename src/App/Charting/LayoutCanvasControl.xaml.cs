@@ -1516,5 +1516,83 @@ namespace App.Charting
 		{
 			MainWindow2.GetInstance().OpenLayoutFile(string.Empty);
 		}
+
+		/// <summary>Adds a widget of the kind for the named characteristic or measurement to the page.</summary>
+		public void OpenView(LayoutKind kind, string name)
+		{
+			AddControlOfKind(kind, name);
+		}
+
+		/// <summary>
+		/// Shows a built-in view: the page of that name in the layout's groups when there is one,
+		/// otherwise a widget of the kind on the current page.
+		/// </summary>
+		public void ShowView(LayoutKind kind, string name)
+		{
+			LayoutData layout = MainWindow2.GetLayout();
+			foreach (KeyValuePair<LayoutGroupKind, WindowLayoutState> group in layout.GetLayoutGroups())
+			{
+				TabItem2 tab = group.Value.uiLayouts.FirstOrDefault(page => page.Name == kind.ToString());
+				if (tab != null)
+				{
+					layout.SetTabGroup(group.Key);
+					MainWindow2.GetInstance().ShowContentView(layout.OpenLayout(tab));
+					return;
+				}
+			}
+			OpenView(kind, name);
+		}
+
+		/// <summary>After an editor closed: drops its preview and rebinds the page's widgets.</summary>
+		public void Refresh()
+		{
+			RemoveEditorPopup();
+			if (MainWindow2.GetLayout()?.GetCurrentPage() == null)
+			{
+				return;
+			}
+			RefreshItemBindings();
+			RefreshSpecialItems();
+		}
+
+		public Task RefreshAsync()
+		{
+			return RunStatusUpdateAsync();
+		}
+
+		public async Task ReloadAsync()
+		{
+			Refresh();
+			await RunStatusUpdateAsync();
+		}
+
+		/// <summary>Shows the widget an editor is building, at the last pointer position, unsaved.</summary>
+		public void ShowPreview(IChartHost host)
+		{
+			if (host != null)
+			{
+				OpenEditorFor(host);
+			}
+		}
+
+		public void PreviewChart(IChartHost host)
+		{
+			ShowPreview(host);
+		}
+
+		public void ClosePreview()
+		{
+			RemoveEditorPopup();
+		}
+
+		public void EndPreview()
+		{
+			RemoveEditorPopup();
+		}
+
+		public void UpdateSelectionInfo()
+		{
+			RefreshContextState();
+		}
 	}
 }
