@@ -115,20 +115,20 @@ namespace App.Charting
 		}
 
 		#region IChartHost
-		string IChartHost.GetTitle() => GetPendingText();
-		void IChartHost.SetTitle(string title) => SetPendingText(title);
-		void IChartHost.SetBounds(double left, double top, double width, double height) => ArrangeViews(left, top, width, height);
-		void IChartHost.SetChildValue(object value) => OnValueChanged(value);
-		string[] IChartHost.GetChildUnitNames() => GetCharacteristicNames();
-		string[] IChartHost.GetLabelKeys() => GetMeasurementNames();
-		LayoutKind IChartHost.GetLayoutKind() => GetLayoutMode();
-		void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
-		void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
-		void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => HandleAdjustCommand(args, value);
+		public string GetTitle() => GetPendingText();
+		public void SetTitle(string title) => SetPendingText(title);
+		public void SetBounds(double left, double top, double width, double height) => ArrangeViews(left, top, width, height);
+		public void SetChildValue(object value) => OnValueChanged(value);
+		public string[] GetChildUnitNames() => GetCharacteristicNames();
+		public string[] GetLabelKeys() => GetMeasurementNames();
+		public LayoutKind GetLayoutKind() => GetLayoutMode();
+		public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
+		public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
+		public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => HandleAdjustCommand(args, value);
 		void IChartHost.SetSelectedIndex(int index) => SelectEntry(index);
-		void IChartHost.SetSelected(bool selected) => SetReadOnly(selected);
-		HitTester.LayoutMode IChartHost.GetViewMode() => HitTest();
-		void IChartHost.Reload(string first, string second) => RefreshUnits(first, second);
+		public void SetSelected(bool selected) => SetReadOnly(selected);
+		public HitTester.LayoutMode GetViewMode() => HitTest();
+		public void Reload(string first, string second) => RefreshUnits(first, second);
 		#endregion
 
 		public LayoutKind GetLayoutMode()

@@ -297,20 +297,20 @@ namespace App.Charting
             return null;
         }
         #region IChartHost
-        string IChartHost.GetTitle() => GetDisplayName();
-        void IChartHost.SetTitle(string title) => OnStatusChanged(title);
-        void IChartHost.SetBounds(double left, double top, double width, double height) => ArrangeElements(left, top, width, height);
-        void IChartHost.SetChildValue(object value) => OnDataChanged(value);
-        string IChartHost.Serialize() => GetDescription();
-        string[] IChartHost.GetChildUnitNames() => GetMeasurementNames();
-        string[] IChartHost.GetLabelKeys() => GetSecondaryMeasurementNames();
-        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
-        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
-        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnGraphScaled(args, value);
-        void IChartHost.Detach() => DetachHandlers();
-        void IChartHost.SetSelectedIndex(int index) => OnSelectionChanged(index);
-        void IChartHost.SetSelected(bool selected) => OnVisibilityChanged(selected);
-        void IChartHost.Reload(string first, string second) => OnSettingsChanged(first, second);
+        public string GetTitle() => GetDisplayName();
+        public void SetTitle(string title) => OnStatusChanged(title);
+        public void SetBounds(double left, double top, double width, double height) => ArrangeElements(left, top, width, height);
+        public void SetChildValue(object value) => OnDataChanged(value);
+        public string Serialize() => GetDescription();
+        public string[] GetChildUnitNames() => GetMeasurementNames();
+        public string[] GetLabelKeys() => GetSecondaryMeasurementNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnGraphScaled(args, value);
+        public void Detach() => DetachHandlers();
+        public void SetSelectedIndex(int index) => OnSelectionChanged(index);
+        public void SetSelected(bool selected) => OnVisibilityChanged(selected);
+        public void Reload(string first, string second) => OnSettingsChanged(first, second);
         #endregion
 
         public LayoutKind GetLayoutKind()

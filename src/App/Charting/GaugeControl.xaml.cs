@@ -433,19 +433,19 @@ namespace App.Charting
         }
 
         #region IChartHost
-        string IChartHost.GetTitle() => GetLabel();
-        void IChartHost.SetTitle(string title) => SetLabel(title);
-        void IChartHost.SetBounds(double left, double top, double width, double height) => ResizeGauge(left, top, width, height);
-        void IChartHost.SetChildValue(object value) => UpdateFromDataSource(value);
-        string[] IChartHost.GetChildUnitNames() => AvailableParameters();
-        string[] IChartHost.GetLabelKeys() => GetExtraNames();
-        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
-        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
-        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => AdjustDecimalPlaces(args, value);
-        void IChartHost.Detach() => DetachHandlers();
-        void IChartHost.SetSelectedIndex(int index) => OnIndexChanged(index);
-        void IChartHost.SetSelected(bool selected) => OnFlagChanged(selected);
-        void IChartHost.Reload(string first, string second) => ApplyUnitChange(first, second);
+        public string GetTitle() => GetLabel();
+        public void SetTitle(string title) => SetLabel(title);
+        public void SetBounds(double left, double top, double width, double height) => ResizeGauge(left, top, width, height);
+        public void SetChildValue(object value) => UpdateFromDataSource(value);
+        public string[] GetChildUnitNames() => AvailableParameters();
+        public string[] GetLabelKeys() => GetExtraNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => AdjustDecimalPlaces(args, value);
+        public void Detach() => DetachHandlers();
+        public void SetSelectedIndex(int index) => OnIndexChanged(index);
+        public void SetSelected(bool selected) => OnFlagChanged(selected);
+        public void Reload(string first, string second) => ApplyUnitChange(first, second);
         #endregion
 
         public LayoutKind GetLayoutKind() => LayoutKind.None;

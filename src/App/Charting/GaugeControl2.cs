@@ -473,22 +473,22 @@ namespace App.Charting
         }
 
         #region IChartHost
-        double IChartHost.GetMinimumHeight() => ((IChartHost)this).GetMinHeight();
-        double IChartHost.GetMinimumWidth() => ((IChartHost)this).GetMinWidth();
-        string IChartHost.GetTitle() => GetSubwindowName();
-        void IChartHost.SetTitle(string title) => SetSubwindowName(title);
-        void IChartHost.SetBounds(double left, double top, double width, double height) => ResizeGauge(left, top, width, height);
-        void IChartHost.SetChildValue(object value) => UpdateFromSource(value);
-        string IChartHost.Serialize() => GetConfiguration();
-        string[] IChartHost.GetChildUnitNames() => GetVariableNames();
-        string[] IChartHost.GetLabelKeys() => GetSecondaryVariableNames();
-        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
-        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
-        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => ChangeDecimals(args, value);
-        void IChartHost.Detach() => Cleanup();
-        void IChartHost.SetSelectedIndex(int index) => SetSegmentCount(index);
-        void IChartHost.SetSelected(bool selected) => SetEnabledState(selected);
-        void IChartHost.Reload(string first, string second) => ChangeUnit(first, second);
+        public double GetMinimumHeight() => ((IChartHost)this).GetMinHeight();
+        public double GetMinimumWidth() => ((IChartHost)this).GetMinWidth();
+        public string GetTitle() => GetSubwindowName();
+        public void SetTitle(string title) => SetSubwindowName(title);
+        public void SetBounds(double left, double top, double width, double height) => ResizeGauge(left, top, width, height);
+        public void SetChildValue(object value) => UpdateFromSource(value);
+        public string Serialize() => GetConfiguration();
+        public string[] GetChildUnitNames() => GetVariableNames();
+        public string[] GetLabelKeys() => GetSecondaryVariableNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => ChangeDecimals(args, value);
+        public void Detach() => Cleanup();
+        public void SetSelectedIndex(int index) => SetSegmentCount(index);
+        public void SetSelected(bool selected) => SetEnabledState(selected);
+        public void Reload(string first, string second) => ChangeUnit(first, second);
         #endregion
 
         public LayoutKind GetLayoutKind()

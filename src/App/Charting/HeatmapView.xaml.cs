@@ -461,19 +461,20 @@ namespace App.Charting {
 			Activated?.Invoke(this);
 		}
 		#region IChartHost
-		string IChartHost.GetTitle() => GetContentKey();
-		void IChartHost.SetTitle(string title) => SetDataFormat(title);
-		void IChartHost.SetBounds(double left, double top, double width, double height) => ArrangeLayout(left, top, width, height);
-		void IChartHost.SetChildValue(object value) { }
-		string IChartHost.Serialize() => GetDescription();
-		string[] IChartHost.GetChildUnitNames() => GetLinkedSources();
-		string[] IChartHost.GetLabelKeys() => GetSourceNames();
-		void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnPreviewKeyDown(sender, e);
-		void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
-		void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => ApplyOperation(args, value);
-		void IChartHost.SetSelectedIndex(int index) => OnIndexChanged(index);
-		void IChartHost.SetSelected(bool selected) => SetReadOnly(selected);
-		void IChartHost.Reload(string first, string second) => ResetFormat(first, second);
+		public string GetTitle() => GetContentKey();
+		public void SetTitle(string title) => SetDataFormat(title);
+		public void SetBounds(double left, double top, double width, double height) => ArrangeLayout(left, top, width, height);
+		public void SetChildValue(object value) { }
+		public string Serialize() => GetDescription();
+		public string[] GetChildUnitNames() => GetLinkedSources();
+		public string[] GetLabelKeys() => GetSourceNames();
+		public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnPreviewKeyDown(sender, e);
+		public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+		public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => ApplyOperation(args, value);
+		public void SetSelectedIndex(int index) => OnIndexChanged(index);
+		public void SetSelected(bool selected) => SetReadOnly(selected);
+		public void Reload(string first, string second) => ResetFormat(first, second);
+		public HitTester.LayoutMode HitTest() => GetViewMode();
 		#endregion
 
 		public LayoutKind GetLayoutKind() {

@@ -11,6 +11,8 @@ namespace App.Charting;
 public sealed partial class HeatmapView2 : UserControl, IChartHost
 {
     public SelectionHandler Selected;
+    public SelectionHandler Activated { get => Selected; set => Selected = value; }
+    public HeatmapGrid ValueGrid => heatmapGrid;
     private string caption="";
     private UnitDefinition xSelector;
     private UnitDefinition ySelector;
@@ -87,22 +89,22 @@ public sealed partial class HeatmapView2 : UserControl, IChartHost
     #region IChartHost Members
 
     #region IChartHost
-    double IChartHost.GetMinimumHeight() => MinHeight();
-    double IChartHost.GetMinimumWidth() => MinWidth();
-    string IChartHost.GetTitle() => Title();
-    void IChartHost.SetTitle(string title) => Title(title);
-    void IChartHost.SetBounds(double left, double top, double width, double height) => ArrangeContent(left, top, width, height);
-    void IChartHost.SetChildValue(object value) => OnDataChanged(value);
-    string IChartHost.Serialize() => GetTooltip();
-    string[] IChartHost.GetChildUnitNames() => GetUnits();
-    string[] IChartHost.GetLabelKeys() => GetLegend();
-    LayoutKind IChartHost.GetLayoutKind() => GetLayout();
-    void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
-    void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
-    void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => SetScale(args, value);
-    void IChartHost.SetSelectedIndex(int index) => SetIndex(index);
-    void IChartHost.SetSelected(bool selected) => OnActivated(selected);
-    void IChartHost.Reload(string first, string second) => Notify(first, second);
+    public double GetMinimumHeight() => MinHeight();
+    public double GetMinimumWidth() => MinWidth();
+    public string GetTitle() => Title();
+    public void SetTitle(string title) => Title(title);
+    public void SetBounds(double left, double top, double width, double height) => ArrangeContent(left, top, width, height);
+    public void SetChildValue(object value) => OnDataChanged(value);
+    public string Serialize() => GetTooltip();
+    public string[] GetChildUnitNames() => GetUnits();
+    public string[] GetLabelKeys() => GetLegend();
+    public LayoutKind GetLayoutKind() => GetLayout();
+    public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+    public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+    public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => SetScale(args, value);
+    public void SetSelectedIndex(int index) => SetIndex(index);
+    public void SetSelected(bool selected) => OnActivated(selected);
+    public void Reload(string first, string second) => Notify(first, second);
     #endregion
 
     public LayoutKind GetLayout()

@@ -856,20 +856,20 @@ namespace App.Charting
         }
 
         #region IChartHost
-        string IChartHost.GetTitle() => GetSubwindowTitle();
-        void IChartHost.SetTitle(string title) => SetSubwindowTitle(title);
-        void IChartHost.SetBounds(double left, double top, double width, double height) => ResizeGrid(left, top, width, height);
-        void IChartHost.SetChildValue(object value) => OnValuesUpdated(value);
-        string IChartHost.Serialize() => SerializeState();
-        string[] IChartHost.GetChildUnitNames() => GetCharacteristicNames();
-        string[] IChartHost.GetLabelKeys() => GetAdditionalNames();
-        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
-        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
-        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnValueAdjusted(args, value);
-        void IChartHost.Detach() => DetachFromGrid();
-        void IChartHost.SetSelectedIndex(int index) => OnIndexChanged(index);
-        void IChartHost.SetSelected(bool selected) => OnEnabledChanged(selected);
-        void IChartHost.Reload(string first, string second) => ApplyUnitDefaults(first, second);
+        public string GetTitle() => GetSubwindowTitle();
+        public void SetTitle(string title) => SetSubwindowTitle(title);
+        public void SetBounds(double left, double top, double width, double height) => ResizeGrid(left, top, width, height);
+        public void SetChildValue(object value) => OnValuesUpdated(value);
+        public string Serialize() => SerializeState();
+        public string[] GetChildUnitNames() => GetCharacteristicNames();
+        public string[] GetLabelKeys() => GetAdditionalNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnValueAdjusted(args, value);
+        public void Detach() => DetachFromGrid();
+        public void SetSelectedIndex(int index) => OnIndexChanged(index);
+        public void SetSelected(bool selected) => OnEnabledChanged(selected);
+        public void Reload(string first, string second) => ApplyUnitDefaults(first, second);
         #endregion
 
         public LayoutKind GetLayoutKind()

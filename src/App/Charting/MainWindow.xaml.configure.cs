@@ -389,23 +389,23 @@ namespace App.Charting
         }
 
         #region IChartHost
-        double IChartHost.GetMinimumHeight() => DefaultHeight();
-        double IChartHost.GetMinimumWidth() => DefaultWidth();
-        string IChartHost.GetTitle() => GetWindowLabel();
-        void IChartHost.SetTitle(string title) => WindowLabel(title);
-        void IChartHost.SetBounds(double left, double top, double width, double height) => ApplySize(left, top, width, height);
-        void IChartHost.SetChildValue(object value) => UpdateFromValue(value);
-        string IChartHost.Serialize() => SerializeState();
-        string[] IChartHost.GetChildUnitNames() => SubscribedLiveObjectLabels();
-        string[] IChartHost.GetLabelKeys() => PersistedSubscribedLiveObjectLabels();
-        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
-        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
-        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnSpinStep((MathHelper.AdjustAction)args, value);
-        void IChartHost.Detach() => ClearDataContext();
-        void IChartHost.SetSelectedIndex(int index) => SetIndex(index);
-        void IChartHost.SetSelected(bool selected) => SetEnabled(selected);
-        HitTester.LayoutMode IChartHost.GetViewMode() => GetLayoutMode();
-        void IChartHost.Reload(string first, string second) => ApplyUnit(first, second);
+        public double GetMinimumHeight() => DefaultHeight();
+        public double GetMinimumWidth() => DefaultWidth();
+        public string GetTitle() => GetWindowLabel();
+        public void SetTitle(string title) => WindowLabel(title);
+        public void SetBounds(double left, double top, double width, double height) => ApplySize(left, top, width, height);
+        public void SetChildValue(object value) => UpdateFromValue(value);
+        public string Serialize() => SerializeState();
+        public string[] GetChildUnitNames() => SubscribedLiveObjectLabels();
+        public string[] GetLabelKeys() => PersistedSubscribedLiveObjectLabels();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnSpinStep((MathHelper.AdjustAction)args, value);
+        public void Detach() => ClearDataContext();
+        public void SetSelectedIndex(int index) => SetIndex(index);
+        public void SetSelected(bool selected) => SetEnabled(selected);
+        public HitTester.LayoutMode GetViewMode() => GetLayoutMode();
+        public void Reload(string first, string second) => ApplyUnit(first, second);
         #endregion
 
         public LayoutKind GetLayoutKind()

@@ -451,20 +451,20 @@ namespace App.Charting
         }
 
         #region IChartHost
-        string IChartHost.GetTitle() => GetSubwindowName();
-        void IChartHost.SetTitle(string title) => SetSubwindowName(title);
-        void IChartHost.SetBounds(double left, double top, double width, double height) => ApplySize(left, top, width, height);
-        void IChartHost.SetChildValue(object value) => OnDataUpdated(value);
-        string IChartHost.Serialize() => SerializedString();
-        string[] IChartHost.GetChildUnitNames() => GetParameterNames();
-        string[] IChartHost.GetLabelKeys() => GetClientParameterNames();
-        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
-        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
-        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => ChangeDecimals(args, value);
-        void IChartHost.SetSelectedIndex(int index) => OnSelectedIndexChanged(index);
-        void IChartHost.SetSelected(bool selected) => SetGridVisible(selected);
-        HitTester.LayoutMode IChartHost.GetViewMode() => GetHitTarget();
-        void IChartHost.Reload(string first, string second) => ResetUnits(first, second);
+        public string GetTitle() => GetSubwindowName();
+        public void SetTitle(string title) => SetSubwindowName(title);
+        public void SetBounds(double left, double top, double width, double height) => ApplySize(left, top, width, height);
+        public void SetChildValue(object value) => OnDataUpdated(value);
+        public string Serialize() => SerializedString();
+        public string[] GetChildUnitNames() => GetParameterNames();
+        public string[] GetLabelKeys() => GetClientParameterNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => ChangeDecimals(args, value);
+        public void SetSelectedIndex(int index) => OnSelectedIndexChanged(index);
+        public void SetSelected(bool selected) => SetGridVisible(selected);
+        public HitTester.LayoutMode GetViewMode() => GetHitTarget();
+        public void Reload(string first, string second) => ResetUnits(first, second);
         #endregion
 
         public LayoutKind GetLayoutKind()

@@ -97,22 +97,22 @@ namespace App.Charting
         }
 
         #region IChartHost
-        double IChartHost.GetMinimumHeight() => ((IChartHost)this).GetMinHeight();
-        double IChartHost.GetMinimumWidth() => ((IChartHost)this).GetMinWidth();
-        string IChartHost.GetTitle() => DisplayName;
-        void IChartHost.SetTitle(string title) { DisplayName = title; }
-        void IChartHost.SetBounds(double left, double top, double width, double height) => LayoutContent(left, top, width, height);
-        void IChartHost.SetChildValue(object value) => OnStatusChanged(value);
-        string IChartHost.Serialize() => Subtitle;
-        string[] IChartHost.GetChildUnitNames() => GetItemNames();
-        string[] IChartHost.GetLabelKeys() => GetItemTitles();
-        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDownPreview(sender, e);
-        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
-        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnColumnResized(args, value);
-        void IChartHost.Detach() => Cleanup();
-        void IChartHost.SetSelectedIndex(int index) => SetLevel(index);
-        void IChartHost.SetSelected(bool selected) => SetReadOnly(selected);
-        void IChartHost.Reload(string first, string second) => ApplyFilter(first, second);
+        public double GetMinimumHeight() => ((IChartHost)this).GetMinHeight();
+        public double GetMinimumWidth() => ((IChartHost)this).GetMinWidth();
+        public string GetTitle() => DisplayName;
+        public void SetTitle(string title) { DisplayName = title; }
+        public void SetBounds(double left, double top, double width, double height) => LayoutContent(left, top, width, height);
+        public void SetChildValue(object value) => OnStatusChanged(value);
+        public string Serialize() => Subtitle;
+        public string[] GetChildUnitNames() => GetItemNames();
+        public string[] GetLabelKeys() => GetItemTitles();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDownPreview(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnColumnResized(args, value);
+        public void Detach() => Cleanup();
+        public void SetSelectedIndex(int index) => SetLevel(index);
+        public void SetSelected(bool selected) => SetReadOnly(selected);
+        public void Reload(string first, string second) => ApplyFilter(first, second);
         #endregion
 
         public LayoutKind GetLayoutKind()

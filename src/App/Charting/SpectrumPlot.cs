@@ -861,23 +861,23 @@ namespace App.Charting
 
         
         #region IChartHost
-        double IChartHost.GetMinimumHeight() => GetRightMargin();
-        double IChartHost.GetMinimumWidth() => GetBottomMargin();
-        string IChartHost.GetTitle() => GetSourceName();
-        void IChartHost.SetTitle(string title) => SetSourceName(title);
-        void IChartHost.SetBounds(double left, double top, double width, double height) => ResizeLayout(left, top, width, height);
-        void IChartHost.SetChildValue(object value) => RefreshData(value);
-        string IChartHost.Serialize() => GetDescription();
-        string[] IChartHost.GetChildUnitNames() => GetDataNames();
-        string[] IChartHost.GetLabelKeys() => GetHistoryNames();
-        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
-        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
-        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnValueChanged(args, value);
-        void IChartHost.Detach() => Unsubscribe();
-        void IChartHost.SetSelectedIndex(int index) => SetIndex(index);
-        void IChartHost.SetSelected(bool selected) => SetEnabled(selected);
-        HitTester.LayoutMode IChartHost.GetViewMode() => BXDataExportType();
-        void IChartHost.Reload(string first, string second) => ApplyOptions(first, second);
+        public double GetMinimumHeight() => GetRightMargin();
+        public double GetMinimumWidth() => GetBottomMargin();
+        public string GetTitle() => GetSourceName();
+        public void SetTitle(string title) => SetSourceName(title);
+        public void SetBounds(double left, double top, double width, double height) => ResizeLayout(left, top, width, height);
+        public void SetChildValue(object value) => RefreshData(value);
+        public string Serialize() => GetDescription();
+        public string[] GetChildUnitNames() => GetDataNames();
+        public string[] GetLabelKeys() => GetHistoryNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnValueChanged(args, value);
+        public void Detach() => Unsubscribe();
+        public void SetSelectedIndex(int index) => SetIndex(index);
+        public void SetSelected(bool selected) => SetEnabled(selected);
+        public HitTester.LayoutMode GetViewMode() => BXDataExportType();
+        public void Reload(string first, string second) => ApplyOptions(first, second);
         #endregion
 
         /// <summary>

@@ -113,23 +113,23 @@ namespace App.Charting
 
         //Getters and setters
         #region IChartHost
-        double IChartHost.GetMinimumHeight() => GetMinHeight();
-        double IChartHost.GetMinimumWidth() => GetMinWidth();
-        LayoutKind IChartHost.GetLayoutKind() => GetDisplayMode();
-        string IChartHost.GetTitle() => GetWindowName();
-        void IChartHost.SetTitle(string title) => SetWindowName(title);
-        void IChartHost.SetBounds(double left, double top, double width, double height) => ApplySize(left, top, width, height);
-        void IChartHost.SetChildValue(object value) => NotifyContent(value);
-        string[] IChartHost.GetChildUnitNames() => GetAliases();
-        string[] IChartHost.GetLabelKeys() => GetNames();
-        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
-        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
-        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnZoomChanged((MathHelper.AdjustAction)args, value);
-        void IChartHost.Detach() => ClearAll();
-        void IChartHost.SetSelectedIndex(int index) => OnIndexChanged(index);
-        void IChartHost.SetSelected(bool selected) => OnEnabledChanged(selected);
-        HitTester.LayoutMode IChartHost.GetViewMode() => GetLayoutMode();
-        void IChartHost.Reload(string first, string second) => UpdateItemTexts(first, second);
+        public double GetMinimumHeight() => GetMinHeight();
+        public double GetMinimumWidth() => GetMinWidth();
+        public LayoutKind GetLayoutKind() => GetDisplayMode();
+        public string GetTitle() => GetWindowName();
+        public void SetTitle(string title) => SetWindowName(title);
+        public void SetBounds(double left, double top, double width, double height) => ApplySize(left, top, width, height);
+        public void SetChildValue(object value) => NotifyContent(value);
+        public string[] GetChildUnitNames() => GetAliases();
+        public string[] GetLabelKeys() => GetNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnZoomChanged((MathHelper.AdjustAction)args, value);
+        public void Detach() => ClearAll();
+        public void SetSelectedIndex(int index) => OnIndexChanged(index);
+        public void SetSelected(bool selected) => OnEnabledChanged(selected);
+        public HitTester.LayoutMode GetViewMode() => GetLayoutMode();
+        public void Reload(string first, string second) => UpdateItemTexts(first, second);
         #endregion
 
         public LayoutKind GetDisplayMode()

@@ -285,22 +285,22 @@ public sealed partial class SurfaceView : UserControl, IChartHost
     }
 
     #region IChartHost
-    string IChartHost.GetTitle() => GetCaption();
-    void IChartHost.SetTitle(string title) => SetCaption(title);
-    void IChartHost.SetBounds(double left, double top, double width, double height) => ResizeViewport(left, top, width, height);
-    void IChartHost.SetChildValue(object value) => ComputeSurface(value);
-    string IChartHost.Serialize() => GetStatusText();
-    string[] IChartHost.GetChildUnitNames() => GetCharacteristicNames();
-    string[] IChartHost.GetLabelKeys() => GetRowLabels();
-    LayoutKind IChartHost.GetLayoutKind() => GetDisplayMode();
-    void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
-    void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
-    void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => HandleDragDelta((MathHelper.AdjustAction)args, value);
-    void IChartHost.Detach() => Release();
-    void IChartHost.SetSelectedIndex(int index) => ApplyIndex(index);
-    void IChartHost.SetSelected(bool selected) => SetInteractive(selected);
-    HitTester.LayoutMode IChartHost.GetViewMode() => GetLayoutMode();
-    void IChartHost.Reload(string first, string second) => SetLabelTexts(first, second);
+    public string GetTitle() => GetCaption();
+    public void SetTitle(string title) => SetCaption(title);
+    public void SetBounds(double left, double top, double width, double height) => ResizeViewport(left, top, width, height);
+    public void SetChildValue(object value) => ComputeSurface(value);
+    public string Serialize() => GetStatusText();
+    public string[] GetChildUnitNames() => GetCharacteristicNames();
+    public string[] GetLabelKeys() => GetRowLabels();
+    public LayoutKind GetLayoutKind() => GetDisplayMode();
+    public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
+    public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
+    public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => HandleDragDelta((MathHelper.AdjustAction)args, value);
+    public void Detach() => Release();
+    public void SetSelectedIndex(int index) => ApplyIndex(index);
+    public void SetSelected(bool selected) => SetInteractive(selected);
+    public HitTester.LayoutMode GetViewMode() => GetLayoutMode();
+    public void Reload(string first, string second) => SetLabelTexts(first, second);
     #endregion
 
     public LayoutKind GetDisplayMode() => LayoutKind.Surface;

@@ -225,21 +225,21 @@ namespace App.Charting
         }
 
         #region IChartHost
-        double IChartHost.GetMinimumHeight() => GetMinHeight();
-        double IChartHost.GetMinimumWidth() => GetMinWidth();
-        string IChartHost.GetTitle() => GetSubWindowName();
-        void IChartHost.SetTitle(string title) => SetSubWindowName(title);
-        void IChartHost.SetBounds(double left, double top, double width, double height) => ResizeLayout(left, top, width, height);
-        void IChartHost.SetChildValue(object value) => HandleDataContext(value);
-        string IChartHost.Serialize() => SerializeState();
-        string[] IChartHost.GetChildUnitNames() => GetRowHeaders();
-        string[] IChartHost.GetLabelKeys() => GetColumnHeaders();
-        void IChartHost.ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnCopyKeyDown(sender, e);
-        void IChartHost.ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
-        void IChartHost.ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnSizeChanged(args, value);
-        void IChartHost.SetSelectedIndex(int index) => OnIndexChanged(index);
-        void IChartHost.SetSelected(bool selected) => SetEnabledState(selected);
-        void IChartHost.Reload(string first, string second) => OnNameChanged(first, second);
+        public double GetMinimumHeight() => GetMinHeight();
+        public double GetMinimumWidth() => GetMinWidth();
+        public string GetTitle() => GetSubWindowName();
+        public void SetTitle(string title) => SetSubWindowName(title);
+        public void SetBounds(double left, double top, double width, double height) => ResizeLayout(left, top, width, height);
+        public void SetChildValue(object value) => HandleDataContext(value);
+        public string Serialize() => SerializeState();
+        public string[] GetChildUnitNames() => GetRowHeaders();
+        public string[] GetLabelKeys() => GetColumnHeaders();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnCopyKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnSizeChanged(args, value);
+        public void SetSelectedIndex(int index) => OnIndexChanged(index);
+        public void SetSelected(bool selected) => SetEnabledState(selected);
+        public void Reload(string first, string second) => OnNameChanged(first, second);
         #endregion
 
         public LayoutKind GetLayoutKind() => LayoutKind.WizardKeyboard;
