@@ -17,6 +17,9 @@ namespace App.Charting
 {
     public sealed partial class NullCheckConverter : IValueConverter
     {
+        /// <summary>The conversion runs one way only.</summary>
+        public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture) => System.Windows.Data.Binding.DoNothing;
+
         /// <summary>
         /// Returns a boxed bool: false only when the value is null, true for any other value. The
         /// try block cannot throw, so the catch never changes the result.

@@ -539,6 +539,9 @@ namespace App.Charting
     /// </summary>
     public partial class TickSpacingConverter : IMultiValueConverter
     {
+        /// <summary>The conversion runs one way only.</summary>
+        public object[] ConvertBack(object value, System.Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture) => null;
+
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             try

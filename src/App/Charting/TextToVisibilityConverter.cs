@@ -7,6 +7,9 @@ namespace App.Charting
 {
     public sealed partial class TextToVisibilityConverter : IValueConverter
     {
+        /// <summary>The conversion runs one way only.</summary>
+        public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture) => System.Windows.Data.Binding.DoNothing;
+
         /// <summary>
         /// Null, non-string, empty and whitespace-only values all collapse the target. Any other
         /// text makes it visible.

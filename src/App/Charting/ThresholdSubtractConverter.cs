@@ -6,6 +6,9 @@ namespace App.Charting
 {
     public sealed partial class ThresholdSubtractConverter : IValueConverter
     {
+        /// <summary>The conversion runs one way only.</summary>
+        public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture) => System.Windows.Data.Binding.DoNothing;
+
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             if (value is double number)
