@@ -59,6 +59,57 @@ namespace App.Charting
       }
     }
 
+    /// <summary>A press on a tab notes where a drag would start and which strip it is in.</summary>
+    private static void OnPreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+    {
+      DragDropScrolling.dragStartPoint = e.GetPosition((IInputElement) null);
+      DragDropScrolling.dragScrollViewer = DragDropScrolling.FindAncestor<ScrollViewer>((DependencyObject) sender);
+      DragDropScrolling.dropIndicator = DragDropScrolling.FindSibling<Canvas>((DependencyObject) sender);
+    }
+
+    /// <summary>Moving the pressed pointer past the system drag distance drags the tab under it.</summary>
+    private static void OnPreviewMouseMove(object sender, MouseEventArgs e)
+    {
+      if (e.LeftButton != MouseButtonState.Pressed || DragDropScrolling.isDragging)
+        return;
+      Vector moved = e.GetPosition((IInputElement) null) - DragDropScrolling.dragStartPoint;
+      if (Math.Abs(moved.X) < SystemParameters.MinimumHorizontalDragDistance && Math.Abs(moved.Y) < SystemParameters.MinimumVerticalDragDistance)
+        return;
+      EditableTab tab = DragDropScrolling.FindAncestor<EditableTab>(e.OriginalSource as DependencyObject);
+      if (tab == null)
+        return;
+      DragDropScrolling.isDragging = true;
+      try
+      {
+        DragDrop.DoDragDrop((DependencyObject) sender, new DataObject(typeof (EditableTab), tab), DragDropEffects.Move);
+      }
+      finally
+      {
+        DragDropScrolling.isDragging = false;
+        if (DragDropScrolling.dropIndicator != null)
+          DragDropScrolling.dropIndicator.Visibility = Visibility.Collapsed;
+      }
+    }
+
+    /// <summary>A dropped tab moves to the place the indicator showed.</summary>
+    private static void OnPreviewDrop(object sender, DragEventArgs e)
+    {
+      ItemsControl itemsControl = sender as ItemsControl;
+      EditableTab draggedTab = e.Data.GetData(typeof (EditableTab)) as EditableTab;
+      System.Collections.IList tabs = itemsControl?.ItemsSource as System.Collections.IList;
+      if (draggedTab != null && tabs != null && tabs.Contains(draggedTab))
+      {
+        int sourceIndex = tabs.IndexOf(draggedTab);
+        int targetIndex = DragDropScrolling.GetInsertIndex(itemsControl, e.GetPosition((IInputElement) itemsControl));
+        if (targetIndex > sourceIndex)
+          --targetIndex;
+        tabs.RemoveAt(sourceIndex);
+        tabs.Insert(Math.Min(targetIndex, tabs.Count), draggedTab);
+      }
+      if (DragDropScrolling.dropIndicator != null)
+        DragDropScrolling.dropIndicator.Visibility = Visibility.Collapsed;
+    }
+
     private static void OnPreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
     {
       // Outside a drag, the event is explicitly left unhandled so ordinary clicks on a tab still

@@ -67,6 +67,48 @@ public static partial class HorizontalScrollBehavior
 		dependencyObject.SetValue(dependencyProperty, enabled);
 	}
 
+	private static void OnEnableHorizontalScrollToTheRightChanged(DependencyObject element, DependencyPropertyChangedEventArgs e)
+	{
+		if (element is EditableTab button && (bool)e.NewValue)
+		{
+			rightButton = button;
+			Attach(button, OnRightMouseDown, OnRightMouseUp, OnRightMouseLeave);
+		}
+	}
+
+	private static void OnEnableHorizontalScrollToTheLeftChanged(DependencyObject element, DependencyPropertyChangedEventArgs e)
+	{
+		if (element is EditableTab button && (bool)e.NewValue)
+		{
+			leftButton = button;
+			Attach(button, OnLeftMouseDown, OnLeftMouseUp, OnLeftMouseLeave);
+		}
+	}
+
+	private static void OnEnableHorizontalScrollAllTheWayToTheRightChanged(DependencyObject element, DependencyPropertyChangedEventArgs e)
+	{
+		if (element is EditableTab button && (bool)e.NewValue)
+		{
+			rightEndButton = button;
+			Attach(button, OnRightEndMouseDown, OnRightEndMouseUp, OnRightEndMouseLeave);
+		}
+	}
+
+	/// <summary>
+	/// Wires a scroll button; once it is shown, the scroll viewer is the one beside the panel
+	/// that holds the button.
+	/// </summary>
+	private static void Attach(EditableTab button, MouseButtonEventHandler down, MouseButtonEventHandler up, MouseEventHandler leave)
+	{
+		button.PreviewMouseDown += down;
+		button.PreviewMouseUp += up;
+		button.MouseLeave += leave;
+		button.Loaded += delegate
+		{
+			scrollViewer = FindSibling<ScrollViewer>(VisualTreeHelper.GetParent(button)) ?? FindSibling<ScrollViewer>(button) ?? FindAncestor<ScrollViewer>(button);
+		};
+	}
+
 	private static void OnRightEndMouseLeave(object sender, MouseEventArgs e)
 	{
 		if (rightEndButton != null)
