@@ -77,4 +77,36 @@ public sealed partial class ThemePalette
             borderColor = value;
         }
     }
+
+    public ThemeKind GetKind() => kind;
+    public void SetKind(ThemeKind value) => kind = value;
+
+    public Color GetFirstColor() => firstColor;
+    public void SetFirstColor(Color value) => firstColor = value;
+    public Color GetSecondColor() => secondColor;
+    public void SetSecondColor(Color value) => secondColor = value;
+    public Color GetThirdColor() => thirdColor;
+    public void SetThirdColor(Color value) => thirdColor = value;
+    public Color GetFourthColor() => fourthColor;
+    public void SetFourthColor(Color value) => fourthColor = value;
+    public Color GetFifthColor() => fifthColor;
+    public void SetFifthColor(Color value) => fifthColor = value;
+    public Color GetSixthColor() => sixthColor;
+    public void SetSixthColor(Color value) => sixthColor = value;
+
+    public Uri GetImageUri() => imageUri;
+    public void SetImageUri(Uri value) => imageUri = value;
+
+    /// <summary>
+    /// The roles of the colours, in the order the palettes give them: window, control, hover,
+    /// text, accent and selection; the subtle and focus shades are the gradient's ends.
+    /// </summary>
+    public Color GetWindowColor() => firstColor;
+    public Color GetControlColor() => secondColor;
+    public Color GetHoverColor() => thirdColor;
+    public Color GetForegroundColor() => fourthColor;
+    public Color GetAccentColor() => fifthColor;
+    public Color GetSelectionColor() => sixthColor;
+    public Color SubtleColor => StartColor;
+    public Color FocusColor => EndColor;
 }

@@ -1,0 +1,7 @@
+/// <summary>The colour themes of the program.</summary>
+public enum ThemeKind
+{
+    Dark,
+    Light,
+    CatMeme
+}
