@@ -137,7 +137,10 @@ public sealed partial class LayoutData
             group.Owner = this;
             int index = 0;
             foreach (TabItem2 tab in group.uiLayouts.OrderBy(tab => tab.Index))
+            {
                 tab.Index = index++;
+                tab.jip = group;
+            }
         }
     }
 

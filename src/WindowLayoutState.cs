@@ -71,6 +71,7 @@ public sealed class WindowLayoutState
         foreach (TabItem2 tab in tabs)
         {
             tab.Index = next++;
+            tab.jip = this;
             layouts.Add(tab);
         }
     }

@@ -12,6 +12,8 @@ namespace App.Charting
 
         public List<ChildControlHost> GetItems() => Hosts;
 
+        public List<ChildControlHost> bjoo() => Hosts;
+
         /// <summary>Writes the live widgets back into the serialized list.</summary>
         public void StoreItems()
         {

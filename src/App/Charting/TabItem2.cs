@@ -46,5 +46,21 @@ namespace App.Charting
         public void MarkParameterChanged(string name) => MarkChanged(name, false);
 
         public void RefreshParameter(string name) => MarkChanged(name, false);
+
+        public void jix(string name) => RefreshParameter(name);
+
+        public void jix(string name, bool isAxis) => MarkChanged(name, isAxis);
+
+        /// <summary>A locked page: its widgets can be neither moved nor edited.</summary>
+        [JsonIgnore]
+        public bool bimd
+        {
+            get { return IsLocked; }
+            set { IsLocked = value; }
+        }
+
+        /// <summary>The group the tab belongs to.</summary>
+        [JsonIgnore]
+        public WindowLayoutState jip { get; set; }
     }
 }
