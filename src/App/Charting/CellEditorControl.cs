@@ -12,6 +12,7 @@ namespace App.Charting
         /// Static, so it is shared by every editor instance.
         /// </summary>
         public static bool Locked;
+        public static bool IsEditing => Locked;
         public bool IsCancelled;
         public string EnteredText;
 

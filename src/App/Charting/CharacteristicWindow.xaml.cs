@@ -19,6 +19,10 @@ public sealed partial class CharacteristicWindow : Window, INotifyPropertyChange
     public MouseEventHandler MouseMoved;
     public MouseButtonEventHandler MouseReleased;
 
+    /// <summary>The table grid follows a drag through the window's pointer moves and release.</summary>
+    public MouseEventHandler RelayMouseMove { get => MouseMoved; set => MouseMoved = value; }
+    public MouseButtonEventHandler RelayMouseUp { get => MouseReleased; set => MouseReleased = value; }
+
     private HeatmapView characteristicTable;
     private SpectrumPlot characteristicCurve;
     private double maximumValue;

@@ -72,5 +72,7 @@ namespace App.Charting
         void ApplySize(double left, double top, double width, double height) => SetBounds(left, top, width, height);
 
         void ClearAll() => Detach();
+
+        void UpdateItemTexts(string first = null, string second = null) => Reload(first, second);
     }
 }
