@@ -29,6 +29,7 @@ namespace App.Charting
 
         public ParameterGridControl(string json)
         {
+            InitializeComponent();
             DataContext = (object)this;
             SetTune(MainWindow2.GetInstance().GetDisplayedTune());
             LayoutState state = System.Text.Json.JsonSerializer.Deserialize<LayoutState>(json, JsonConfig.Options);
@@ -51,6 +52,7 @@ namespace App.Charting
 
         public ParameterGridControl(LayoutParameterWindow window)
         {
+            InitializeComponent();
             DataContext = (object)this;
             SetTune(MainWindow2.GetInstance().GetDisplayedTune());
             subwindowTitle = "Initialization Values";
@@ -66,6 +68,7 @@ namespace App.Charting
         /// </summary>
         public ParameterGridControl(string characteristicName, Tune source, TuneComparisonWindow comparisonWindow, bool readOnly, bool writeToSource = false)
         {
+            InitializeComponent();
             DataContext = (object)this;
             tune = source;
             isReadOnly = readOnly;

@@ -42,6 +42,15 @@ public sealed partial class TimelineView : UserControl, INotifyPropertyChanged
 
 	public event PropertyChangedEventHandler PropertyChanged;
 
+	/// <summary>The visible spans, in microseconds, that the grid labels and zoom text know.</summary>
+	public TimelineView()
+	{
+		zoomLevels = new double[] { 100.0, 1000.0, 10000.0, 100000.0, 300000.0, 1000000.0, 3000000.0, 10000000.0 };
+		zoomIndex = 3;
+		InitializeComponent();
+		UpdateZoomLevelText();
+	}
+
 	private double GetVisibleSpan()
 	{
 		return zoomLevels[zoomIndex];
