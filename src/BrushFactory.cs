@@ -11,6 +11,7 @@ public static class BrushFactory
     private static Color hotColor = Color.FromRgb(255, 100, 100);
 
     public static SolidColorBrush CreateBrush(Color color) => new SolidColorBrush(color);
+    public static SolidColorBrush CreateBrush(string text) => CreateBrush(ParseColor(text));
     public static SolidColorBrush Create(Color color) => CreateBrush(color);
     public static SolidColorBrush FromColor(Color color) => CreateBrush(color);
     public static SolidColorBrush GetSolidBrush(Color color) => CreateBrush(color);

@@ -1,3 +1,4 @@
+using App.Charting;
 using System.Windows.Media.Media3D;
 
 public sealed class LayoutParameterConfig3 : LayoutParameter
