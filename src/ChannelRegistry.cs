@@ -28,4 +28,7 @@ public sealed class ChannelRegistry
         get { return _optionalChannels; }
         set { _optionalChannels = value; }
     }
+
+    /// <summary>Whether the layout's channels are logged; saved with the layout.</summary>
+    public bool IsEnabled { get; set; } = true;
 }

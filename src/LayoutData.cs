@@ -20,6 +20,10 @@ public sealed partial class LayoutData
     private bool _isDirty;
 
     public Dictionary<LayoutGroupKind, WindowLayoutState> GetLayoutGroups() => _tabGroups;
+    public Dictionary<LayoutGroupKind, WindowLayoutState> blko() => _tabGroups;
+
+    /// <summary>The layout's logging channels and whether they are logged.</summary>
+    public ChannelRegistry GetLoggingOptions() => _loggingChannelManager;
 
     /// <summary>The selected group's kind, read under every name the callers use.</summary>
     public LayoutGroupKind GetGroupKind() => _tabIndex;

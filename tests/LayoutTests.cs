@@ -45,6 +45,7 @@ public class LayoutTests
 
         LayoutData layout = new LayoutData(first, false, null);
         Assert.Equal(LayoutData.ScaleMode.Resizing, layout.uiScaleMode);
+        layout.GetLoggingOptions().IsEnabled = false;
         Assert.True(layout.Save(second, true));
         LayoutData reopened = new LayoutData(second, false, null);
 
@@ -60,6 +61,7 @@ public class LayoutTests
         Assert.Equal(20, rpm.loggingIntervalMs);
         Assert.False(rpm.interpolateChannel);
         Assert.Equal(LayoutData.ScaleMode.Resizing, reopened.uiScaleMode);
+        Assert.False(reopened.GetLoggingOptions().IsEnabled);
         Assert.True(reopened.zhn("rpm"));
         Assert.False(reopened.zhn("map"));
     }

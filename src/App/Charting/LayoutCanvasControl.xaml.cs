@@ -1594,5 +1594,21 @@ namespace App.Charting
 		{
 			RefreshContextState();
 		}
+
+		/// <summary>After a characteristic was written: the editors on the page that show it redraw it.</summary>
+		public void ReloadCharacteristic(string name, bool _)
+		{
+			if (MainWindow2.GetLayout()?.GetCurrentPage() == null)
+			{
+				return;
+			}
+			foreach (ChildControlHost item in MainWindow2.GetLayout().GetCurrentPage().GetItems())
+			{
+				if (item.ChildControl is CharacteristicEditorView editor && editor.GetCharacteristicNames()?.Contains(name) == true)
+				{
+					editor.ResetViews(name);
+				}
+			}
+		}
 	}
 }

@@ -92,4 +92,7 @@ public sealed partial class LayoutData
         foreach (ChildControlHost host in _selectedTab.Hosts)
             host.ApplyScale(true, width, height);
     }
+
+    /// <summary>The page editors, which redraw a characteristic after it was written.</summary>
+    public LayoutCanvasControl GetEditor() => MainWindow2.GetContentView();
 }
