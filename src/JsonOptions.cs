@@ -23,6 +23,20 @@ public static class JsonOptions
         Encoder = JavaScriptEncoder.Create(new TextEncoderSettings(UnicodeRanges.All))
     };
 
+    /// <summary>
+    /// The same options, leaving out null values when writing.
+    /// </summary>
+    public static readonly JsonSerializerOptions JsonSerializerOptionsNullIgnore = new JsonSerializerOptions(Options)
+    {
+        DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull
+    };
+
+    public static JsonSerializerOptions Default => Options;
+
+    public static JsonSerializerOptions SerializerOptions => Options;
+
+    public static JsonSerializerOptions bbah => Options;
+
 #if WINDOWS
     private sealed class ColorJsonConverter : JsonConverter<Color>
     {

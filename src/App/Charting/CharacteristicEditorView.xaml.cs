@@ -76,7 +76,7 @@ namespace App.Charting
 			placeholderText.Visibility = Visibility.Visible;
 			// The state string must deserialize to a non-null EditorState. A null result throws on
 			// the next line, because nothing checks for it.
-			EditorState editorState = JsonSerializer.Deserialize<EditorState>(serializedState, JsonConfig.SerializerOptions);
+			EditorState editorState = JsonSerializer.Deserialize<EditorState>(serializedState, JsonOptions.SerializerOptions);
 			SetEntries(editorState.characteristicEditorEntries);
 			// The stored index is not range-checked here. Later code indexes GetEntries() with it
 			// directly, so an index outside the list throws at that point.
@@ -899,14 +899,14 @@ namespace App.Charting
 		{
 			if (GetTableView() != null && GetTableView().ValueGrid != null && GetTableView().ValueGrid.GetIsSelecting() && characteristic != null)
 			{
-				SampleGroup item = (SampleGroup)sample;
+				SignalData item = (SignalData)sample;
 				if (characteristic.Axes.Count == 0)
 				{
 					return;
 				}
 				if (characteristic.Axes.Count == 1)
 				{
-					double? num = ConvertChannelValue(primaryCalculator.GetMeasurement().Name, item.Values, primaryCalculator.GetSourceUnit(), primaryCalculator.GetTargetUnit());
+					double? num = ConvertChannelValue(primaryCalculator.GetMeasurement().Name, item.bbee, primaryCalculator.GetSourceUnit(), primaryCalculator.GetTargetUnit());
 					if (num.HasValue)
 					{
 						GetTableView().ValueGrid.PositionHoverMarker(num, null);
@@ -918,8 +918,8 @@ namespace App.Charting
 					{
 						return;
 					}
-					double? num2 = ConvertChannelValue(primaryCalculator.GetMeasurement().Name, item.Values, primaryCalculator.GetSourceUnit(), primaryCalculator.GetTargetUnit());
-					double? num3 = ConvertChannelValue(secondaryCalculator.GetMeasurement().Name, item.Values, secondaryCalculator.GetSourceUnit(), secondaryCalculator.GetTargetUnit());
+					double? num2 = ConvertChannelValue(primaryCalculator.GetMeasurement().Name, item.bbee, primaryCalculator.GetSourceUnit(), primaryCalculator.GetTargetUnit());
+					double? num3 = ConvertChannelValue(secondaryCalculator.GetMeasurement().Name, item.bbee, secondaryCalculator.GetSourceUnit(), secondaryCalculator.GetTargetUnit());
 					if (num2.HasValue && num3.HasValue)
 					{
 						GetTableView()?.ValueGrid.PositionHoverMarker(num2, num3);
@@ -935,12 +935,12 @@ namespace App.Charting
 		/// </summary>
 		private double? ConvertChannelValue(string channelName, double[] values, UnitDefinition from, UnitDefinition to)
 		{
-			Dictionary<string, int> channelIndices = MainWindow2.GetDataLogger().GetChannelLayout().ChannelIndices;
+			Dictionary<string, int> channelIndices = MainWindow2.GetDataLogger().GetChannelLayout().ChannelIndex;
 			if (!channelIndices.ContainsKey(channelName))
 			{
 				return null;
 			}
-			return UnitConverter.Convert(values[MainWindow2.GetDataLogger().GetChannelLayout().ChannelIndices[channelName]], from, to);
+			return UnitConverter.Convert(values[MainWindow2.GetDataLogger().GetChannelLayout().ChannelIndex[channelName]], from, to);
 		}
 
 		/// <summary>
@@ -1135,7 +1135,7 @@ namespace App.Charting
 				serializedHistogram = ((GetHistogramView() != null) ? GetHistogramView().Serialize() : null),
 				characteristicEditorEntries = GetEntries(),
 				SelectedParameterNr = SelectedIndex()
-			}, JsonConfig.SerializerOptions);
+			}, JsonOptions.SerializerOptions);
 		}
 
 		/// <summary>
@@ -1492,7 +1492,7 @@ namespace App.Charting
 				UnitDefinition histogramUnit = UnitConverter.Parse(item.HistogramTargetUnitStr, false, MainWindow2.GetUserPreferences().DefaultUnitType);
 				item.HistogramTargetUnitStr = histogramUnit.GetSymbol();
 			}
-			EditorState editorState = JsonSerializer.Deserialize<EditorState>(Serialize(), JsonConfig.SerializerOptions);
+			EditorState editorState = JsonSerializer.Deserialize<EditorState>(Serialize(), JsonOptions.SerializerOptions);
 			SaveLayoutConfig(editorState.characteristicEditorEntries, addNewParameters: true, layoutGroupName, tabName);
 			SetEntries(editorState.characteristicEditorEntries);
 			SetRoundingMode(DataMode.Default);

@@ -195,12 +195,12 @@ namespace App.Charting {
                     int status = Codec.ren(statusBytes);
                     // A confirmed failure outranks pending. A code with neither bit falls back to
                     // the MIL-requested class.
-                    var dtcClass = DtcStatusBits.DtcMilRequestedBit;
+                    var dtcClass = DtcStatusFlags.DtcMilRequestedBit;
 
-                    if (HasStatusBit(status, DtcStatusBits.DtcConfirmedFailedBit)) {
-                        dtcClass = DtcStatusBits.DtcConfirmedFailedBit;
-                    } else if (HasStatusBit(status, DtcStatusBits.DtcPendingBit)) {
-                        dtcClass = DtcStatusBits.DtcPendingBit;
+                    if (HasStatusBit(status, DtcStatusFlags.DtcConfirmedFailedBit)) {
+                        dtcClass = DtcStatusFlags.DtcConfirmedFailedBit;
+                    } else if (HasStatusBit(status, DtcStatusFlags.DtcPendingBit)) {
+                        dtcClass = DtcStatusFlags.DtcPendingBit;
                     }
 
                     var dtcData = new DtcItem(new NamedEntry(formattedDtc, dtcOrigin), dtcClass, isWarmUp);
@@ -271,7 +271,7 @@ namespace App.Charting {
             }
         }
 
-        private bool HasStatusBit(int status, DtcStatusBits flag) => (status & (int)flag) != 0;
+        private bool HasStatusBit(int status, DtcStatusFlags flag) => (status & (int)flag) != 0;
 
         /// <summary>
         /// The connection state is tested before aass(), so only the first failing condition is

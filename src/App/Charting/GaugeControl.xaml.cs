@@ -88,7 +88,7 @@ namespace App.Charting
         {
             // A null or malformed string makes viewmodelData null, and the field reads below
             // throw.
-            GaugeSettings? viewmodelData = JsonSerializer.Deserialize<GaugeSettings>(multipanelSerializedString, JsonConfig.Options);
+            GaugeSettings? viewmodelData = JsonSerializer.Deserialize<GaugeSettings>(multipanelSerializedString, JsonOptions.Options);
             // Predefined values replace the deserialized ones before they are copied into fields.
             // This applies only when a non-dynamic layout has a matching entry for this variable.
             ApplyPredefinedLayout(viewmodelData);
@@ -371,14 +371,14 @@ namespace App.Charting
         {
             try
             {
-                // The cast throws for anything other than a SampleGroup, and the catch below drops
+                // The cast throws for anything other than a SignalData, and the catch below drops
                 // that sample.
-                SampleGroup VarName2ValGlItem = (SampleGroup)vardata;
+                SignalData VarName2ValGlItem = (SignalData)vardata;
                 // The main-unit flag decides which sample field is read, mainval or auxval. A null
                 // result leaves the needle where it was.
                 if (bUseMainUnit)
                 {
-                    double? invariableval = MainWindow2.GetWorkspace().GetVariableMainData(VariableName, VarName2ValGlItem.mainval, bUseMainUnit, internalUnit, desiredUnit);
+                    double? invariableval = MainWindow2.GetWorkspace().GetVariableMainData(VariableName, VarName2ValGlItem.bbee, bUseMainUnit, internalUnit, desiredUnit);
 
                     if (invariableval != null)
                     {
@@ -387,7 +387,7 @@ namespace App.Charting
                 }
                 else
                 {
-                    double? invariableval = MainWindow2.GetWorkspace().GetVariableMainData(VariableName, VarName2ValGlItem.auxval, bUseMainUnit, internalUnit, desiredUnit);
+                    double? invariableval = MainWindow2.GetWorkspace().GetVariableMainData(VariableName, VarName2ValGlItem.bbeg, bUseMainUnit, internalUnit, desiredUnit);
 
                     if (invariableval != null)
                     {
@@ -413,7 +413,7 @@ namespace App.Charting
             viewmodeldata.gaugeStartAngle = GaugeStartAngle;
             viewmodeldata.gaugeSpanAngle = GaugeSpanAngle;
             viewmodeldata.rangeDefinitions = RangeDefinitions;
-            return JsonSerializer.Serialize(viewmodeldata, JsonConfig.Options);
+            return JsonSerializer.Serialize(viewmodeldata, JsonOptions.Options);
         }
         public string[] AvailableParameters()
         {
@@ -552,7 +552,7 @@ namespace App.Charting
 
         /// <summary>
         /// This is the JSON shape used by Serialize and the string constructor. Renaming a property
-        /// breaks saved layouts unless JsonConfig.Options maps the names.
+        /// breaks saved layouts unless JsonOptions.Options maps the names.
         /// </summary>
         public sealed class GaugeSettings
         {

@@ -90,7 +90,7 @@ namespace App.Charting
         {
             // The stored JSON is passed through the predefined settings for the active tab first,
             // so those settings override what was saved with the layout.
-            GaugeSettings config = JsonSerializer.Deserialize<GaugeSettings>(configJson, JsonConfig.Options);
+            GaugeSettings config = JsonSerializer.Deserialize<GaugeSettings>(configJson, JsonOptions.Options);
             ApplyPredefinedConfig(config);
             subwindowName = config.subwindowName;
             VariableName = config.variableName;
@@ -286,10 +286,10 @@ namespace App.Charting
         {
             try
             {
-                SampleGroup newData = (SampleGroup)value;
+                SignalData newData = (SignalData)value;
                 // Each sample is read as either RawValue or Value, depending on the flag set once
                 // in Initialize. A null conversion result leaves the display unchanged.
-                double? result = useRawValue ? MainWindow2.GetWorkspace().ConvertValue(VariableName, newData.RawValue, useRawValue, sourceUnit, targetUnit) : MainWindow2.GetWorkspace().ConvertValue(VariableName, newData.Value, useRawValue, sourceUnit, targetUnit);
+                double? result = useRawValue ? MainWindow2.GetWorkspace().ConvertValue(VariableName, newData.bbeg, useRawValue, sourceUnit, targetUnit) : MainWindow2.GetWorkspace().ConvertValue(VariableName, newData.bbee, useRawValue, sourceUnit, targetUnit);
                 if (result.HasValue)
                 {
                     ShowValue(result.Value);
@@ -455,7 +455,7 @@ namespace App.Charting
             config.displayFormat = this.displayFormat;
             config.subwindowName = this.subwindowName;
             config.rangeDefinitions = this.RangeDefinitions;
-            return JsonSerializer.Serialize(config, JsonConfig.Options);
+            return JsonSerializer.Serialize(config, JsonOptions.Options);
         }
         public string[] GetVariableNames()
         {

@@ -125,7 +125,7 @@ namespace App.Charting
 
         public ParameterControl(string serializedSubwindowJson)
         {
-            ParameterData obj = JsonSerializer.Deserialize<ParameterData>(serializedSubwindowJson, JsonConfig.bbah);
+            ParameterData obj = JsonSerializer.Deserialize<ParameterData>(serializedSubwindowJson, JsonOptions.bbah);
             // Preset values for this parameter in the current tab override the serialized ones, so
             // this must run before the fields below are copied from obj.
             PopulateWithWizardPresetData(obj);
@@ -342,7 +342,7 @@ namespace App.Charting
                 // Which field of the sample is shown depends on whether the parameter was found in
                 // the workspace when the tile was built. A cast failure or lookup error leaves the
                 // last value shown.
-                SampleGroup o = (SampleGroup)obj;
+                SignalData o = (SignalData)obj;
                 if (_isParameterOK)
                 {
                     txt = MainWindow2.GetWorkspace().aizb(variableNameStr, o.bbeg, _isParameterOK, _actualUnit, _desiredUnit, displayFormatStr);
@@ -369,7 +369,7 @@ namespace App.Charting
             data.maxValue = maxValue;
             data.rangeDefinitions = _rangeDefinitions;
             data.valueDefinitions = _valueDefinitions;
-            return JsonSerializer.Serialize(data, JsonConfig.bbah);
+            return JsonSerializer.Serialize(data, JsonOptions.bbah);
         }
 
         public string[] SubscribedLiveObjectLabels()

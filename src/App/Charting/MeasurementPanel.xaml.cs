@@ -92,7 +92,7 @@ namespace App.Charting
 
         double[] columnPixelWidths;
 
-        SampleGroup? lastData;
+        SignalData? lastData;
 
         ValueCell[,] cells;
 
@@ -118,7 +118,7 @@ namespace App.Charting
         public MeasurementPanel(String savedSettings)
         {
             DataContext = this;
-            MeasurementPanel.PanelState inputDialogJson = JsonSerializer.Deserialize<MeasurementPanel.PanelState>(savedSettings, JsonConfig.SerializerOptions);
+            MeasurementPanel.PanelState inputDialogJson = JsonSerializer.Deserialize<MeasurementPanel.PanelState>(savedSettings, JsonOptions.SerializerOptions);
 
 
             // Compatible units are filled in before the rows are built, because the context menu
@@ -366,7 +366,7 @@ namespace App.Charting
         /// Update the cells that show the measurements
         /// </summary>
         /// <param name="data"></param>
-        private void RefreshMeasurementsTextblocks(SampleGroup? data)
+        private void RefreshMeasurementsTextblocks(SignalData? data)
         {
             if (data == null) return;
             lastData = data;
@@ -378,7 +378,7 @@ namespace App.Charting
                     bool forEngineMeasuring = MainWindow2.GetWorkspace().IsEngineParameter(measurementListItems[i].parameterName);
                     // Engine parameters take their value from PointB, and all others take it from
                     // PointA.
-                    string valueWithUnit = MainWindow2.GetWorkspace().FormatValue(measurementListItems[i].parameterName, forEngineMeasuring ? data.PointB : data.PointA, forEngineMeasuring, currentUnitInfo[i], targetUnitInfo[i], targetUnitDecimalsStr[i]);
+                    string valueWithUnit = MainWindow2.GetWorkspace().FormatValue(measurementListItems[i].parameterName, forEngineMeasuring ? data.bbeg : data.bbee, forEngineMeasuring, currentUnitInfo[i], targetUnitInfo[i], targetUnitDecimalsStr[i]);
                     // A blank result clears the value cell instead of showing a unit symbol with
                     // no number.
                     if (string.IsNullOrWhiteSpace(valueWithUnit))
@@ -400,7 +400,7 @@ namespace App.Charting
 
             try
             {
-                SampleGroup sampleGroup = (SampleGroup)sender;
+                SignalData sampleGroup = (SignalData)sender;
                 if (sampleGroup == null) return;
 
                 RefreshMeasurementsTextblocks(sampleGroup);
@@ -423,7 +423,7 @@ namespace App.Charting
             
             panelState.subwindowName = subwindowName;
 
-            string serialized = JsonSerializer.Serialize(panelState, JsonConfig.SerializerOptions);
+            string serialized = JsonSerializer.Serialize(panelState, JsonOptions.SerializerOptions);
 
             return serialized;
 

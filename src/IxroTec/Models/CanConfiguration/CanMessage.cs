@@ -32,6 +32,8 @@ namespace IxroTec.Models.CanConfiguration
 
         private MessageType type;
 
+        private bool isEnabled = true;
+
         private ObservableCollection<CanLambdaInput> canLambdaInputs;
         private CanLambdaInput selectedLambdaInput;
 
@@ -74,6 +76,15 @@ namespace IxroTec.Models.CanConfiguration
 
             // Both collections start empty, not null, so bindings and serializers can add items
             // straight away.
+            Measurements = [];
+            LambdaInputs = [];
+        }
+
+        /// <summary>
+        /// For the file readers: the stored values are set afterwards.
+        /// </summary>
+        public CanMessage()
+        {
             Measurements = [];
             LambdaInputs = [];
         }
@@ -154,7 +165,7 @@ namespace IxroTec.Models.CanConfiguration
                 // A value is kept only when it is null, empty or whitespace, matches the hex
                 // pattern, or equals "New Message"; anything else is dropped and the old ID stays.
                 // The event is still raised so a bound field snaps back to the kept value.
-                if(string.IsNullOrWhiteSpace(value) || Regex.IsMatch("0x" + value, @"\A\b[0-9a-fA-F]+\b\Z") || value == "New Message")
+                if(string.IsNullOrWhiteSpace(value) || Regex.IsMatch(value, @"\A\b[0-9a-fA-F]+\b\Z") || value == "New Message")
                 {
                     id = value;
                 }
@@ -237,6 +248,36 @@ namespace IxroTec.Models.CanConfiguration
                 OnPropertyChanged(nameof(TypeToDisplay));
             }
         }
+
+        /// <summary>
+        /// The kind under the name the flash image writer uses; the same value as Type.
+        /// </summary>
+        [XmlIgnore]
+        [JsonIgnore]
+        public MessageType MessageType => Type;
+
+        /// <summary>
+        /// Whether a predefined message is written to the unit.
+        /// </summary>
+        public bool IsEnabled
+        {
+            get
+            {
+                return isEnabled;
+            }
+            set
+            {
+                isEnabled = value;
+                OnPropertyChanged(nameof(IsEnabled));
+            }
+        }
+
+        /// <summary>
+        /// The CAN bus configuration that holds this message.
+        /// </summary>
+        [XmlIgnore]
+        [JsonIgnore]
+        public CanConfigInstance CanConfigInstance { get; set; }
 
         [XmlIgnore]
         [JsonIgnore]

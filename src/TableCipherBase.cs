@@ -1,0 +1,4 @@
+internal interface TableCipherBase
+{
+    int GetBlockSize();
+}
