@@ -891,7 +891,7 @@ namespace App.Charting
 				{
 					// Decimals can be changed only for measurements found in the tune whose tab is
 					// not TAB_VERB.
-					return info.biqo.biuf != TabConstants.TAB_VERB;
+					return info.biqo.biuf != InterpolationMode.TAB_VERB;
 				}
 				return false;
 			}

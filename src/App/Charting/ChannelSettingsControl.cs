@@ -165,7 +165,7 @@ namespace App.Charting
                 measurementName = measurement.Name;
                 if (channel != null)
                 {
-                    if (((MeasurementDetail)measurement).biqo.biuf == TabConstants.TAB_VERB)
+                    if (((MeasurementDetail)measurement).biqo.biuf == InterpolationMode.TAB_VERB)
                     {
                         channel.interpolateChannel = false;
                         IsInterpolateEnabled = false;

@@ -355,14 +355,14 @@ namespace App.Charting
                         tuneCharacteristic = MainWindow2.GetTune().GetCharacteristic(this.gridItems[i].characteristicName);
                     // A verbal (text-entry) characteristic shows a selection list. It is read-only
                     // in read-only and chart modes.
-                    if (characteristic!.TableInfo.Kind == TabConstants.TAB_VERB)
+                    if (characteristic!.TableInfo.Kind == InterpolationMode.TAB_VERB)
                     {
                         SortedList<float, string> entries = ((SortedFloatTable)characteristic!.TableInfo.Data!).Entries;
                         cells[i, 1].SetOptions(entries, isReadOnly || isChartTuning);
                     }
-                    else if ((isChartTuning || isVerbalTuning) && ((characteristic != null && characteristic!.TableInfo.Kind == TabConstants.TAB_VERB) ^ (tuneCharacteristic != null && tuneCharacteristic!.TableInfo.Kind == TabConstants.TAB_VERB)))
+                    else if ((isChartTuning || isVerbalTuning) && ((characteristic != null && characteristic!.TableInfo.Kind == InterpolationMode.TAB_VERB) ^ (tuneCharacteristic != null && tuneCharacteristic!.TableInfo.Kind == InterpolationMode.TAB_VERB)))
                     {
-                        SortedList<float, string> entries = ((characteristic != null && characteristic!.TableInfo.Kind == TabConstants.TAB_VERB) ? (((SortedFloatTable)characteristic!.TableInfo.Data!).Entries) : (((SortedFloatTable)tuneCharacteristic!.TableInfo.Data!).Entries));
+                        SortedList<float, string> entries = ((characteristic != null && characteristic!.TableInfo.Kind == InterpolationMode.TAB_VERB) ? (((SortedFloatTable)characteristic!.TableInfo.Data!).Entries) : (((SortedFloatTable)tuneCharacteristic!.TableInfo.Data!).Entries));
                         cells[i, 1].SetOptions(entries, isReadOnly || isChartTuning);
                     }
                     else
@@ -582,9 +582,9 @@ namespace App.Charting
                                     Characteristic2? current = MainWindow2.GetTune().GetCharacteristic(this.gridItems[i].characteristicName);
                                     if (current != null)
                                     {
-                                        if (current!.TableInfo.Kind == TabConstants.TAB_VERB ^ comparison!.TableInfo.Kind == TabConstants.TAB_VERB)
+                                        if (current!.TableInfo.Kind == InterpolationMode.TAB_VERB ^ comparison!.TableInfo.Kind == InterpolationMode.TAB_VERB)
                                         {
-                                            SortedList<float, string> entries = (current != null && current!.TableInfo.Kind == TabConstants.TAB_VERB) ? (((SortedFloatTable)current!.TableInfo.Data!).Entries) : (((SortedFloatTable)comparison!.TableInfo.Data!).Entries);
+                                            SortedList<float, string> entries = (current != null && current!.TableInfo.Kind == InterpolationMode.TAB_VERB) ? (((SortedFloatTable)current!.TableInfo.Data!).Entries) : (((SortedFloatTable)comparison!.TableInfo.Data!).Entries);
                                             // A numeric value from one tune is shown against a
                                             // verbal table from the other. If the value is not a
                                             // table key and lies past Count - 1, it is clamped to
@@ -596,7 +596,7 @@ namespace App.Charting
                                                 value = (double)lastEntry.Key;
                                             }
                                         }
-                                        else if (comparison!.TableInfo.Kind == TabConstants.TAB_VERB && current!.TableInfo.Kind == TabConstants.TAB_VERB)
+                                        else if (comparison!.TableInfo.Kind == InterpolationMode.TAB_VERB && current!.TableInfo.Kind == InterpolationMode.TAB_VERB)
                                         {
                                             SortedList<float, string> comparisonEntries = ((SortedFloatTable)comparison!.TableInfo.Data!).Entries;
                                             // Both sides are verbal, but the comparison table
@@ -622,7 +622,7 @@ namespace App.Charting
                                     CharacteristicBase comparisonParameter = MainWindow2.GetComparisonTune().GetParameter(this.gridItems[i].characteristicName);
                                     double currentValue = UnitConverter.ConvertValue((double)currentParameter!.Value!, this.sourceUnits[i]!, this.targetUnits[i]!);
                                     double comparisonValue = UnitConverter.ConvertValue((double)comparisonParameter!.Value!, this.sourceUnits[i]!, this.targetUnits[i]!);
-                                    if (currentCharacteristic.TableInfo.Kind == TabConstants.TAB_VERB && comparisonCharacteristic.TableInfo.Kind == TabConstants.TAB_VERB)
+                                    if (currentCharacteristic.TableInfo.Kind == InterpolationMode.TAB_VERB && comparisonCharacteristic.TableInfo.Kind == InterpolationMode.TAB_VERB)
                                     {
                                         SortedList<float, string> entries = ((SortedFloatTable)currentCharacteristic!.TableInfo.Data!).Entries;
                                         // Verbal rows in verbal tuning are shown as read-only
@@ -632,9 +632,9 @@ namespace App.Charting
                                         this.cells[i, 1].ApplyStyle((Brush)this.backgroundBrush, (Brush)Brushes.White, (FontFamily)null, 0.0, default(HorizontalAlignment?), false);
                                         continue;
                                     }
-                                    else if (currentCharacteristic.TableInfo.Kind == TabConstants.TAB_VERB ^ comparisonCharacteristic.TableInfo.Kind == TabConstants.TAB_VERB)
+                                    else if (currentCharacteristic.TableInfo.Kind == InterpolationMode.TAB_VERB ^ comparisonCharacteristic.TableInfo.Kind == InterpolationMode.TAB_VERB)
                                     {
-                                        SortedList<float, string> entries = ((currentCharacteristic != null && currentCharacteristic!.TableInfo.Kind == TabConstants.TAB_VERB) ? (((SortedFloatTable)currentCharacteristic!.TableInfo.Data!).Entries) : (((SortedFloatTable)comparisonCharacteristic!.TableInfo.Data!).Entries));
+                                        SortedList<float, string> entries = ((currentCharacteristic != null && currentCharacteristic!.TableInfo.Kind == InterpolationMode.TAB_VERB) ? (((SortedFloatTable)currentCharacteristic!.TableInfo.Data!).Entries) : (((SortedFloatTable)comparisonCharacteristic!.TableInfo.Data!).Entries));
                                         this.cells[i, 1].SetOptions(entries, true);
                                         this.cells[i, 1].ApplyValueWithTooltip((object)null, (string)null);
                                         this.cells[i, 1].ApplyStyle((Brush)this.backgroundBrush, (Brush)Brushes.White, (FontFamily)null, 0.0, default(HorizontalAlignment?), false);
@@ -978,7 +978,7 @@ namespace App.Charting
             // cannot be pasted into them.
             if (row < 0 || column != 1)
                 return;
-            if (this.currentValues[row]!.GetDefinition().TableInfo.Kind == TabConstants.TAB_VERB)
+            if (this.currentValues[row]!.GetDefinition().TableInfo.Kind == InterpolationMode.TAB_VERB)
                 return;
             string text = Clipboard.GetText();
             double value;
@@ -1357,7 +1357,7 @@ namespace App.Charting
             {
                 Characteristic2 characteristic = MainWindow2.GetTune().GetCharacteristic(item.characteristicName);
                 if (characteristic != null)
-                    return characteristic!.TableInfo.Kind != TabConstants.TAB_VERB;
+                    return characteristic!.TableInfo.Kind != InterpolationMode.TAB_VERB;
             }
             return false;
         }

@@ -199,7 +199,7 @@ namespace App.Charting
             {
                 // A tab-verb parameter shows text instead of a number: no unit is added to the
                 // title, and colouring comes from value mappings instead of ranges.
-                _isTabVerb = ((MeasurementDetail)_overrideRow).biqo.biuf == TabConstants.TAB_VERB;
+                _isTabVerb = ((MeasurementDetail)_overrideRow).biqo.biuf == InterpolationMode.TAB_VERB;
                 if (!_isTabVerb)
                 {
                     unitText = _desiredUnitStr;

@@ -190,7 +190,7 @@ namespace App.Charting
             {
                 MeasurementInfo sensor = MainWindow2.GetTune().FindMeasurement(item.parameterName);
                 if (sensor != null)
-                    return sensor.Definition.TabKind != TabConstants.TAB_VERB;
+                    return sensor.Definition.TabKind != InterpolationMode.TAB_VERB;
             }
             return false;
         }

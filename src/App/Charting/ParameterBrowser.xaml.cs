@@ -540,7 +540,7 @@ namespace App.Charting
             {
                 foreach (CharacteristicInfo reference in ((CharacteristicInfo)group).Members)
                 {
-                    if (reference.Type == CharacteristicKind.REF_CHARACTERISTIC)
+                    if (reference.Type == Asap2Keyword.REF_CHARACTERISTIC)
                     {
                         foreach (CharacteristicItem characteristic in ((ReferenceOwner)reference).Items)
                         {
@@ -575,7 +575,7 @@ namespace App.Charting
                             }
                         }
                     }
-                    else if (reference.Type == CharacteristicKind.REF_MEASUREMENT
+                    else if (reference.Type == Asap2Keyword.REF_MEASUREMENT
                         && (mode == DialogMode.All || mode == DialogMode.Measurements || mode == DialogMode.MeasurementsAndVirtual))
                     {
                         foreach (MeasurementInfo measurement in ((ReferenceHolder2)reference).Items)
@@ -655,7 +655,7 @@ namespace App.Charting
                 case DialogMode.TuneCharacteristics:
                     foreach (KeyValuePair<string, Characteristic2> pair in tune.GetCharacteristics())
                     {
-                        if (pair.Value.Type == CharacteristicKind.CHARACTERISTIC)
+                        if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
                             AddCharacteristic((CharacteristicItem)pair.Value);
                     }
                     break;
@@ -674,7 +674,7 @@ namespace App.Charting
                     Dictionary<string, MeasurementInfo> measurements = tune.GetMeasurements();
                     foreach (KeyValuePair<string, Characteristic2> pair in characteristics)
                     {
-                        if (pair.Value.Type == CharacteristicKind.CHARACTERISTIC)
+                        if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
                             AddCharacteristic((CharacteristicItem)pair.Value);
                     }
                     foreach (KeyValuePair<string, MeasurementInfo> pair in measurements)
@@ -817,7 +817,7 @@ namespace App.Charting
             {
                 foreach (KeyValuePair<string, Characteristic2> pair in characteristics)
                 {
-                    if (pair.Value.Type == CharacteristicKind.CHARACTERISTIC)
+                    if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
                         AddCharacteristic((CharacteristicItem)pair.Value);
                 }
                 foreach (KeyValuePair<string, MeasurementInfo> pair in measurements)
@@ -833,7 +833,7 @@ namespace App.Charting
             {
                 foreach (KeyValuePair<string, Characteristic2> pair in characteristics)
                 {
-                    if (pair.Value.Type == CharacteristicKind.CHARACTERISTIC)
+                    if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
                         AddCharacteristic((CharacteristicItem)pair.Value);
                 }
             }

@@ -223,7 +223,7 @@ namespace App.Charting
                 List<string> strings = UnitConverter.GetCompatibleUnits(desiredUnitType);
                 // Only a measurement can be a verbal table. A channel always resets the flag to
                 // false.
-                this.isVerbalTable = measurement.Conversion.Type == TabConstants.TAB_VERB;
+                this.isVerbalTable = measurement.Conversion.Type == InterpolationMode.TAB_VERB;
                 this.unitComboBox.ItemsSource = strings;
                 // Assigning ItemsSource and SelectedItem raises OnUnitSelectionChanged. The min
                 // and max lines below therefore run afterwards, so their values are not converted.
