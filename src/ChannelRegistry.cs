@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
 
-public sealed class ChannelRegistry
+public sealed partial class ChannelRegistry
 {
     private Dictionary<string, LoggingChannel> _mandatoryChannels = new Dictionary<string, LoggingChannel>();
     private Dictionary<string, LoggingChannel> _optionalChannels = new Dictionary<string, LoggingChannel>();
@@ -79,10 +79,5 @@ public sealed class ChannelRegistry
             }
         }
         return channels;
-    }
-
-    public int CountChannels(Tune tune)
-    {
-        return GetChannels().Count;
     }
 }
