@@ -57,6 +57,8 @@ internal class BufferedReaderBase
     /// <summary>The specifier type: 0 simple, 1 salted, 3 salted and iterated, 101 GNU dummy.</summary>
     public int Type => type;
 
+    public BufferSource HashAlgorithm => algorithm;
+
     /// <summary>The GNU protection mode, or -1 for other types.</summary>
     public int GetProtectionMode() => protectionMode;
 

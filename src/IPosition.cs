@@ -1,5 +1,5 @@
 /// <summary>
-/// Anything that converts to an encodable object: the structures and the primitives.
+/// Anything that can give its ASN.1 object.
 /// </summary>
 internal interface IPosition
 {

@@ -1,3 +1,6 @@
-internal interface KeyedBase<T>
+/// <summary>
+/// Picks the objects of type T that match its criteria.
+/// </summary>
+internal interface KeyedBase<T> : System.ICloneable
 {
 }

@@ -38,4 +38,9 @@ internal sealed partial class NonNegativeInteger : EncoderBase
 		}
 		this.value = value;
 	}
+
+	internal override void Encode(System.IO.Stream output)
+	{
+		WriteValue(output, value);
+	}
 }

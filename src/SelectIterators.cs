@@ -166,4 +166,21 @@ internal abstract partial class SelectIterators
 			return ((IEnumerable<TResult>)this).GetEnumerator();
 		}
 	}
+
+	/// <summary>
+	/// The items as text: "[a, b, c]", null items written as "null".
+	/// </summary>
+	public static string ToCollectionString<T>(IEnumerable<T> items)
+	{
+		System.Text.StringBuilder sb = new System.Text.StringBuilder("[");
+		foreach (T item in items)
+		{
+			if (sb.Length > 1)
+			{
+				sb.Append(", ");
+			}
+			sb.Append(item == null ? "null" : item.ToString());
+		}
+		return sb.Append(']').ToString();
+	}
 }

@@ -1,2 +1,2 @@
-// Symmetric algorithm ids of the OpenPGP code: the package's SymmetricKeyAlgorithmTag.
+// The OpenPGP symmetric-key algorithm tags are the package's own enumeration.
 global using SymmetricAlgorithm2 = Org.BouncyCastle.Bcpg.SymmetricKeyAlgorithmTag;

@@ -25,4 +25,10 @@ internal sealed partial class Sect571FieldElement : FieldElementBase {
         // Hashes all nine words, the full width needed for 571 bits.
         return 5711052 ^ ArrayHelper.ComputeHash(Words, 0, 9);
     }
+
+    public override Org.BouncyCastle.Math.BigInteger ToBigInteger() => FromWords(Words);
+
+    protected override Org.BouncyCastle.Math.EC.ECFieldElement Lift(Org.BouncyCastle.Math.BigInteger x) => BinaryField(571, 2, 5, 10, x);
+
+    protected override CurvePoint Create(Org.BouncyCastle.Math.BigInteger x) => new Sect571FieldElement(x);
 }
