@@ -95,4 +95,21 @@ public sealed partial class LayoutData
 
     /// <summary>The page editors, which redraw a characteristic after it was written.</summary>
     public LayoutCanvasControl GetEditor() => MainWindow2.GetContentView();
+
+    /// <summary>The table views report each write of a characteristic or axis here.</summary>
+    public LayoutData GetHistory() => this;
+
+    public LayoutData GetUndoManager() => this;
+
+    /// <summary>
+    /// A characteristic's table or axis was written to the tune: the page marks it changed, and
+    /// the undo button follows the tune's undo history.
+    /// </summary>
+    public void Record(string name, bool isAxis)
+    {
+        _selectedTab?.MarkChanged(name, isAxis);
+        MainWindow2.GetInstance()?.RefreshUndoState();
+    }
+
+    public void Commit(string name, bool isAxis) => Record(name, isAxis);
 }
