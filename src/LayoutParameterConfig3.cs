@@ -1,4 +1,3 @@
-using App.Charting;
 using System.Windows.Media.Media3D;
 
 public sealed class LayoutParameterConfig3 : LayoutParameter
