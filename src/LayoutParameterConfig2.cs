@@ -1,15 +1,11 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The saved settings of a value (segment) gauge or a label on a predefined page: its limits,
-/// coloured ranges and, for a label, the texts shown for its values.
+/// Saved settings of a value gauge or label ("PredefinedParameterValueGauge"): its scale, the
+/// coloured ranges and the colours given to single values.
 /// </summary>
 public sealed class LayoutParameterConfig2 : LayoutParameter
 {
-    public LayoutParameterConfig2()
-    {
-    }
-
     public string Label { get; set; }
 
     public double MinValue { get; set; }

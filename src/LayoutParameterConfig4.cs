@@ -1,15 +1,11 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The saved settings of a dial gauge on a predefined page: limits, scale divisions, the arc it
-/// sweeps and its coloured ranges.
+/// Saved settings of a dial gauge ("PredefinedParameterDialGauge"): its scale, its arc and the
+/// coloured ranges along it.
 /// </summary>
 public sealed class LayoutParameterConfig4 : LayoutParameter
 {
-    public LayoutParameterConfig4()
-    {
-    }
-
     public string Label { get; set; }
 
     public double MinValue { get; set; }
