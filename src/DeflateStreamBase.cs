@@ -145,4 +145,25 @@ internal partial class DeflateStreamBase : StreamBase
         // Reuses one shared byte array, so this is not safe for concurrent calls.
         Write(singleByte, 0, 1);
     }
+
+    /// <summary>
+    /// Drives the engine with the finish flag until all pending output is written, then flushes.
+    /// </summary>
+    public virtual void Finish()
+    {
+        do
+        {
+            options.NextOut = outputBuffer;
+            options.NextOutIndex = 0;
+            options.AvailableOut = outputBuffer.Length;
+            int result = deflating ? options.Deflate(4) : options.Inflate(4);
+            if (result != 1 && result != 0)
+                throw new IOException((deflating ? StringTable.Get(2070987171) : StringTable.Get(2070987178)) + StringTable.Get(2070987096) + options.Message);
+            int written = outputBuffer.Length - options.AvailableOut;
+            if (written > 0)
+                baseStream.Write(outputBuffer, 0, written);
+        }
+        while (options.AvailableIn > 0 || options.AvailableOut == 0);
+        Flush();
+    }
 }
