@@ -588,6 +588,24 @@ namespace App.Charting
 			}
 		}
 
+		#region IChartHost
+		public double GetMinimumHeight() => GetMinHeight();
+		public double GetMinimumWidth() => GetDefaultHeight();
+		public void SetTitle(string title) => OnStatusChanged(title);
+		public void SetBounds(double left, double top, double width, double height) => ArrangeElements(left, top, width, height);
+		public void SetChildValue(object value) => OnDataChanged(value);
+		public string Serialize() => GetDescription();
+		public string[] GetChildUnitNames() => GetMeasurementNames();
+		public string[] GetLabelKeys() => GetAdditionalNames();
+		public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+		public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+		public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnGraphScaled(args, value);
+		public void Detach() => DetachHandlers();
+		public void SetSelectedIndex(int index) => OnSelectionChanged(index);
+		public void SetSelected(bool selected) => OnVisibilityChanged(selected);
+		public void Reload(string first, string second) => OnSettingsChanged(first, second);
+		#endregion
+
 		public LayoutKind GetLayoutKind()
 		{
 			return LayoutKind.CONTEXT_ONTRACK;
@@ -880,9 +898,9 @@ namespace App.Charting
 			return false;
 		}
 
-		public bme.ViewMode GetViewMode()
+		public HitTester.LayoutMode GetViewMode()
 		{
-			return bme.ViewMode.bmh;
+			return HitTester.LayoutMode.bmh;
 		}
 
 		public void OnSettingsChanged(string layoutGroupType = null, string tabName = null)

@@ -114,6 +114,23 @@ namespace App.Charting
 			GetTableView()?.ValueGrid.FitWidthToCells();
 		}
 
+		#region IChartHost
+		public string GetTitle() => GetPendingText();
+		public void SetTitle(string title) => SetPendingText(title);
+		public void SetBounds(double left, double top, double width, double height) => ArrangeViews(left, top, width, height);
+		public void SetChildValue(object value) => OnValueChanged(value);
+		public string[] GetChildUnitNames() => GetCharacteristicNames();
+		public string[] GetLabelKeys() => GetMeasurementNames();
+		public LayoutKind GetLayoutKind() => GetLayoutMode();
+		public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
+		public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
+		public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => HandleAdjustCommand(args, value);
+		void IChartHost.SetSelectedIndex(int index) => SelectEntry(index);
+		public void SetSelected(bool selected) => SetReadOnly(selected);
+		public HitTester.LayoutMode GetViewMode() => HitTest();
+		public void Reload(string first, string second) => RefreshUnits(first, second);
+		#endregion
+
 		public LayoutKind GetLayoutMode()
 		{
 			return LayoutKind.CharacteristicEditor;

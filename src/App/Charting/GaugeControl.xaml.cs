@@ -432,6 +432,22 @@ namespace App.Charting
             FontHelper.FocusControl(focusablecontrol);
         }
 
+        #region IChartHost
+        public string GetTitle() => GetLabel();
+        public void SetTitle(string title) => SetLabel(title);
+        public void SetBounds(double left, double top, double width, double height) => ResizeGauge(left, top, width, height);
+        public void SetChildValue(object value) => UpdateFromDataSource(value);
+        public string[] GetChildUnitNames() => AvailableParameters();
+        public string[] GetLabelKeys() => GetExtraNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => AdjustDecimalPlaces(args, value);
+        public void Detach() => DetachHandlers();
+        public void SetSelectedIndex(int index) => OnIndexChanged(index);
+        public void SetSelected(bool selected) => OnFlagChanged(selected);
+        public void Reload(string first, string second) => ApplyUnitChange(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind() => LayoutKind.None;
 
         public void HandleKeyDown(object sender, KeyEventArgs e)
@@ -518,7 +534,7 @@ namespace App.Charting
             //nothing
         }
 
-        public HitTester.ViewMode GetViewMode() => HitTester.ViewMode.None;
+        public HitTester.LayoutMode GetViewMode() => HitTester.LayoutMode.None;
 
         public void ApplyUnitChange(string layoutGroupType = null, string tabName = null)
         {

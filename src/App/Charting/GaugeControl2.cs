@@ -472,6 +472,25 @@ namespace App.Charting
             FontHelper.SelectControl(FontHelper.GetHostControl(this));
         }
 
+        #region IChartHost
+        public double GetMinimumHeight() => ((IChartHost)this).GetMinHeight();
+        public double GetMinimumWidth() => ((IChartHost)this).GetMinWidth();
+        public string GetTitle() => GetSubwindowName();
+        public void SetTitle(string title) => SetSubwindowName(title);
+        public void SetBounds(double left, double top, double width, double height) => ResizeGauge(left, top, width, height);
+        public void SetChildValue(object value) => UpdateFromSource(value);
+        public string Serialize() => GetConfiguration();
+        public string[] GetChildUnitNames() => GetVariableNames();
+        public string[] GetLabelKeys() => GetSecondaryVariableNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => HandleKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => HandleTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => ChangeDecimals(args, value);
+        public void Detach() => Cleanup();
+        public void SetSelectedIndex(int index) => SetSegmentCount(index);
+        public void SetSelected(bool selected) => SetEnabledState(selected);
+        public void Reload(string first, string second) => ChangeUnit(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind()
         {
             return LayoutKind.Square_1;
@@ -552,9 +571,9 @@ namespace App.Charting
         {
         }
 
-        public HitTester.ViewMode GetViewMode()
+        public HitTester.LayoutMode GetViewMode()
         {
-            return HitTester.ViewMode.Metric;
+            return HitTester.LayoutMode.Metric;
         }
 
         public void ChangeUnit(string? loadedConfigurationType = null, string? loadedConfigurationTabName = null)

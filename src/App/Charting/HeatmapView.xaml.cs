@@ -460,6 +460,23 @@ namespace App.Charting {
 			Selected?.Invoke(this);
 			Activated?.Invoke(this);
 		}
+		#region IChartHost
+		public string GetTitle() => GetContentKey();
+		public void SetTitle(string title) => SetDataFormat(title);
+		public void SetBounds(double left, double top, double width, double height) => ArrangeLayout(left, top, width, height);
+		public void SetChildValue(object value) { }
+		public string Serialize() => GetDescription();
+		public string[] GetChildUnitNames() => GetLinkedSources();
+		public string[] GetLabelKeys() => GetSourceNames();
+		public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnPreviewKeyDown(sender, e);
+		public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+		public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => ApplyOperation(args, value);
+		public void SetSelectedIndex(int index) => OnIndexChanged(index);
+		public void SetSelected(bool selected) => SetReadOnly(selected);
+		public void Reload(string first, string second) => ResetFormat(first, second);
+		public HitTester.LayoutMode HitTest() => GetViewMode();
+		#endregion
+
 		public LayoutKind GetLayoutKind() {
 			return LayoutKind.Bar;
 		}
@@ -537,6 +554,9 @@ namespace App.Charting {
 
 		private void OnPasteAverageClick(object sender, System.Windows.RoutedEventArgs args) {
 			ApplyEdit(CellOperation.Average, null, null, null);
+		}
+		private void OnPasteSpecialClick(object sender, System.Windows.RoutedEventArgs args) {
+			ApplyEdit(CellOperation.PasteSpecial, null, null, null);
 		}
 
 		private void OnSaveToFileClick(object sender, System.Windows.RoutedEventArgs args) {
@@ -730,7 +750,7 @@ namespace App.Charting {
 				ValueGrid.ClearSelection(true);
 			}
 		}
-		public HitTester.ViewMode GetViewMode() {
+		public HitTester.LayoutMode GetViewMode() {
 			return ValueGrid.GetHitTarget();
 		}
 		public void ResetFormat(string contentID = null, string contentName = null) {

@@ -29,6 +29,7 @@ namespace App.Charting
 
         public ParameterGridControl(string json)
         {
+            InitializeComponent();
             DataContext = (object)this;
             SetTune(MainWindow2.GetInstance().GetDisplayedTune());
             LayoutState state = System.Text.Json.JsonSerializer.Deserialize<LayoutState>(json, JsonOptions.Options);
@@ -51,6 +52,7 @@ namespace App.Charting
 
         public ParameterGridControl(LayoutParameterWindow window)
         {
+            InitializeComponent();
             DataContext = (object)this;
             SetTune(MainWindow2.GetInstance().GetDisplayedTune());
             subwindowTitle = "Initialization Values";
@@ -66,6 +68,7 @@ namespace App.Charting
         /// </summary>
         public ParameterGridControl(string characteristicName, Tune source, TuneComparisonWindow comparisonWindow, bool readOnly, bool writeToSource = false)
         {
+            InitializeComponent();
             DataContext = (object)this;
             tune = source;
             isReadOnly = readOnly;
@@ -855,6 +858,23 @@ namespace App.Charting
             handler(this);
         }
 
+        #region IChartHost
+        public string GetTitle() => GetSubwindowTitle();
+        public void SetTitle(string title) => SetSubwindowTitle(title);
+        public void SetBounds(double left, double top, double width, double height) => ResizeGrid(left, top, width, height);
+        public void SetChildValue(object value) => OnValuesUpdated(value);
+        public string Serialize() => SerializeState();
+        public string[] GetChildUnitNames() => GetCharacteristicNames();
+        public string[] GetLabelKeys() => GetAdditionalNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnValueAdjusted(args, value);
+        public void Detach() => DetachFromGrid();
+        public void SetSelectedIndex(int index) => OnIndexChanged(index);
+        public void SetSelected(bool selected) => OnEnabledChanged(selected);
+        public void Reload(string first, string second) => ApplyUnitDefaults(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind()
         {
             return LayoutKind.ParameterGrid;
@@ -1135,7 +1155,7 @@ namespace App.Charting
             }
         }
 
-        public HitTester.ViewMode GetViewMode()
+        public HitTester.LayoutMode GetViewMode()
         {
             return this.grid.GetHitTarget();
         }

@@ -388,6 +388,26 @@ namespace App.Charting
             UiHelper.bjzh((Control)UiHelper.bjzg(this));
         }
 
+        #region IChartHost
+        public double GetMinimumHeight() => DefaultHeight();
+        public double GetMinimumWidth() => DefaultWidth();
+        public string GetTitle() => GetWindowLabel();
+        public void SetTitle(string title) => WindowLabel(title);
+        public void SetBounds(double left, double top, double width, double height) => ApplySize(left, top, width, height);
+        public void SetChildValue(object value) => UpdateFromValue(value);
+        public string Serialize() => SerializeState();
+        public string[] GetChildUnitNames() => SubscribedLiveObjectLabels();
+        public string[] GetLabelKeys() => PersistedSubscribedLiveObjectLabels();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnSpinStep((MathHelper.AdjustAction)args, value);
+        public void Detach() => ClearDataContext();
+        public void SetSelectedIndex(int index) => SetIndex(index);
+        public void SetSelected(bool selected) => SetEnabled(selected);
+        public HitTester.LayoutMode GetViewMode() => GetLayoutMode();
+        public void Reload(string first, string second) => ApplyUnit(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind()
         {
             return LayoutKind.LiveVar;
@@ -519,6 +539,9 @@ namespace App.Charting
     /// </summary>
     public partial class TickSpacingConverter : IMultiValueConverter
     {
+        /// <summary>The conversion runs one way only.</summary>
+        public object[] ConvertBack(object value, System.Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture) => null;
+
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             try

@@ -96,14 +96,33 @@ namespace App.Charting
             return null;
         }
 
+        #region IChartHost
+        public double GetMinimumHeight() => ((IChartHost)this).GetMinHeight();
+        public double GetMinimumWidth() => ((IChartHost)this).GetMinWidth();
+        public string GetTitle() => DisplayName;
+        public void SetTitle(string title) { DisplayName = title; }
+        public void SetBounds(double left, double top, double width, double height) => LayoutContent(left, top, width, height);
+        public void SetChildValue(object value) => OnStatusChanged(value);
+        public string Serialize() => Subtitle;
+        public string[] GetChildUnitNames() => GetItemNames();
+        public string[] GetLabelKeys() => GetItemTitles();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDownPreview(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnColumnResized(args, value);
+        public void Detach() => Cleanup();
+        public void SetSelectedIndex(int index) => SetLevel(index);
+        public void SetSelected(bool selected) => SetReadOnly(selected);
+        public void Reload(string first, string second) => ApplyFilter(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind()
         {
             return LayoutKind.ParameterBrowser;
         }
 
-        public ViewMode GetViewMode()
+        public HitTester.LayoutMode GetViewMode()
         {
-            return ViewMode.Normal;
+            return HitTester.LayoutMode.Normal;
         }
 
         public void OnStatusChanged(object status)
@@ -126,7 +145,7 @@ namespace App.Charting
         {
         }
 
-        public void OnColumnResized(PointerArgs args, double width)
+        public void OnColumnResized(GraphLayoutHelper.PointerArgs args, double width)
         {
         }
 

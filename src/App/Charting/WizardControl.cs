@@ -224,6 +224,24 @@ namespace App.Charting
             }
         }
 
+        #region IChartHost
+        public double GetMinimumHeight() => GetMinHeight();
+        public double GetMinimumWidth() => GetMinWidth();
+        public string GetTitle() => GetSubWindowName();
+        public void SetTitle(string title) => SetSubWindowName(title);
+        public void SetBounds(double left, double top, double width, double height) => ResizeLayout(left, top, width, height);
+        public void SetChildValue(object value) => HandleDataContext(value);
+        public string Serialize() => SerializeState();
+        public string[] GetChildUnitNames() => GetRowHeaders();
+        public string[] GetLabelKeys() => GetColumnHeaders();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnCopyKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnSizeChanged(args, value);
+        public void SetSelectedIndex(int index) => OnIndexChanged(index);
+        public void SetSelected(bool selected) => SetEnabledState(selected);
+        public void Reload(string first, string second) => OnNameChanged(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind() => LayoutKind.WizardKeyboard;
 
         public double GetMinWidth() => minWidth;
@@ -322,7 +340,7 @@ namespace App.Charting
 
         public void OnNameChanged(string _1, string _2) { }
 
-        public HitTester.ViewMode GetViewMode() => Canvas.GetHitTarget();
+        public HitTester.LayoutMode GetViewMode() => Canvas.GetHitTarget();
 
 
         private void OnCanvasPreviewMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
