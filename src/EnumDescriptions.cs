@@ -22,4 +22,17 @@ public static partial class EnumDescriptions
         }
         return map;
     }
+
+    /// <summary>
+    /// The member's Description, or its name when it has none or when the name is asked for.
+    /// </summary>
+    public static string GetDescription(Enum value, bool nameOnly)
+    {
+        FieldInfo field = value.GetType().GetField(value.ToString());
+        if (nameOnly || field == null)
+        {
+            return value.ToString();
+        }
+        return field.GetCustomAttribute<DescriptionAttribute>()?.Description ?? field.Name;
+    }
 }

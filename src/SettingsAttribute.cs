@@ -1,12 +1,16 @@
 public sealed partial class SettingsAttribute : System.Attribute
 {
-    private bzm _value;
+    private enmETransferType _value;
     
     /// <summary>
     /// The value is stored through SetValue, not assigned here.
     /// </summary>
-    public SettingsAttribute(bzm value)
+    public SettingsAttribute(enmETransferType value)
     {
         this.SetValue(value);
     }
+
+    private void SetValue(enmETransferType value) => _value = value;
+
+    public enmETransferType GetTransferType() => _value;
 }

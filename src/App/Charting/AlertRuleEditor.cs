@@ -212,6 +212,17 @@ public sealed partial class AlertRuleEditor : Window
 		}
 	}
 
+	/// <summary>
+	/// The five columns share the grid's width equally; the widths are kept so that a rebuild
+	/// after adding or removing a row applies them again.
+	/// </summary>
+	private void Window_SizeChanged(object sender, SizeChangedEventArgs e)
+	{
+		double width = grid.ActualWidth > 0.0 ? grid.ActualWidth : e.NewSize.Width;
+		columnWidths = Enumerable.Repeat(Math.Max(20.0, width / 5.0 - 1.0), 5).ToArray();
+		grid.SetColumnWidths(columnWidths);
+	}
+
 	private void Window_TextInput(object _s, TextCompositionEventArgs _e)
 	{
 		if (grid.GetActiveCell() != null)

@@ -325,10 +325,10 @@ namespace App.Charting
             }
             // throttleType is read once in the constructor and cast to int, so later changes to
             // the tune are not seen by this window.
-            string currentType = EnumDescriptions.abmn((Enum)(ThrottleType)(int)throttleType, false);
+            string currentType = EnumDescriptions.GetDescription((Enum)(ThrottleType)(int)throttleType, false);
             string requiredType = SelectedCalibrationType == 0
-                ? EnumDescriptions.abmn((Enum)ThrottleType.DriveByWire, false)
-                : EnumDescriptions.abmn((Enum)ThrottleType.DualThrottleBody, false);
+                ? EnumDescriptions.GetDescription((Enum)ThrottleType.DriveByWire, false)
+                : EnumDescriptions.GetDescription((Enum)ThrottleType.DualThrottleBody, false);
             string message = Localizer.vqk(2071449872) + currentType + Localizer.vqk(2071453439) + requiredType + Localizer.vqk(2071453330);
             // Type 0 accepts only throttle type 0, and type 1 accepts only throttle type 2. Other
             // calibration types skip this check here.
@@ -346,7 +346,7 @@ namespace App.Charting
                 return;
             }
             CalibrationState state = CalibrationState.Pending;
-            ProgressStatus = EnumDescriptions.abmn((Enum)state, false);
+            ProgressStatus = EnumDescriptions.GetDescription((Enum)state, false);
             // Polls every 200 ms until a final state arrives or CalibrationStarted becomes false,
             // for example when the window is closed. Leaving the loop while still Pending falls
             // through to the generic error.
@@ -376,7 +376,7 @@ namespace App.Charting
                     if (Enum.IsDefined(typeof(CalibrationState), (int)result.bkqi()[0]))
                     {
                         state = (CalibrationState)result.bkqi()[0];
-                        ProgressStatus = EnumDescriptions.abmn((Enum)state, false);
+                        ProgressStatus = EnumDescriptions.GetDescription((Enum)state, false);
                     }
                     else
                     {
@@ -415,8 +415,8 @@ namespace App.Charting
                 ShowUnavailableStep();
                 return;
             }
-            string currentType = EnumDescriptions.abmn((Enum)(ThrottleType)(int)throttleType, false);
-            string requiredType = EnumDescriptions.abmn((Enum)ThrottleType.DriveByCable, false);
+            string currentType = EnumDescriptions.GetDescription((Enum)(ThrottleType)(int)throttleType, false);
+            string requiredType = EnumDescriptions.GetDescription((Enum)ThrottleType.DriveByCable, false);
             string message = Localizer.vqk(2071449872) + currentType + Localizer.vqk(2071453439) + requiredType + Localizer.vqk(2071453286);
             // Only type 2 is required to be drive-by-cable. Type 3 also reaches this handler
             // through the manual start step, but is not checked.
@@ -533,7 +533,7 @@ namespace App.Charting
                     if (Enum.IsDefined(typeof(CalibrationState), (int)result.bkqi()[0]))
                     {
                         state = (CalibrationState)result.bkqi()[0];
-                        ProgressStatus = EnumDescriptions.abmn((Enum)state, false);
+                        ProgressStatus = EnumDescriptions.GetDescription((Enum)state, false);
                     }
                     else
                     {

@@ -868,7 +868,7 @@ namespace App.Charting
                     // the bound object.
                     var cloneCanConfig = this.CloneCanConfiguration(this.CanConfiguration);
 
-                    ConfigSerializer.vty<CanConfig>(filePath, cloneCanConfig);
+                    ConfigSerializer.Save<CanConfig>(filePath, cloneCanConfig);
 
                     Dispatcher.Invoke(delegate
                     {
@@ -1141,6 +1141,25 @@ namespace App.Charting
         private void commonCanLambdaInputsListView_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             this.selectedLambdaInput = ((ListView)sender).SelectedItems.Cast<CanLambdaInput>().ToList();
+        }
+
+        /// <summary>
+        /// A click into a control inside a row selects that row first, so the row's message,
+        /// measurement or lambda input is the one the menus and buttons act on.
+        /// </summary>
+        private void cellControl_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        {
+            var node = sender as DependencyObject;
+
+            while (node != null && node is not ListViewItem)
+            {
+                node = System.Windows.Media.VisualTreeHelper.GetParent(node);
+            }
+
+            if (node is ListViewItem item && !item.IsSelected)
+            {
+                item.IsSelected = true;
+            }
         }
 
         /// <summary>
@@ -1552,7 +1571,7 @@ namespace App.Charting
 
             // A null result means no instance can be written. The running state is reset before
             // the warning is shown.
-            if (this.CanConfiguration.HasValidInstances(validInstances) == null)
+            if (this.CanConfiguration.ToFlash(validInstances) == null)
             {
                 this.propertyChanged(null, false);
 
@@ -1818,6 +1837,68 @@ namespace App.Charting
                     UiHelper.lzw(this, summaryText);
                 });
             }
+        }
+
+        /// <summary>
+        /// The window edits a copy of the tune's CAN configuration, or a new one with both buses
+        /// when the tune holds none; OK hands the copy back to the tune.
+        /// </summary>
+        private void InitializeWindowState()
+        {
+            var tuneConfiguration = this.main.blqb();
+
+            this.CanConfiguration = tuneConfiguration != null ? this.CloneCanConfiguration(tuneConfiguration) : new CanConfig(true);
+            this.AddPredefinedMessages(this.CanConfiguration);
+            this.SelectedMessageResetComboBoxes();
+        }
+
+        /// <summary>
+        /// A deep copy through the JSON file form, so edits and exports never touch the original.
+        /// </summary>
+        private CanConfig CloneCanConfiguration(CanConfig configuration)
+        {
+            return JsonSerializer.Deserialize<CanConfig>(JsonSerializer.Serialize(configuration));
+        }
+
+        /// <summary>
+        /// Reads a configuration file (the JSON form that export writes), drops what the tune does
+        /// not know, and shows it in place of the current one.
+        /// </summary>
+        private bool loadCanConfiguration(string filePath, bool addPredefinedMessages)
+        {
+            UiHelper.lzv(LogLevel.Information, "Loading CAN configuration from file...");
+
+            var loaded = ConfigSerializer.Load<CanConfig>(filePath);
+
+            if (loaded?.Cans == null)
+            {
+                return false;
+            }
+
+            if (addPredefinedMessages)
+            {
+                this.AddPredefinedMessages(loaded);
+            }
+
+            this.removeUnavailableMeasurements(loaded);
+            this.SelectedConfiguration = null;
+
+            this.CanConfiguration = loaded;
+            this.MainTabs.ItemsSource = this.CanConfiguration.Cans;
+
+            return true;
+        }
+
+        /// <summary>
+        /// The messages a predefined type brings: one message of that type, named after it, with
+        /// the longest length and the first frequency; its ID is left for the user.
+        /// </summary>
+        private List<CanMessage> getPredefinedMessagesByType(MessageType messageType)
+        {
+            var message = new CanMessage(MessageTypeInfo.bkgb(messageType), string.Empty, 8, 0);
+            message.Type = messageType;
+
+            return new List<CanMessage> { message };
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace App.Charting
     using IxroTec.Models.CanConfiguration;
     using IxroTec.Models.CanConfiguration.Enums;
 
-    public sealed class CanMessageEditDialog : Window, INotifyPropertyChanged, IComponentConnector
+    public sealed partial class CanMessageEditDialog : Window, INotifyPropertyChanged
     {
         private const uint MaxExtendedId = 536870911u;
         private const int MaxNameLength = 32;
@@ -36,7 +36,33 @@ namespace App.Charting
         private bool isSizeConfigurable = false ;
         private bool isLambdaInputAvailable = false ;
         private bool isFrequencyConfigurable = false ;
-        private bool contentLoaded = false ;
+
+        /// <summary>
+        /// Edits a copy of the message, or a new one when none is given; OK validates it and
+        /// copies it back onto the original.
+        /// </summary>
+        public CanMessageEditDialog(List<string> existingIds, bool isLambdaInputAvailable, CanMessage message, bool isEditable)
+        {
+            this.existingIds = existingIds ?? new List<string>();
+            this.isLambdaInputAvailable = isLambdaInputAvailable;
+            originalMessage = message;
+            originalId = message?.ID;
+            CanMessage = new CanMessage();
+            if (message != null)
+            {
+                CopyMessage(message, CanMessage);
+            }
+            else
+            {
+                CanMessage.Type = MessageType.Standard;
+                CanMessage.Length = CanMessage.Lengths.First();
+                CanMessage.Frequency = CanMessage.Frequencies.First();
+            }
+            IsEditable = isEditable;
+            InitializeComponent();
+            DataContext = this;
+            OnTypeSelectionChanged(null, null);
+        }
 
         public event PropertyChangedEventHandler? PropertyChanged;
 
@@ -210,41 +236,6 @@ namespace App.Charting
                 case MessageType.Input:
                     IsSizeConfigurable = true;
                     IsFrequencyConfigurable = false;
-                    break;
-            }
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
-        public void InitializeComponent()
-        {
-            if (contentLoaded)
-            {
-                return;
-            }
-            contentLoaded = true;
-            Uri resourceLocator = new Uri(Localizer.vqk(2071437307), UriKind.Relative);
-            Application.LoadComponent(this, resourceLocator);
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        void IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    ((Selector)(ComboBox)target).SelectionChanged += OnTypeSelectionChanged;
-                    break;
-                case 2:
-                    ((ButtonBase)(Button)target).Click += OnOkClick;
-                    break;
-                case 3:
-                    ((ButtonBase)(Button)target).Click += OnCancelClick;
-                    break;
-                default:
-                    contentLoaded = true;
                     break;
             }
         }

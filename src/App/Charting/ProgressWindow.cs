@@ -11,7 +11,7 @@ namespace App.Charting
 	/// A single progress window reached through the static Instance; it refuses user closing until
 	/// CanClose is set.
 	/// </summary>
-	public sealed class ProgressWindow : global::System.Windows.Window, global::System.Windows.Markup.IComponentConnector
+	public sealed partial class ProgressWindow : global::System.Windows.Window, global::System.Windows.Markup.IComponentConnector
 	{
 		public static ProgressWindow Instance;
 
@@ -28,12 +28,6 @@ namespace App.Charting
 		private string lastMessage = null;
 
 		private double accumulatedValue = 0.0;
-
-		internal global::System.Windows.Controls.TextBlock statusText;
-
-		internal global::System.Windows.Controls.ProgressBar progressBar;
-
-		private bool contentLoaded;
 
 		private ProgressWindow()
 		{
@@ -218,41 +212,6 @@ namespace App.Charting
 		{
 			CompleteAndClose();
 			progressBar.IsIndeterminate = false;
-		}
-
-		[global::System.Diagnostics.DebuggerNonUserCode]
-		[global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
-		public void InitializeComponent()
-		{
-			if (contentLoaded)
-			{
-				return;
-			}
-			contentLoaded = true;
-			var resourceLocator = new global::System.Uri(Localizer.GetString(2071439628), global::System.UriKind.Relative);
-			global::System.Windows.Application.LoadComponent((object)this, resourceLocator);
-		}
-
-		[global::System.Diagnostics.DebuggerNonUserCode]
-		[global::System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
-		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-		void global::System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-		{
-			switch (connectionId)
-			{
-			case 1:
-				((ProgressWindow)target).Closing += new global::System.ComponentModel.CancelEventHandler(this.OnClosing);
-				break;
-			case 2:
-				statusText = (global::System.Windows.Controls.TextBlock)target;
-				break;
-			case 3:
-				progressBar = (global::System.Windows.Controls.ProgressBar)target;
-				break;
-			default:
-				contentLoaded = true;
-				break;
-			}
 		}
 	}
 }

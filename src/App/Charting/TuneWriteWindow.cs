@@ -283,7 +283,7 @@ namespace App.Charting
                         }
                     }
 
-                    // The flags must reach the tune before StartWriteEntire, which is where they
+                    // The flags must reach the tune before StartWriteOperation, which is where they
                     // are used.
                     MainWindow2.GetTune().SetWritingCanConfig(IsWritingCanConfig);
                     MainWindow2.GetTune().SetClearingCanConfig(IsClearingCanConfig);
@@ -291,7 +291,7 @@ namespace App.Charting
                     MainWindow2.GetTune().SetWritingStandaloneLoggingConfig(IsWritingStandaloneLoggingConfig);
                     MainWindow2.GetTune().SetClearingStandaloneLoggingConfig(IsClearingStandaloneLoggingConfig);
 
-                    MainWindow2.GetInstance().StartWriteEntire(true);
+                    MainWindow2.GetInstance().StartWriteOperation();
                 }
                 else if (CurrentlySelectedOption.Key == (int)CalibrationMode.ReadTune)
                 {
@@ -336,6 +336,23 @@ namespace App.Charting
                 ErrorLog.ErrorLogger.LogError(ex, StringTable.Get(2071449247) + (IsWritingMode ? StringTable.Get(2071449259) : StringTable.Get(2071449273)) + StringTable.Get(2071449253) + (CalibrationMode)SelectedOption.Key + StringTable.Get(2071175793));
             }
         }
+        /// <summary>
+        /// Writing offers the whole write; reading offers the tune read and the calibration read.
+        /// Nothing is selected, so the operate button stays disabled until the user picks one.
+        /// </summary>
+        private void UpdateBindingsWithEfManager()
+        {
+            var modes = IsWritingMode
+                ? new[] { CalibrationMode.WriteEntire }
+                : new[] { CalibrationMode.ReadTune, CalibrationMode.ReadCalibration };
+            var items = new Dictionary<int, string>();
+            foreach (var mode in modes)
+            {
+                items.Add((int)mode, EnumDescriptions.GetDescription(mode, false));
+            }
+            EcuOperationItems = items;
+        }
+
         private void CloseWindow(object sender, RoutedEventArgs e) { Close(); }
         /// <summary>
         /// Cancelling the close while an operation runs keeps the progress display alive; the

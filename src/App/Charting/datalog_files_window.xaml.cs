@@ -1897,7 +1897,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
         var selectedFile = selectedFiles.FirstOrDefault();
         if (selectedFile != null)
         {
-            RenameLogDialog eraseMsg = new RenameLogDialog(selectedFile);
+            RenameLogFileDialog eraseMsg = new RenameLogFileDialog(selectedFile);
             eraseMsg.ShowDialog();
 
             if (eraseMsg.DialogResult == true)
