@@ -20,4 +20,24 @@ public sealed class ParsedChannel
     {
         return this.measurement;
     }
+
+    /// <summary>
+    /// A sample of the channel: the physical value read for it, at GetTimestamp milliseconds.
+    /// </summary>
+    public double Value { get; set; }
+
+    private int timestamp;
+
+    public int GetFrequency() => frequency;
+
+    public int GetIndex() => index;
+
+    public int GetTimestamp() => timestamp;
+
+    public void SetTimestamp(int value) => timestamp = value;
+
+    /// <summary>
+    /// Bytes one value of the channel takes in a log.
+    /// </summary>
+    public int GetSize() => App.Charting.FrequencyLookup.GetNumberOfBytes(measurement.DataType);
 }

@@ -1,0 +1,31 @@
+namespace App.Charting
+{
+    /// <summary>
+    /// Sizes of logged values, for the logging memory budget and the log decoder.
+    /// </summary>
+    public static class FrequencyLookup
+    {
+        /// <summary>
+        /// The bytes one value of the type takes; bit fields are read as a byte.
+        /// </summary>
+        public static int GetNumberOfBytes(A2LDataType dataType)
+        {
+            switch (dataType)
+            {
+                case A2LDataType.UWORD:
+                case A2LDataType.SWORD:
+                    return 2;
+                case A2LDataType.ULONG:
+                case A2LDataType.SLONG:
+                case A2LDataType.FLOAT32_IEEE:
+                    return 4;
+                case A2LDataType.A_UINT64:
+                case A2LDataType.SignedInt64:
+                case A2LDataType.FLOAT64_IEEE:
+                    return 8;
+                default:
+                    return 1;
+            }
+        }
+    }
+}
