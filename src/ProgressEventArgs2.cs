@@ -29,4 +29,17 @@ public sealed partial class ProgressEventArgs2 : EventArgs
 			message = value;
 		}
 	}
+
+	/// <summary>
+	/// The progress in percent of the operation's whole work.
+	/// </summary>
+	public double GetProgressValue()
+	{
+		return progress;
+	}
+
+	private void SetProgress(double value)
+	{
+		progress = value;
+	}
 }

@@ -73,7 +73,7 @@ namespace App.Charting
 
             this.InitializeWindowState();
 
-            ScaleSettings.instance.agpu(new EventHandler<ProgressEventArgs2>(this.propertyChanged));
+            ScaleSettings.instance.AddProgressHandler(new EventHandler<ProgressEventArgs2>(this.propertyChanged));
             MainWindow2.GetInstance().AddConnectionStateChanged(new EventHandler<bool>(this.propertyChanged));
         }
         #endregion [  Constructor ]
@@ -183,7 +183,7 @@ namespace App.Charting
         private void propertyChanged(object sender, ProgressEventArgs2 e)
         {
             this.CurrentProgressBarStatus = e.Message;
-            this.CurrentProgressBarValue = e.ayvh();
+            this.CurrentProgressBarValue = e.GetProgressValue();
         }
 
         /// <summary>
@@ -216,7 +216,7 @@ namespace App.Charting
                 });
             }
 
-            ScaleSettings.instance.agpv(new EventHandler<ProgressEventArgs2>(this.propertyChanged));
+            ScaleSettings.instance.RemoveProgressHandler(new EventHandler<ProgressEventArgs2>(this.propertyChanged));
             MainWindow2.GetInstance().RemoveConnectionStateChanged(new EventHandler<bool>(this.propertyChanged));
         }
 
@@ -1593,7 +1593,7 @@ namespace App.Charting
         {
             if (request.Result == default)
             {
-                ScaleSettings.instance.agpu(0d, StringTable.vqk(2070954077));
+                ScaleSettings.instance.ReportProgress(0d, StringTable.vqk(2070954077));
                 this.IsIndeterminate = true;
                 this.propertyChanged(null, true);
                 MainWindow2.GetTune().aasi(new EcuRequest(EcuRequest.EcuCommand.ReconnectToEcu, new EcuRequest.EcuCallback(this.onEcuReconnected), false));
@@ -1616,7 +1616,7 @@ namespace App.Charting
         {
             if (request.Result == default)
             {
-                ScaleSettings.instance.agpu(0d, StringTable.vqk(2070958778));
+                ScaleSettings.instance.ReportProgress(0d, StringTable.vqk(2070958778));
 
                 this.Dispatcher.Invoke(delegate
                 {
@@ -1625,7 +1625,7 @@ namespace App.Charting
             }
             else
             {
-                ScaleSettings.instance.agpu(0d, StringTable.vqk(2071455054));
+                ScaleSettings.instance.ReportProgress(0d, StringTable.vqk(2071455054));
 
                 this.Dispatcher.Invoke(delegate
                 {

@@ -285,7 +285,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
     private void EventHub_OnLoggingProgressUpdated(object? sender, ProgressEventArgs2 e)
     {
         CurrentProgressBarStatus = e.Message;
-        CurrentProgressBarValue = e.GetPercent();
+        CurrentProgressBarValue = e.GetProgressValue();
     }
 
     /// <summary>
@@ -628,6 +628,52 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// LoadConfig
+    /// 
+    /// * Edits a copy of the tune's stand-alone logging config, or a new one when the tune holds none
+    /// 
+    /// * Drops the selected measurements that are unknown or use no default frequency, then fills the available list
+    /// 
+    /// </summary>
+    private void LoadConfig()
+    {
+        EcuLogConfig tuneConfig = _ecuServices.blqc();
+        Config = tuneConfig != null
+            ? System.Text.Json.JsonSerializer.Deserialize<EcuLogConfig>(System.Text.Json.JsonSerializer.Serialize(tuneConfig))
+            : new EcuLogConfig { DefaultFrequency = DefaultFrequencies.First() };
+        Config.SelectedMeasurements ??= new ObservableCollection<MeasurementAndFrequency>();
+        RemoveInvalidMeasurements(Config.SelectedMeasurements);
+        SetAvailableMeasurementList(_availableParameterList);
+    }
+
+    /// <summary>
+    /// Loads a config file written by the export (JSON) in place of the current config
+    /// </summary>
+    private void ImportConfigFile(string filePath)
+    {
+        EcuLogConfig imported = ConfigSerializer.Load<EcuLogConfig>(filePath);
+        imported.SelectedMeasurements ??= new ObservableCollection<MeasurementAndFrequency>();
+        RemoveInvalidMeasurements(imported.SelectedMeasurements);
+        Config = imported;
+    }
+
+    /// <summary>
+    /// Loads a config file of the older XML form in place of the current config
+    /// </summary>
+    private void ImportLegacyConfigFile(string filePath)
+    {
+        var serializer = new System.Xml.Serialization.XmlSerializer(typeof(EcuLogConfig));
+        EcuLogConfig imported;
+        using (FileStream stream = File.OpenRead(filePath))
+        {
+            imported = (EcuLogConfig)serializer.Deserialize(stream);
+        }
+        imported.SelectedMeasurements ??= new ObservableCollection<MeasurementAndFrequency>();
+        RemoveInvalidMeasurements(imported.SelectedMeasurements);
+        Config = imported;
     }
 
     /// <summary>
