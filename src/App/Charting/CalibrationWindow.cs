@@ -362,10 +362,10 @@ namespace App.Charting
                     ShowError(Localizer.vqk(2071449603));
                     return;
                 }
-                if (result.roy() == ResultCode.OK)
+                if (result.OperationResult() == ResultCode.OK)
                 {
                     // A null payload ends the run with an error rather than indexing into it.
-                    if (result.bkqi() == null)
+                    if (result.OperationResponse() == null)
                     {
                         SetCalibrationRunning(false);
                         ShowError(Localizer.vqk(2071450095));
@@ -373,9 +373,9 @@ namespace App.Charting
                     }
                     // Only the first byte of the result is read as the state. A value outside
                     // CalibrationState leaves the previous state in place and shows an error.
-                    if (Enum.IsDefined(typeof(CalibrationState), (int)result.bkqi()[0]))
+                    if (Enum.IsDefined(typeof(CalibrationState), (int)result.OperationResponse()[0]))
                     {
-                        state = (CalibrationState)result.bkqi()[0];
+                        state = (CalibrationState)result.OperationResponse()[0];
                         ProgressStatus = EnumDescriptions.GetDescription((Enum)state, false);
                     }
                     else
@@ -386,7 +386,7 @@ namespace App.Charting
                 else
                 {
                     SetCalibrationRunning(false);
-                    ShowError(Localizer.vqk(2071449951) + result.roy().ToString());
+                    ShowError(Localizer.vqk(2071449951) + result.OperationResult().ToString());
                     return;
                 }
                 await Task.Delay(200);
@@ -522,17 +522,17 @@ namespace App.Charting
                     ShowError(Localizer.vqk(2071449603));
                     return;
                 }
-                if (result.roy() == ResultCode.OK)
+                if (result.OperationResult() == ResultCode.OK)
                 {
-                    if (result.bkqi() == null)
+                    if (result.OperationResponse() == null)
                     {
                         SetCalibrationRunning(false);
                         ShowError(Localizer.vqk(2071450095));
                         return;
                     }
-                    if (Enum.IsDefined(typeof(CalibrationState), (int)result.bkqi()[0]))
+                    if (Enum.IsDefined(typeof(CalibrationState), (int)result.OperationResponse()[0]))
                     {
-                        state = (CalibrationState)result.bkqi()[0];
+                        state = (CalibrationState)result.OperationResponse()[0];
                         ProgressStatus = EnumDescriptions.GetDescription((Enum)state, false);
                     }
                     else
@@ -543,7 +543,7 @@ namespace App.Charting
                 else
                 {
                     SetCalibrationRunning(false);
-                    ShowError(Localizer.vqk(2071449951) + result.roy().ToString());
+                    ShowError(Localizer.vqk(2071449951) + result.OperationResult().ToString());
                     return;
                 }
                 await Task.Delay(200);
@@ -583,7 +583,7 @@ namespace App.Charting
             }
             // A non-OK code and a missing payload produce the same message as an exception from
             // tune.blsd().
-            if (result.roy() != ResultCode.OK || result.bkqi() == null)
+            if (result.OperationResult() != ResultCode.OK || result.OperationResponse() == null)
             {
                 ShowError(Localizer.vqk(2071450455));
                 return;
@@ -592,7 +592,7 @@ namespace App.Charting
             string failureMessage = string.Empty;
             try
             {
-                ApplyTpsSweepLimits(result.bkqi());
+                ApplyTpsSweepLimits(result.OperationResponse());
             }
             catch (Exception ex)
             {

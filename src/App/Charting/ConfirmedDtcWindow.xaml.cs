@@ -15,7 +15,7 @@ namespace App.Charting {
     /// </summary>
     public sealed partial class ConfirmedDtcWindow : Window, System.ComponentModel.INotifyPropertyChanged {
         private readonly Tune tune;
-        private readonly DtcOrigin dtcOrigin = DtcOrigin.blbb;
+        private readonly DtcOrigin dtcOrigin = DtcOrigin.Standard;
         private bool isCanOnly = false;
         private bool isLoading;
         private ObservableCollection<DtcItem> confirmedDtcs;
@@ -129,7 +129,7 @@ namespace App.Charting {
                 // happens after the await, back on the UI thread.
                 var rawResult = await Task.Run(ReadConfirmedDtcs);
 
-                if (rawResult.roy() != ResultCode.OK) {
+                if (rawResult.OperationResult() != ResultCode.OK) {
                     MessageBox.Show(Localizer.vqk(2071456563), Localizer.vqk(2070954301), MessageBoxButton.OK, MessageBoxImage.Error);
 
                     ClearDtcs(Localizer.vqk(2071456563));
@@ -142,8 +142,8 @@ namespace App.Charting {
 
                 // Fewer than 3 bytes cannot hold even one short record, so the list is left empty
                 // and the "no codes" message is shown.
-                if (rawResult.bkqi() != null && rawResult.bkqi().Length >= 3) {
-                    int remainingLength = rawResult.bkqi().Length;
+                if (rawResult.OperationResponse() != null && rawResult.OperationResponse().Length >= 3) {
+                    int remainingLength = rawResult.OperationResponse().Length;
                     int offset = 0;
                     // Records are 2 code bytes plus 1 status byte, with 1 extra warm-up byte
                     // unless the controller is CAN-only. For example, 9 bytes with 4-byte records
@@ -153,20 +153,20 @@ namespace App.Charting {
                     // The loop counts down remainingLength rather than testing offset, so a
                     // partial record at the end is never read.
                     while (remainingLength >= firstDtcLength) {
-                        var dtcBytes = Codec.rem(rawResult.bkqi().Skip(offset).Take(2).ToArray());
+                        var dtcBytes = Codec.rem(rawResult.OperationResponse().Skip(offset).Take(2).ToArray());
 
                         offset += 2;
 
                         // The status decode is reversed before it is stored, and Codec.ren below
                         // reads it in that order.
-                        var statusBytes = Enumerable.Reverse(Codec.rem(rawResult.bkqi().Skip(offset).Take(1).ToArray())).ToArray();
+                        var statusBytes = Enumerable.Reverse(Codec.rem(rawResult.OperationResponse().Skip(offset).Take(1).ToArray())).ToArray();
 
                         offset++;
 
                         bool isWarmUp = false;
 
                         if (!isCanOnly) {
-                            var warmUpBytes = rawResult.bkqi().Skip(offset).Take(1).ToArray();
+                            var warmUpBytes = rawResult.OperationResponse().Skip(offset).Take(1).ToArray();
 
                             offset++;
 
@@ -195,12 +195,12 @@ namespace App.Charting {
                     int status = Codec.ren(statusBytes);
                     // A confirmed failure outranks pending. A code with neither bit falls back to
                     // the MIL-requested class.
-                    var dtcClass = DtcStatusBits.DtcMilRequestedBit;
+                    var dtcClass = DtcStatusFlags.DtcMilRequestedBit;
 
-                    if (HasStatusBit(status, DtcStatusBits.DtcConfirmedFailedBit)) {
-                        dtcClass = DtcStatusBits.DtcConfirmedFailedBit;
-                    } else if (HasStatusBit(status, DtcStatusBits.DtcPendingBit)) {
-                        dtcClass = DtcStatusBits.DtcPendingBit;
+                    if (HasStatusBit(status, DtcStatusFlags.DtcConfirmedFailedBit)) {
+                        dtcClass = DtcStatusFlags.DtcConfirmedFailedBit;
+                    } else if (HasStatusBit(status, DtcStatusFlags.DtcPendingBit)) {
+                        dtcClass = DtcStatusFlags.DtcPendingBit;
                     }
 
                     var dtcData = new DtcItem(new NamedEntry(formattedDtc, dtcOrigin), dtcClass, isWarmUp);
@@ -240,7 +240,7 @@ namespace App.Charting {
                 }
                 var rawResult = await Task.Run(RunCheck);
 
-                if (rawResult.roy() != ResultCode.OK) {
+                if (rawResult.OperationResult() != ResultCode.OK) {
                     MessageBox.Show(Localizer.vqk(2071456676), Localizer.vqk(2070954301), MessageBoxButton.OK, MessageBoxImage.Error);
 
                     ClearDtcs(Localizer.vqk(2071456676));
@@ -250,10 +250,10 @@ namespace App.Charting {
 
                 // The first result byte picks the message: 0 and 1 have their own texts, and
                 // anything else or an empty result gets the generic one.
-                if (rawResult.bkqi() != null && rawResult.bkqi().Length > 0) {
-                    if (rawResult.bkqi()[0] == 0) {
+                if (rawResult.OperationResponse() != null && rawResult.OperationResponse().Length > 0) {
+                    if (rawResult.OperationResponse()[0] == 0) {
                         ClearDtcs(Localizer.vqk(2071456582));
-                    } else if (rawResult.bkqi()[0] == 1) {
+                    } else if (rawResult.OperationResponse()[0] == 1) {
                         ClearDtcs(Localizer.vqk(2071456615));
                     } else {
                         ClearDtcs(Localizer.vqk(2071456523));
@@ -271,7 +271,7 @@ namespace App.Charting {
             }
         }
 
-        private bool HasStatusBit(int status, DtcStatusBits flag) => (status & (int)flag) != 0;
+        private bool HasStatusBit(int status, DtcStatusFlags flag) => (status & (int)flag) != 0;
 
         /// <summary>
         /// The connection state is tested before aass(), so only the first failing condition is

@@ -362,7 +362,7 @@ public sealed partial class RecorderWindow : Window, INotifyPropertyChanged
             switch (result.GetCode())
             {
                 case ResultCode.OK:
-                    packetDecoder.Push(result.GetPayload());
+                    packetDecoder.Enqueue(result.GetPayload());
                     break;
                 case ResultCode.ERR_OUT_OF_RANGE:
                     StopRecording();
