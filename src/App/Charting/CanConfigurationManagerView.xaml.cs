@@ -212,7 +212,7 @@ namespace App.Charting
 
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, Strings.OperationRunningError_Text);
+                    UiHelper.ShowError(this, Strings.OperationRunningError_Text);
                 });
             }
 
@@ -252,7 +252,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071457045)}{StringTable.vqk(2071457065)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071457045)}{StringTable.vqk(2071457065)}");
                 });
             }
             else if (SelectedConfiguration.SelectedCanMessage.Type == MessageType.OneByteOutput
@@ -260,7 +260,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_ONE_BYTE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071436590)}{StringTable.vqk(2071457065)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_ONE_BYTE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071436590)}{StringTable.vqk(2071457065)}");
                 });
             }
             else if (SelectedConfiguration.SelectedCanMessage.Type == MessageType.OneByteOutput
@@ -268,7 +268,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071436633)}{CAN_MESSAGE_COMBINED_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071456450)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071436633)}{CAN_MESSAGE_COMBINED_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071456450)}");
                 });
             }
             else if (SelectedConfiguration.SelectedCanMessage.Type == MessageType.LambdaInput
@@ -276,14 +276,14 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, StringTable.vqk(2071456493));
+                    UiHelper.ShowError(this, StringTable.vqk(2071456493));
                 });
             }
             else if (this.CanConfiguration.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.LambdaInputs).ToList().Count + this.CanConfiguration.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.Measurements).ToList().Count > CAN_MESSAGE_MAX_VALUES)
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071435909)}{Environment.NewLine}{StringTable.vqk(2071435902)}{CAN_MESSAGE_MAX_VALUES}{StringTable.vqk(2071435786)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071435909)}{Environment.NewLine}{StringTable.vqk(2071435902)}{CAN_MESSAGE_MAX_VALUES}{StringTable.vqk(2071435786)}");
                 });
             }
             else
@@ -322,7 +322,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071457045)}{StringTable.vqk(2071457065)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071457045)}{StringTable.vqk(2071457065)}");
                 });
 
                 return;
@@ -332,7 +332,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_ONE_BYTE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071436590)}{StringTable.vqk(2071457065)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_ONE_BYTE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071436590)}{StringTable.vqk(2071457065)}");
                 });
 
                 return;
@@ -342,7 +342,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, StringTable.vqk(2071456493));
+                    UiHelper.ShowError(this, StringTable.vqk(2071456493));
                 });
 
                 return;
@@ -359,7 +359,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071435909)}{Environment.NewLine}{StringTable.vqk(2071435902)}{CAN_MESSAGE_MAX_VALUES}{StringTable.vqk(2071435786)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071435909)}{Environment.NewLine}{StringTable.vqk(2071435902)}{CAN_MESSAGE_MAX_VALUES}{StringTable.vqk(2071435786)}");
                 });
 
                 return;
@@ -617,7 +617,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071457136)}{CAN_INSTANCE_MAX_MESSAGE_COUNT_VALUE}{StringTable.vqk(2071456345)}{StringTable.vqk(2071457065)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071457136)}{CAN_INSTANCE_MAX_MESSAGE_COUNT_VALUE}{StringTable.vqk(2071456345)}{StringTable.vqk(2071457065)}");
                 });
 
                 return;
@@ -756,7 +756,7 @@ namespace App.Charting
 
                                 Dispatcher.Invoke(delegate
                                 {
-                                    UiHelper.lzx(this, StringTable.vqk(2071456369));
+                                    UiHelper.ShowInfo(this, StringTable.vqk(2071456369));
                                 });
                             }
                         }
@@ -768,7 +768,7 @@ namespace App.Charting
 
                                 Dispatcher.Invoke(delegate
                                 {
-                                    UiHelper.lzx(this, StringTable.vqk(2071456306));
+                                    UiHelper.ShowInfo(this, StringTable.vqk(2071456306));
                                 });
                             }
                         }
@@ -795,7 +795,7 @@ namespace App.Charting
         /// <returns></returns>
         private bool loadMotecProjectCanConfig(string filePath)
         {
-            UiHelper.lzv(LogLevel.Information, "Loading CAN configuration from Motec project (*.gpr) file...");
+            UiHelper.Log(LogLevel.Information, "Loading CAN configuration from Motec project (*.gpr) file...");
             Dictionary<string, byte[]> unZippedEntries = this.main.blrj(filePath);
 
             var jsonObject = default(CanConfig);
@@ -1121,7 +1121,7 @@ namespace App.Charting
                 return;
             }
 
-            UiHelper.lzv(LogLevel.Information, "CAN config manager closed.");
+            UiHelper.Log(LogLevel.Information, "CAN config manager closed.");
 
             this.Close();
         }
@@ -1332,7 +1332,7 @@ namespace App.Charting
                     return;
                 }
 
-                UiHelper.lzv(LogLevel.Information, "CAN config manager closed.");
+                UiHelper.Log(LogLevel.Information, "CAN config manager closed.");
 
                 this.Close();
             }
@@ -1374,7 +1374,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzw(this, $"{typeLabel} messages have already been added.");
+                    UiHelper.ShowWarning(this, $"{typeLabel} messages have already been added.");
                 });
 
                 return;
@@ -1521,14 +1521,14 @@ namespace App.Charting
             {
                 this.Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, Strings.CanConfigReadAdapterNotConnectedError_Text);
+                    UiHelper.ShowError(this, Strings.CanConfigReadAdapterNotConnectedError_Text);
                 });
 
                 this.propertyChanged(null, false);
                 return;
             }
 
-            UiHelper.lzv(LogLevel.Information, "Reading CAN info from adapter...");
+            UiHelper.Log(LogLevel.Information, "Reading CAN info from adapter...");
 
             // The returned code is shown to the user when it is not OK.
             var result = MainWindow2.GetTune().blqp();
@@ -1537,14 +1537,14 @@ namespace App.Charting
             {
                 this.Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzx(this, "CAN configuration read from the adapter.");
+                    UiHelper.ShowInfo(this, "CAN configuration read from the adapter.");
                 });
             }
             else
             {
                 this.Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"Reading the CAN configuration from the adapter failed: {result}");
+                    UiHelper.ShowError(this, $"Reading the CAN configuration from the adapter failed: {result}");
                 });
             }
 
@@ -1556,7 +1556,7 @@ namespace App.Charting
         /// </summary>
         private void writeCanConfigurationToEcu()
         {
-            UiHelper.lzv(LogLevel.Information, StringTable.vqk(2071455158));
+            UiHelper.Log(LogLevel.Information, StringTable.vqk(2071455158));
 
             // A configuration that fails validation never gets as far as the valid-instance
             // lookup. The running state is reset, and any dialogs were already shown by the
@@ -1577,7 +1577,7 @@ namespace App.Charting
 
                 this.Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzw(this, StringTable.vqk(2071456754));
+                    UiHelper.ShowWarning(this, StringTable.vqk(2071456754));
                 });
 
                 return;
@@ -1602,7 +1602,7 @@ namespace App.Charting
 
             this.Dispatcher.Invoke(delegate
             {
-                UiHelper.lzv(this, $"Writing the CAN configuration failed: {request.Result}");
+                UiHelper.ShowError(this, $"Writing the CAN configuration failed: {request.Result}");
             });
 
             this.propertyChanged(null, false);
@@ -1620,7 +1620,7 @@ namespace App.Charting
 
                 this.Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzx(this, "CAN configuration written to the ECU.");
+                    UiHelper.ShowInfo(this, "CAN configuration written to the ECU.");
                 });
             }
             else
@@ -1629,7 +1629,7 @@ namespace App.Charting
 
                 this.Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"Reconnecting to the ECU failed: {request.Result}");
+                    UiHelper.ShowError(this, $"Reconnecting to the ECU failed: {request.Result}");
                 });
             }
 
@@ -1834,7 +1834,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzw(this, summaryText);
+                    UiHelper.ShowWarning(this, summaryText);
                 });
             }
         }
@@ -1866,7 +1866,7 @@ namespace App.Charting
         /// </summary>
         private bool loadCanConfiguration(string filePath, bool addPredefinedMessages)
         {
-            UiHelper.lzv(LogLevel.Information, "Loading CAN configuration from file...");
+            UiHelper.Log(LogLevel.Information, "Loading CAN configuration from file...");
 
             var loaded = ConfigSerializer.Load<CanConfig>(filePath);
 

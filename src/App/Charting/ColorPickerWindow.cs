@@ -149,6 +149,20 @@ namespace App.Charting
                 SetGreen((byte)g);
                 SetBlue((byte)b);
             }
+
+            public byte GetRed() => red;
+
+            public void SetRed(byte value) => red = value;
+
+            public byte GetGreen() => green;
+
+            public void SetGreen(byte value) => green = value;
+
+            public byte GetBlue() => blue;
+
+            public void SetBlue(byte value) => blue = value;
+
+            public Color ToColor() => Color.FromRgb(red, green, blue);
         }
     }
 }
