@@ -45,7 +45,7 @@ public sealed partial class AlertRuleEditor : Window
 		};
 		int count = MainWindow2.GetSignalSource().GetAlerts()
 			.Count;
-		transparentBrush = BrushFactory.Create(Colors.Transparent);
+		transparentBrush = BrushFactory.CreateBrush(Colors.Transparent);
 		// This array is sized from the source's alert count, and RebuildGrid replaces it with one
 		// sized from the cloned list.
 		cells = new ValueCell[count, 5];

@@ -12,12 +12,13 @@ namespace App.Charting
         /// <summary>
         /// Shared brushes are static and reused by every row, so changing one affects all rows.
         /// </summary>
-        public static Brush AccentBrush = BrushFactory.wcm(System.Windows.Media.Color.FromRgb(61, 133, 198));
-        public static Brush WarningBrush = BrushFactory.wcm(System.Windows.Media.Color.FromRgb(255, 155, 0));
-        public static Brush InfoBrush = BrushFactory.wcm(System.Windows.Media.Color.FromRgb(159, 197, 232));
+        public static Brush AccentBrush = BrushFactory.CreateBrush(System.Windows.Media.Color.FromRgb(61, 133, 198));
+        public static Brush WarningBrush = BrushFactory.CreateBrush(System.Windows.Media.Color.FromRgb(255, 155, 0));
+        public static Brush InfoBrush = BrushFactory.CreateBrush(System.Windows.Media.Color.FromRgb(159, 197, 232));
         public static Brush GrayBrush = Brushes.DimGray;
         public static Brush TransparentBrush = Brushes.Transparent;
         public static Brush RedBrush = Brushes.Red;
+        public static Brush DefaultBrush = Brushes.White;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -35,6 +36,14 @@ namespace App.Charting
         private bool isEnabled;
         private bool? isCollapsed;
         private Brush color;
+
+        /// <summary>
+        /// A free slot: enabled and not collapsed.
+        /// </summary>
+        public BitItem(int bitOrderNumber, string bit)
+            : this(bitOrderNumber, bit, true, null)
+        {
+        }
 
         public BitItem(int bitOrderNumber, string bit, bool isEnabled, bool? isCollapsed)
         {

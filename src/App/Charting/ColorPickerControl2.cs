@@ -49,7 +49,7 @@ namespace App.Charting
             {
                 var button = new System.Windows.Controls.Button();
                 var filler = new System.Windows.Shapes.Rectangle();
-                filler.Fill = BrushFactory.wcm(colors[i]);
+                filler.Fill = BrushFactory.CreateBrush(colors[i]);
                 filler.Height = 15;
                 filler.Width = 15;
                 button.Content = filler;

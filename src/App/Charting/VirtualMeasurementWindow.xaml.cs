@@ -159,11 +159,11 @@ public sealed partial class VirtualMeasurementWindow : Window, INotifyPropertyCh
 			VirtualMeasurement removedMeasurement = (VirtualMeasurement)removedItem.Tag;
 			if (removedMeasurement.anez(ExpressionTextBox.Text, NameTextBox.Text, DisplayNameTextBox.Text, NotesTextBox.Text))
 			{
-				removedItem.Background = BrushFactory.wcm(Colors.Transparent);
+				removedItem.Background = BrushFactory.CreateBrush(Colors.Transparent);
 			}
 			else
 			{
-				removedItem.Background = BrushFactory.wcm(Colors.Red);
+				removedItem.Background = BrushFactory.CreateBrush(Colors.Red);
 			}
 			((Label)removedItem.Content).Content = removedMeasurement.virtualMeasurementDisplayName;
 			// When nothing new is selected the edit fields are disabled so no text is typed with

@@ -106,7 +106,7 @@ namespace App.Charting
         /// </summary>
         public Dictionary<Enum, string> ByteOrders
         {
-            get { return EnumDescriptions.GetDescriptions<ByteOrder>(); }
+            get { return EnumDescriptions.GetDisplayValueMap<ByteOrder>(); }
         }
 
         /// <summary>
@@ -127,9 +127,9 @@ namespace App.Charting
 
         private ObservableCollection<int> GetBitsHeaderNumbers()
         {
-            // The bit header is reversed for MotorolaLSB to match the mirrored slot numbers that
+            // The bit header is reversed for Motorola order to match the mirrored slot numbers that
             // InitializeBits uses.
-            return ByteOrderType == ByteOrder.MotorolaLSB
+            return ByteOrderType == ByteOrder.BigEndian
                 ? new ObservableCollection<int> { 7, 6, 5, 4, 3, 2, 1, 0 }
                 : new ObservableCollection<int> { 0, 1, 2, 3, 4, 5, 6, 7 };
         }
@@ -200,7 +200,7 @@ namespace App.Charting
                     bitsList.Add(new BitItem(i, string.Empty));
                 }
             }
-            else if (ByteOrderType == ByteOrder.MotorolaLSB)
+            else if (ByteOrderType == ByteOrder.BigEndian)
             {
                 for (int i = 0; i < 64; i++)
                 {
@@ -285,7 +285,7 @@ namespace App.Charting
                 startPosition = currentMeasure.StartPosition;
                 int measureWidth = currentMeasure.Width;
 
-                if (currentMeasure.ByteOrder == ByteOrder.MotorolaLSB)
+                if (currentMeasure.ByteOrder == ByteOrder.BigEndian)
                 {
                     PaintMotorolaMeasurement(currentMeasure, startPosition, measureWidth);
                 }
