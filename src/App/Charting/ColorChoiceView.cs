@@ -33,7 +33,7 @@ namespace App.Charting
         {
             this.owner = owner;
             this.InitializeComponent();
-            this.colorSelector.setSelectMode(kind);
+            this.colorSelector.SetTheme(kind);
             this.choiceBox.ItemsSource = owner.GetSelectedNames();
         }
 

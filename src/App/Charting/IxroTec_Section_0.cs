@@ -38,6 +38,11 @@ namespace App.Charting
 
             return result;
         }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
     public sealed partial class PlaceholderView : UserControl
     {
