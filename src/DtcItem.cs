@@ -4,7 +4,7 @@ using System.Windows.Media;
 
 public sealed partial class DtcItem : INotifyPropertyChanged
 {
-    private ConfigurationRegistry.DtcStatusFlags status;
+    private App.Charting.DtcStatusFlags status;
     private NamedEntry originalDtc;
     private SolidColorBrush color;
     private string statusDescription;
@@ -14,14 +14,14 @@ public sealed partial class DtcItem : INotifyPropertyChanged
     /// Order matters: the Status setter reads OriginalDTC and IsCriticalDtc, so both must be set
     /// before it.
     /// </summary>
-    public DtcItem(NamedEntry dtc, ConfigurationRegistry.DtcStatusFlags status, bool isCritical)
+    public DtcItem(NamedEntry dtc, App.Charting.DtcStatusFlags status, bool isCritical)
     {
         OriginalDTC = dtc;
         IsCriticalDtc = isCritical;
         Status = status;
     }
 
-    public ConfigurationRegistry.DtcStatusFlags Status
+    public App.Charting.DtcStatusFlags Status
     {
         get { return status; }
         set
@@ -30,15 +30,15 @@ public sealed partial class DtcItem : INotifyPropertyChanged
             __n7fcdda006b56a4835049deaa(StringTable.vqk(2070961099));
             // Rebuilt from scratch on every set, so earlier text never piles up. OriginalDTC must
             // be non-null here, or this line throws.
-            string description = ResponseCacheTables.zeu(1440738480) + OriginalDTC.il1I11iIIII1 + ResponseCacheTables.zeu(1225363588);
+            string description = ResponseCacheTables.zeu(1440738480) + OriginalDTC.Code + ResponseCacheTables.zeu(1225363588);
             // Exact equality: a value with more than one flag set, such as pending plus confirmed,
             // matches neither branch and shows black.
-            if (status == ConfigurationRegistry.DtcStatusFlags.DtcPendingBit)
+            if (status == App.Charting.DtcStatusFlags.DtcPendingBit)
             {
                 Color = Brushes.Orange;
                 description += ResponseCacheTables.zeu(891916037);
             }
-            else if (status == ConfigurationRegistry.DtcStatusFlags.DtcConfirmedFailedBit)
+            else if (status == App.Charting.DtcStatusFlags.DtcConfirmedFailedBit)
             {
                 Color = Brushes.Red;
                 // Criticality only affects the text of confirmed codes; changing IsCriticalDtc
@@ -50,7 +50,7 @@ public sealed partial class DtcItem : INotifyPropertyChanged
                 Color = Brushes.Black;
             }
             // Every status, including the black case, ends with its flag text on a new line.
-            description = description + Environment.NewLine + EnumDescriptions.abmn(status, false);
+            description = description + Environment.NewLine + EnumDescriptions.GetDescription(status, false);
             StatusDescription = description;
         }
     }
@@ -96,4 +96,9 @@ public sealed partial class DtcItem : INotifyPropertyChanged
     }
 
     public event PropertyChangedEventHandler PropertyChanged;
+
+    private void __n7fcdda006b56a4835049deaa(string propertyName)
+    {
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+    }
 }

@@ -83,4 +83,41 @@ public partial class NamedEntry : IFormattable
             return Code;
         return Code + TextTables2.Get(1861971495) + Description;
     }
+
+    /// <summary>
+    /// The trouble code, such as P0101.
+    /// </summary>
+    public string Code { get; private set; }
+
+    public DtcOrigin GetOrigin()
+    {
+        return origin;
+    }
+
+    private void SetOrigin(DtcOrigin value)
+    {
+        origin = value;
+    }
+
+    /// <summary>
+    /// The code's text from the description table of its origin: Dtc/&lt;origin&gt;.txt beside the
+    /// program, one "code&lt;TAB&gt;description" a line. Empty when the table or the code is missing.
+    /// </summary>
+    private static string LoadDescription(string code, DtcOrigin origin)
+    {
+        string path = Path.Combine(AppContext.BaseDirectory, "Dtc", origin + ".txt");
+        if (string.IsNullOrEmpty(code) || !File.Exists(path))
+        {
+            return string.Empty;
+        }
+        foreach (string line in File.ReadLines(path))
+        {
+            int tab = line.IndexOf('\t');
+            if (tab > 0 && string.Equals(line.Substring(0, tab), code, StringComparison.OrdinalIgnoreCase))
+            {
+                return line.Substring(tab + 1);
+            }
+        }
+        return string.Empty;
+    }
 }

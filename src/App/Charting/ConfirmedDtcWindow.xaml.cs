@@ -335,7 +335,7 @@ namespace App.Charting {
             foreach (DtcItem item in selectedItems) {
                 // A newline goes between items but not after the last one. The item position comes
                 // from IndexOf on the selection.
-                allStrings += item.OriginalDTC.il1I11iIIII1 + Localizer.vqk(2071181270) + item.OriginalDTC.Description + (selectedItems.IndexOf(item) == selectedItems.Count - 1 ? string.Empty : Environment.NewLine);
+                allStrings += item.OriginalDTC.Code + Localizer.vqk(2071181270) + item.OriginalDTC.Description + (selectedItems.IndexOf(item) == selectedItems.Count - 1 ? string.Empty : Environment.NewLine);
             }
 
             ClipboardHelper.axhy(allStrings);
