@@ -338,7 +338,7 @@ namespace App.Charting {
                 allStrings += item.OriginalDTC.Code + Localizer.vqk(2071181270) + item.OriginalDTC.Description + (selectedItems.IndexOf(item) == selectedItems.Count - 1 ? string.Empty : Environment.NewLine);
             }
 
-            ClipboardHelper.axhy(allStrings);
+            ClipboardHelper.SetText(allStrings);
         }
 
         private void SelectAllMenuItem_Click(object sender, RoutedEventArgs e) {
