@@ -30,7 +30,7 @@ public sealed partial class DtcItem : INotifyPropertyChanged
             __n7fcdda006b56a4835049deaa(StringTable.vqk(2070961099));
             // Rebuilt from scratch on every set, so earlier text never piles up. OriginalDTC must
             // be non-null here, or this line throws.
-            string description = ResponseCacheTables.zeu(1440738480) + OriginalDTC.Code + ResponseCacheTables.zeu(1225363588);
+            string description = ResponseCacheTables.zeu(1440738480) + OriginalDTC.il1I11iIIII1 + ResponseCacheTables.zeu(1225363588);
             // Exact equality: a value with more than one flag set, such as pending plus confirmed,
             // matches neither branch and shows black.
             if (status == App.Charting.DtcStatusFlags.DtcPendingBit)
@@ -50,7 +50,7 @@ public sealed partial class DtcItem : INotifyPropertyChanged
                 Color = Brushes.Black;
             }
             // Every status, including the black case, ends with its flag text on a new line.
-            description = description + Environment.NewLine + EnumDescriptions.GetDescription(status, false);
+            description = description + Environment.NewLine + EnumDescriptions.abmn(status, false);
             StatusDescription = description;
         }
     }

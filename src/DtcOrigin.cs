@@ -1,9 +1,15 @@
 /// <summary>
-/// Which controller reported a diagnostic trouble code, which picks the table its description is
-/// looked up in: the engine controller with its standard codes, or a CAN-only controller.
+/// Where a trouble code comes from, which picks the table its description is read from.
 /// </summary>
 public enum DtcOrigin
 {
-    Standard = 0,
-    CANOnly = 1,
+    /// <summary>
+    /// Codes of the ECU itself (the default).
+    /// </summary>
+    blbb = 0,
+
+    /// <summary>
+    /// Codes read from CAN-only modules.
+    /// </summary>
+    CANOnly = 1
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 public partial class NamedEntry : IFormattable
@@ -84,40 +85,61 @@ public partial class NamedEntry : IFormattable
         return Code + TextTables2.Get(1861971495) + Description;
     }
 
+    public string Code
+    {
+        get { return code; }
+        private set { code = value; }
+    }
+
     /// <summary>
-    /// The trouble code, such as P0101.
+    /// The code as shown beside its description.
     /// </summary>
-    public string Code { get; private set; }
+    public string il1I11iIIII1 => Code;
 
     public DtcOrigin GetOrigin()
     {
         return origin;
     }
 
-    private void SetOrigin(DtcOrigin value)
+    private void SetOrigin(DtcOrigin origin)
     {
-        origin = value;
+        this.origin = origin;
     }
 
+    private static readonly Dictionary<DtcOrigin, Dictionary<string, string>> descriptionTables = new Dictionary<DtcOrigin, Dictionary<string, string>>();
+
     /// <summary>
-    /// The code's text from the description table of its origin: Dtc/&lt;origin&gt;.txt beside the
-    /// program, one "code&lt;TAB&gt;description" a line. Empty when the table or the code is missing.
+    /// The description of a code from the origin's table: the file DtcDescriptions.txt (or
+    /// DtcDescriptions.&lt;origin&gt;.txt where one exists) beside the program, one "code,description"
+    /// a line. A code the table lacks has no description.
     /// </summary>
     private static string LoadDescription(string code, DtcOrigin origin)
     {
-        string path = Path.Combine(AppContext.BaseDirectory, "Dtc", origin + ".txt");
-        if (string.IsNullOrEmpty(code) || !File.Exists(path))
+        Dictionary<string, string> table;
+        lock (descriptionTables)
         {
-            return string.Empty;
-        }
-        foreach (string line in File.ReadLines(path))
-        {
-            int tab = line.IndexOf('\t');
-            if (tab > 0 && string.Equals(line.Substring(0, tab), code, StringComparison.OrdinalIgnoreCase))
+            if (!descriptionTables.TryGetValue(origin, out table))
             {
-                return line.Substring(tab + 1);
+                table = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                string file = Path.Combine(AppContext.BaseDirectory, "DtcDescriptions." + origin + ".txt");
+                if (!File.Exists(file))
+                {
+                    file = Path.Combine(AppContext.BaseDirectory, "DtcDescriptions.txt");
+                }
+                if (File.Exists(file))
+                {
+                    foreach (string line in File.ReadLines(file))
+                    {
+                        int comma = line.IndexOf(',');
+                        if (comma > 0)
+                        {
+                            table[line.Substring(0, comma).Trim()] = line.Substring(comma + 1).Trim();
+                        }
+                    }
+                }
+                descriptionTables.Add(origin, table);
             }
         }
-        return string.Empty;
+        return code != null && table.TryGetValue(code, out string description) ? description : null;
     }
 }

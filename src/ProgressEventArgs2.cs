@@ -30,16 +30,26 @@ public sealed partial class ProgressEventArgs2 : EventArgs
 		}
 	}
 
+	private void SetProgress(double value)
+	{
+		progress = value;
+	}
+
 	/// <summary>
-	/// The progress in percent of the operation's whole work.
+	/// The progress in percent of the operation's maximum; NaN when the operation has no maximum.
 	/// </summary>
 	public double GetProgressValue()
 	{
 		return progress;
 	}
 
-	private void SetProgress(double value)
+	public double GetPercent()
 	{
-		progress = value;
+		return progress;
+	}
+
+	public double ayvh()
+	{
+		return progress;
 	}
 }

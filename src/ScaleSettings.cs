@@ -1,28 +1,25 @@
 using System;
 
 /// <summary>
-/// The shared progress of the long ECU operations (write, read, logging transfers): operations
-/// report their steps, windows subscribe to show them. Values are turned into a percentage of the
-/// maximum the operation announced.
+/// The program's status and progress hub: long operations report their progress and status text
+/// here, and windows showing a progress bar listen. One instance, made by <see cref="Load"/> at
+/// start.
 /// </summary>
 public sealed class ScaleSettings
 {
     public static ScaleSettings instance = new ScaleSettings();
 
+    private readonly object sync = new object();
+
     private event EventHandler<ProgressEventArgs2> progressChanged;
 
     private double maximum = 100.0;
 
-    private double accumulated;
+    private double current;
 
-    private string lastMessage = string.Empty;
-
-    /// <summary>
-    /// Creates the shared instance when there is none yet.
-    /// </summary>
     public static void Load()
     {
-        instance ??= new ScaleSettings();
+        instance = new ScaleSettings();
     }
 
     public void AddProgressHandler(EventHandler<ProgressEventArgs2> handler)
@@ -35,52 +32,51 @@ public sealed class ScaleSettings
         progressChanged -= handler;
     }
 
+    public void agpu(EventHandler<ProgressEventArgs2> handler) => AddProgressHandler(handler);
+
+    public void agpv(EventHandler<ProgressEventArgs2> handler) => RemoveProgressHandler(handler);
+
     /// <summary>
-    /// The work the running operation has in all; values reported later are parts of it.
+    /// The value that stands for 100 percent in the reports that follow (100 until set).
     /// </summary>
     public void SetProgressMaximum(double value)
     {
-        maximum = value > 0.0 ? value : 100.0;
-        accumulated = 0.0;
+        lock (sync)
+        {
+            maximum = value;
+            current = 0.0;
+        }
     }
 
     /// <summary>
-    /// Reports how far the operation is; a value of 0 also starts the count anew.
+    /// Reports how far the operation is, out of the maximum, with its status text.
     /// </summary>
     public void ReportProgress(double value, string message)
     {
-        accumulated = value;
-        lastMessage = message;
-        Raise(value, message);
+        ReportProgress(value, message, false);
     }
 
     /// <summary>
-    /// Adds a finished step of the given size; a message that is not new is shown after the
-    /// last new one.
+    /// With add set, the value is added to the progress so far instead of replacing it.
     /// </summary>
-    public void ReportProgress(double step, string message, bool isNewMessage)
+    public void ReportProgress(double value, string message, bool add)
     {
-        accumulated += step;
-        if (isNewMessage)
+        double percent;
+        lock (sync)
         {
-            lastMessage = message;
+            current = add ? current + value : value;
+            percent = maximum > 0.0 ? Math.Min(100.0, current * 100.0 / maximum) : double.NaN;
         }
-        Raise(accumulated, isNewMessage ? message : lastMessage + " " + message);
-    }
-
-    /// <summary>
-    /// Shows a status with its value in percent.
-    /// </summary>
-    public void SetStatus(double percent, string message)
-    {
-        accumulated = percent * maximum / 100.0;
-        lastMessage = message;
         progressChanged?.Invoke(this, new ProgressEventArgs2(percent, message));
     }
 
-    private void Raise(double value, string message)
+    public void agpu(double value, string message) => ReportProgress(value, message);
+
+    /// <summary>
+    /// Shows a status text; the value is the progress in percent.
+    /// </summary>
+    public void SetStatus(double percent, string message)
     {
-        double percent = Math.Min(100.0, value * 100.0 / maximum);
         progressChanged?.Invoke(this, new ProgressEventArgs2(percent, message));
     }
 }

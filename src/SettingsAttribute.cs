@@ -10,7 +10,16 @@ public sealed partial class SettingsAttribute : System.Attribute
         this.SetValue(value);
     }
 
-    private void SetValue(enmETransferType value) => _value = value;
+    private void SetValue(enmETransferType value)
+    {
+        _value = value;
+    }
 
-    public enmETransferType GetTransferType() => _value;
+    /// <summary>
+    /// The transfer direction the marked setting belongs to.
+    /// </summary>
+    public enmETransferType GetTransferType()
+    {
+        return _value;
+    }
 }

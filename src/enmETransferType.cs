@@ -1,8 +1,9 @@
 /// <summary>
-/// The direction a memory transfer setting applies to: E2R when writing, E2W when reading.
+/// The direction of a transfer between the program and the ECU that a setting belongs to
+/// (<see cref="SettingsAttribute"/>).
 /// </summary>
 public enum enmETransferType
 {
-    enmE2R = 0,
-    enmE2W = 1,
+    enmE2R,
+    enmE2W
 }

@@ -15,7 +15,7 @@ namespace App.Charting {
     /// </summary>
     public sealed partial class ConfirmedDtcWindow : Window, System.ComponentModel.INotifyPropertyChanged {
         private readonly Tune tune;
-        private readonly DtcOrigin dtcOrigin = DtcOrigin.Standard;
+        private readonly DtcOrigin dtcOrigin = DtcOrigin.blbb;
         private bool isCanOnly = false;
         private bool isLoading;
         private ObservableCollection<DtcItem> confirmedDtcs;

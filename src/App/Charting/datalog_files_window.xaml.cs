@@ -1327,7 +1327,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
         {
             if (t.Exception != null)
             {
-                ErrorLogger.Log(t.Exception);
+                ErrorLog.ErrorLogger.Log(t.Exception);
             }
             IsIndeterminate = false;
             IsProgressBarVisible = false;
@@ -2072,7 +2072,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
             }
             catch (Exception ex)
             {
-                ErrorLogger.Log(ex);
+                ErrorLog.ErrorLogger.Log(ex);
             }
             finally
             {
