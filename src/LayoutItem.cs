@@ -39,4 +39,14 @@ public sealed partial class LayoutItem : INotifyPropertyChanged
             __n59a7d2b94ae846d7a10b5b7e(StringTable.vqk(2071438996));
         }
     }
+
+    /// <summary>
+    /// A measurement that no layout uses may be deleted.
+    /// </summary>
+    public bool VirtualMeasurementCanBeDeleted => !IsUsedInTheLayout;
+
+    private void __n59a7d2b94ae846d7a10b5b7e(string propertyName)
+    {
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+    }
 }

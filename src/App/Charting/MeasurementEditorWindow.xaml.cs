@@ -232,8 +232,8 @@ namespace App.Charting
         private void OnCancelClick(object sender, RoutedEventArgs e) => this.Close();
 
         /// <summary>
-        /// Keeps only items that report they can be deleted, after a Yes confirmation; an empty
-        /// list skips the prompt.
+        /// Drops the items that can be deleted (no layout uses them), after a Yes confirmation; an
+        /// empty list skips the prompt.
         /// </summary>
         private void OnCleanupMDIDatabaseClick(object sender, RoutedEventArgs e)
         {
@@ -241,7 +241,7 @@ namespace App.Charting
                 return;
             // Assigning a new collection, not filtering in place, raises the change notification
             // the list binding needs.
-            this.AllVirtualMeasurements = new ObservableCollection<LayoutItem>(this.AllVirtualMeasurements.Where<LayoutItem>(o => o.VirtualMeasurementCanBeDeleted));
+            this.AllVirtualMeasurements = new ObservableCollection<LayoutItem>(this.AllVirtualMeasurements.Where<LayoutItem>(o => !o.VirtualMeasurementCanBeDeleted));
         }
 
         private void OnClosing(object sender, CancelEventArgs e)
