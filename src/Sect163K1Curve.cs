@@ -1,4 +1,6 @@
 internal sealed class Sect163K1Curve : BinaryCurve {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new BinaryFieldElement3(x);
+
     protected readonly CurveGenerator2 generator;
     /// <summary>
     /// Field of degree 163 reduced by the pentanomial x^163 + x^7 + x^6 + x^3 + 1.
