@@ -46,6 +46,27 @@ internal partial class DecompressionStream : StreamBase3 {
         }
         base.Dispose(disposing);
     }
+    /// <summary>
+    /// Once only: marks the stream finished and, when asked, disposes of the wrapped stream.
+    /// </summary>
+    protected void FinishStream(bool disposeStream) {
+        if (finished) {
+            return;
+        }
+        finished = true;
+        if (disposeStream) {
+            baseStream.Dispose();
+        }
+    }
+    /// <summary>
+    /// Disposal that leaves the wrapped stream open.
+    /// </summary>
+    protected void DisposeCore(bool disposing) {
+        if (disposing) {
+            FinishStream(false);
+        }
+        base.Dispose(disposing);
+    }
     public override int Read(byte[] buffer, int offset, int count) {
         // Reading zero bytes returns at once without touching the inflater.
         ArrayGuard.CheckRange(buffer, offset, count);
