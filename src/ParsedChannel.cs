@@ -39,5 +39,5 @@ public sealed class ParsedChannel
     /// <summary>
     /// Bytes one value of the channel takes in a log.
     /// </summary>
-    public int GetSize() => App.Charting.FrequencyLookup.GetNumberOfBytes(measurement.DataType);
+    public int GetSize() => App.Charting.FrequencyLookup.GetNumberOfBytes(measurement.Format);
 }

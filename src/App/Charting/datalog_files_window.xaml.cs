@@ -393,12 +393,12 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
             {
                 if (!selectedMeasurements)
                 {
-                    var size = FrequencyLookup.GetNumberOfBytes(mp.DataType);
+                    var size = FrequencyLookup.GetNumberOfBytes(mp.Format);
                     Config.AvailableMeasurements.Add(new MeasurementAndFrequency(mp.DisplayName, 0, mp.Name, size));
                 }
                 else if (!Config.SelectedMeasurements.Any(a => a.ParameterName == mp.Name))
                 {
-                    var size = FrequencyLookup.GetNumberOfBytes(mp.DataType);
+                    var size = FrequencyLookup.GetNumberOfBytes(mp.Format);
                     Config.AvailableMeasurements.Add(new MeasurementAndFrequency(mp.DisplayName, 0, mp.Name, size));
                 }
 
@@ -1705,7 +1705,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
             position += 2;
             byte[] raw = payload.Skip(position).Take(sample.GetSize()).ToArray();
             double value = 0d;
-            switch (sample.GetMeasurement().DataType)
+            switch (sample.GetMeasurement().Format)
             {
                 case A2LDataType.UBYTE:
                     value = Convert.ToDouble((int)raw[0]);
