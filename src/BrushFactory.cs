@@ -9,14 +9,4 @@ public static class BrushFactory
     private static Color coolColor = Color.FromRgb(220, 220, 255);
     private static Color warmColor = Color.FromRgb(255, 220, 220);
     private static Color hotColor = Color.FromRgb(255, 100, 100);
-
-    /// <summary>
-    /// A frozen solid brush of the colour, safe to share across threads.
-    /// </summary>
-    public static SolidColorBrush CreateBrush(Color color)
-    {
-        var brush = new SolidColorBrush(color);
-        brush.Freeze();
-        return brush;
-    }
 }
