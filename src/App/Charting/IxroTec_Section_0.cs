@@ -38,11 +38,6 @@ namespace App.Charting
 
             return result;
         }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
     }
     public sealed partial class PlaceholderView : UserControl
     {
