@@ -339,6 +339,24 @@ namespace App.Charting
 
 
         /// <summary>
+        /// Compares a characteristic of two tunes without changing either: false when one of them
+        /// lacks it, otherwise isEqual tells whether values and axes match.
+        /// </summary>
+        private bool CompareCharacteristic(string name, Tune first, Tune second, out bool isEqual)
+        {
+            isEqual = false;
+            Characteristic2 a = first.FindCharacteristic(name);
+            Characteristic2 b = second.FindCharacteristic(name);
+            if (a == null || b == null)
+            {
+                return false;
+            }
+            isEqual = System.Text.Json.JsonSerializer.Serialize(a.Value) == System.Text.Json.JsonSerializer.Serialize(b.Value)
+                && System.Text.Json.JsonSerializer.Serialize(a.GetAxes()) == System.Text.Json.JsonSerializer.Serialize(b.GetAxes());
+            return true;
+        }
+
+        /// <summary>
         /// Creates the control for the given node
         /// </summary>
         /// <param name="node">The node</param>

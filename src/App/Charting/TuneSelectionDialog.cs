@@ -1,6 +1,5 @@
 namespace App.Charting;
 
-using IxroTec.Common.Extensions;
 using IxroTec.Models.CanConfiguration;
 using IxroTec.Models.EcuLogging;
 
