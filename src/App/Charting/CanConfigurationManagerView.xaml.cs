@@ -73,7 +73,7 @@ namespace App.Charting
 
             this.InitializeWindowState();
 
-            ScaleSettings.instance.agpu(new EventHandler<ProgressEventArgs2>(this.propertyChanged));
+            ScaleSettings.instance.AddProgressHandler(new EventHandler<ProgressEventArgs2>(this.propertyChanged));
             MainWindow2.GetInstance().AddConnectionStateChanged(new EventHandler<bool>(this.propertyChanged));
         }
         #endregion [  Constructor ]
@@ -183,7 +183,7 @@ namespace App.Charting
         private void propertyChanged(object sender, ProgressEventArgs2 e)
         {
             this.CurrentProgressBarStatus = e.Message;
-            this.CurrentProgressBarValue = e.ayvh();
+            this.CurrentProgressBarValue = e.GetProgressValue();
         }
 
         /// <summary>
@@ -212,11 +212,11 @@ namespace App.Charting
 
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, Strings.OperationRunningError_Text);
+                    UiHelper.ShowError(this, Strings.OperationRunningError_Text);
                 });
             }
 
-            ScaleSettings.instance.agpv(new EventHandler<ProgressEventArgs2>(this.propertyChanged));
+            ScaleSettings.instance.RemoveProgressHandler(new EventHandler<ProgressEventArgs2>(this.propertyChanged));
             MainWindow2.GetInstance().RemoveConnectionStateChanged(new EventHandler<bool>(this.propertyChanged));
         }
 
@@ -252,7 +252,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071457045)}{StringTable.vqk(2071457065)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071457045)}{StringTable.vqk(2071457065)}");
                 });
             }
             else if (SelectedConfiguration.SelectedCanMessage.Type == MessageType.OneByteOutput
@@ -260,7 +260,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_ONE_BYTE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071436590)}{StringTable.vqk(2071457065)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_ONE_BYTE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071436590)}{StringTable.vqk(2071457065)}");
                 });
             }
             else if (SelectedConfiguration.SelectedCanMessage.Type == MessageType.OneByteOutput
@@ -268,7 +268,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071436633)}{CAN_MESSAGE_COMBINED_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071456450)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071436633)}{CAN_MESSAGE_COMBINED_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071456450)}");
                 });
             }
             else if (SelectedConfiguration.SelectedCanMessage.Type == MessageType.LambdaInput
@@ -276,14 +276,14 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, StringTable.vqk(2071456493));
+                    UiHelper.ShowError(this, StringTable.vqk(2071456493));
                 });
             }
             else if (this.CanConfiguration.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.LambdaInputs).ToList().Count + this.CanConfiguration.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.Measurements).ToList().Count > CAN_MESSAGE_MAX_VALUES)
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071435909)}{Environment.NewLine}{StringTable.vqk(2071435902)}{CAN_MESSAGE_MAX_VALUES}{StringTable.vqk(2071435786)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071435909)}{Environment.NewLine}{StringTable.vqk(2071435902)}{CAN_MESSAGE_MAX_VALUES}{StringTable.vqk(2071435786)}");
                 });
             }
             else
@@ -322,7 +322,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071457045)}{StringTable.vqk(2071457065)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071457045)}{StringTable.vqk(2071457065)}");
                 });
 
                 return;
@@ -332,7 +332,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_ONE_BYTE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071436590)}{StringTable.vqk(2071457065)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071457136)}{CAN_MESSAGE_TYPE_ONE_BYTE_OUTPUT_MAX_MEASUREMENT_VALUES}{StringTable.vqk(2071436590)}{StringTable.vqk(2071457065)}");
                 });
 
                 return;
@@ -342,7 +342,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, StringTable.vqk(2071456493));
+                    UiHelper.ShowError(this, StringTable.vqk(2071456493));
                 });
 
                 return;
@@ -359,7 +359,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071435909)}{Environment.NewLine}{StringTable.vqk(2071435902)}{CAN_MESSAGE_MAX_VALUES}{StringTable.vqk(2071435786)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071435909)}{Environment.NewLine}{StringTable.vqk(2071435902)}{CAN_MESSAGE_MAX_VALUES}{StringTable.vqk(2071435786)}");
                 });
 
                 return;
@@ -617,7 +617,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"{StringTable.vqk(2071457136)}{CAN_INSTANCE_MAX_MESSAGE_COUNT_VALUE}{StringTable.vqk(2071456345)}{StringTable.vqk(2071457065)}");
+                    UiHelper.ShowError(this, $"{StringTable.vqk(2071457136)}{CAN_INSTANCE_MAX_MESSAGE_COUNT_VALUE}{StringTable.vqk(2071456345)}{StringTable.vqk(2071457065)}");
                 });
 
                 return;
@@ -756,7 +756,7 @@ namespace App.Charting
 
                                 Dispatcher.Invoke(delegate
                                 {
-                                    UiHelper.lzx(this, StringTable.vqk(2071456369));
+                                    UiHelper.ShowInfo(this, StringTable.vqk(2071456369));
                                 });
                             }
                         }
@@ -768,7 +768,7 @@ namespace App.Charting
 
                                 Dispatcher.Invoke(delegate
                                 {
-                                    UiHelper.lzx(this, StringTable.vqk(2071456306));
+                                    UiHelper.ShowInfo(this, StringTable.vqk(2071456306));
                                 });
                             }
                         }
@@ -795,7 +795,7 @@ namespace App.Charting
         /// <returns></returns>
         private bool loadMotecProjectCanConfig(string filePath)
         {
-            UiHelper.lzv(LogLevel.Information, "Loading CAN configuration from Motec project (*.gpr) file...");
+            UiHelper.Log(LogLevel.Information, "Loading CAN configuration from Motec project (*.gpr) file...");
             Dictionary<string, byte[]> unZippedEntries = this.main.blrj(filePath);
 
             var jsonObject = default(CanConfig);
@@ -868,7 +868,7 @@ namespace App.Charting
                     // the bound object.
                     var cloneCanConfig = this.CloneCanConfiguration(this.CanConfiguration);
 
-                    ConfigSerializer.vty<CanConfig>(filePath, cloneCanConfig);
+                    ConfigSerializer.Save<CanConfig>(filePath, cloneCanConfig);
 
                     Dispatcher.Invoke(delegate
                     {
@@ -1121,7 +1121,7 @@ namespace App.Charting
                 return;
             }
 
-            UiHelper.lzv(LogLevel.Information, "CAN config manager closed.");
+            UiHelper.Log(LogLevel.Information, "CAN config manager closed.");
 
             this.Close();
         }
@@ -1141,6 +1141,25 @@ namespace App.Charting
         private void commonCanLambdaInputsListView_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             this.selectedLambdaInput = ((ListView)sender).SelectedItems.Cast<CanLambdaInput>().ToList();
+        }
+
+        /// <summary>
+        /// A click into a control inside a row selects that row first, so the row's message,
+        /// measurement or lambda input is the one the menus and buttons act on.
+        /// </summary>
+        private void cellControl_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        {
+            var node = sender as DependencyObject;
+
+            while (node != null && node is not ListViewItem)
+            {
+                node = System.Windows.Media.VisualTreeHelper.GetParent(node);
+            }
+
+            if (node is ListViewItem item && !item.IsSelected)
+            {
+                item.IsSelected = true;
+            }
         }
 
         /// <summary>
@@ -1313,7 +1332,7 @@ namespace App.Charting
                     return;
                 }
 
-                UiHelper.lzv(LogLevel.Information, "CAN config manager closed.");
+                UiHelper.Log(LogLevel.Information, "CAN config manager closed.");
 
                 this.Close();
             }
@@ -1355,7 +1374,7 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzw(this, $"{typeLabel} messages have already been added.");
+                    UiHelper.ShowWarning(this, $"{typeLabel} messages have already been added.");
                 });
 
                 return;
@@ -1502,14 +1521,14 @@ namespace App.Charting
             {
                 this.Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, Strings.CanConfigReadAdapterNotConnectedError_Text);
+                    UiHelper.ShowError(this, Strings.CanConfigReadAdapterNotConnectedError_Text);
                 });
 
                 this.propertyChanged(null, false);
                 return;
             }
 
-            UiHelper.lzv(LogLevel.Information, "Reading CAN info from adapter...");
+            UiHelper.Log(LogLevel.Information, "Reading CAN info from adapter...");
 
             // The returned code is shown to the user when it is not OK.
             var result = MainWindow2.GetTune().blqp();
@@ -1518,14 +1537,14 @@ namespace App.Charting
             {
                 this.Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzx(this, "CAN configuration read from the adapter.");
+                    UiHelper.ShowInfo(this, "CAN configuration read from the adapter.");
                 });
             }
             else
             {
                 this.Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"Reading the CAN configuration from the adapter failed: {result}");
+                    UiHelper.ShowError(this, $"Reading the CAN configuration from the adapter failed: {result}");
                 });
             }
 
@@ -1537,7 +1556,7 @@ namespace App.Charting
         /// </summary>
         private void writeCanConfigurationToEcu()
         {
-            UiHelper.lzv(LogLevel.Information, StringTable.vqk(2071455158));
+            UiHelper.Log(LogLevel.Information, StringTable.vqk(2071455158));
 
             // A configuration that fails validation never gets as far as the valid-instance
             // lookup. The running state is reset, and any dialogs were already shown by the
@@ -1552,13 +1571,13 @@ namespace App.Charting
 
             // A null result means no instance can be written. The running state is reset before
             // the warning is shown.
-            if (this.CanConfiguration.HasValidInstances(validInstances) == null)
+            if (this.CanConfiguration.ToFlash(validInstances) == null)
             {
                 this.propertyChanged(null, false);
 
                 this.Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzw(this, StringTable.vqk(2071456754));
+                    UiHelper.ShowWarning(this, StringTable.vqk(2071456754));
                 });
 
                 return;
@@ -1574,7 +1593,7 @@ namespace App.Charting
         {
             if (request.Result == default)
             {
-                ScaleSettings.instance.agpu(0d, StringTable.vqk(2070954077));
+                ScaleSettings.instance.ReportProgress(0d, StringTable.vqk(2070954077));
                 this.IsIndeterminate = true;
                 this.propertyChanged(null, true);
                 MainWindow2.GetTune().aasi(new EcuRequest(EcuRequest.EcuCommand.ReconnectToEcu, new EcuRequest.EcuCallback(this.onEcuReconnected), false));
@@ -1583,7 +1602,7 @@ namespace App.Charting
 
             this.Dispatcher.Invoke(delegate
             {
-                UiHelper.lzv(this, $"Writing the CAN configuration failed: {request.Result}");
+                UiHelper.ShowError(this, $"Writing the CAN configuration failed: {request.Result}");
             });
 
             this.propertyChanged(null, false);
@@ -1597,20 +1616,20 @@ namespace App.Charting
         {
             if (request.Result == default)
             {
-                ScaleSettings.instance.agpu(0d, StringTable.vqk(2070958778));
+                ScaleSettings.instance.ReportProgress(0d, StringTable.vqk(2070958778));
 
                 this.Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzx(this, "CAN configuration written to the ECU.");
+                    UiHelper.ShowInfo(this, "CAN configuration written to the ECU.");
                 });
             }
             else
             {
-                ScaleSettings.instance.agpu(0d, StringTable.vqk(2071455054));
+                ScaleSettings.instance.ReportProgress(0d, StringTable.vqk(2071455054));
 
                 this.Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzv(this, $"Reconnecting to the ECU failed: {request.Result}");
+                    UiHelper.ShowError(this, $"Reconnecting to the ECU failed: {request.Result}");
                 });
             }
 
@@ -1815,9 +1834,71 @@ namespace App.Charting
             {
                 Dispatcher.Invoke(delegate
                 {
-                    UiHelper.lzw(this, summaryText);
+                    UiHelper.ShowWarning(this, summaryText);
                 });
             }
+        }
+
+        /// <summary>
+        /// The window edits a copy of the tune's CAN configuration, or a new one with both buses
+        /// when the tune holds none; OK hands the copy back to the tune.
+        /// </summary>
+        private void InitializeWindowState()
+        {
+            var tuneConfiguration = this.main.blqb();
+
+            this.CanConfiguration = tuneConfiguration != null ? this.CloneCanConfiguration(tuneConfiguration) : new CanConfig(true);
+            this.AddPredefinedMessages(this.CanConfiguration);
+            this.SelectedMessageResetComboBoxes();
+        }
+
+        /// <summary>
+        /// A deep copy through the JSON file form, so edits and exports never touch the original.
+        /// </summary>
+        private CanConfig CloneCanConfiguration(CanConfig configuration)
+        {
+            return JsonSerializer.Deserialize<CanConfig>(JsonSerializer.Serialize(configuration));
+        }
+
+        /// <summary>
+        /// Reads a configuration file (the JSON form that export writes), drops what the tune does
+        /// not know, and shows it in place of the current one.
+        /// </summary>
+        private bool loadCanConfiguration(string filePath, bool addPredefinedMessages)
+        {
+            UiHelper.Log(LogLevel.Information, "Loading CAN configuration from file...");
+
+            var loaded = ConfigSerializer.Load<CanConfig>(filePath);
+
+            if (loaded?.Cans == null)
+            {
+                return false;
+            }
+
+            if (addPredefinedMessages)
+            {
+                this.AddPredefinedMessages(loaded);
+            }
+
+            this.removeUnavailableMeasurements(loaded);
+            this.SelectedConfiguration = null;
+
+            this.CanConfiguration = loaded;
+            this.MainTabs.ItemsSource = this.CanConfiguration.Cans;
+
+            return true;
+        }
+
+        /// <summary>
+        /// The messages a predefined type brings: one message of that type, named after it, with
+        /// the longest length and the first frequency; its ID is left for the user.
+        /// </summary>
+        private List<CanMessage> getPredefinedMessagesByType(MessageType messageType)
+        {
+            var message = new CanMessage(MessageTypeInfo.bkgb(messageType), string.Empty, 8, 0);
+            message.Type = messageType;
+
+            return new List<CanMessage> { message };
         }
 
         /// <summary>
