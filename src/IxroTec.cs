@@ -36,6 +36,13 @@ internal sealed class OffsetArray : IIndexedStore
 
 public static class Disposables
 {
+	/// <summary>
+	/// A scope that runs action once when it is disposed.
+	/// </summary>
+	public static IDisposable Create(Action action) => new ActionDisposable(action);
+
+	public static IDisposable vtp(Action action) => Create(action);
+
 	private sealed class ActionDisposable : IDisposable
 	{
 		private readonly Action action;

@@ -1,6 +1,8 @@
 namespace App.Charting
 {
    using System;
+   using System.Collections.Generic;
+   using System.IO;
    using System.CodeDom.Compiler;
    using System.ComponentModel;
    using System.Diagnostics;
@@ -18,334 +20,230 @@ namespace App.Charting
 
    public sealed partial class MainWindow2 : Window, INotifyPropertyChanged, IComponentConnector
    {
-      [GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
-      [DebuggerNonUserCode]
-      [EditorBrowsable(EditorBrowsableState.Never)]
-      void IComponentConnector.Connect(int connectionId, object target)
+      // Connect, the control fields and InitializeComponent are generated from MainWindow2.xaml.
+      // The handlers it hooks under their connection names are the window's existing handlers:
+      private void OnClosing(object sender, CancelEventArgs e) => ExitToolStripMenuItem_Click(sender, e);
+      private void OnCommand1Click(object sender, RoutedEventArgs e) => BrowseReflashFile_Click(sender, e);
+      private void OnCommand2Click(object sender, RoutedEventArgs e) => SaveTune_Click(sender, e);
+      private void OnCommand3Click(object sender, RoutedEventArgs e) => SaveTuneAs_Click(sender, e);
+      private void OnCommand4Click(object sender, RoutedEventArgs e) => EditCanConfiguration_Click(sender, e);
+      private void OnCommand5Click(object sender, RoutedEventArgs e) => EditEcuLogConfiguration_Click(sender, e);
+      private void OnSelectCharacteristicsClick(object sender, RoutedEventArgs e) => OpenMeasurementInfo_Click(sender, e);
+      private void OnCommand6Click(object sender, RoutedEventArgs e) => OpenComparisonTune_Click(sender, e);
+      private void OnCommand7Click(object sender, RoutedEventArgs e) => OpenSettings_Click(sender, e);
+      private void OnCommand8Click(object sender, RoutedEventArgs e) => LiveTuningMenuItem_Click(sender, e);
+      private void OnCommand9Click(object sender, RoutedEventArgs e) => EditAlertRules_Click(sender, e);
+      private void OnCommand10Click(object sender, RoutedEventArgs e) => OpenMeasurementEditor_Click(sender, e);
+      private void OnCommand11Click(object sender, RoutedEventArgs e) => RebootTheEcu_Click(sender, e);
+      private void OnCommand12Click(object sender, RoutedEventArgs e) => OnWriteClick(sender, e);
+      private void OnCommand13Click(object sender, RoutedEventArgs e) => StartCrankCamOffset_Click(sender, e);
+      private void OnCommand14Click(object sender, RoutedEventArgs e) => CheckForUpdates_Click(sender, e);
+
+      // The shortcuts of OnPreviewKeyDown.
+      private void OnToolsClick(object sender, RoutedEventArgs e) => OpenSettings_Click(sender, e);
+      private void OnUserAlertsClick(object sender, RoutedEventArgs e) => EditAlertRules_Click(sender, e);
+      private void OnVirtualMeasurementsClick(object sender, RoutedEventArgs e) => OpenMeasurementEditor_Click(sender, e);
+      private void OnTuneInfoClick(object sender, RoutedEventArgs e) => OpenMeasurementInfo_Click(sender, e);
+      private void OnSaveTuneClick(object sender, RoutedEventArgs e) => SaveTune_Click(sender, e);
+      private void OnShowOverviewClick(object sender, RoutedEventArgs e) => OpenComparisonTune_Click(sender, e);
+
+      // Undo of tune edits (ids 36 and 72): the tune steps back one edit, the views show it again.
+      private void OnBackgroundAction(object sender, RoutedEventArgs e)
       {
-         switch (connectionId)
+         if (GetTune() == null || !GetTune().CanUndo())
          {
-            case 1:
-               ((MainWindow2)target).Closing += this.OnClosing;
-               ((MainWindow2)target).PreviewKeyUp += this.OnPreviewKeyDown;
-               ((MainWindow2)target).PreviewKeyDown += this.OnPreviewKeyUp;
-               ((MainWindow2)target).MouseDown += this.OnSplitterMouseDown;
-               ((MainWindow2)target).MouseUp += this.OnSplitterMouseUp;
-               ((MainWindow2)target).MouseMove += this.OnSplitterMouseMove;
-               return;
-            case 2:
-               this.rootCanvas = (Canvas)target;
-               ((FrameworkElement)this.rootCanvas).SizeChanged += this.OnSizeChanged;
-               return;
-            case 3:
-               this.layoutGrid = (Grid)target;
-               return;
-            case 4:
-               ((MenuItem)target).Click += OnCommand1Click;
-               return;
-            case 5:
-               ((MenuItem)target).Click += OnCommand2Click;
-               return;
-            case 6:
-               ((MenuItem)target).Click += OnCommand3Click;
-               return;
-            case 7:
-               ((MenuItem)target).Click += OnCommand4Click;
-               return;
-            case 8:
-               ((MenuItem)target).Click += OnCommand5Click;
-               return;
-            case 9:
-               ((MenuItem)target).Click += OnSelectCharacteristicsClick;
-               return;
-            case 10:
-               ((MenuItem)target).Click += OnCommand6Click;
-               return;
-            case 11:
-               ((MenuItem)target).Click += OnDiscardEditsClick;
-               return;
-            case 12:
-               this.viewModeMenuItem1 = (MenuItem)target;
-               this.viewModeMenuItem1.Click += OnViewModeClick;
-               return;
-            case 13:
-               this.viewModeMenuItem2 = (MenuItem)target;
-               this.viewModeMenuItem2.Click += OnViewModeClick;
-               return;
-            case 14:
-               this.viewModeMenuItem3 = (MenuItem)target;
-               this.viewModeMenuItem3.Click += OnViewModeClick;
-               return;
-            case 15:
-               ((MenuItem)target).Click += OnEditTuneClick;
-               return;
-            case 16:
-               ((MenuItem)target).Click += OnRefreshClick;
-               return;
-            case 17:
-               this.toolsMenu = (MenuItem)target;
-               return;
-            case 18:
-               ((MenuItem)target).Click += OnResetClick;
-               return;
-            case 19:
-               this.submenu1 = (MenuItem)target;
-               return;
-            case 20:
-               ((MenuItem)target).Click += OnApplyLayoutClick;
-               return;
-            case 21:
-               ((MenuItem)target).Click += OnSaveLayoutClick;
-               return;
-            case 22:
-               ((MenuItem)target).Click += OnOpenLayoutClick;
-               return;
-            case 23:
-               this.submenu2 = (MenuItem)target;
-               return;
-            case 24:
-               this.submenu3 = (MenuItem)target;
-               return;
-            case 25:
-               ((MenuItem)target).Click += OnAction0Clicked;
-               return;
-            case 26:
-               ((MenuItem)target).Click += OnAction1Clicked;
-               return;
-            case 27:
-               ((MenuItem)target).Click += OnAction2Clicked;
-               return;
-            case 28:
-               ((MenuItem)target).Click += OnAction3Clicked;
-               return;
-            case 29:
-               ((MenuItem)target).Click += OnAction4Clicked;
-               return;
-            case 30:
-               this.action9MenuItem = (MenuItem)target;
-               this.action9MenuItem.Click += OnAction9Clicked;
-               return;
-            case 31:
-               this.submenu4 = (MenuItem)target;
-               return;
-            case 32:
-               ((MenuItem)target).Click += OnAction5Clicked;
-               return;
-            case 33:
-               ((MenuItem)target).Click += OnAction6Clicked;
-               return;
-            case 34:
-               this.loggingFlagMenuItem = (MenuItem)target;
-               this.loggingFlagMenuItem.Click += OnToggleLoggingFlagClicked;
-               return;
-            case 35:
-               this.scaleModeMenuItem = (MenuItem)target;
-               this.scaleModeMenuItem.Click += OnScaleModeChanged;
-               return;
-            case 36:
-               ((MenuItem)target).Click += OnBackgroundAction;
-               return;
-            case 37:
-               ((MenuItem)target).Click += ApplyLogSettings;
-               return;
-            case 38:
-               ((MenuItem)target).Click += SaveLogFileAs;
-               return;
-            case 39:
-               ((MenuItem)target).Click += ExportLogFile;
-               return;
-            case 40:
-               ((MenuItem)target).Click += OnCommand7Click;
-               return;
-            case 41:
-               ((MenuItem)target).Click += this.OnConnectRequested;
-               return;
-            case 42:
-               ((MenuItem)target).Click += this.OnOpenRequestedAsync;
-               return;
-            case 43:
-               ((MenuItem)target).Click += OnOptionsClicked;
-               return;
-            case 44:
-               ((MenuItem)target).Click += OnExitClicked;
-               return;
-            case 45:
-               ((MenuItem)target).Click += OnShowParameterDialogClick;
-               return;
-            case 46:
-               this.command8MenuItem = (MenuItem)target;
-               this.command8MenuItem.Click += OnCommand8Click;
-               return;
-            case 47:
-               ((MenuItem)target).Click += OnCommand9Click;
-               return;
-            case 48:
-               ((MenuItem)target).Click += OnCommand10Click;
-               return;
-            case 49:
-               ((MenuItem)target).Click += OnCommand11Click;
-               return;
-            case 50:
-               ((MenuItem)target).Click += OnShowDeviceInfoClick;
-               return;
-            case 51:
-               ((MenuItem)target).Click += OnShowCalibrationClick;
-               return;
-            case 52:
-               ((MenuItem)target).Click += OnShowSettingsClick;
-               return;
-            case 53:
-               ((MenuItem)target).Click += OnCommand12Click;
-               return;
-            case 54:
-               ((MenuItem)target).Click += OnCommand13Click;
-               return;
-            case 55:
-               ((MenuItem)target).Click += OnHelpClicked;
-               return;
-            case 56:
-               ((MenuItem)target).Click += OnCommand14Click;
-               return;
-            case 57:
-               this.overlayCanvas = (Canvas)target;
-               return;
-            case 58:
-               this.openButton = (Button)target;
-               this.openButton.Click += OnCompareTuneVersionsClick;
-               return;
-            case 59:
-               this.statusImage = (Image)target;
-               return;
-            case 60:
-               this.gaugeCanvas = (Canvas)target;
-               return;
-            case 61:
-               this.statusBrush = (SolidColorBrush)target;
-               return;
-            case 62:
-               this.logFileNameTextBox = (TextBox)target;
-               return;
-            case 63:
-               this.command1Button = (Button)target;
-               this.command1Button.Click += OnCommand1Click;
-               return;
-            case 64:
-               this.command2Button = (Button)target;
-               this.command2Button.Click += OnCommand2Click;
-               return;
-            case 65:
-               this.refreshButton = (Button)target;
-               this.refreshButton.Click += OnRefreshClick2;
-               return;
-            case 66:
-               this.command6Button = (Button)target;
-               this.command6Button.Click += OnCommand6Click;
-               return;
-            case 67:
-               this.playToggle = (System.Windows.Controls.Primitives.ToggleButton)target;
-               this.playToggle.Click += OnViewModeClick;
-               return;
-            case 68:
-               this.viewModeToggle2 = (System.Windows.Controls.Primitives.ToggleButton)target;
-               this.viewModeToggle2.Click += OnViewModeClick;
-               return;
-            case 69:
-               this.viewModeToggle3 = (System.Windows.Controls.Primitives.ToggleButton)target;
-               this.viewModeToggle3.Click += OnViewModeClick;
-               return;
-            case 70:
-               this.resetButton = (Button)target;
-               this.resetButton.Click += OnResetClick;
-               return;
-            case 71:
-               this.applyLayoutButton = (Button)target;
-               this.applyLayoutButton.Click += OnApplyLayoutClick;
-               return;
-            case 72:
-               this.redoButton = (Button)target;
-               this.redoButton.Click += OnBackgroundAction;
-               return;
-            case 73:
-               this.zoomInButton = (Button)target;
-               this.zoomInButton.Click += SaveLogFileAs;
-               return;
-            case 74:
-               this.zoomOutButton = (Button)target;
-               this.zoomOutButton.Click += ApplyLogSettings;
-               return;
-            case 75:
-               this.connectButton = (Button)target;
-               this.connectButton.Click += this.OnConnectRequested;
-               return;
-            case 76:
-               this.alertButton = (Button)target;
-               this.alertButton.Click += this.OnOpenRequestedAsync;
-               return;
-            case 77:
-               this.optionsButton = (Button)target;
-               this.optionsButton.Click += OnOptionsClicked;
-               return;
-            case 78:
-               this.exitButton = (Button)target;
-               this.exitButton.Click += OnExitClicked;
-               return;
-            case 79:
-               this.parameterDialogButton = (Button)target;
-               this.parameterDialogButton.Click += OnShowParameterDialogClick;
-               return;
-            case 80:
-               this.indicatorImage = (Image)target;
-               return;
-            case 81:
-               ((System.Windows.Controls.Primitives.ToggleButton)target).Click += OnLiveTuningToggled;
-               return;
-            case 82:
-               this.spinnerRotation = (RotateTransform)target;
-               return;
-            case 83:
-               this.spinnerStoryboard = (BeginStoryboard)target;
-               return;
-            case 84:
-               this.applyButton = (Button)target;
-               this.applyButton.Click += OnApplyClicked;
-               return;
-            case 85:
-               this.firstAsyncActionButton = (Button)target;
-               this.firstAsyncActionButton.Click += OnFirstAsyncActionClicked;
-               return;
-            case 86:
-               this.secondAsyncActionButton = (Button)target;
-               this.secondAsyncActionButton.Click += OnSecondAsyncActionClicked;
-               return;
-            case 87:
-               this.zoomInButton2 = (Button)target;
-               this.zoomInButton2.Click += OnZoomInClick;
-               return;
-            case 88:
-               this.zoomOutButton2 = (Button)target;
-               this.zoomOutButton2.Click += OnZoomOutClick;
-               return;
-            case 89:
-               this.buttonPanel = (StackPanel)target;
-               return;
-            case 90:
-               ((Hyperlink)target).Click += OnResetClick2;
-               return;
-            case 91:
-               ((Hyperlink)target).Click += OnCommand1Click;
-               return;
-            case 92:
-               this.tabSelector = (TabSelector)target;
-               return;
-            case 93:
-               this.statePanel = (StatePanel)target;
-               return;
-            case 94:
-               this.historyChart = (HistoryChart)target;
-               return;
-            default:
-               this._contentLoaded = true;
-               return;
+            return;
+         }
+         GetTune().Undo();
+         RefreshView();
+         RefreshUndoState();
+      }
+
+      private LayoutCanvasControl layoutSummary => GetContentView();
+
+      private bool IsLiveTuningActive() => GetTune() != null && GetTune().IsLiveTuningActive();
+
+      private void RefreshLiveTuningState() => RefreshContentView();
+
+      private void EnqueueAction(PendingAction action) => ExecutePendingAction(action);
+
+      private void QueuePendingAction(PendingAction action) => ExecutePendingAction(action);
+
+      private void UpdateStatusIndicator() => UpdateStatusBarMessageForOlderTune();
+
+      private void NotifyNewTune() => UpdateStatusBarMessageForOlderTune();
+
+      private void ShowNoTuneLoadedMessage() => DelegateCache.Callbacks.ShowNoTuneLoadedMessage();
+
+      private void ShowLogReadError() => MessageBox.Show(this, "The log file could not be read.", Title, MessageBoxButton.OK, MessageBoxImage.Error);
+
+      private void ShowLogImportError() => MessageBox.Show(this, "The log file could not be imported.", Title, MessageBoxButton.OK, MessageBoxImage.Error);
+
+      /// <summary>
+      /// Live tuning and whole writes need the connected unit to carry the tune's part numbers.
+      /// </summary>
+      private Tuple<bool, string> CheckLiveTuningAllowed()
+      {
+         if (GetTune() == null || !GetTune().IsConnected())
+         {
+            return Tuple.Create(false, "Not connected to the ECU.");
+         }
+         return ComparePartNumbers();
+      }
+
+      /// <summary>
+      /// Reads the tune from the ECU (TuneWriteWindow, "read tune"): with openTune the file is
+      /// opened afterwards, with reconnect the ECU is connected again.
+      /// </summary>
+      public Task ConnectToEcuAsync(bool openTune, bool reconnect, string path) => OpenTuneFileAsync(path, openTune, reconnect);
+
+      /// <summary>
+      /// Reads the calibration from the connected ECU into the open tune.
+      /// </summary>
+      public void ReadCalibration()
+      {
+         if (GetTune() == null || !GetTune().IsConnected())
+         {
+            return;
+         }
+         connectionStateChanged?.Invoke(this, true);
+         GetTune().SendRequest(new PendingAction(PendingAction.PendingActionKind.Refresh, new EcuCallback(HandleRefreshResult), true));
+      }
+
+      private bool SaveTune() => TrySaveTune();
+
+      private bool HasUnsavedLayoutChanges() => GetLayout() != null && GetLayout().IsDirty();
+
+      /// <summary>
+      /// Saves the layout to its file, or asks for one when it has none. False when nothing was saved.
+      /// </summary>
+      private bool SaveLayout()
+      {
+         if (GetLayout() == null)
+         {
+            return false;
+         }
+         if (string.IsNullOrEmpty(layoutFilePath))
+         {
+            OnSaveLayoutClick(null, null);
+            return !string.IsNullOrEmpty(layoutFilePath);
+         }
+         return GetLayout().Save(layoutFilePath, true);
+      }
+
+      /// <summary>
+      /// An empty path resets the layout; a path opens that layout file.
+      /// </summary>
+      private void ResetLayout(string filePath)
+      {
+         if (string.IsNullOrWhiteSpace(filePath))
+         {
+            ReloadLayout();
+         }
+         else
+         {
+            OpenLayoutFile(filePath);
+         }
+      }
+
+      /// <summary>
+      /// Imports tabs from a layout file given at start-up, once the window is up.
+      /// </summary>
+      private async void RunOperationAsync(string layoutPath)
+      {
+         await Dispatcher.InvokeAsync(() => ShowTabSelectionDialog(layoutPath, null));
+      }
+
+      /// <summary>
+      /// Loads the newest tune in the program's tune folder as the pending tune, against which
+      /// the open tune's version is compared (NotifyNewTune).
+      /// </summary>
+      private void LoadLastTune()
+      {
+         if (GetTune() == null || !GetTune().IsLoaded() || !System.IO.Directory.Exists(AppPaths.TuneFolderPath))
+         {
+            return;
+         }
+         string latest = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OrderByDescending(System.IO.Directory.GetFiles(AppPaths.TuneFolderPath), System.IO.File.GetLastWriteTimeUtc));
+         if (latest != null)
+         {
+            SetPendingTune(new Tune(latest, true, null));
+         }
+      }
+
+      /// <summary>
+      /// Makes the tune at path the open tune, as Initialize does at start-up.
+      /// </summary>
+      public void LoadTuneFromPath(string path)
+      {
+         Tune tune = new Tune(path, false, null);
+         if (!tune.IsLoaded())
+         {
+            tune.Close();
+            MessageBox.Show(this, "The tune file could not be opened: " + path, Title, MessageBoxButton.OK, MessageBoxImage.Error);
+            return;
+         }
+         tune.VerifyIsEldevoTune();
+         ApplyTune(tune, false);
+         GetUserPreferences().SetTuneFilePath(path);
+         bool valid = GetTune().IsIxroTecTune();
+         _isSplashScreen = !valid;
+         bodyGrid.Visibility = valid ? Visibility.Visible : Visibility.Collapsed;
+         SplashScreenGrid.Visibility = valid ? Visibility.Collapsed : Visibility.Visible;
+         if (valid)
+         {
+            AlertService.Configure(GetTune().Variant);
+            SetDashboard(new Dashboard(GetTune()));
+            if (GetLayout() == null)
+            {
+               SetLayout(File.Exists(AppPaths.GetDefaultLayoutFile()) ? new LayoutData(AppPaths.GetDefaultLayoutFile(), false, null) : new LayoutData(true));
+               GetLayout().VisualizeTabControlProperties(false);
+               RefreshLayoutView();
+            }
+            Dictionary<LayoutGroupKind, List<TabSource>> layoutGroups = LayoutReader.ReadLayouts(GetTune().Variant);
+            PopulateDynamicLayoutsMenu(layoutGroups);
+            PopulatePredefinedLayoutsMenu(layoutGroups);
+         }
+         UpdateControlStates();
+      }
+
+      /// <summary>
+      /// Makes tune the open tune: the previous one is closed and the window follows the new
+      /// one's connection, trouble-code and refresh events. With saveAs the tune is saved to a
+      /// file the user chooses first.
+      /// </summary>
+      private EcuError ApplyTune(Tune tune, bool saveAs)
+      {
+         Tune previous = GetTune();
+         if (previous != null && previous != tune)
+         {
+            previous.ConnectionStateChanged -= PostConnectionStatus;
+            previous.DtcsPresenceChanged -= SetDtcsPresent;
+            previous.RefreshRequested -= InvokeRefreshUi;
+            previous.Close();
+         }
+         SetTune(tune);
+         tune.ConnectionStateChanged += PostConnectionStatus;
+         tune.DtcsPresenceChanged += SetDtcsPresent;
+         tune.RefreshRequested += InvokeRefreshUi;
+         EcuError result = saveAs ? SaveDataToFile(tune, false) : EcuError.Success;
+         RefreshView();
+         RefreshAppTitle();
+         return result;
+      }
+
+      private void CompleteTuneUpdate()
+      {
+         OlderTuneVersionDetected = false;
+         SetPendingTune(null);
+         UpdateControlStates();
+      }
+
+      private void SaveComparisonTune()
+      {
+         if (GetComparisonTune() != null)
+         {
+            SaveDataToFile(GetComparisonTune(), true);
          }
       }
 
@@ -383,17 +281,17 @@ namespace App.Charting
          {
             ProgressWindow.Instance.BeginFinish();
          }
-         BusyChanged?.Invoke(this, true);
+         connectionStateChanged?.Invoke(this, true);
          GetTune().Execute(new EcuRequest(EcuCommand.DisconnectEcu, new EcuCallback(this.OnConnectionRequestCompleted), false));
          return true;
       }
 
-      private async void Disconnect()
+      private async void DisconnectWithProgress()
       {
          await this.ConnectAsync(true);
       }
 
-      private async void ApplyPendingChanges()
+      private async void StopLogOrPlayback()
       {
          if (GetDataLogger() == null)
          {
@@ -422,7 +320,7 @@ namespace App.Charting
          {
             try
             {
-               BusyChanged?.Invoke(this, true);
+               connectionStateChanged?.Invoke(this, true);
                EcuResult result = GetTune().LoadFile(path, true);
                if (result.GetError() != EcuError.None)
                {
@@ -481,7 +379,7 @@ namespace App.Charting
          }
          finally
          {
-            BusyChanged?.Invoke(this, false);
+            connectionStateChanged?.Invoke(this, false);
          }
       }
    }

@@ -70,7 +70,7 @@ namespace App.Charting
 			UpdateControlStates();
 		}
 
-		private async void RefreshUndoState()
+		private async void RefreshDataLogger()
 		{
 			if (GetDataLogger() != null)
 			{

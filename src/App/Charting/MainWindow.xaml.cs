@@ -188,7 +188,16 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
     public static ChildControlHost GetSelectedItem() => selectedItem;
     public static void SetSelectedItem(ChildControlHost item) => selectedItem = item;
 
-    public event EventHandler<bool> ConnectionStateChanged;
+    public event EventHandler<bool> ConnectionStateChanged {
+        add => connectionStateChanged += value;
+        remove => connectionStateChanged -= value;
+    }
+
+    /// <summary>
+    /// The event's accessors under the names other windows call them by.
+    /// </summary>
+    public void AddConnectionStateChanged(EventHandler<bool> handler) => ConnectionStateChanged += handler;
+    public void RemoveConnectionStateChanged(EventHandler<bool> handler) => ConnectionStateChanged -= handler;
 
     public void ShowContentView(LayoutCanvasControl contentView)
     {
@@ -503,7 +512,7 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
 
         // Raised before the request is sent so listeners can show the busy state. The outcome
         // arrives in HandleConnectResult.
-        ConnectionStateChanged?.Invoke(this, true);
+        connectionStateChanged?.Invoke(this, true);
         IsTryingToConnect = true;
         GetTune().SendRequest(new EcuRequest(EcuRequest.EcuCommand.ConnectWithRetries, new EcuRequest.EcuCallback(HandleConnectResult), false));
     }
@@ -520,7 +529,7 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
         GetDataLogger().DisconnectExistingConnectedDevice();
         // Raised with true, like a connect. The matching false is sent from
         // OnConnectionRequestCompleted once the ECU answers.
-        ConnectionStateChanged?.Invoke(this, true);
+        connectionStateChanged?.Invoke(this, true);
 
         GetTune().SendRequest(new EcuRequest(EcuRequest.EcuCommand.DisconnectEcu, new EcuRequest.EcuCallback(OnConnectionRequestCompleted), false));
     }
@@ -528,7 +537,7 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
     private void OnConnectionRequestCompleted(EcuRequest request)
     {
         // The callback re-evaluates every command flag, because the connection state has changed.
-        ConnectionStateChanged?.Invoke(this, false);
+        connectionStateChanged?.Invoke(this, false);
         UpdateControlStates();
     }
 

@@ -27,32 +27,32 @@ namespace App.Charting
 			switch (self) 
 			{
 				case Tune.ConnectionState.Disconnected:
-					bemk.Color = Colors.DarkRed;
+					statusBrush.Color = Colors.DarkRed;
 					gaugeCanvas.ToolTip = Localizer.GetString(2070959487);
-					bemf.IsChecked = false;
+					command8MenuItem.IsChecked = false;
 					belp = false;
 					GetTune().SetLiveTuningActive(false);
 					ErrorLog.ErrorLogger.Info(Localizer.GetString(2070959458));
 					break;
 				case Tune.ConnectionState.Connected:
-					bemk.Color = Colors.DarkGreen;
+					statusBrush.Color = Colors.DarkGreen;
 					gaugeCanvas.ToolTip = Localizer.GetString(2070959374);
 					ErrorLog.ErrorLogger.Info(Localizer.GetString(2070959422));
 					break;
 				case Tune.ConnectionState.Updating:
-					bemk.Color = Colors.Yellow;
+					statusBrush.Color = Colors.Yellow;
 					gaugeCanvas.ToolTip = Localizer.GetString(2070959393);
-					bemf.IsChecked = false;
+					command8MenuItem.IsChecked = false;
 					GetTune().SetLiveTuningActive(false);
 					ErrorLog.ErrorLogger.Info(Localizer.GetString(2070958806));
 					break;
 				// The error state also stops logging and resets the tune, which the plain
 				// disconnect does not.
 				case Tune.ConnectionState.Error:
-					bemk.Color = Colors.Red;
+					statusBrush.Color = Colors.Red;
 					gaugeCanvas.ToolTip = Localizer.GetString(2070958833);
 					ErrorLog.ErrorLogger.Info(Localizer.GetString(2070958747));
-					bemf.IsChecked = false;
+					command8MenuItem.IsChecked = false;
 					belp = false;
 					GetTune().SetLiveTuningActive(false);
 					GetDataLogger().StopLogging();
@@ -101,7 +101,7 @@ namespace App.Charting
 			{
 				// A pending tune file reload runs only once. The flag is cleared in finally, even
 				// when loading throws.
-				if (beit) 
+				if (reconnectPendingFlag) 
 				{
 					try 
 					{
@@ -128,7 +128,7 @@ namespace App.Charting
 					}
 					finally 
 					{
-						beit = false;
+						reconnectPendingFlag = false;
 					}
 				}
 				// The critical DTC state is reset on every successful connect, so a new session
@@ -144,8 +144,8 @@ namespace App.Charting
 				{
 					base.Dispatcher.Invoke(delegate
 					{
-						RoutedEventArgs args = new RoutedEventArgs(bemp.Click, this);
-						bemo.RaiseEvent(args);
+						RoutedEventArgs args = new RoutedEventArgs(System.Windows.Controls.Primitives.ButtonBase.ClickEvent, this);
+						refreshButton.RaiseEvent(args);
 					});
 					if (!GetTune().IsValid()) 
 					{
@@ -163,7 +163,7 @@ namespace App.Charting
 					// so it can be restored later.
 					belp = GetDataLogger() != null && GetDataLogger().IsLogging();
 					GetTune().SetLiveTuningActive(true);
-					beli?.Invoke(this, true);
+					connectionStateChanged?.Invoke(this, true);
 					QueuePendingAction(new PendingAction(PendingAction.PendingActionKind.ActivateLiveTuning, HandleRefreshResult, true));
 				}
 				if (GetContentView() != null && GetLayout() != null) 
@@ -184,7 +184,7 @@ namespace App.Charting
 			}
 			// The busy signal is cleared on every path that reaches here. The invalid-tune path
 			// returns earlier.
-			beli?.Invoke(this, false);
+			connectionStateChanged?.Invoke(this, false);
 			IsTryingToConnect = false;
 			UpdateControlStates();
 		}
@@ -194,14 +194,14 @@ namespace App.Charting
 			if (reconnectResult.Result == default) 
 			{
 				ScaleSettings.instance.SetStatus(0.0, Localizer.GetString(2070954077));
-				beli?.Invoke(this, true);
+				connectionStateChanged?.Invoke(this, true);
 				// A successful reconnect is followed by a ReconnectToEcu request whose result is
 				// handled like a fresh connect.
 				GetTune().SendRequest(new EcuRequest(EcuRequest.EcuCommand.ReconnectToEcu, HandleConnectResult, false));
 			}
 			else 
 			{
-				beli?.Invoke(this, false);
+				connectionStateChanged?.Invoke(this, false);
 				base.Dispatcher.Invoke(delegate
 				{
 					MessageBox.Show(reconnectResult.ToString());
@@ -214,7 +214,7 @@ namespace App.Charting
 		{
 			if (disconnectResult.Result == default) 
 			{
-				beli?.Invoke(this, true);
+				connectionStateChanged?.Invoke(this, true);
 				// Waits half a second before sending ConnectToEcu. This blocks the calling thread
 				// for that time.
 				Thread.Sleep(500);
@@ -222,7 +222,7 @@ namespace App.Charting
 			}
 			else 
 			{
-				beli?.Invoke(this, false);
+				connectionStateChanged?.Invoke(this, false);
 				base.Dispatcher.Invoke(delegate
 				{
 					MessageBox.Show(disconnectResult.ToString());
@@ -240,7 +240,7 @@ namespace App.Charting
 					MessageBox.Show(offlineConnectResult.ToString());
 				});
 			}
-			beli?.Invoke(this, false);
+			connectionStateChanged?.Invoke(this, false);
 		}
 
 		private void HandleRefreshResult(EcuRequest connectResult) 
@@ -259,13 +259,13 @@ namespace App.Charting
 					UpdateControlStates();
 				});
 			}
-			beli?.Invoke(this, false);
+			connectionStateChanged?.Invoke(this, false);
 			UpdateControlStates();
 		}
 
 		private void OnScaleModeChanged(object sender, RoutedEventArgs e) 
 		{
-			if (beme.IsChecked == true) 
+			if (UILight.IsChecked == true) 
 			{
 				GetLayout().uiScaleMode = LayoutData.ScaleMode.UIScaling;
 			}
@@ -279,13 +279,13 @@ namespace App.Charting
 		{
 			if (canvasMouseHandler == null || canvasMouseHandler.GetInvocationList().Length <= 0) 
 			{
-				if (benn.GetMode() != default)
+				if (ModePanel.GetMode() != default)
 				{
-					Point position = Mouse.GetPosition(bels);
+					Point position = Mouse.GetPosition(MainStackPanel);
 					// The grab zone is a band 3 units wide just right of the content view and
 					// below the top strip. It is only active when no extra move handler is
 					// installed and the side panel is not in its default mode.
-					if (position.Y > belt.Height && position.X > GetContentView().Width && position.X <= GetContentView().Width + 3.0) 
+					if (position.Y > layoutGrid.Height && position.X > GetContentView().Width && position.X <= GetContentView().Width + 3.0) 
 					{
 						return true;
 					}
@@ -298,22 +298,22 @@ namespace App.Charting
 		{
 			if (IsOverSplitter()) 
 			{
-				belk = true;
+				splitterDraggingFlag = true;
 			}
 		}
 
 		private void OnSplitterMouseMove(object sender, MouseEventArgs e) 
 		{
-			if (belk) 
+			if (splitterDraggingFlag) 
 			{
-				Point position = e.MouseDevice.GetPosition(bels);
+				Point position = e.MouseDevice.GetPosition(MainStackPanel);
 				// The new side panel width is what lies right of the pointer, less the splitter. A
 				// drag that would push it past MinWidth or MaxWidth is ignored entirely, and the
 				// extra move handler is not called either.
-				double num = bels.ActualWidth - benm.Width - position.X;
-				if (num >= benn.MinWidth && num <= benn.MaxWidth) 
+				double num = MainStackPanel.ActualWidth - tabSelector.Width - position.X;
+				if (num >= ModePanel.MinWidth && num <= ModePanel.MaxWidth) 
 				{
-					benn.Resize(num, GetContentView().Height);
+					ModePanel.Resize(num, GetContentView().Height);
 					GetContentView().Width = position.X;
 				}
 				else
@@ -338,29 +338,29 @@ namespace App.Charting
 		{
 			// The external up handler runs once and then both external handlers are dropped, so
 			// each SetSplitterHandlers call covers a single drag.
-			belr?.Invoke(sender, e);
+			canvasMouseButtonHandler?.Invoke(sender, e);
 			canvasMouseHandler = null;
-			belr = null;
-			if (belk) 
+			canvasMouseButtonHandler = null;
+			if (splitterDraggingFlag) 
 			{
-				belk = false;
+				splitterDraggingFlag = false;
 				Cursor = HitTester.GetCursor(HitTester.LayoutMode.Arrow);
 				// The side panel's share of the width left after the splitter is stored so later
 				// window resizes keep the same proportion. For example, with ActualWidth 1004,
 				// splitter width 4 and side panel 250, the share is 250 / 1000 = 0.25.
-				scaleFactor = benn.Width / (bels.ActualWidth - benm.Width);
+				scaleFactor = ModePanel.Width / (MainStackPanel.ActualWidth - tabSelector.Width);
 			}
 		}
 
 		public void SetLiveTuningChecked(bool value) 
 		{
-			bemd.IsChecked = value;
+			loggingFlagMenuItem.IsChecked = value;
 		}
 
 		public void SetSplitterHandlers(MouseEventHandler mouseMove, MouseButtonEventHandler mouseUp) 
 		{
 			canvasMouseHandler = mouseMove;
-			belr = mouseUp;
+			canvasMouseButtonHandler = mouseUp;
 		}
 
 		public void ResizeLayout(double width, double height) 
@@ -370,28 +370,28 @@ namespace App.Charting
 			bool flag = width <= 0.0;
 			if (flag) 
 			{
-				width = bels.ActualWidth;
+				width = MainStackPanel.ActualWidth;
 			}
 			bool flag2 = height <= 0.0;
 			if (flag2) 
 			{
-				height = bels.ActualHeight;
+				height = MainStackPanel.ActualHeight;
 			}
-			belt.Width = width;
+			layoutGrid.Width = width;
 			if (GetContentView() != null) 
 			{
-				beno.Width = width;
+				historyChart.Width = width;
 				// The content view fills the height between the top strip and the bottom strip.
 				// The splitter is drawn 2 units taller than the content.
-				GetContentView().Height = height - beno.Height - belt.Height;
-				Canvas.SetTop(GetContentView(), belt.Height);
-				benm.Height = GetContentView().Height + 2.0;
+				GetContentView().Height = height - historyChart.Height - layoutGrid.Height;
+				Canvas.SetTop(GetContentView(), layoutGrid.Height);
+				tabSelector.Height = GetContentView().Height + 2.0;
 				// In the default mode the side panel is not shown beside the content, so the
 				// content view takes all the width except the splitter.
-				bool flag3 = benn.GetMode() == default;
+				bool flag3 = ModePanel.GetMode() == default;
 				if (flag3) 
 				{
-					GetContentView().Width = width - benm.Width;
+					GetContentView().Width = width - tabSelector.Width;
 				}
 				else
 				{
@@ -399,27 +399,27 @@ namespace App.Charting
 					// width 1204 with splitter 4 gives 1200 * 0.25 = 300 for the side panel and
 					// 900 for the content view, unless 300 falls outside the panel's
 					// MinWidth/MaxWidth.
-					double num = (width - benm.Width) * scaleFactor;
+					double num = (width - tabSelector.Width) * scaleFactor;
 					// When clamped, the panel gets its limit and the content view takes the rest,
 					// so the content, splitter and panel widths always add up to the full width.
-					bool flag4 = num < benn.MinWidth;
+					bool flag4 = num < ModePanel.MinWidth;
 					if (flag4) 
 					{
-						benn.Resize(benn.MinWidth, GetContentView().Height);
-						GetContentView().Width = width - benm.Width - benn.MinWidth;
+						ModePanel.Resize(ModePanel.MinWidth, GetContentView().Height);
+						GetContentView().Width = width - tabSelector.Width - ModePanel.MinWidth;
 					}
 					else
 					{
-						bool flag5 = num > benn.MaxWidth;
+						bool flag5 = num > ModePanel.MaxWidth;
 						if (flag5) 
 						{
-							benn.Resize(benn.MaxWidth, GetContentView().Height);
-							GetContentView().Width = width - benm.Width - benn.MaxWidth;
+							ModePanel.Resize(ModePanel.MaxWidth, GetContentView().Height);
+							GetContentView().Width = width - tabSelector.Width - ModePanel.MaxWidth;
 						}
 						else
 						{
-							benn.Resize((width - benm.Width) * scaleFactor, GetContentView().Height);
-							GetContentView().Width = (width - benm.Width) * (1.0 - scaleFactor);
+							ModePanel.Resize((width - tabSelector.Width) * scaleFactor, GetContentView().Height);
+							GetContentView().Width = (width - tabSelector.Width) * (1.0 - scaleFactor);
 						}
 					}
 				}
@@ -618,7 +618,7 @@ namespace App.Charting
 		{
 			if (GetLayout() != null)
 			{
-				bely.Items.Clear();
+				submenu1.Items.Clear();
 				foreach (KeyValuePair<LayoutGroupKind, List<TabSource>> item in layoutTabGroup) 
 				{
 					MenuItem menuItem = new MenuItem();
@@ -639,7 +639,7 @@ namespace App.Charting
 						menuItem5.Click += OnDynamicTabMenuClicked;
 						menuItem.Items.Add(menuItem5);
 					}
-					bely.Items.Add(menuItem);
+					submenu1.Items.Add(menuItem);
 				}
 			}
 		}
@@ -648,7 +648,7 @@ namespace App.Charting
 		{
 			if (GetLayout() != null)
 			{
-				belz.Items.Clear();
+				submenu2.Items.Clear();
 				foreach (KeyValuePair<LayoutGroupKind, List<TabSource>> item in layoutTabGroup) 
 				{
 					MenuItem menuItem = new MenuItem();
@@ -669,7 +669,7 @@ namespace App.Charting
 						menuItem5.Click += OnDynamicTabMenuAppendClicked;
 						menuItem.Items.Add(menuItem5);
 					}
-					belz.Items.Add(menuItem);
+					submenu2.Items.Add(menuItem);
 				}
 			}
 		}
@@ -701,9 +701,9 @@ namespace App.Charting
 					GetLayout().RebuildTabs();
 					GetLayout().SetDirty(true);
 					GetUserPreferences().SetLayoutFilePath(AppPaths.GetDynamicLayoutPath());
-					beks = AppPaths.GetDynamicLayoutPath();
+					layoutFilePath = AppPaths.GetDynamicLayoutPath();
 					RefreshLayoutView();
-					benm.Visibility = Visibility.Visible;
+					tabSelector.Visibility = Visibility.Visible;
 					UpdateControlStates();
 				}
 			}
@@ -731,9 +731,9 @@ namespace App.Charting
 					GetLayout().RebuildTabs();
 					GetUserPreferences().SetLayoutFilePath(AppPaths.GetDynamicLayoutPath());
 					GetLayout().SetDirty(true);
-					beks = AppPaths.GetDynamicLayoutPath();
+					layoutFilePath = AppPaths.GetDynamicLayoutPath();
 					RefreshLayoutView();
-					benm.Visibility = Visibility.Visible;
+					tabSelector.Visibility = Visibility.Visible;
 					UpdateControlStates();
 				}
 			}
@@ -753,9 +753,9 @@ namespace App.Charting
 				GetUserPreferences().SetLayoutFilePath(AppPaths.GetDynamicLayoutPath());
 				GetLayout().RebuildTabs();
 				GetLayout().SetDirty(true);
-				beks = AppPaths.GetDynamicLayoutPath();
+				layoutFilePath = AppPaths.GetDynamicLayoutPath();
 				RefreshLayoutView();
-				benm.Visibility = Visibility.Visible;
+				tabSelector.Visibility = Visibility.Visible;
 				UpdateControlStates();
 			}
 		}
@@ -772,9 +772,9 @@ namespace App.Charting
 				GetLayout().RebuildTabs();
 				GetLayout().SetDirty(true);
 				GetUserPreferences().SetLayoutFilePath(AppPaths.GetDynamicLayoutPath());
-				beks = AppPaths.GetDynamicLayoutPath();
+				layoutFilePath = AppPaths.GetDynamicLayoutPath();
 				RefreshLayoutView();
-				benm.Visibility = Visibility.Visible;
+				tabSelector.Visibility = Visibility.Visible;
 				UpdateControlStates();
 			}
 		}

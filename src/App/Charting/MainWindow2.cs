@@ -69,21 +69,26 @@ namespace App.Charting {
         private static LayoutData deviceManager;
         private static Catalog dataLogger;
         private static Dashboard tuneProject;
-        private static CalibrationService calibrationService;
+        private static CalibrationService signalSource;
         private static ChartController layoutService;
-        private static Tune currentTune;
+        private static Tune selectedTune;
         private static Tune comparisonTune;
-        private static Tune defaultTune;
+        private static Tune pendingTune;
         private static UserPreferencesManager userPreferences;
         private static PredefinedLayoutParametersManager predefinedLayouts;
-        private static ThemeService themeService;
+        private static ThemeService workspace;
         private static SynchronizationContext uiContext;
         private static ChildControlHost selectedItem;
         private EventHandler<bool> connectionStateChanged;
         private bool connectInProgressFlag;
         private bool disconnectRequestedFlag;
         private bool reconnectPendingFlag;
-        private string startupFilePath;
+        private string pathOfLayoutFile;
+        private string layoutFilePath;
+        private bool isImportingLayout;
+        private bool _isSplashScreen;
+        private bool bell;
+        private bool belp;
         private bool layoutDirtyFlag;
         private bool splitterDraggingFlag;
         private MouseEventHandler canvasMouseHandler;
@@ -107,7 +112,7 @@ namespace App.Charting {
             // Loaded is hooked before the rest of setup so the handler is attached even if a later
             // step throws; it runs after the constructor finishes.
             Loaded += OnLoadedAsync;
-            startupFilePath = startupFile;
+            pathOfLayoutFile = startupFile;
             FitWindowToWorkArea();
             // The shared block encoder and default stream source are static and set by each
             // constructed window, so the last window created wins.

@@ -29,11 +29,11 @@ namespace App.Charting
 
             // An empty or whitespace log file name shows a localized placeholder instead of a
             // blank label.
-            beml.Text = string.IsNullOrWhiteSpace(GetDataLogger().bmdc().LogFileName)
+            logFileNameTextBox.Text = string.IsNullOrWhiteSpace(GetDataLogger().bmdc().LogFileName)
                 ? Localizer.vqk(2070956491)
                 : GetDataLogger().bmdc().LogFileName;
 
-            beno.Reset();
+            historyChart.Reset();
             UpdateControlStates();
         }
 
@@ -65,7 +65,7 @@ namespace App.Charting
                         // The folder is remembered only after a successful write, so a failed save
                         // does not move the default location.
                         GetUserPreferences().SetLastUsedLogsFolder(Path.GetDirectoryName(folderBrowserDialog.FileName));
-                        beml.Text = string.IsNullOrWhiteSpace(GetDataLogger().bmdc().LogFileName)
+                        logFileNameTextBox.Text = string.IsNullOrWhiteSpace(GetDataLogger().bmdc().LogFileName)
                             ? Localizer.vqk(2070956491)
                             : GetDataLogger().bmdc().LogFileName;
                     }
@@ -427,7 +427,7 @@ namespace App.Charting
             w.ShowDialog();
         }
 
-        public void StartWriteOperation()
+        public void StartWriteEntire(bool autoRetry)
         {
             if (GetTune() == null || !GetTune().blsn())
             {
@@ -455,12 +455,12 @@ namespace App.Charting
                 return;
             }
 
-            // beli is raised before the request is queued so listeners see the busy state before
+            // connectionStateChanged is raised before the request is queued so listeners see the busy state before
             // any callback can arrive.
-            beli?.Invoke(this, true);
+            connectionStateChanged?.Invoke(this, true);
             GetTune().aasi((EcuRequest)new PendingAction(PendingAction.PendingActionKind.WriteEntire,
                                                          new EcuRequest.EcuCallback(HandleRefreshResult),
-                                                         true));
+                                                         autoRetry));
         }
 
         private void RebootTheEcu_Click(object sender, RoutedEventArgs e)
@@ -470,7 +470,7 @@ namespace App.Charting
                 return;
             }
 
-            beli?.Invoke(this, true);
+            connectionStateChanged?.Invoke(this, true);
             GetTune().aasi(new EcuRequest(EcuRequest.EcuCommand.RebootEcu,
                                           new EcuRequest.EcuCallback(HandleConnectToEcuResult),
                                           false));
@@ -485,10 +485,10 @@ namespace App.Charting
 
             if (markPending)
             {
-                beit = true;
+                reconnectPendingFlag = true;
             }
 
-            beli?.Invoke(this, true);
+            connectionStateChanged?.Invoke(this, true);
             GetTune().aasi((EcuRequest)new ToolCommand(Tune.TuneFileFormat.Default,
                                                        new EcuRequest.EcuCallback(HandleReconnectResult),
                                                        true));
@@ -532,7 +532,7 @@ namespace App.Charting
                     // after the pending action completes.
                     belp = GetDataLogger() != null && GetDataLogger().bmdm();
                     GetTune().aasn(true);
-                    beli?.Invoke(this, true);
+                    connectionStateChanged?.Invoke(this, true);
                     ExecutePendingAction(new PendingAction(PendingAction.PendingActionKind.LiveTuning,
                                                            new EcuRequest.EcuCallback(HandleRefreshResult),
                                                            true));
@@ -570,7 +570,7 @@ namespace App.Charting
             {
                 if (GetTune().aasr())
                 {
-                    beli?.Invoke(this, true);
+                    connectionStateChanged?.Invoke(this, true);
                     GetTune().aasi((EcuRequest)action);
                     return;
                 }
@@ -587,7 +587,7 @@ namespace App.Charting
                     // Logging is stopped with bmdn() before talking to the unit, the same order
                     // the config dialogs use.
                     GetDataLogger().bmdn();
-                    beli?.Invoke(this, true);
+                    connectionStateChanged?.Invoke(this, true);
                     GetTune().aasi((EcuRequest)action);
                     return;
                 }
@@ -595,7 +595,7 @@ namespace App.Charting
                 if (context.bevc == TuneOptions.WriteCurrent)
                 {
                     GetDataLogger().bmdn();
-                    beli?.Invoke(this, true);
+                    connectionStateChanged?.Invoke(this, true);
                     GetTune().aasi(GetContentView(), false, false);
                     GetDataLogger().bmdl();
                     return;
@@ -645,7 +645,7 @@ namespace App.Charting
             ErrorLog.ErrorLogger.__nda5962a084ac109f65fe7732(title);
             if (MessageBox.Show(message, title, MessageBoxButton.OKCancel) == MessageBoxResult.OK)
             {
-                beli?.Invoke(this, true);
+                connectionStateChanged?.Invoke(this, true);
                 GetTune().aasi(new EcuRequest(EcuRequest.EcuCommand.StartCrankCamOffsetOperation,
                                               new EcuRequest.EcuCallback(HandleDisconnectResult),
                                               false));

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using PendingActionKind = PendingAction.PendingActionKind;
 
 namespace App.Charting
 {
@@ -49,7 +50,7 @@ namespace App.Charting
 					// must be captured before SetLiveTuning(true) changes anything.
 					belp = GetDataLogger() != null && GetDataLogger().IsLogging();
 					GetTune().SetLiveTuning(true);
-					beli?.Invoke(this, true);
+					connectionStateChanged?.Invoke(this, true);
 					// Queues a refresh from the ECU so values shown after enabling live tuning
 					// reflect the device, with HandleRefreshResult handling the reply.
 					EnqueueAction(new PendingAction(PendingActionKind.Refresh, new EcuRequest.EcuCallback(HandleRefreshResult), true));
@@ -202,7 +203,7 @@ namespace App.Charting
 						{
 							belp = GetDataLogger() != null && GetDataLogger().IsLogging();
 							GetTune().SetLiveTuning(true);
-							beli?.Invoke(this, true);
+							connectionStateChanged?.Invoke(this, true);
 							EnqueueAction(new PendingAction(PendingActionKind.Refresh, new EcuRequest.EcuCallback(HandleRefreshResult), true));
 						}
 					}
@@ -519,12 +520,12 @@ namespace App.Charting
 			SelectedTuneViewMode = mode;
 			// Two button sets mirror the mode, so exactly one of each set is checked;
 			// TuneViewMode.None clears them all.
-			belu.IsChecked = mode == TuneViewMode.Current;
-			belv.IsChecked = mode == TuneViewMode.Comparison;
-			belw.IsChecked = mode == TuneViewMode.Difference;
+			viewModeMenuItem1.IsChecked = mode == TuneViewMode.Current;
+			viewModeMenuItem2.IsChecked = mode == TuneViewMode.Comparison;
+			viewModeMenuItem3.IsChecked = mode == TuneViewMode.Difference;
 			playToggle.IsChecked = mode == TuneViewMode.Current;
-			bemr.IsChecked = mode == TuneViewMode.Comparison;
-			bems.IsChecked = mode == TuneViewMode.Difference;
+			viewModeToggle2.IsChecked = mode == TuneViewMode.Comparison;
+			viewModeToggle3.IsChecked = mode == TuneViewMode.Difference;
 			RefreshView();
 		}
 

@@ -1,0 +1,6 @@
+/// <summary>
+/// The service a block is encoded for (IBlockEncoder.Encode).
+/// </summary>
+internal enum ServiceCode : byte
+{
+}

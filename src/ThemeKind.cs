@@ -1,0 +1,9 @@
+/// <summary>
+/// The colour themes ThemeBrushes.SelectTheme applies.
+/// </summary>
+public enum ThemeKind
+{
+    Dark,
+    Light,
+    CatMeme
+}
