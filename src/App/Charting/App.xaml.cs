@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 
 namespace App.Charting
@@ -8,6 +9,13 @@ namespace App.Charting
     /// </summary>
     public partial class App : Application
     {
+        [STAThread]
+        public static void Main() {
+            App app = new App();
+            app.InitializeComponent();
+            app.Run();
+        }
+
         protected override void OnStartup(StartupEventArgs e) {
             base.OnStartup(e);
             MainWindow2 window = new MainWindow2(e.Args.Length > 0 ? e.Args[0] : null);
