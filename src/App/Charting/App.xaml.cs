@@ -5,13 +5,15 @@ namespace App.Charting
 {
     /// <summary>
     /// The program's start: opens the main window with the file named by the first command-line
-    /// argument, or with none.
+    /// argument, or with none. (Named ChartingApp, not App: a class App in namespace App.Charting
+    /// would make every "App.Charting.X" that the markup compiler generates resolve App to the
+    /// class.)
     /// </summary>
-    public partial class App : Application
+    public partial class ChartingApp : Application
     {
         [STAThread]
         public static void Main() {
-            App app = new App();
+            ChartingApp app = new ChartingApp();
             app.InitializeComponent();
             app.Run();
         }
