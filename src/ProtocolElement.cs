@@ -1,17 +1,14 @@
 /// <summary>
-/// Base of the A2L interface-data elements. The ASAP2 area owns it; this holds only what
-/// XcpSettings2 needs: its two constructors.
+/// Base of the ASAP2 IF_DATA nodes that describe a protocol (CCP, XCP, KWP records).
 /// </summary>
-public abstract class ProtocolElement
+public abstract class ProtocolElement : CharacteristicInfo
 {
-    protected ProtocolElement()
-    {
-    }
+	protected ProtocolElement()
+	{
+	}
 
-    protected ProtocolElement(int id)
-    {
-        Id = id;
-    }
-
-    public int Id;
+	protected ProtocolElement(int position)
+		: base(position)
+	{
+	}
 }
