@@ -1,7 +1,8 @@
 using System;
 
 /// <summary>
-/// Array copies, ranges, comparisons, hashes and wiping used by the key and buffer classes.
+/// Array copies, ranges, comparisons, concatenation, hashes and wiping used by the key, buffer and
+/// field-element classes (hash codes fold each element in with a multiplier of 257).
 /// Null arrays stay null when copied.
 /// </summary>
 internal static class ArrayHelper
@@ -90,5 +91,89 @@ internal static class ArrayHelper
             hash ^= data[i]?.GetHashCode() ?? 0;
         }
         return hash;
+    }
+
+    internal static bool ubt(byte[] a, byte[] b)
+    {
+        return AreEqual(a, b);
+    }
+
+    internal static byte[] Concatenate(byte[] a, byte[] b)
+    {
+        if (a == null)
+        {
+            return Clone(b);
+        }
+        if (b == null)
+        {
+            return Clone(a);
+        }
+        byte[] result = new byte[a.Length + b.Length];
+        Array.Copy(a, 0, result, 0, a.Length);
+        Array.Copy(b, 0, result, a.Length, b.Length);
+        return result;
+    }
+
+    internal static int ComputeHashCode(byte[] data)
+    {
+        return ComputeHash(data);
+    }
+
+    internal static int ubt(byte[] data)
+    {
+        return ComputeHashCode(data);
+    }
+
+    internal static int ubt(uint[] data, int off, int len)
+    {
+        if (data == null)
+        {
+            return 0;
+        }
+        int hc = len + 1;
+        while (--len >= 0)
+        {
+            hc *= 257;
+            hc ^= (int)data[off + len];
+        }
+        return hc;
+    }
+
+    internal static int GetHashCode(uint[] data, int off, int len)
+    {
+        return ubt(data, off, len);
+    }
+
+    internal static int ComputeHash(uint[] data, int off, int len)
+    {
+        return ubt(data, off, len);
+    }
+
+    internal static int ComputeHash(ulong[] data, int off, int len)
+    {
+        if (data == null)
+        {
+            return 0;
+        }
+        int hc = len + 1;
+        while (--len >= 0)
+        {
+            ulong di = data[off + len];
+            hc *= 257;
+            hc ^= (int)di;
+            hc *= 257;
+            hc ^= (int)(di >> 32);
+        }
+        return hc;
+    }
+
+    internal static int HashCode(ulong[] data, int off, int len)
+    {
+        return ComputeHash(data, off, len);
+    }
+
+    internal static int HashRange(ulong[] data, int off, int len)
+    {
+        return ComputeHash(data, off, len);
     }
 }

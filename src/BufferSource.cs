@@ -1,2 +1,2 @@
-// Hash algorithm ids of the OpenPGP code: the package's HashAlgorithmTag.
+// The OpenPGP hash algorithm tags are the package's own enumeration.
 global using BufferSource = Org.BouncyCastle.Bcpg.HashAlgorithmTag;

@@ -1,3 +1,6 @@
-internal class CacheKey2
+/// <summary>
+/// Key of a cached block-cipher schedule.
+/// </summary>
+internal sealed class CacheKey2
 {
 }

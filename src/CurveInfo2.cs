@@ -1,3 +1,6 @@
-internal class CurveInfo2
+/// <summary>
+/// Curve data held by a protocol handler.
+/// </summary>
+internal sealed class CurveInfo2
 {
 }

@@ -1,3 +1,6 @@
-internal class Identifier2
+/// <summary>
+/// Identifies a protocol variant offered in a handshake.
+/// </summary>
+internal sealed class Identifier2
 {
 }

@@ -1,4 +1,6 @@
 internal sealed class Sect233K1Curve : BinaryCurve {
+    internal override CurvePoint FromBigInteger(Org.BouncyCastle.Math.BigInteger x) => new BinaryFieldElement2(x);
+
     protected readonly CurveGenerator generator;
     /// <summary>
     /// Field of degree 233 reduced by x^233 + x^74 + 1; the trailing zeros mark a trinomial rather
