@@ -66,7 +66,7 @@ namespace App.Charting
         /// <summary>
         /// The tabs of a layout group.
         /// </summary>
-        public IEnumerable<TabItem2> beud(LayoutGroup group) => group.uiLayouts;
+        public IEnumerable<TabItem2> beud(WindowLayoutState group) => group.uiLayouts;
 
         /// <summary>
         /// The tabs whose units follow the user's default unit type: those the user built, not

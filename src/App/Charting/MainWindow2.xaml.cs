@@ -720,7 +720,7 @@ namespace App.Charting
                 }
 
                 List<TabItem2> channels = GetLayout().blko().Values
-                    .SelectMany(new Func<LayoutGroup, IEnumerable<TabItem2>>(DelegateCache.Callbacks.beud))
+                    .SelectMany(new Func<WindowLayoutState, IEnumerable<TabItem2>>(DelegateCache.Callbacks.beud))
                     .ToList();
                 OnFirstAsyncActionClicked(null, null);
                 foreach (ChildControlHost host in GetLayout().zhn().bjoo())
