@@ -1,9 +1,8 @@
 using System;
+using System.Collections.Generic;
 
 /// <summary>
-/// Array copies, ranges, comparisons, concatenation, hashes and wiping used by the key, buffer and
-/// field-element classes (hash codes fold each element in with a multiplier of 257).
-/// Null arrays stay null when copied.
+/// Array copies, comparisons and content hashes used by the ASN.1 and crypto classes.
 /// </summary>
 internal static class ArrayHelper
 {
@@ -13,92 +12,128 @@ internal static class ArrayHelper
 
     public static T[] Copy<T>(T[] data) => Clone(data);
 
-    public static byte[] bkyb(byte[] data) => Clone(data);
+    public static T[] bkyb<T>(T[] data) => Clone(data);
 
-    /// <summary>Overwrites the array with zeros.</summary>
-    public static void bkyc(byte[] data)
+    /// <summary>
+    /// Zeroes the array (keys and secrets are wiped this way). Null is ignored.
+    /// </summary>
+    public static void bkyc<T>(T[] data)
     {
         if (data != null)
+        {
             Array.Clear(data, 0, data.Length);
+        }
     }
 
-    /// <summary>Copies the elements from index <paramref name="from"/> up to, not including, <paramref name="to"/>.</summary>
+    public static bool AreEqual<T>(T[] a, T[] b)
+    {
+        if (ReferenceEquals(a, b))
+        {
+            return true;
+        }
+        if (a == null || b == null || a.Length != b.Length)
+        {
+            return false;
+        }
+        EqualityComparer<T> comparer = EqualityComparer<T>.Default;
+        for (int i = 0; i < a.Length; i++)
+        {
+            if (!comparer.Equals(a[i], b[i]))
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    public static bool ubt<T>(T[] a, T[] b) => AreEqual(a, b);
+
+    /// <summary>
+    /// Content hash of the whole array; 0 for null.
+    /// </summary>
+    public static int ComputeHashCode<T>(T[] data) => data == null ? 0 : ComputeHash(data, 0, data.Length);
+
+    /// <summary>
+    /// Content hash of count elements from offset.
+    /// </summary>
+    public static int ComputeHash<T>(T[] data, int offset, int count)
+    {
+        if (data == null)
+        {
+            return 0;
+        }
+        EqualityComparer<T> comparer = EqualityComparer<T>.Default;
+        int hash = count + 1;
+        for (int i = offset + count - 1; i >= offset; i--)
+        {
+            hash = hash * 257 ^ comparer.GetHashCode(data[i]);
+        }
+        return hash;
+    }
+
+    public static int ComputeHash<T>(T[] data) => ComputeHashCode(data);
+
+    public static int GetArrayHashCode<T>(T[] data) => ComputeHashCode(data);
+
+    public static int GetHashCode<T>(T[] data) => ComputeHashCode(data);
+
+    public static int GetHashCode<T>(T[] data, int offset, int count) => ComputeHash(data, offset, count);
+
+    public static int HashCode<T>(T[] data, int offset, int count) => ComputeHash(data, offset, count);
+
+    public static int HashRange<T>(T[] data, int offset, int count) => ComputeHash(data, offset, count);
+
+    public static int HashCodeOf<T>(T[] data) => ComputeHashCode(data);
+
+    public static int HashOf<T>(T[] data) => ComputeHashCode(data);
+
+    public static int ubt<T>(T[] data) => ComputeHashCode(data);
+
+    public static int ubt<T>(T[] data, int offset, int count) => ComputeHash(data, offset, count);
+
+    /// <summary>
+    /// True when the array is null or holds a null element.
+    /// </summary>
+    public static bool IsNullOrContainsNull<T>(T[] items) where T : class
+    {
+        if (items == null)
+        {
+            return true;
+        }
+        foreach (T item in items)
+        {
+            if (item == null)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public static bool IsNullOrHasNull<T>(T[] items) where T : class => IsNullOrContainsNull(items);
+
+    public static bool IsNull<T>(T[] items) where T : class => IsNullOrContainsNull(items);
+
+    /// <summary>
+    /// Elements from (inclusive) to (exclusive); past the end the copy is padded with defaults.
+    /// </summary>
     public static T[] CopyOfRange<T>(T[] data, int from, int to)
     {
         int length = to - from;
         if (length < 0)
+        {
             throw new ArgumentException(from + " > " + to);
+        }
         T[] result = new T[length];
-        Array.Copy(data, from, result, 0, Math.Min(data.Length - from, length));
+        Array.Copy(data, from, result, 0, Math.Min(length, data.Length - from));
         return result;
     }
 
     public static T[] CopyRange<T>(T[] data, int from, int to) => CopyOfRange(data, from, to);
 
-    public static byte[] bkxs(byte[] data, int from, int to) => CopyOfRange(data, from, to);
+    public static T[] bkxs<T>(T[] data, int from, int to) => CopyOfRange(data, from, to);
 
-    public static bool AreEqual<T>(T[] a, T[] b)
-    {
-        if (ReferenceEquals(a, b))
-            return true;
-        if (a == null || b == null || a.Length != b.Length)
-            return false;
-        for (int i = 0; i < a.Length; i++)
-        {
-            if (!Equals(a[i], b[i]))
-                return false;
-        }
-        return true;
-    }
-
-    public static int ComputeHash(byte[] data)
-    {
-        if (data == null)
-            return 0;
-        int i = data.Length;
-        int hash = i + 1;
-        while (--i >= 0)
-        {
-            hash *= 257;
-            hash ^= data[i];
-        }
-        return hash;
-    }
-
-    public static int HashCodeOf(int[] data)
-    {
-        if (data == null)
-            return 0;
-        int i = data.Length;
-        int hash = i + 1;
-        while (--i >= 0)
-        {
-            hash *= 257;
-            hash ^= data[i];
-        }
-        return hash;
-    }
-
-    public static int HashOf<T>(T[] data)
-    {
-        if (data == null)
-            return 0;
-        int i = data.Length;
-        int hash = i + 1;
-        while (--i >= 0)
-        {
-            hash *= 257;
-            hash ^= data[i]?.GetHashCode() ?? 0;
-        }
-        return hash;
-    }
-
-    internal static bool ubt(byte[] a, byte[] b)
-    {
-        return AreEqual(a, b);
-    }
-
-    internal static byte[] Concatenate(byte[] a, byte[] b)
+    public static T[] Concatenate<T>(T[] a, T[] b)
     {
         if (a == null)
         {
@@ -108,72 +143,24 @@ internal static class ArrayHelper
         {
             return Clone(a);
         }
-        byte[] result = new byte[a.Length + b.Length];
+        T[] result = new T[a.Length + b.Length];
         Array.Copy(a, 0, result, 0, a.Length);
         Array.Copy(b, 0, result, a.Length, b.Length);
         return result;
     }
 
-    internal static int ComputeHashCode(byte[] data)
-    {
-        return ComputeHash(data);
-    }
-
-    internal static int ubt(byte[] data)
-    {
-        return ComputeHashCode(data);
-    }
-
-    internal static int ubt(uint[] data, int off, int len)
+    /// <summary>
+    /// A new array with the value in front of the data.
+    /// </summary>
+    public static byte[] ubu(byte[] data, byte value)
     {
         if (data == null)
         {
-            return 0;
+            return new byte[] { value };
         }
-        int hc = len + 1;
-        while (--len >= 0)
-        {
-            hc *= 257;
-            hc ^= (int)data[off + len];
-        }
-        return hc;
-    }
-
-    internal static int GetHashCode(uint[] data, int off, int len)
-    {
-        return ubt(data, off, len);
-    }
-
-    internal static int ComputeHash(uint[] data, int off, int len)
-    {
-        return ubt(data, off, len);
-    }
-
-    internal static int ComputeHash(ulong[] data, int off, int len)
-    {
-        if (data == null)
-        {
-            return 0;
-        }
-        int hc = len + 1;
-        while (--len >= 0)
-        {
-            ulong di = data[off + len];
-            hc *= 257;
-            hc ^= (int)di;
-            hc *= 257;
-            hc ^= (int)(di >> 32);
-        }
-        return hc;
-    }
-
-    internal static int HashCode(ulong[] data, int off, int len)
-    {
-        return ComputeHash(data, off, len);
-    }
-
-    internal static int HashRange(ulong[] data, int off, int len)
-    {
-        return ComputeHash(data, off, len);
+        byte[] result = new byte[data.Length + 1];
+        result[0] = value;
+        Array.Copy(data, 0, result, 1, data.Length);
+        return result;
     }
 }

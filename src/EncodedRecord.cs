@@ -15,4 +15,12 @@ internal sealed class EncodedRecord : IConfigurable
         this.data = data;
         this.marker = marker;
     }
+
+    /// <summary>
+    /// Bytes of the whole element in DER.
+    /// </summary>
+    public int GetLength()
+    {
+        return CertificateIdentifier.GetEncodedLength(second, data.Length);
+    }
 }
