@@ -4,6 +4,13 @@ using System.Text;
 
 public static class Disposables
 {
+	/// <summary>
+	/// A scope that runs action once when it is disposed.
+	/// </summary>
+	public static IDisposable Create(Action action) => new ActionDisposable(action);
+
+	public static IDisposable vtp(Action action) => Create(action);
+
 	private sealed class ActionDisposable : IDisposable
 	{
 		private readonly Action action;
