@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
 
-public sealed class ChannelRegistry
+public sealed partial class ChannelRegistry
 {
     private Dictionary<string, LoggingChannel> _mandatoryChannels = new Dictionary<string, LoggingChannel>();
     private Dictionary<string, LoggingChannel> _optionalChannels = new Dictionary<string, LoggingChannel>();
@@ -28,6 +28,9 @@ public sealed class ChannelRegistry
         get { return _optionalChannels; }
         set { _optionalChannels = value; }
     }
+
+    /// <summary>Whether the layout's channels are logged; saved with the layout.</summary>
+    public bool IsEnabled { get; set; } = true;
 
     /// <summary>
     /// The channel of that name, mandatory first, or null.
@@ -76,10 +79,5 @@ public sealed class ChannelRegistry
             }
         }
         return channels;
-    }
-
-    public int CountChannels(Tune tune)
-    {
-        return GetChannels().Count;
     }
 }

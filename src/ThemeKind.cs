@@ -1,6 +1,4 @@
-/// <summary>
-/// The colour themes ThemeBrushes.SelectTheme applies.
-/// </summary>
+/// <summary>The colour themes of the program.</summary>
 public enum ThemeKind
 {
     Dark,

@@ -296,6 +296,23 @@ namespace App.Charting
         {
             return null;
         }
+        #region IChartHost
+        public string GetTitle() => GetDisplayName();
+        public void SetTitle(string title) => OnStatusChanged(title);
+        public void SetBounds(double left, double top, double width, double height) => ArrangeElements(left, top, width, height);
+        public void SetChildValue(object value) => OnDataChanged(value);
+        public string Serialize() => GetDescription();
+        public string[] GetChildUnitNames() => GetMeasurementNames();
+        public string[] GetLabelKeys() => GetSecondaryMeasurementNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnGraphScaled(args, value);
+        public void Detach() => DetachHandlers();
+        public void SetSelectedIndex(int index) => OnSelectionChanged(index);
+        public void SetSelected(bool selected) => OnVisibilityChanged(selected);
+        public void Reload(string first, string second) => OnSettingsChanged(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind()
         {
             return LayoutKind.ChartGroup;
@@ -477,7 +494,7 @@ namespace App.Charting
             }
         }
 
-        public HitTester.ViewMode GetViewMode() { return HitTester.ViewMode.Default; }
+        public HitTester.LayoutMode GetViewMode() { return HitTester.LayoutMode.Default; }
         #endregion
         #region 生成组动作
         public void OnSettingsChanged(string sourceName = null, string targetName = null)

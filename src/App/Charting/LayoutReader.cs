@@ -3,42 +3,43 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.Json;
 
 namespace App.Charting
 {
     /// <summary>
-    /// Reads the tabs that ship with the program for the layout menus: the folder of each layout
-    /// group (Layouts/&lt;group&gt;) holds tab files, one serialized tab each (*.json), named after
-    /// the tab.
+    /// Reads the predefined tabs offered in the layout menus: one JSON file a tab, in a folder
+    /// named after its layout group under the layouts folder. Only the groups made for the ECU's
+    /// kind of engine are read.
     /// </summary>
-    internal static class LayoutReader
+    public static class LayoutReader
     {
-        /// <summary>
-        /// The tabs of each group that applies to the variant (ChannelFlagsAttribute); the Dynamic
-        /// group is the user's own and has none. Groups without tabs are left out.
-        /// </summary>
         public static Dictionary<LayoutGroupKind, List<TabSource>> ReadLayouts(EcuMode variant)
         {
-            ChannelFlags flag = variant == EcuMode.EV ? ChannelFlags.EV : ChannelFlags.ICE;
             Dictionary<LayoutGroupKind, List<TabSource>> groups = new Dictionary<LayoutGroupKind, List<TabSource>>();
-            foreach (LayoutGroupKind kind in Enum.GetValues(typeof(LayoutGroupKind)))
+            ChannelFlags engine = variant == EcuMode.EV ? ChannelFlags.EV : ChannelFlags.ICE;
+            foreach (LayoutGroupKind kind in Enum.GetValues<LayoutGroupKind>())
             {
-                ChannelFlagsAttribute flags = typeof(LayoutGroupKind).GetField(kind.ToString()).GetCustomAttribute<ChannelFlagsAttribute>();
-                if (kind == LayoutGroupKind.Dynamic || (flags != null && (flags.Flags & flag) == 0))
-                {
-                    continue;
-                }
+                ChannelFlagsAttribute flags = typeof(LayoutGroupKind).GetField(kind.ToString())?.GetCustomAttribute<ChannelFlagsAttribute>();
                 string folder = Path.Combine(AppPaths.LayoutFolderPath, kind.ToString());
-                if (!Directory.Exists(folder))
-                {
+                if (flags == null || (flags.Flags & engine) == 0 || !Directory.Exists(folder))
                     continue;
-                }
-                List<TabSource> tabs = Directory.GetFiles(folder, "*.json").OrderBy(file => file, StringComparer.OrdinalIgnoreCase)
-                    .Select(file => new TabSource(Path.GetFileNameWithoutExtension(file), File.ReadAllText(file))).ToList();
-                if (tabs.Count > 0)
+                List<TabSource> tabs = new List<TabSource>();
+                foreach (string file in Directory.GetFiles(folder, "*.json").OrderBy(file => file, StringComparer.OrdinalIgnoreCase))
                 {
-                    groups[kind] = tabs;
+                    try
+                    {
+                        string json = File.ReadAllText(file);
+                        TabItem2 tab = JsonSerializer.Deserialize<TabItem2>(json, JsonOptions.Options);
+                        tabs.Add(new TabSource(string.IsNullOrWhiteSpace(tab?.Name) ? Path.GetFileNameWithoutExtension(file) : tab.Name, json));
+                    }
+                    catch (Exception ex)
+                    {
+                        ErrorLog.LogHub.LogError(ex, file);
+                    }
                 }
+                if (tabs.Count > 0)
+                    groups[kind] = tabs;
             }
             return groups;
         }

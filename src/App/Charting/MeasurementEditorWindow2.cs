@@ -15,7 +15,7 @@ using System.Windows.Media;
 
 namespace App.Charting;
 
-public sealed class MeasurementEditorWindow2 : Window, INotifyPropertyChanged, IComponentConnector, IStyleConnector
+public sealed partial class MeasurementEditorWindow2 : Window, INotifyPropertyChanged, IComponentConnector, IStyleConnector
 {
 	public bool DialogAccepted;
 
@@ -33,6 +33,7 @@ public sealed class MeasurementEditorWindow2 : Window, INotifyPropertyChanged, I
 
 	private string saveButtonText;
 
+#if DECOMPILED_CONNECT
 	internal StackPanel ActionPanel;
 
 	internal Button AddGroupButton;
@@ -74,12 +75,29 @@ public sealed class MeasurementEditorWindow2 : Window, INotifyPropertyChanged, I
 	internal Button CancelButton;
 
 	private bool contentLoaded;
+#endif
 
 	public ObservableCollection<MeasurementSetting> TopLevelGroups;
 
 	private List<MeasurementSetting> selectedGroups;
 
 	private List<MeasurementSetting> selectedMeasurements;
+
+	/// <summary>
+	/// Opens on the groups of the chart group being edited, or on none for a new one. The panel's
+	/// own list is kept, so GetPredefinedLayoutSource can hand it back unchanged.
+	/// </summary>
+	public MeasurementEditorWindow2(ChartGroupPanel groupPanel = null)
+	{
+		this.groupPanel = groupPanel;
+		originalGroups = groupPanel?.groups;
+		TopLevelGroups = new ObservableCollection<MeasurementSetting>(groupPanel?.groups ?? new List<MeasurementSetting>());
+		SaveButtonText = groupPanel == null ? "Create" : "Apply";
+		DataContext = this;
+		InitializeComponent();
+		RefreshMeasurementList();
+		DisableEditingForPredefinedLayout();
+	}
 
 	public MeasurementSetting CurrentlySelectedGroup
 	{
@@ -797,6 +815,7 @@ public sealed class MeasurementEditorWindow2 : Window, INotifyPropertyChanged, I
 		Close();
 	}
 
+#if DECOMPILED_CONNECT
 	[DebuggerNonUserCode]
 	[GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
 	public void InitializeComponent()
@@ -917,4 +936,5 @@ public sealed class MeasurementEditorWindow2 : Window, INotifyPropertyChanged, I
 			((ListView)target).SelectionChanged += ChildList_SelectionChanged;
 		}
 	}
+#endif
 }

@@ -96,14 +96,33 @@ namespace App.Charting
             return null;
         }
 
+        #region IChartHost
+        public double GetMinimumHeight() => ((IChartHost)this).GetMinHeight();
+        public double GetMinimumWidth() => ((IChartHost)this).GetMinWidth();
+        public string GetTitle() => DisplayName;
+        public void SetTitle(string title) { DisplayName = title; }
+        public void SetBounds(double left, double top, double width, double height) => LayoutContent(left, top, width, height);
+        public void SetChildValue(object value) => OnStatusChanged(value);
+        public string Serialize() => Subtitle;
+        public string[] GetChildUnitNames() => GetItemNames();
+        public string[] GetLabelKeys() => GetItemTitles();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDownPreview(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnColumnResized(args, value);
+        public void Detach() => Cleanup();
+        public void SetSelectedIndex(int index) => SetLevel(index);
+        public void SetSelected(bool selected) => SetReadOnly(selected);
+        public void Reload(string first, string second) => ApplyFilter(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind()
         {
             return LayoutKind.ParameterBrowser;
         }
 
-        public ViewMode GetViewMode()
+        public HitTester.LayoutMode GetViewMode()
         {
-            return ViewMode.Normal;
+            return HitTester.LayoutMode.Normal;
         }
 
         public void OnStatusChanged(object status)
@@ -126,7 +145,7 @@ namespace App.Charting
         {
         }
 
-        public void OnColumnResized(PointerArgs args, double width)
+        public void OnColumnResized(GraphLayoutHelper.PointerArgs args, double width)
         {
         }
 
@@ -521,7 +540,7 @@ namespace App.Charting
             {
                 foreach (CharacteristicInfo reference in ((CharacteristicInfo)group).Members)
                 {
-                    if (reference.Type == CharacteristicKind.REF_CHARACTERISTIC)
+                    if (reference.Type == Asap2Keyword.REF_CHARACTERISTIC)
                     {
                         foreach (CharacteristicItem characteristic in ((ReferenceOwner)reference).Items)
                         {
@@ -556,7 +575,7 @@ namespace App.Charting
                             }
                         }
                     }
-                    else if (reference.Type == CharacteristicKind.REF_MEASUREMENT
+                    else if (reference.Type == Asap2Keyword.REF_MEASUREMENT
                         && (mode == DialogMode.All || mode == DialogMode.Measurements || mode == DialogMode.MeasurementsAndVirtual))
                     {
                         foreach (MeasurementInfo measurement in ((ReferenceHolder2)reference).Items)
@@ -636,7 +655,7 @@ namespace App.Charting
                 case DialogMode.TuneCharacteristics:
                     foreach (KeyValuePair<string, Characteristic2> pair in tune.GetCharacteristics())
                     {
-                        if (pair.Value.Type == CharacteristicKind.CHARACTERISTIC)
+                        if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
                             AddCharacteristic((CharacteristicItem)pair.Value);
                     }
                     break;
@@ -655,7 +674,7 @@ namespace App.Charting
                     Dictionary<string, MeasurementInfo> measurements = tune.GetMeasurements();
                     foreach (KeyValuePair<string, Characteristic2> pair in characteristics)
                     {
-                        if (pair.Value.Type == CharacteristicKind.CHARACTERISTIC)
+                        if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
                             AddCharacteristic((CharacteristicItem)pair.Value);
                     }
                     foreach (KeyValuePair<string, MeasurementInfo> pair in measurements)
@@ -798,7 +817,7 @@ namespace App.Charting
             {
                 foreach (KeyValuePair<string, Characteristic2> pair in characteristics)
                 {
-                    if (pair.Value.Type == CharacteristicKind.CHARACTERISTIC)
+                    if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
                         AddCharacteristic((CharacteristicItem)pair.Value);
                 }
                 foreach (KeyValuePair<string, MeasurementInfo> pair in measurements)
@@ -814,7 +833,7 @@ namespace App.Charting
             {
                 foreach (KeyValuePair<string, Characteristic2> pair in characteristics)
                 {
-                    if (pair.Value.Type == CharacteristicKind.CHARACTERISTIC)
+                    if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
                         AddCharacteristic((CharacteristicItem)pair.Value);
                 }
             }

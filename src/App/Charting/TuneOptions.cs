@@ -1,15 +1,15 @@
 namespace App.Charting
 {
     /// <summary>
-    /// A choice offered about the tune: the capture modes of ChoiceDialog, or how a request that
-    /// meets a frozen tune goes on (proceed, write the current view instead, cancel).
+    /// The answer of a choice prompt: cancel, go on with the pending action, write the current
+    /// view instead, or which capture to run.
     /// </summary>
     public enum TuneOptions
     {
-        Cancel,
-        CaptureBoost,
-        CaptureCruise,
-        Proceed,
-        WriteCurrent
+        Cancel = 0,
+        Proceed = 1,
+        WriteCurrent = 2,
+        CaptureBoost = 3,
+        CaptureCruise = 4,
     }
 }
