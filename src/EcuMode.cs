@@ -1,6 +1,9 @@
-/// <summary>The kind of engine the ECU runs: combustion or electric. Valued as the channel flags.</summary>
+/// <summary>
+/// The kind of engine the control unit runs: combustion or electric. The tune's channel flags
+/// (App.Charting.ChannelFlags) give it.
+/// </summary>
 public enum EcuMode
 {
-    ICE = 1,
-    EV = 2
+    ICE = 0,
+    EV = 1
 }

@@ -71,11 +71,93 @@ public static partial class MeasurementQueries
         }
 
         /// <summary>
+        /// The module type code.
+        /// </summary>
+        public byte anfv()
+        {
+            return typeCode;
+        }
+
+        /// <summary>
+        /// The module version.
+        /// </summary>
+        public byte anfw()
+        {
+            return version;
+        }
+
+        /// <summary>
+        /// The module sequence (build) number.
+        /// </summary>
+        public ushort anfx()
+        {
+            return sequence;
+        }
+
+        /// <summary>
+        /// The module length field.
+        /// </summary>
+        public ushort anfy()
+        {
+            return length;
+        }
+
+        /// <summary>
+        /// The module name.
+        /// </summary>
+        public string bmwj()
+        {
+            return Text(name);
+        }
+
+        /// <summary>
+        /// The module code.
+        /// </summary>
+        public string bmwn()
+        {
+            return Text(code);
+        }
+
+        /// <summary>
+        /// The module identifier.
+        /// </summary>
+        public string bmwo()
+        {
+            return Text(identifier);
+        }
+
+        /// <summary>
+        /// The version (ToVersionString), as the selection dialog shows it.
+        /// </summary>
+        public string bmwl()
+        {
+            return ToVersionString();
+        }
+
+        /// <summary>
+        /// The module label.
+        /// </summary>
+        public string anfz()
+        {
+            return Text(label);
+        }
+
+        /// <summary>
         /// The version the header carries, as type.version.sequence.
         /// </summary>
         public string ToVersionString()
         {
             return typeCode + "." + version + "." + sequence;
+        }
+
+        public string ToDisplayString()
+        {
+            return (Text(name) + " " + ToVersionString()).Trim();
+        }
+
+        private static string Text(byte[] field)
+        {
+            return System.Text.Encoding.ASCII.GetString(field).TrimEnd('\0', ' ');
         }
     }
 
@@ -154,12 +236,25 @@ public static partial class MeasurementQueries
             flags = data[offset + 52 + 202];
         }
 
+        /// <summary>
+        /// The module's key header (its identity and version).
+        /// </summary>
+        public KeyHeader angn()
+        {
+            return header;
+        }
+
         private void angn(KeyHeader value)
         {
             header = value;
         }
 
         public KeyHeader GetIdentity()
+        {
+            return header;
+        }
+
+        public KeyHeader GetVersionInfo()
         {
             return header;
         }
