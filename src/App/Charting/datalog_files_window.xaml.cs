@@ -285,7 +285,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
     private void EventHub_OnLoggingProgressUpdated(object? sender, ProgressEventArgs2 e)
     {
         CurrentProgressBarStatus = e.Message;
-        CurrentProgressBarValue = e.GetPercent();
+        CurrentProgressBarValue = e.GetProgressValue();
     }
 
     /// <summary>
@@ -393,12 +393,12 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
             {
                 if (!selectedMeasurements)
                 {
-                    var size = FrequencyLookup.GetNumberOfBytes(mp.DataType);
+                    var size = FrequencyLookup.GetNumberOfBytes(mp.Format);
                     Config.AvailableMeasurements.Add(new MeasurementAndFrequency(mp.DisplayName, 0, mp.Name, size));
                 }
                 else if (!Config.SelectedMeasurements.Any(a => a.ParameterName == mp.Name))
                 {
-                    var size = FrequencyLookup.GetNumberOfBytes(mp.DataType);
+                    var size = FrequencyLookup.GetNumberOfBytes(mp.Format);
                     Config.AvailableMeasurements.Add(new MeasurementAndFrequency(mp.DisplayName, 0, mp.Name, size));
                 }
 
@@ -628,6 +628,52 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// LoadConfig
+    /// 
+    /// * Edits a copy of the tune's stand-alone logging config, or a new one when the tune holds none
+    /// 
+    /// * Drops the selected measurements that are unknown or use no default frequency, then fills the available list
+    /// 
+    /// </summary>
+    private void LoadConfig()
+    {
+        EcuLogConfig tuneConfig = _ecuServices.blqc();
+        Config = tuneConfig != null
+            ? System.Text.Json.JsonSerializer.Deserialize<EcuLogConfig>(System.Text.Json.JsonSerializer.Serialize(tuneConfig))
+            : new EcuLogConfig { DefaultFrequency = DefaultFrequencies.First() };
+        Config.SelectedMeasurements ??= new ObservableCollection<MeasurementAndFrequency>();
+        RemoveInvalidMeasurements(Config.SelectedMeasurements);
+        SetAvailableMeasurementList(_availableParameterList);
+    }
+
+    /// <summary>
+    /// Loads a config file written by the export (JSON) in place of the current config
+    /// </summary>
+    private void ImportConfigFile(string filePath)
+    {
+        EcuLogConfig imported = ConfigSerializer.Load<EcuLogConfig>(filePath);
+        imported.SelectedMeasurements ??= new ObservableCollection<MeasurementAndFrequency>();
+        RemoveInvalidMeasurements(imported.SelectedMeasurements);
+        Config = imported;
+    }
+
+    /// <summary>
+    /// Loads a config file of the older XML form in place of the current config
+    /// </summary>
+    private void ImportLegacyConfigFile(string filePath)
+    {
+        var serializer = new System.Xml.Serialization.XmlSerializer(typeof(EcuLogConfig));
+        EcuLogConfig imported;
+        using (FileStream stream = File.OpenRead(filePath))
+        {
+            imported = (EcuLogConfig)serializer.Deserialize(stream);
+        }
+        imported.SelectedMeasurements ??= new ObservableCollection<MeasurementAndFrequency>();
+        RemoveInvalidMeasurements(imported.SelectedMeasurements);
+        Config = imported;
     }
 
     /// <summary>
@@ -1659,7 +1705,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
             position += 2;
             byte[] raw = payload.Skip(position).Take(sample.GetSize()).ToArray();
             double value = 0d;
-            switch (sample.GetMeasurement().DataType)
+            switch (sample.GetMeasurement().Format)
             {
                 case A2LDataType.UBYTE:
                     value = Convert.ToDouble((int)raw[0]);
@@ -1897,7 +1943,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
         var selectedFile = selectedFiles.FirstOrDefault();
         if (selectedFile != null)
         {
-            RenameLogDialog eraseMsg = new RenameLogDialog(selectedFile);
+            RenameLogFileDialog eraseMsg = new RenameLogFileDialog(selectedFile);
             eraseMsg.ShowDialog();
 
             if (eraseMsg.DialogResult == true)

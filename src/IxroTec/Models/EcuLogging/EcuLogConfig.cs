@@ -1,59 +1,78 @@
 using System.Collections.ObjectModel;
+using System.IO;
 using System.Linq;
-using System.Text.Json;
+using System.Text;
 using System.Text.Json.Serialization;
+using System.Xml.Serialization;
 
-namespace IxroTec.Models.EcuLogging;
-
-/// <summary>
-/// The stand-alone (on-ECU) logging configuration: the measurements the control unit logs by
-/// itself, each with its rate.
-/// </summary>
-public sealed class EcuLogConfig
+namespace IxroTec.Models.EcuLogging
 {
     /// <summary>
-    /// At most this many measurements, and this many bytes a second, fit the control unit's log.
+    /// The stand-alone (on-ECU) logging configuration: which measurements the ECU logs itself and
+    /// at which rates. It is kept with the tune and written to the ECU with it.
     /// </summary>
-    public const int MaxMeasurements = 300;
-
-    public const int Capacity = 435000;
-
-    public ObservableCollection<MeasurementAndFrequency> SelectedMeasurements { get; set; } = new ObservableCollection<MeasurementAndFrequency>();
-
-    [JsonIgnore]
-    public ObservableCollection<MeasurementAndFrequency> AvailableMeasurements { get; set; } = new ObservableCollection<MeasurementAndFrequency>();
-
-    /// <summary>
-    /// The rate a newly selected measurement gets.
-    /// </summary>
-    public int DefaultFrequency { get; set; } = 10;
-
-    /// <summary>
-    /// Set when the configuration is to be written to the control unit.
-    /// </summary>
-    [JsonIgnore]
-    public bool HasChanges { get; set; }
-
-    /// <summary>
-    /// True when the selection can't be logged: a measurement without a rate, more measurements
-    /// or more bytes a second than the control unit's log takes.
-    /// </summary>
-    public bool HasAnyCondition()
+    public sealed class EcuLogConfig
     {
-        if (SelectedMeasurements == null)
+        /// <summary>
+        /// The most channels one configuration may hold.
+        /// </summary>
+        public const int MaxChannels = 300;
+
+        /// <summary>
+        /// The bytes per second the logger memory takes.
+        /// </summary>
+        public const int MemoryCapacity = 435000;
+
+        public ObservableCollection<MeasurementAndFrequency> SelectedMeasurements { get; set; } = new ObservableCollection<MeasurementAndFrequency>();
+
+        /// <summary>
+        /// Rebuilt from the tune's measurements each time the window opens, so it is not stored.
+        /// </summary>
+        [XmlIgnore]
+        [JsonIgnore]
+        public ObservableCollection<MeasurementAndFrequency> AvailableMeasurements { get; set; } = new ObservableCollection<MeasurementAndFrequency>();
+
+        public int DefaultFrequency { get; set; } = 10;
+
+        [XmlIgnore]
+        [JsonIgnore]
+        public bool HasChanges { get; set; }
+
+        /// <summary>
+        /// True when the selection breaks a limit of the logger: too many channels, or more bytes
+        /// per second than its memory takes.
+        /// </summary>
+        public bool HasAnyCondition()
         {
-            return false;
+            if (SelectedMeasurements == null)
+            {
+                return false;
+            }
+            return SelectedMeasurements.Count > MaxChannels
+                || SelectedMeasurements.Sum(x => x.Size * x.Frequency) > MemoryCapacity;
         }
-        return SelectedMeasurements.Any(m => m.Frequency <= 0)
-            || SelectedMeasurements.Count > MaxMeasurements
-            || SelectedMeasurements.Sum(m => m.Size * m.Frequency) > Capacity;
-    }
 
-    /// <summary>
-    /// The configuration as the control unit stores it (UTF-8 JSON of the selection).
-    /// </summary>
-    public byte[] ToBytes()
-    {
-        return JsonSerializer.SerializeToUtf8Bytes(this);
+        /// <summary>
+        /// The configuration as the ECU stores it: an 8-byte header (version, channel count,
+        /// default frequency), then per channel its name length, name (ASCII) and frequency.
+        /// </summary>
+        public byte[] ToBytes()
+        {
+            var channels = SelectedMeasurements?.ToList() ?? new System.Collections.Generic.List<MeasurementAndFrequency>();
+            using var stream = new MemoryStream();
+            var header = new byte[8];
+            header[0] = 1;
+            header[1] = (byte)channels.Count;
+            header[2] = (byte)DefaultFrequency;
+            stream.Write(header, 0, header.Length);
+            foreach (var channel in channels)
+            {
+                byte[] name = Encoding.ASCII.GetBytes(channel.ParameterName ?? string.Empty);
+                stream.WriteByte((byte)name.Length);
+                stream.Write(name, 0, name.Length);
+                stream.WriteByte((byte)channel.Frequency);
+            }
+            return stream.ToArray();
+        }
     }
 }
