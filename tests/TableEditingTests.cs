@@ -85,3 +85,57 @@ public class TableEditingTests
         Assert.Equal(System.Math.Max(decimals, 0), DecimalFormatter.GetDecimalCount(format));
     }
 }
+
+/// <summary>
+/// A table edit reaching the tune: the view's values are read from the tune, changed and written
+/// back, and the tune's undo takes the change back.
+/// </summary>
+public class TableEditingTuneTests : System.IDisposable
+{
+    private readonly string folder = System.IO.Directory.CreateTempSubdirectory("table-tests").FullName;
+
+    public void Dispose()
+    {
+        System.IO.Directory.Delete(folder, true);
+    }
+
+    private Tune OpenTune()
+    {
+        string path = System.IO.Path.Combine(folder, "table.tune");
+        System.IO.File.WriteAllText(path, """
+        {
+          "Format": "Default",
+          "Properties": { "Name": "table", "Version": "1.2.0" },
+          "Axes": [
+            { "Name": "RpmAxis", "Address": 2147483712, "DataType": "UBYTE", "Factor": 100.0, "Values": [ 10.0, 20.0 ] },
+            { "Name": "LoadAxis", "Address": 2147483720, "DataType": "UBYTE", "Values": [ 30.0, 60.0, 90.0 ] }
+          ],
+          "Characteristics": [
+            { "Name": "Fuel", "Address": 2147483680, "DataType": "UWORD", "Factor": 0.1, "AxisNames": [ "RpmAxis", "LoadAxis" ],
+              "Value": [ [ 1.0, 2.0, 3.0 ], [ 4.0, 5.0, 9.0 ] ] }
+          ]
+        }
+        """);
+        return new Tune(path, true);
+    }
+
+    [Fact]
+    public void InterpolatedTableIsWrittenToTheTuneAndUndone()
+    {
+        Tune tune = OpenTune();
+        Assert.True(ChartHelper.ReadValues("Fuel", null, null, null, out double[,] values, out double[][] axes, tune));
+        double[,] original = (double[,])values.Clone();
+        var all = Enumerable.Range(0, values.GetLength(0)).SelectMany(x => Enumerable.Range(0, values.GetLength(1)).Select(y => (x, y)));
+
+        GraphLayoutHelper.ApplyAdjustment(all, values, axes?[0], axes?[1], GraphLayoutHelper.PointerArgs.InterpolateAll, 1);
+        Assert.NotEqual(original, values);
+        Assert.Equal(EcuErrors.EcuError.Success, ChartHelper.WriteValues("Fuel", values, null, tune));
+
+        Assert.True(ChartHelper.ReadValues("Fuel", null, null, null, out double[,] written, out _, tune));
+        Assert.Equal(values, written);
+        Assert.True(tune.CanUndo());
+        Assert.Equal("Fuel", tune.Undo());
+        Assert.True(ChartHelper.ReadValues("Fuel", null, null, null, out double[,] restored, out _, tune));
+        Assert.Equal(original, restored);
+    }
+}
