@@ -190,7 +190,7 @@ namespace App.Charting
             {
                 MeasurementInfo sensor = MainWindow2.GetTune().FindMeasurement(item.parameterName);
                 if (sensor != null)
-                    return sensor.Definition.TabKind != TabConstants.TAB_VERB;
+                    return sensor.Definition.TabKind != InterpolationMode.TAB_VERB;
             }
             return false;
         }
@@ -450,6 +450,23 @@ namespace App.Charting
             FontHelper.ActivateControl(FontHelper.GetParentControl(this));
         }
 
+        #region IChartHost
+        public string GetTitle() => GetSubwindowName();
+        public void SetTitle(string title) => SetSubwindowName(title);
+        public void SetBounds(double left, double top, double width, double height) => ApplySize(left, top, width, height);
+        public void SetChildValue(object value) => OnDataUpdated(value);
+        public string Serialize() => SerializedString();
+        public string[] GetChildUnitNames() => GetParameterNames();
+        public string[] GetLabelKeys() => GetClientParameterNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => ChangeDecimals(args, value);
+        public void SetSelectedIndex(int index) => OnSelectedIndexChanged(index);
+        public void SetSelected(bool selected) => SetGridVisible(selected);
+        public HitTester.LayoutMode GetViewMode() => GetHitTarget();
+        public void Reload(string first, string second) => ResetUnits(first, second);
+        #endregion
+
         public LayoutKind GetLayoutKind()
         {
             return LayoutKind.Table;
@@ -533,7 +550,7 @@ namespace App.Charting
                 GraphView.ClearSelection(true);
         }
 
-        public HitTester.ViewMode GetHitTarget()
+        public HitTester.LayoutMode GetHitTarget()
         {
             return GraphView.GetHitTarget();
         }

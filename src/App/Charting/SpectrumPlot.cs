@@ -860,6 +860,26 @@ namespace App.Charting
         }
 
         
+        #region IChartHost
+        public double GetMinimumHeight() => GetRightMargin();
+        public double GetMinimumWidth() => GetBottomMargin();
+        public string GetTitle() => GetSourceName();
+        public void SetTitle(string title) => SetSourceName(title);
+        public void SetBounds(double left, double top, double width, double height) => ResizeLayout(left, top, width, height);
+        public void SetChildValue(object value) => RefreshData(value);
+        public string Serialize() => GetDescription();
+        public string[] GetChildUnitNames() => GetDataNames();
+        public string[] GetLabelKeys() => GetHistoryNames();
+        public void ForwardKeyDown(object sender, System.Windows.Input.KeyEventArgs e) => OnKeyDown(sender, e);
+        public void ForwardTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e) => OnTextInput(sender, e);
+        public void ForwardGesture(GraphLayoutHelper.PointerArgs args, double value) => OnValueChanged(args, value);
+        public void Detach() => Unsubscribe();
+        public void SetSelectedIndex(int index) => SetIndex(index);
+        public void SetSelected(bool selected) => SetEnabled(selected);
+        public HitTester.LayoutMode GetViewMode() => BXDataExportType();
+        public void Reload(string first, string second) => ApplyOptions(first, second);
+        #endregion
+
         /// <summary>
         /// Get trace target
         /// </summary>
@@ -912,9 +932,9 @@ namespace App.Charting
         }
 
         /// <returns></returns>
-        public HitTester.ViewMode BXDataExportType()
+        public HitTester.LayoutMode BXDataExportType()
         {
-            return HitTester.ViewMode.TR;
+            return HitTester.LayoutMode.TR;
         }
 
         public void ApplyOptions(string bainstName = null, string xName = null)
