@@ -22,4 +22,20 @@ public sealed class ConversionMethod : DescribedBase
 			unit = value;
 		}
 	}
+
+	/// <summary>
+	/// The linear conversion's factor and offset: physical = raw * Factor + Offset.
+	/// </summary>
+	[XmlAttribute]
+	[Category("Data")]
+	public double Factor { get; set; } = 1.0;
+
+	[XmlAttribute]
+	[Category("Data")]
+	public double Offset { get; set; }
+
+	public double ToPhysical(double raw)
+	{
+		return raw * Factor + Offset;
+	}
 }

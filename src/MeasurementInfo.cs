@@ -31,4 +31,21 @@ public class MeasurementInfo : BoolValue2
     }
 
     internal int bjpg() => GetCount();
+
+    /// <summary>
+    /// How raw values of the measurement become physical ones (its COMPU_METHOD).
+    /// </summary>
+    [XmlIgnore]
+    public ConversionMethod Conversion { get; set; }
+
+    /// <summary>
+    /// The physical unit, from the conversion method; empty when it has none.
+    /// </summary>
+    public string Unit => Conversion?.Unit ?? string.Empty;
+
+    /// <summary>
+    /// The lowest parameter access level (of the user preferences) that may see the measurement.
+    /// </summary>
+    [XmlAttribute]
+    public int AccessLevel { get; set; }
 }

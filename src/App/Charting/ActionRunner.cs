@@ -19,6 +19,19 @@ namespace App.Charting
         }
 
         /// <summary>
+        /// Shows what a window is busy with while it loads; Track() ends the status once it has.
+        /// </summary>
+        public static void Track(string message)
+        {
+            ProgressWindow.Instance?.SetStatusText(message);
+        }
+
+        public static void Track()
+        {
+            ProgressWindow.Instance?.BeginFinish();
+        }
+
+        /// <summary>
         /// The work gets the main window as owner for any dialog it opens.
         /// </summary>
         public static void aysw(string message, Action<Window> action)

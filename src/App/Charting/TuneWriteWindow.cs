@@ -283,7 +283,7 @@ namespace App.Charting
                         }
                     }
 
-                    // The flags must reach the tune before StartWriteOperation, which is where they
+                    // The flags must reach the tune before StartWriteEntire, which is where they
                     // are used.
                     MainWindow2.GetTune().SetWritingCanConfig(IsWritingCanConfig);
                     MainWindow2.GetTune().SetClearingCanConfig(IsClearingCanConfig);
@@ -291,7 +291,7 @@ namespace App.Charting
                     MainWindow2.GetTune().SetWritingStandaloneLoggingConfig(IsWritingStandaloneLoggingConfig);
                     MainWindow2.GetTune().SetClearingStandaloneLoggingConfig(IsClearingStandaloneLoggingConfig);
 
-                    MainWindow2.GetInstance().StartWriteOperation();
+                    MainWindow2.GetInstance().StartWriteEntire(true);
                 }
                 else if (CurrentlySelectedOption.Key == (int)CalibrationMode.ReadTune)
                 {
