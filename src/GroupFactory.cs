@@ -28,4 +28,21 @@ public static class GroupFactory
 			wizardGroups = value;
 		}
 	}
+
+	/// <summary>
+	/// Sets up the group list at start; the groups themselves come with no table in the code, so
+	/// the list starts empty.
+	/// </summary>
+	public static void Initialize()
+	{
+		wizardGroups ??= new List<WizardGroup>();
+	}
+
+	/// <summary>
+	/// A collection of the known groups for one wizard window.
+	/// </summary>
+	public static ObservableCollection<WizardGroup> GetWizardGroups()
+	{
+		return new ObservableCollection<WizardGroup>(wizardGroups ?? new List<WizardGroup>());
+	}
 }

@@ -1075,6 +1075,28 @@ public sealed partial class Tune
         }
     }
 
+    /// <summary>The tune is the catalog of the measurements that can be logged.</summary>
+    public Tune GetParameterCatalog() => this;
+
+    /// <summary>
+    /// The channels whose measurement the tune has; null when channels were asked for and none
+    /// of them could be matched.
+    /// </summary>
+    public System.Collections.Generic.List<LoggingChannel> FilterAvailable(System.Collections.Generic.List<LoggingChannel> channels)
+    {
+        System.Collections.Generic.List<LoggingChannel> available = channels.FindAll(channel => FindMeasurement(channel.loggedChannelName) != null);
+        return available.Count == 0 && channels.Count > 0 ? null : available;
+    }
+
+    /// <summary>Whether the detonation and yaw-rate buttons are switched on.</summary>
+    public bool DetonationButtonOn { get; private set; }
+
+    public bool YawRateButtonOn { get; private set; }
+
+    public void blru() => DetonationButtonOn = !DetonationButtonOn;
+
+    public void blsa() => YawRateButtonOn = !YawRateButtonOn;
+
     /// <summary>
     /// The measurements by name (the names the CAN configuration may use).
     /// </summary>

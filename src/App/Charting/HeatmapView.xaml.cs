@@ -131,7 +131,7 @@ namespace App.Charting {
 		public string[] GetSourceNames() {
 			return [SourceName,];
 		}
-		private void ApplyLengthLimit() {
+		internal void ApplyLengthLimit() {
 			if (!AppStartup.LimitedParameters.Contains(SourceName)) {
 				return;
 			}

@@ -337,9 +337,9 @@ namespace App.Charting
 			IChartHost copy = FontHelper.CreateControl(pendingDuplicate.ItemKind, host.ChildControl, null);
 			if (copy != null)
 			{
-				// The state returned by detaching the original is handed to the copy before the
-				// original is removed.
-				copy.ApplyState(pendingDuplicate.Detach());
+				// The copy was built from the original's settings; the original is detached
+				// before it is removed.
+				pendingDuplicate.Detach();
 				pendingDuplicate = null;
 			}
 			else

@@ -93,6 +93,13 @@ public sealed partial class LayoutData
             host.ApplyScale(true, width, height);
     }
 
+    /// <summary>The start-up length limits apply again to the page's table views.</summary>
+    public void SetPropertiesGridMaxLimit()
+    {
+        foreach (HeatmapView view in (_selectedTab?.Hosts ?? new List<ChildControlHost>()).Select(host => host.ChildControl).OfType<HeatmapView>())
+            view.ApplyLengthLimit();
+    }
+
     /// <summary>The page editors, which redraw a characteristic after it was written.</summary>
     public LayoutCanvasControl GetEditor() => MainWindow2.GetContentView();
 

@@ -271,7 +271,7 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
         ScaleSettings.Load();
         UnitConverter.LoadUnits();
         UnitConverter.LoadConversions();
-        GroupSource.Initialize();
+        GroupFactory.Initialize();
 
         SetUserPreferences(new UserPreferencesManager(AppPaths.GetUserPreferencesFile()));
         SetPredefinedLayouts(new PredefinedLayoutParametersManager(AppPaths.GetPredefinedLayoutsFile()));

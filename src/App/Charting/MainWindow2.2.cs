@@ -170,7 +170,7 @@ namespace App.Charting
 				{
 					GetUiContext().Post(delegate
 					{
-						GetContentView().beje.TimeSeriesGridControl.canopenbinding();
+						GetContentView().RefreshItemBindings();
 					}, null);
 				}
 			}

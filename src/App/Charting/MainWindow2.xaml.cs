@@ -298,7 +298,7 @@ namespace App.Charting
             UpdateControlStates();
             if (context.berg == EcuErrors.EcuError.Success)
             {
-                GetContentView().bcwr();
+                GetContentView().ApplyDataUpdate(GetTune());
                 return true;
             }
 
@@ -358,7 +358,7 @@ namespace App.Charting
                 UpdateControlStates();
                 if (context.bevo == EcuErrors.EcuError.Success)
                 {
-                    GetContentView().bcwr();
+                    GetContentView().ApplyDataUpdate(GetTune());
                     RefreshAppTitle();
                 }
             }
@@ -376,7 +376,7 @@ namespace App.Charting
                         // refreshed only if that load goes ahead.
                         if (BrowseShellFile(dialogPath))
                         {
-                            GetContentView().bcwr();
+                            GetContentView().ApplyDataUpdate(GetTune());
                             UpdateControlStates();
                             RefreshAppTitle();
                         }
@@ -553,8 +553,8 @@ namespace App.Charting
                 return;
             }
 
-            GetContentView().bcwq();
-            GetContentView().bcwo();
+            GetContentView().RefreshItemBindings();
+            GetContentView().RefreshSpecialItems();
         }
 
         /// <summary>
@@ -667,7 +667,7 @@ namespace App.Charting
                 {
                     // A null list is passed after the rule editor is accepted; the alert list is
                     // read again rather than taken from the editor.
-                    GetContentView().bcwi.bfup((List<Alert>)null);
+                    GetContentView().ZoomBar.SetAlerts((List<Alert>)null);
                 }
             }
         }
@@ -750,7 +750,7 @@ namespace App.Charting
             {
                 if (GetContentView() != null)
                 {
-                    GetContentView().bcwu();
+                    GetContentView().ShowDiagramMode();
                 }
             }
         }

@@ -103,7 +103,7 @@ namespace App.Charting
 
 			// Playback is stopped even when no tune is loaded, since this runs before the tune
 			// check.
-			GetLayout().GetPlayback().Stop();
+			GetDataLogger().StopLogging();
 			if (GetTune() == null)
 				return;
 			// Live tuning is switched off before writing characteristics and stays off afterwards.
@@ -140,7 +140,7 @@ namespace App.Charting
 					if (GetContentView() == null || GetLayout() == null)
 						return;
 					bell = false;
-					GetContentView().TabGroupPanel.EndTabSwitch();
+					GetContentView().TabGroupPanel.ShowSelectedLayout();
 				}
 			}
 			// While a tab switch is in progress no other shortcut is processed.

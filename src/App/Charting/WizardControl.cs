@@ -104,7 +104,7 @@ namespace App.Charting
                 return new();
             }
 
-            var allGroups = GroupSource.bkpu();
+            var allGroups = GroupFactory.WizardGroups;
             if (allGroups != null && allGroups.Any())
             {
                 return allGroups.Where(x => WizardGroups.Contains(x.GroupName)).ToList();

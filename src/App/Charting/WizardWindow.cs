@@ -32,7 +32,7 @@ namespace App.Charting
 		/// </summary>
 		public WizardWindow(WizardControl compositionState = null)
 		{
-			WizardGroups = GroupSource.CreateGroups();
+			WizardGroups = GroupFactory.GetWizardGroups();
 
 			if (compositionState != null)
 			{
