@@ -99,6 +99,8 @@ public static class ErrorLog
 
         public void Info(string message) => log.Info(message);
 
+        public void Error(string message) => log.Error(message);
+
         public void Error(object error, string message) => log.Error(message, error as Exception ?? new Exception(Convert.ToString(error)));
 
         public void Log(Exception ex) => log.Error(ex.Message, ex);

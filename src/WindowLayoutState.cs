@@ -79,8 +79,4 @@ public sealed class WindowLayoutState
     public void Clear() => layouts.Clear();
 
     public TabItem2 GetLastLayout() => layouts.OrderBy(tab => tab.Index).LastOrDefault();
-
-    /// <summary>The hosts of all the group's tabs.</summary>
-    [JsonIgnore]
-    public IEnumerable<ChildControlHost> Hosts => layouts.SelectMany(tab => tab.Hosts);
 }

@@ -59,7 +59,7 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
         // Hosts are ignored during playback, so zoom there depends only on IsStopEnabled.
         var hasActiveHosts = !GetDataLogger().IsPlayingInProgress()
             && GetLayout() != null && GetLayout().GetActiveGroup() != null
-            && GetLayout().GetActiveGroup().Hosts.Any(DelegateCache.Callbacks.IsHostActive);
+            && GetLayout().GetActiveGroup().uiLayouts.SelectMany(tab => tab.Hosts).Any(DelegateCache.Callbacks.IsHostActive);
 
         IsZoomInAndOutEnabled = hasActiveHosts || IsStopEnabled;
 
@@ -266,7 +266,7 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
         // it.
         SetUiContext(SynchronizationContext.Current);
 
-        ValueCell.ApplySelection(new List<ValueCell>(ValueCell.RentRange(2500)));
+        ValueCell.ReturnRange(new List<ValueCell>(ValueCell.RentRange(2500)));
         ProgressWindow.ShowWindow();
         ScaleSettings.Load();
         UnitConverter.LoadUnits();

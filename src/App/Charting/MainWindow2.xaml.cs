@@ -596,7 +596,10 @@ namespace App.Charting
                 {
                     GetDataLogger().bmdn();
                     connectionStateChanged?.Invoke(this, true);
-                    GetTune().aasi(GetContentView(), false, false);
+                    // The characteristics shown in the content view are written to the unit.
+                    foreach (string name in GetContentView().CollectTagNames())
+                        if (GetTune().GetCharacteristic(name) is Characteristic2 characteristic)
+                            GetTune().SendRequest(new CharacteristicWriteRequest(characteristic, null));
                     GetDataLogger().bmdl();
                     return;
                 }

@@ -332,6 +332,27 @@ namespace App.Charting
 
             RefreshTabs();
         }
+        /// <summary>Tab colours follow the group's tabs and the current layout again.</summary>
+        public void UpdateComparisonLineColors() => RefreshTabs();
+
+        /// <summary>Adds an empty layout after the group's last one and shows it.</summary>
+        public void AddNewGroup()
+        {
+            var group = MainWindow2.GetLayout().GetActiveGroup();
+            var layout = new TabItem2 { Name = (group.uiLayouts.Count + 1).ToString() };
+            group.AddTab(layout);
+            MainWindow2.GetInstance().ShowContentView(MainWindow2.GetLayout().OpenLayout(layout));
+            ScrollToLastLayout();
+        }
+        private void Attack_Add_Click(object sender, RoutedEventArgs e) => AddNewGroup();
+        /// <summary>Puts the right-clicked predefined layout into the dynamic group.</summary>
+        private void Rule_Add_Click(object sender, RoutedEventArgs e)
+        {
+            var menu = ((MenuItem)sender).Parent as ContextMenu;
+            var selectedTab = (EditableTab)menu.PlacementTarget;
+            MainWindow2.GetLayout().GetLayoutGroups()[LayoutGroupKind.Dynamic].AddTab(selectedTab.OriginalLayout);
+        }
+        private void Rule_Delete_Click(object sender, RoutedEventArgs e) => Attack_Delete_Click(sender, e);
         private void Attack_Rename_Click(object sender, RoutedEventArgs e)
         {
             var menuItem = sender;
