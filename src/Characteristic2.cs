@@ -88,6 +88,8 @@ public class Characteristic2 : CharacteristicBase
 
         public InterpolationMode Kind { get; }
 
+        internal InterpolationMode biuf => Kind;
+
         public DescribedItem2 Data { get; }
     }
 

@@ -38,6 +38,9 @@ public class MeasurementInfo : BoolValue2
     [XmlIgnore]
     public ConversionMethod Conversion { get; set; }
 
+    /// <summary>How the measurement's value reads: its conversions are linear, with no verbal table.</summary>
+    internal Characteristic2.Conversion biqo => new Characteristic2.Conversion(InterpolationMode.LINEAR, null);
+
     /// <summary>
     /// The physical unit, from the conversion method; empty when it has none.
     /// </summary>

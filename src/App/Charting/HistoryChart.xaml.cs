@@ -63,7 +63,7 @@ namespace App.Charting
         {
             this.MoveTimeSelectToPos(e.GetPosition(this.curve), true);
 
-            MainWindow2.GetContentView().bcwk();
+            MainWindow2.GetContentView().ClosePreview();
             MainWindow2.GetInstance().SetSplitterHandlers(new MouseEventHandler(this.MouseMove_Polyline), new MouseButtonEventHandler(this.MouseUp_Polyline));
         }
 

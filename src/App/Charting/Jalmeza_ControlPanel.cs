@@ -354,7 +354,7 @@ namespace App.Charting
 			}
 			else
 			{
-				MainWindow2.GetContentView().bcwk(chartHost);
+				MainWindow2.GetContentView().ShowPreview(chartHost);
 			}
 		}
 

@@ -369,7 +369,7 @@ namespace App.Charting
 		{
 			if (MainWindow2.GetSelectedItem() != null)
 			{
-				ChildControlHost host = new ChildControlHost(MainWindow2.GetSelectedItem().GetChildUnitNames());
+				ChildControlHost host = new ChildControlHost(MainWindow2.GetSelectedItem().Serialize());
 				AddExistingControl(host);
 				MainWindow2.SetSelectedItem(null);
 				PasteMenuItem.IsEnabled = false;
@@ -1463,7 +1463,7 @@ namespace App.Charting
 
 		public void SetTabItems(List<string> tabs)
 		{
-			TabGroupPanel.AddTabs(tabs);
+			TabGroupPanel.RemoveTabs(tabs);
 		}
 
 		public void ShowDiagramMode()
