@@ -474,7 +474,7 @@ namespace App.Charting
 				if (editor?.GetHistogramView() != null)
 				{
 					// Editors are awaited one after another, never in parallel.
-					await editor.GetHistogramView().UpdateStatusAsync();
+					await editor.GetHistogramView().RefreshAsync();
 				}
 			}
 		}
@@ -856,10 +856,10 @@ namespace App.Charting
 					ZoomBorder.Visibility = Visibility.Visible;
 					if (editor.GetHistogramView() != null)
 					{
-						HistogramOperation operation = editor.GetHistogramView().GetOperation();
+						HistogramOperation operation = editor.GetHistogramView().Aggregate();
 						string text = operation.ToString();
 						SetHistogramOperationToggles(text);
-						SetZoomToggles(editor.GetHistogramView().IsZoomDataOnly());
+						SetZoomToggles(editor.GetHistogramView().UseAverage());
 					}
 				}
 				else if (style == ChartDisplayStyle.TableHistogramSideBySide || style == ChartDisplayStyle.TableHistogramStacked)
@@ -872,10 +872,10 @@ namespace App.Charting
 					CellOperationsBorder.Visibility = Visibility.Visible;
 					if (editor.GetHistogramView() != null)
 					{
-						HistogramOperation operation = editor.GetHistogramView().GetOperation();
+						HistogramOperation operation = editor.GetHistogramView().Aggregate();
 						string text = operation.ToString();
 						SetHistogramOperationToggles(text);
-						SetZoomToggles(editor.GetHistogramView().IsZoomDataOnly());
+						SetZoomToggles(editor.GetHistogramView().UseAverage());
 					}
 				}
 				else
@@ -1295,7 +1295,7 @@ namespace App.Charting
 			{
 				return;
 			}
-			bool canCopy = editor.GetHistogramView().CanCopy();
+			bool canCopy = editor.GetHistogramView().HasSelection();
 			HistogramCopySubMenu.Visibility = canCopy ? Visibility.Visible : Visibility.Collapsed;
 			HistogramCopyMenuItem.Visibility = canCopy ? Visibility.Visible : Visibility.Collapsed;
 			Button button = sender as Button;
