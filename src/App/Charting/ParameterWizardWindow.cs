@@ -19,7 +19,7 @@ namespace App.Charting
     {
         private WizardGroup selectedGroup;
         private ObservableCollection<WizardGroup> wizardGroups;
-        private List<Characteristic> characteristicsToWrite;
+        private List<Characteristic2> characteristicsToWrite;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -41,7 +41,7 @@ namespace App.Charting
             set { this.wizardGroups = value; this.OnPropertyChanged(nameof(WizardGroups)); }
         }
 
-        public List<Characteristic> CharacteristicsToWrite
+        public List<Characteristic2> CharacteristicsToWrite
         {
             get { return this.characteristicsToWrite; }
             private set { this.characteristicsToWrite = value; }
@@ -73,7 +73,7 @@ namespace App.Charting
         private void OnOkClick(object sender, RoutedEventArgs e)
         {
             string message;
-            List<Characteristic> characteristics = new List<Characteristic>();
+            List<Characteristic2> characteristics = new List<Characteristic2>();
             // Groups with no pick, or whose parameter name is blank, add no characteristics.
             foreach (WizardGroup group in WizardGroups)
             {
