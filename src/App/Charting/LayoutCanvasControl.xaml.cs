@@ -495,19 +495,19 @@ namespace App.Charting
 				editor.UpdateLiveTuningIcon();
 				if (editor.GetTableView() != null)
 				{
-					editor.GetTableView().Rebind(false);
+					editor.GetTableView().RefreshView(false);
 				}
 				if (editor.GetCurveView() != null)
 				{
-					editor.GetCurveView().Rebind(false);
+					editor.GetCurveView().RequestRedraw(false);
 				}
 				if (editor.GetGraphView() != null)
 				{
-					editor.GetGraphView().Rebind();
+					editor.GetGraphView().RefreshTuneMode();
 				}
 				if (editor.GetHistogramView() != null)
 				{
-					editor.GetHistogramView().Rebind();
+					editor.GetHistogramView().RefreshAsync();
 				}
 			}
 		}
