@@ -368,7 +368,7 @@ namespace App.Charting
 				MessageBox.Show(Localizer.vqk(2071410464));
 				return;
 			}
-			MainWindow2.GetContentView().bcwm();
+			MainWindow2.GetContentView().ClosePreview();
 			Confirmed = true;
 			SavePredefinedParameters();
 			Close();
@@ -456,7 +456,7 @@ namespace App.Charting
 		{
 			if (e.Key == Key.Escape)
 			{
-				MainWindow2.GetContentView().bcwm();
+				MainWindow2.GetContentView().ClosePreview();
 				Confirmed = false;
 				Close();
 			}
@@ -464,7 +464,7 @@ namespace App.Charting
 
 		private void CancelButton_Click(object sender, RoutedEventArgs e)
 		{
-			MainWindow2.GetContentView().bcwm();
+			MainWindow2.GetContentView().ClosePreview();
 			Confirmed = false;
 			Close();
 		}

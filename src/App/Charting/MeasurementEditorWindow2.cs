@@ -619,7 +619,7 @@ public sealed partial class MeasurementEditorWindow2 : Window, INotifyPropertyCh
 				return;
 			}
 			MakeGroupNamesUnique();
-			MainWindow2.GetContentView().bcwm();
+			MainWindow2.GetContentView().ClosePreview();
 			DialogAccepted = true;
 			SavePredefinedLayoutConfig();
 			Close();
@@ -802,7 +802,7 @@ public sealed partial class MeasurementEditorWindow2 : Window, INotifyPropertyCh
 	{
 		if (e.Key == Key.Escape)
 		{
-			MainWindow2.GetContentView().bcwm();
+			MainWindow2.GetContentView().ClosePreview();
 			DialogAccepted = false;
 			Close();
 		}
@@ -810,7 +810,7 @@ public sealed partial class MeasurementEditorWindow2 : Window, INotifyPropertyCh
 
 	private void CancelButton_Click(object sender, RoutedEventArgs e)
 	{
-		MainWindow2.GetContentView().bcwm();
+		MainWindow2.GetContentView().ClosePreview();
 		DialogAccepted = false;
 		Close();
 	}
