@@ -816,14 +816,14 @@ namespace App.Charting
 		public void OpenEditor(string toolTip)
 		{
 			Point point = base.TranslatePoint(new Point(0.0, 0.0), MainWindow2.GetContentView());
-			MainWindow2.GetContentView().bcwg.beed(point.X, point.Y, base.Width, this.OnEditorValueChanged);
+			MainWindow2.GetContentView().PropertyPanel.PlaceEditor(point.X, point.Y, base.Width, this.OnEditorValueChanged);
 			toolTip = ((toolTip == Localizer.vqk(2071437717)) ? string.Empty : toolTip);
 			// Only these three modes get a text editor. The other modes register the editor
 			// callback through the first call but open nothing further here.
 			bool flag = this.GetMode() == ValueCell.DisplayMode.TruncatedNumber || this.GetMode() == ValueCell.DisplayMode.Integer || this.GetMode() == ValueCell.DisplayMode.RawText;
 			if (flag)
 			{
-				MainWindow2.GetContentView().bcwg.beed(this.GetMode(), this.displayText, this.GetCaption(), this.GetSuffix(), toolTip);
+				MainWindow2.GetContentView().PropertyPanel.ShowTextEditor(this.GetMode(), this.displayText, this.GetCaption(), this.GetSuffix(), toolTip);
 			}
 		}
 
@@ -834,20 +834,20 @@ namespace App.Charting
 			if (!flag)
 			{
 				Point point = base.TranslatePoint(new Point(0.0, 0.0), MainWindow2.GetContentView());
-				MainWindow2.GetContentView().bcwg.beed(point.X, point.Y, base.Width, this.OnEditorValueChanged);
+				MainWindow2.GetContentView().PropertyPanel.PlaceEditor(point.X, point.Y, base.Width, this.OnEditorValueChanged);
 				bool flag2 = this.GetMode() == ValueCell.DisplayMode.TruncatedNumber || this.GetMode() == ValueCell.DisplayMode.Integer || this.GetMode() == ValueCell.DisplayMode.RawText;
 				if (flag2)
 				{
 					// The display text is passed as the last argument, where OpenEditor passes a
 					// tooltip.
-					MainWindow2.GetContentView().bcwg.beed(this.GetMode(), this.displayText, this.GetCaption(), this.GetSuffix(), this.displayText);
+					MainWindow2.GetContentView().PropertyPanel.ShowTextEditor(this.GetMode(), this.displayText, this.GetCaption(), this.GetSuffix(), this.displayText);
 				}
 				else
 				{
 					bool flag3 = this.GetMode() == ValueCell.DisplayMode.Options || this.GetMode() == ValueCell.DisplayMode.Boolean;
 					if (flag3)
 					{
-						MainWindow2.GetContentView().bcwg.beed(this.displayText, this.options, base.Width);
+						MainWindow2.GetContentView().PropertyPanel.ShowOptionsEditor(this.displayText, this.options, base.Width);
 					}
 					else
 					{
@@ -974,8 +974,8 @@ namespace App.Charting
 				if (!flag2)
 				{
 					Point point = base.TranslatePoint(new Point(0.0, 0.0), MainWindow2.GetContentView());
-					MainWindow2.GetContentView().bcwg.beed(point.X, point.Y, base.Width, this.OnEditorValueChanged);
-					MainWindow2.GetContentView().bcwg.beed(this.displayText, this.options, base.Width);
+					MainWindow2.GetContentView().PropertyPanel.PlaceEditor(point.X, point.Y, base.Width, this.OnEditorValueChanged);
+					MainWindow2.GetContentView().PropertyPanel.ShowOptionsEditor(this.displayText, this.options, base.Width);
 				}
 			}
 		}
