@@ -602,7 +602,7 @@ namespace App.Charting
             // The canvas top offset is read once and kept, then added to every vertical position
             // after that.
             if (!canvasTopOffset.HasValue)
-                canvasTopOffset = Canvas.GetTop(MainWindow2.GetContentView().ChartCanvas);
+                canvasTopOffset = Canvas.GetTop(MainWindow2.GetContentView().ItemCanvas);
 
             sourceHost = source;
             targetHost = target;
