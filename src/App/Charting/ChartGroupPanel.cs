@@ -145,7 +145,7 @@ namespace App.Charting
                 MeasurementSetting groupSelectorItem = groups[i];
                 switch (groupSelectorItem.itemType)
                 {
-                    case GroupSelectorTypes.Markup:
+                    case MeasurementSetting.NodeKind.Group:
                         MeasurementGraphControl markupSelectorItem = new MeasurementGraphControl(groupSelectorItem.childNodes.ToList(), maxChildCount, groupSelectorItem.itemName);
                         rootGrid.Children.Add(markupSelectorItem);
                         rootGrid.RowDefinitions.Add(new RowDefinition());
@@ -532,7 +532,7 @@ namespace App.Charting
                 MeasurementSetting groupSelectorItem = groups[i];
                 switch (groupSelectorItem.itemType)
                 {
-                    case GroupSelectorTypes.Markup:
+                    case MeasurementSetting.NodeKind.Group:
                         MeasurementGraphControl markupSelectorItem = new MeasurementGraphControl(groupSelectorItem.childNodes.ToList(), maxChildCount, groupSelectorItem.itemName);
                         rootGrid.Children.Add(markupSelectorItem);
                         rootGrid.RowDefinitions.Add(new RowDefinition());
