@@ -337,9 +337,9 @@ namespace App.Charting
 			IChartHost copy = FontHelper.CreateControl(pendingDuplicate.ItemKind, host.ChildControl, null);
 			if (copy != null)
 			{
-				// The state returned by detaching the original is handed to the copy before the
-				// original is removed.
-				copy.ApplyState(pendingDuplicate.Detach());
+				// The copy was built from the original's settings; the original is detached
+				// before it is removed.
+				pendingDuplicate.Detach();
 				pendingDuplicate = null;
 			}
 			else
@@ -369,7 +369,7 @@ namespace App.Charting
 		{
 			if (MainWindow2.GetSelectedItem() != null)
 			{
-				ChildControlHost host = new ChildControlHost(MainWindow2.GetSelectedItem().GetChildUnitNames());
+				ChildControlHost host = new ChildControlHost(MainWindow2.GetSelectedItem().Serialize());
 				AddExistingControl(host);
 				MainWindow2.SetSelectedItem(null);
 				PasteMenuItem.IsEnabled = false;
@@ -474,7 +474,7 @@ namespace App.Charting
 				if (editor?.GetHistogramView() != null)
 				{
 					// Editors are awaited one after another, never in parallel.
-					await editor.GetHistogramView().UpdateStatusAsync();
+					await editor.GetHistogramView().RefreshAsync();
 				}
 			}
 		}
@@ -495,19 +495,19 @@ namespace App.Charting
 				editor.UpdateLiveTuningIcon();
 				if (editor.GetTableView() != null)
 				{
-					editor.GetTableView().Rebind(false);
+					editor.GetTableView().RefreshView(false);
 				}
 				if (editor.GetCurveView() != null)
 				{
-					editor.GetCurveView().Rebind(false);
+					editor.GetCurveView().RequestRedraw(false);
 				}
 				if (editor.GetGraphView() != null)
 				{
-					editor.GetGraphView().Rebind();
+					editor.GetGraphView().RefreshTuneMode();
 				}
 				if (editor.GetHistogramView() != null)
 				{
-					editor.GetHistogramView().Rebind();
+					editor.GetHistogramView().RefreshAsync();
 				}
 			}
 		}
@@ -856,10 +856,10 @@ namespace App.Charting
 					ZoomBorder.Visibility = Visibility.Visible;
 					if (editor.GetHistogramView() != null)
 					{
-						HistogramOperation operation = editor.GetHistogramView().GetOperation();
+						HistogramOperation operation = editor.GetHistogramView().Aggregate();
 						string text = operation.ToString();
 						SetHistogramOperationToggles(text);
-						SetZoomToggles(editor.GetHistogramView().IsZoomDataOnly());
+						SetZoomToggles(editor.GetHistogramView().UseAverage());
 					}
 				}
 				else if (style == ChartDisplayStyle.TableHistogramSideBySide || style == ChartDisplayStyle.TableHistogramStacked)
@@ -872,10 +872,10 @@ namespace App.Charting
 					CellOperationsBorder.Visibility = Visibility.Visible;
 					if (editor.GetHistogramView() != null)
 					{
-						HistogramOperation operation = editor.GetHistogramView().GetOperation();
+						HistogramOperation operation = editor.GetHistogramView().Aggregate();
 						string text = operation.ToString();
 						SetHistogramOperationToggles(text);
-						SetZoomToggles(editor.GetHistogramView().IsZoomDataOnly());
+						SetZoomToggles(editor.GetHistogramView().UseAverage());
 					}
 				}
 				else
@@ -1295,7 +1295,7 @@ namespace App.Charting
 			{
 				return;
 			}
-			bool canCopy = editor.GetHistogramView().CanCopy();
+			bool canCopy = editor.GetHistogramView().HasSelection();
 			HistogramCopySubMenu.Visibility = canCopy ? Visibility.Visible : Visibility.Collapsed;
 			HistogramCopyMenuItem.Visibility = canCopy ? Visibility.Visible : Visibility.Collapsed;
 			Button button = sender as Button;
@@ -1463,7 +1463,7 @@ namespace App.Charting
 
 		public void SetTabItems(List<string> tabs)
 		{
-			TabGroupPanel.AddTabs(tabs);
+			TabGroupPanel.RemoveTabs(tabs);
 		}
 
 		public void ShowDiagramMode()
