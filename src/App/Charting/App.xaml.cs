@@ -1,4 +1,3 @@
-using System;
 using System.Windows;
 
 namespace App.Charting
@@ -11,13 +10,6 @@ namespace App.Charting
     /// </summary>
     public partial class ChartingApp : Application
     {
-        [STAThread]
-        public static void Main() {
-            ChartingApp app = new ChartingApp();
-            app.InitializeComponent();
-            app.Run();
-        }
-
         protected override void OnStartup(StartupEventArgs e) {
             base.OnStartup(e);
             MainWindow2 window = new MainWindow2(e.Args.Length > 0 ? e.Args[0] : null);
