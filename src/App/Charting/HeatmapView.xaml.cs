@@ -29,7 +29,7 @@ namespace App.Charting {
 		private int titleFontSize = 10;
 		private System.Windows.Media.FontFamily valueFont = FontHelper.GetFont(Localizer.GetString(2071437879));
 		private int valueFontSize = 10;
-		private CharacteristicItem characteristic;
+		private Characteristic2 characteristic;
 		private System.Collections.Generic.List<ParameterItem> parameters;
 		private ChartItem chartItem;
 		private int rowCount;

@@ -346,7 +346,7 @@ public sealed partial class HeatmapView2 : UserControl, IChartHost
     private Brush[] palette;
     private FontFamily cellFont;
     private FontFamily labelFont;
-    private CharacteristicItem characteristic;
+    private Characteristic2 characteristic;
     private MeasurementInfo measurement;
     private VirtualMeasurement virtualMeasurement;
     private string numberFormat;

@@ -483,7 +483,7 @@ namespace App.Charting
             nodes.Add(entry.Name, entry);
         }
 
-        private void AddCharacteristic(CharacteristicItem characteristic)
+        private void AddCharacteristic(Characteristic2 characteristic)
         {
             if (nodes.ContainsKey(characteristic.Name))
                 return;
@@ -542,7 +542,7 @@ namespace App.Charting
                 {
                     if (reference.Type == Asap2Keyword.REF_CHARACTERISTIC)
                     {
-                        foreach (CharacteristicItem characteristic in ((ReferenceOwner)reference).Items)
+                        foreach (Characteristic2 characteristic in ((ReferenceOwner)reference).Items)
                         {
                             TreeEntry child = null;
                             // Characteristics already in the lookup are not added again, so a
@@ -656,7 +656,7 @@ namespace App.Charting
                     foreach (KeyValuePair<string, Characteristic2> pair in tune.GetCharacteristics())
                     {
                         if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
-                            AddCharacteristic((CharacteristicItem)pair.Value);
+                            AddCharacteristic((Characteristic2)pair.Value);
                     }
                     break;
                 case DialogMode.CurvesAndMaps:
@@ -675,7 +675,7 @@ namespace App.Charting
                     foreach (KeyValuePair<string, Characteristic2> pair in characteristics)
                     {
                         if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
-                            AddCharacteristic((CharacteristicItem)pair.Value);
+                            AddCharacteristic((Characteristic2)pair.Value);
                     }
                     foreach (KeyValuePair<string, MeasurementInfo> pair in measurements)
                     {
@@ -818,7 +818,7 @@ namespace App.Charting
                 foreach (KeyValuePair<string, Characteristic2> pair in characteristics)
                 {
                     if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
-                        AddCharacteristic((CharacteristicItem)pair.Value);
+                        AddCharacteristic((Characteristic2)pair.Value);
                 }
                 foreach (KeyValuePair<string, MeasurementInfo> pair in measurements)
                 {
@@ -834,7 +834,7 @@ namespace App.Charting
                 foreach (KeyValuePair<string, Characteristic2> pair in characteristics)
                 {
                     if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
-                        AddCharacteristic((CharacteristicItem)pair.Value);
+                        AddCharacteristic((Characteristic2)pair.Value);
                 }
             }
             else if (mode == DialogMode.MeasurementsAndVirtual)

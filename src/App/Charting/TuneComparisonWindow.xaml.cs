@@ -412,9 +412,9 @@ namespace App.Charting
 
             try
             {
-                var bConfig = (CharacteristicItem)baseTune.FindCharacteristic(name);
-                var cConfig = (CharacteristicItem)comparedTune.FindCharacteristic(name);
-                var fileConfig = (CharacteristicItem)resultTune.FindCharacteristic(name);
+                var bConfig = (Characteristic2)baseTune.FindCharacteristic(name);
+                var cConfig = (Characteristic2)comparedTune.FindCharacteristic(name);
+                var fileConfig = (Characteristic2)resultTune.FindCharacteristic(name);
                 switch (nodeType)
                 {
                     case NodeKind.Value:
