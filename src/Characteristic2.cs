@@ -90,6 +90,8 @@ public class Characteristic2 : CharacteristicBase
 
         internal InterpolationMode biuf => Kind;
 
+        public InterpolationMode TabKind => Kind;
+
         public DescribedItem2 Data { get; }
     }
 
@@ -102,4 +104,43 @@ public class Characteristic2 : CharacteristicBase
     {
         return Decimals;
     }
+
+    /// <summary>
+    /// The slash-separated path of the group the characteristic is shown under in the parameter
+    /// browser ("Fuel/Injection"); null puts it at the top level.
+    /// </summary>
+    public string GroupPath { get; set; }
+
+    /// <summary>
+    /// The lowest parameter access level (of the user preferences) that may see the
+    /// characteristic.
+    /// </summary>
+    public int AccessLevel { get; set; }
+
+    /// <summary>
+    /// The kind of characteristic, from the number of its axes: none a value, one a curve (a
+    /// value block when it has no axis names but an array value), two a map.
+    /// </summary>
+    [JsonIgnore]
+    public bravelia.ASAP2.CHAR_TYPE CharType
+    {
+        get
+        {
+            switch (AxisNames.Length)
+            {
+                case 0:
+                    return Value is double[] ? bravelia.ASAP2.CHAR_TYPE.VAL_BLK : bravelia.ASAP2.CHAR_TYPE.VALUE;
+                case 1:
+                    return bravelia.ASAP2.CHAR_TYPE.CURVE;
+                default:
+                    return bravelia.ASAP2.CHAR_TYPE.MAP;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The axes the characteristic's cells lie on (the breakpoints a histogram bins on).
+    /// </summary>
+    [JsonIgnore]
+    public List<CharacteristicData> Items => Axes;
 }

@@ -79,6 +79,14 @@ public abstract class CharacteristicInfo
 	}
 
 	/// <summary>
+	/// The nodes inside this one (a group's REF_CHARACTERISTIC, REF_MEASUREMENT and SUB_GROUP
+	/// blocks); null when it has none.
+	/// </summary>
+	[XmlIgnore]
+	[Browsable(false)]
+	public System.Collections.Generic.List<CharacteristicInfo> Members { get; set; }
+
+	/// <summary>
 	/// Reports a node for which no address was found.
 	/// </summary>
 	internal static void bbsb(DescribedBase node)

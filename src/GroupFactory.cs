@@ -45,4 +45,20 @@ public static class GroupFactory
 	{
 		return new ObservableCollection<WizardGroup>(wizardGroups ?? new List<WizardGroup>());
 	}
+
+	/// <summary>
+	/// Sends the given characteristics of the tune to the ECU, so a wizard choice made in a
+	/// panel takes effect at once.
+	/// </summary>
+	public static void WriteCharacteristics(Tune tune, List<Characteristic2> characteristics)
+	{
+		if (tune == null)
+		{
+			return;
+		}
+		foreach (Characteristic2 characteristic in characteristics)
+		{
+			tune.SendRequest(new CharacteristicWriteRequest(characteristic, null));
+		}
+	}
 }

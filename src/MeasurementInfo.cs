@@ -51,4 +51,51 @@ public class MeasurementInfo : BoolValue2
     /// </summary>
     [XmlAttribute]
     public int AccessLevel { get; set; }
+
+    [XmlAttribute]
+    [Category("Data")]
+    public string Description { get; set; } = string.Empty;
+
+    /// <summary>
+    /// The slash-separated path of the group the measurement is shown under in the parameter
+    /// browser ("Engine/Air"); null puts it at the top level.
+    /// </summary>
+    [XmlAttribute]
+    public string GroupPath { get; set; }
+
+    /// <summary>
+    /// The lower and upper limits of the physical value (LOWER_LIMIT, UPPER_LIMIT).
+    /// </summary>
+    [XmlAttribute]
+    [Category("Data")]
+    public double MinValue { get; set; }
+
+    [XmlAttribute]
+    [Category("Data")]
+    public double MaxValue { get; set; }
+
+    internal double biql => MinValue;
+
+    internal double biqm => MaxValue;
+
+    /// <summary>
+    /// The number of decimals the value is shown with.
+    /// </summary>
+    [XmlAttribute]
+    [Category("Data")]
+    public int Decimals { get; set; }
+
+    public int GetDecimals()
+    {
+        return Decimals;
+    }
+
+    public int GetDefaultDecimals() => GetDecimals();
+
+    internal int bkgk() => GetDecimals();
+
+    /// <summary>
+    /// How the measurement's value reads (its conversion kind).
+    /// </summary>
+    public Characteristic2.Conversion Definition => biqo;
 }

@@ -7,14 +7,14 @@ namespace App.Charting
 {
     public sealed partial class ExpressionDialog : Window
     {
-        public ExpressionDialog(DialogMode mode, bool firstOption = false, bool secondOption = false, Action<List<string>> onSelected = null, string title = null)
+        public ExpressionDialog(DialogMode mode, bool loadDynamic = false, bool loadMultipleLines = false, Action<List<string>> onSelected = null, string title = null)
         {
             DataContext = this;
             InitializeComponent();
-            ParameterBrowser browser = new ParameterBrowser(mode, firstOption, secondOption);
+            ParameterBrowser browser = new ParameterBrowser(mode, loadDynamic, loadMultipleLines);
             // onSelected is invoked without a null check, so callers using this path must pass a
             // callback.
-            browser.ItemsSelected += () => onSelected(browser.bhlr);
+            browser.ItemsSelected += names => onSelected(browser.bhlr);
             base.SizeChanged += new SizeChangedEventHandler(browser.OnSizeChanged);
             Content = browser;
             Title = title == null ? string.Empty : title;

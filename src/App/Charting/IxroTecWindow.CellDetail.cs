@@ -56,7 +56,7 @@ namespace App.Charting
             DataContext = (object)this;
             SetTune(MainWindow2.GetInstance().GetDisplayedTune());
             subwindowTitle = "Initialization Values";
-            BuildCells(window.LayoutItems.ToList<LayoutItem2>());
+            BuildCells(window.Items.ToList<LayoutItem2>());
             InitializeColumnWidths((double[])null);
             UpdateReferenceValues(-1);
             grid.SelectionChanged += new HeatmapGrid.SelectionChangedHandler(OnSelectionChanged);
@@ -376,6 +376,21 @@ namespace App.Charting
                         this.cells[i, 2].ApplyValueWithTooltip((object)this.targetUnits[i]!.GetSymbol(), (string)null);
                 }
             }
+        }
+
+        /// <summary>
+        /// Takes the column widths as shares of the grid width (saved ones when they cover every
+        /// column, else the defaults) and makes room for their pixel widths.
+        /// </summary>
+        private void InitializeColumnWidths(double[] ratios)
+        {
+            int columnCount = this.showUnitColumn ? 3 : 2;
+            if (ratios == null || ratios.Length < columnCount)
+            {
+                ratios = this.showUnitColumn ? new double[] { 0.5, 0.3, 0.2 } : new double[] { 0.65, 0.35 };
+            }
+            this.columnWidthRatios = ratios;
+            this.columnWidths = new double[columnCount];
         }
 
         private void BuildCells(List<LayoutItem2> items)
@@ -1414,6 +1429,15 @@ namespace App.Charting
         {
             public ParameterGridControl owner;
             public Tune source;
+
+            /// <summary>
+            /// Shows the values of the given tune in the owner's grid.
+            /// </summary>
+            public void Run()
+            {
+                owner.SetTune(source);
+                owner.ReloadGrid();
+            }
         }
 
         /// <summary>

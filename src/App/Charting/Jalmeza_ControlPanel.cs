@@ -31,7 +31,7 @@ namespace App.Charting
 			InitializeComponent();
 			if (paraRows != null)
 			{
-				Items = new ObservableCollection<MeasurementItem>(paraRows.bdce);
+				Items = new ObservableCollection<MeasurementItem>(paraRows.measurementListItems);
 				OkButton.Content = Localizer.vqk(2071407042);
 			}
 			else

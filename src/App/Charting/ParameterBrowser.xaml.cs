@@ -25,6 +25,7 @@ namespace App.Charting
         private double widthOffset = -1d;
         private double heightOffset = -1d;
         private Dictionary<string, TreeEntry> nodes = new Dictionary<string, TreeEntry>();
+        private List<string> selectedNames = new List<string>();
         private List<TreeEntry> rootNodes = new List<TreeEntry>();
         private List<ParameterBrowser> linkedViews = new List<ParameterBrowser>();
         private bool checkLayoutLock = true;
@@ -34,6 +35,16 @@ namespace App.Charting
         #region Delegates
 
         public ItemsSelectedHandler ItemsSelected;
+
+        /// <summary>
+        /// The group tree.
+        /// </summary>
+        public TreeListControl NodeTree => groupTree;
+
+        /// <summary>
+        /// The names of the last pick passed to ItemsSelected.
+        /// </summary>
+        public List<string> bhlr => selectedNames;
         public NodeActivatedHandler NodeActivated;
         public NodeExpandedHandler NodeExpanded;
 
@@ -619,6 +630,32 @@ namespace App.Charting
             return item;
         }
 
+        /// <summary>
+        /// The nodes of a tune for a mode, as the dashboard keeps them: the characteristics and
+        /// measurements the mode shows under their groups, and in MeasurementsAndVirtual mode the
+        /// virtual measurements under their own root.
+        /// </summary>
+        public static Dictionary<string, TreeEntry> CollectNodes(Tune tune, DialogMode mode)
+        {
+            ParameterBrowser browser = new ParameterBrowser();
+            browser.mode = mode;
+            if (tune != null)
+            {
+                foreach (KeyValuePair<string, Characteristic2> pair in tune.GetCharacteristics())
+                {
+                    if (pair.Value.Type == Asap2Keyword.CHARACTERISTIC)
+                        browser.AddCharacteristic(pair.Value);
+                }
+                foreach (KeyValuePair<string, MeasurementInfo> pair in tune.GetMeasurements())
+                {
+                    browser.AddMeasurement(pair.Value);
+                }
+            }
+            if (mode == DialogMode.MeasurementsAndVirtual)
+                browser.BuildMeasurementTree();
+            return browser.nodes;
+        }
+
         #endregion Tree building
 
         #region Loading
@@ -1089,6 +1126,7 @@ namespace App.Charting
                     names.Add(entry.Name);
             }
 
+            selectedNames = names;
             ItemsSelectedHandler handler = ItemsSelected;
             if (handler == null)
                 return;

@@ -83,6 +83,186 @@ namespace App.Charting
 			this.DisableEditingForPredefinedLayout();
 		}
 
+		/// <summary>
+		/// Loads the first entry of the list into the editor.
+		/// </summary>
+		private void InitializeEditor()
+		{
+			if (this.Parameters.Count != 0)
+			{
+				this.EditItem(this.Parameters[0]);
+			}
+		}
+
+		/// <summary>
+		/// Writes the editor fields back into the entry being left, then loads the given entry into
+		/// the editor. Passing the current entry again only flushes the edits.
+		/// </summary>
+		private void EditItem(ChartItem item)
+		{
+			if (this.currentItem != null)
+			{
+				this.currentItem.targetUnitStr = this.PrimaryUnitCombo.SelectedItem != null ? this.PrimaryUnitCombo.SelectedItem.ToString() : string.Empty;
+				this.currentItem.possibleUnits = this.PrimaryUnitCombo.ItemsSource != null ? new List<string>((IEnumerable<string>)this.PrimaryUnitCombo.ItemsSource) : new List<string>();
+				// A decimals text that does not parse keeps the entry's previous value.
+				if (int.TryParse(this.PrimaryDecimalsBox.Text, out int decimals))
+				{
+					this.currentItem.decimals = decimals;
+				}
+				this.currentItem.primaryAxisUnitStr = this.SecondaryUnitCombo.SelectedItem != null ? this.SecondaryUnitCombo.SelectedItem.ToString() : string.Empty;
+				if (int.TryParse(this.SecondaryDecimalsBox.Text, out int primaryAxisDecimals))
+				{
+					this.currentItem.primaryAxisDecimals = primaryAxisDecimals;
+				}
+				this.currentItem.secondaryAxisUnitStr = this.ExtraUnitCombo.SelectedItem != null ? this.ExtraUnitCombo.SelectedItem.ToString() : string.Empty;
+				if (int.TryParse(this.ExtraDecimalsBox.Text, out int secondaryAxisDecimals))
+				{
+					this.currentItem.secondaryAxisDecimals = secondaryAxisDecimals;
+				}
+				if (this.HistogramUnitCombo.SelectedItem != null)
+				{
+					this.currentItem.HistogramTargetUnitStr = this.HistogramUnitCombo.SelectedItem.ToString();
+				}
+				if (int.TryParse(this.HistogramDecimalsBox.Text, out int histogramDecimals))
+				{
+					this.currentItem.HistogramDecimals = histogramDecimals;
+				}
+				if (this.DisplayModeCombo.SelectedItem != null)
+				{
+					this.currentItem.HistogramOperationType = (HistogramOperation)this.DisplayModeCombo.SelectedItem;
+				}
+				if (this.ShowZoomCombo.SelectedItem != null)
+				{
+					this.currentItem.ShowZoomDataOnly = ((KeyValuePair<string, bool>)this.ShowZoomCombo.SelectedItem).Value;
+				}
+			}
+			if (this.currentItem == item)
+			{
+				return;
+			}
+			this.currentItem = item;
+			if (item == null)
+			{
+				return;
+			}
+			// While the editor is being filled, isUpdating makes ChangeEditedItem ignore the
+			// selection events this raises.
+			try
+			{
+				this.isUpdating = true;
+				this.ApplyMeasurement(item.characteristicName, null);
+				// The entry's stored units and decimals replace the characteristic's defaults.
+				this.PrimaryUnitCombo.SelectedItem = item.targetUnitStr;
+				this.PrimaryDecimalsBox.Text = item.decimals.ToString();
+				this.SecondaryUnitCombo.SelectedItem = item.primaryAxisUnitStr;
+				this.SecondaryDecimalsBox.Text = item.primaryAxisDecimals.ToString();
+				this.ExtraUnitCombo.SelectedItem = item.secondaryAxisUnitStr;
+				this.ExtraDecimalsBox.Text = item.secondaryAxisDecimals.ToString();
+				string histogramUnit = item.HistogramTargetUnitStr;
+				int histogramDecimals = item.HistogramDecimals;
+				if (!string.IsNullOrEmpty(item.HistogramMeasurementName))
+				{
+					this.SetHistogramMeasurement(item.HistogramMeasurementName);
+					this.HistogramUnitCombo.SelectedItem = histogramUnit;
+					item.HistogramTargetUnitStr = histogramUnit;
+					this.HistogramDecimalsBox.Text = histogramDecimals.ToString();
+				}
+				else
+				{
+					this.HistogramNameButton.Content = string.Empty;
+					this.HistogramUnitCombo.ItemsSource = null;
+					this.HistogramDecimalsBox.Text = string.Empty;
+				}
+				this.HistogramPanel.Visibility = item.IsAllowedToHaveHistogram ? Visibility.Visible : Visibility.Collapsed;
+				this.DisplayModeCombo.SelectedItem = item.HistogramOperationType;
+				this.ShowZoomCombo.SelectedItem = this.zoomOptions.FirstOrDefault(option => option.Value == item.ShowZoomDataOnly);
+			}
+			finally
+			{
+				this.isUpdating = false;
+			}
+		}
+
+		/// <summary>
+		/// With a null target this fills the editor and the current entry with the characteristic;
+		/// with a target it fills that entry directly, and only when the characteristic is found.
+		/// Curves and maps also get the units and decimals of their axes.
+		/// </summary>
+		private void ApplyMeasurement(string characteristicName, ChartItem target)
+		{
+			if (this.currentItem == null && target == null)
+			{
+				return;
+			}
+			Characteristic2 characteristic = string.IsNullOrEmpty(characteristicName) ? null : this.tune.FindCharacteristic(characteristicName);
+			if (target == null)
+			{
+				if (characteristic != null)
+				{
+					this.PickMeasurementButton.Content = this.currentItem.itemName = characteristic.DisplayName;
+					this.currentItem.characteristicName = characteristicName;
+					UnitDefinition unit = UnitConverter.ResolveUnit(characteristic.Unit, false, MainWindow2.GetUserPreferences().DefaultUnitType);
+					this.PrimaryUnitCombo.ItemsSource = Enumerable.ToList<string>(UnitConverter.GetUnitSymbols(unit));
+					this.PrimaryUnitCombo.SelectedItem = unit.Format();
+					this.PrimaryDecimalsBox.Text = characteristic.GetDecimals().ToString();
+					this.ShowAxis(characteristic, 0, this.SecondaryRowGrid, this.SecondaryLabel, this.SecondaryUnitCombo, this.SecondaryDecimalsBox);
+					this.ShowAxis(characteristic, 1, this.ExtraRowGrid, this.ExtraLabel, this.ExtraUnitCombo, this.ExtraDecimalsBox);
+					// Only maps have cells a measurement can be binned into.
+					this.currentItem.IsAllowedToHaveHistogram = characteristic.Axes.Count == 2;
+					this.HistogramPanel.Visibility = this.currentItem.IsAllowedToHaveHistogram ? Visibility.Visible : Visibility.Collapsed;
+				}
+				else
+				{
+					this.PickMeasurementButton.Content = string.Empty;
+					this.PrimaryUnitCombo.ItemsSource = null;
+					this.PrimaryDecimalsBox.Text = string.Empty;
+					this.SecondaryRowGrid.Visibility = Visibility.Collapsed;
+					this.ExtraRowGrid.Visibility = Visibility.Collapsed;
+					this.HistogramPanel.Visibility = Visibility.Collapsed;
+				}
+			}
+			else if (characteristic != null)
+			{
+				target.itemName = characteristic.DisplayName;
+				target.characteristicName = characteristicName;
+				target.targetUnitStr = characteristic.Unit;
+				target.decimals = characteristic.GetDecimals();
+				target.IsAllowedToHaveHistogram = characteristic.Axes.Count == 2;
+				if (characteristic.Axes.Count > 0)
+				{
+					target.primaryAxisUnitStr = characteristic.Axes[0].Unit;
+					target.primaryAxisDecimals = characteristic.Axes[0].GetDecimals();
+				}
+				if (characteristic.Axes.Count > 1)
+				{
+					target.secondaryAxisUnitStr = characteristic.Axes[1].Unit;
+					target.secondaryAxisDecimals = characteristic.Axes[1].GetDecimals();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Shows the unit list and decimals of one axis of the characteristic in its row, or hides
+		/// the row when the characteristic has no such axis.
+		/// </summary>
+		private void ShowAxis(Characteristic2 characteristic, int index, Grid row, TextBlock label, ComboBox unitCombo, TextBox decimalsBox)
+		{
+			if (characteristic.Axes.Count <= index)
+			{
+				row.Visibility = Visibility.Collapsed;
+				unitCombo.ItemsSource = null;
+				decimalsBox.Text = string.Empty;
+				return;
+			}
+			CharacteristicData axis = characteristic.Axes[index];
+			row.Visibility = Visibility.Visible;
+			label.Text = string.IsNullOrEmpty(axis.DisplayName) ? axis.Name : axis.DisplayName;
+			UnitDefinition unit = UnitConverter.ResolveUnit(axis.Unit, false, MainWindow2.GetUserPreferences().DefaultUnitType);
+			unitCombo.ItemsSource = Enumerable.ToList<string>(UnitConverter.GetUnitSymbols(unit));
+			unitCombo.SelectedItem = unit.Format();
+			decimalsBox.Text = axis.GetDecimals().ToString();
+		}
+
 		private void DecimalsBox_TextChanged(object sender, TextChangedEventArgs e)
 		{
 			DecimalFormatter.ValidateInput(sender as TextBox, e);

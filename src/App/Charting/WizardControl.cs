@@ -201,11 +201,11 @@ namespace App.Charting
             WizardGroups[c.RangeStart.Value].SelectedParameter = newParam;
 
             var wgroup = WizardGroups[c.RangeStart.Value];
-            var oop = ParameterLookup.tin(newParam.Name);
+            var oop = AlgorithmRegistry.GetPidsForParameter(newParam.Name);
             // The selection is saved to the tune before the group source is updated with the
             // looked-up parameter.
             MainWindow2.GetTune().aasj(wgroup.GroupName, newParam.Name);
-            GroupSource.qze(oop);
+            GroupFactory.WriteCharacteristics(MainWindow2.GetTune(), oop);
         }
 
         /// <summary>
