@@ -202,8 +202,8 @@ namespace App.Charting
 
             var wgroup = WizardGroups[c.RangeStart.Value];
             var oop = AlgorithmRegistry.GetPidsForParameter(newParam.Name);
-            // The selection is saved to the tune before the group source is updated with the
-            // looked-up parameter.
+            // The selection is saved to the tune before the parameter's characteristics are sent
+            // to the ECU.
             MainWindow2.GetTune().aasj(wgroup.GroupName, newParam.Name);
             GroupFactory.WriteCharacteristics(MainWindow2.GetTune(), oop);
         }
