@@ -1,40 +1,16 @@
-using System.Collections.Generic;
-using App.Charting;
-
 /// <summary>
 /// The browse model of the open tune (the parameter browser's node lists), made for each tune
 /// the main window opens. Each list is built from the tune the first time it is asked for, and
-/// shared by every browser opened in its mode.
+/// shared by every browser opened in its mode (Dashboard.Nodes.cs).
 /// </summary>
 public sealed partial class Dashboard
 {
     private Tune tune;
 
-    private readonly Dictionary<DialogMode, Dictionary<string, TreeEntry>> nodeSets = new Dictionary<DialogMode, Dictionary<string, TreeEntry>>();
-
     public Dashboard(Tune tune)
     {
         this.tune = tune;
     }
-
-    public Dictionary<string, TreeEntry> AllNodes => GetNodes(DialogMode.All);
-
-    public Dictionary<string, TreeEntry> CharacteristicNodes => GetNodes(DialogMode.Characteristics);
-
-    public Dictionary<string, TreeEntry> CurveMapNodes => GetNodes(DialogMode.CurvesAndMaps);
-
-    public Dictionary<string, TreeEntry> ValueNodes => GetNodes(DialogMode.Values);
-
-    /// <summary>
-    /// The measurements with the virtual measurements under their own root.
-    /// </summary>
-    public Dictionary<string, TreeEntry> MeasurementNodes => GetNodes(DialogMode.MeasurementsAndVirtual);
-
-    public Dictionary<string, TreeEntry> RecorderNodes => GetNodes(DialogMode.Recorder);
-
-    public Dictionary<string, TreeEntry> FunctionGroupNodes => GetNodes(DialogMode.FunctionGroups);
-
-    public Dictionary<string, TreeEntry> StructureGroupNodes => GetNodes(DialogMode.StructureGroups);
 
     /// <summary>
     /// Drops the built lists so they are built again on their next use (after the virtual
@@ -46,18 +22,10 @@ public sealed partial class Dashboard
         {
             tune = newTune;
         }
-        nodeSets.Clear();
+        ClearNodes();
     }
 
     public void zdz(Tune newTune) => Refresh(newTune);
 
-    private Dictionary<string, TreeEntry> GetNodes(DialogMode mode)
-    {
-        if (!nodeSets.TryGetValue(mode, out Dictionary<string, TreeEntry> nodes))
-        {
-            nodes = ParameterBrowser.CollectNodes(tune, mode);
-            nodeSets[mode] = nodes;
-        }
-        return nodes;
-    }
+    partial void ClearNodes();
 }
