@@ -19,6 +19,15 @@ internal sealed class CertificateFile
     }
 
     /// <summary>
+    /// The certificate the object is, or null when it is something else (CertificateReference
+    /// then tries it as a tagged public-key or attribute certificate).
+    /// </summary>
+    public static CertificateFile FromObject(AdapterBase source)
+    {
+        return source as CertificateFile;
+    }
+
+    /// <summary>
     /// Not cached: every read goes to the context's current version.
     /// </summary>
     public int Version => context.Version;

@@ -34,6 +34,22 @@ public sealed class ConversionMethod : DescribedBase
 	[Category("Data")]
 	public double Offset { get; set; }
 
+	/// <summary>
+	/// The conversion type of the COMPU_METHOD (LINEAR, TAB_VERB, ...). It hides the node's A2L
+	/// keyword, which stays reachable as CharacteristicInfo.Type.
+	/// </summary>
+	[XmlIgnore]
+	[Category("Data")]
+	public new InterpolationMode Type { get; set; } = InterpolationMode.LINEAR;
+
+	/// <summary>
+	/// The conversion table the method refers to (COMPU_TAB_REF): for TAB_VERB a SortedFloatTable
+	/// of the texts by raw value; null for a formula or linear conversion.
+	/// </summary>
+	[XmlIgnore]
+	[Browsable(false)]
+	public DescribedItem2 Table { get; set; }
+
 	public double ToPhysical(double raw)
 	{
 		return raw * Factor + Offset;

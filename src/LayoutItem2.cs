@@ -11,6 +11,10 @@ public sealed partial class LayoutItem2 : INotifyPropertyChanged
     private int decimalsValue;
     private List<string> possibleUnitsValue;
 
+    public LayoutItem2()
+    {
+    }
+
     /// <summary>
     /// Only the name is set; decimals starts at 0 and the other fields start null.
     /// </summary>

@@ -12,6 +12,10 @@ public sealed partial class MeasurementItem : INotifyPropertyChanged
     private List<RangeDefinition> rangeDefinitions;
     private List<string> units;
 
+    public MeasurementItem()
+    {
+    }
+
     public MeasurementItem(string itemName)
     {
         this.itemName = itemName;

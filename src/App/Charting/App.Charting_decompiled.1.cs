@@ -679,7 +679,7 @@ namespace App.Charting
 						int index = selectedIndex;
 						// A blank unit string keeps the previous target unit, but it is still
 						// saved to the layout below.
-						targetUnits[index] = UnitConverter.abpj(setting.targetUnitStr, forceUnitOrAnother: false);
+						targetUnits[index] = UnitConverter.abpj(setting.targetUnitStr, convertDistToUS: false);
 						if (currentSnapshot != null && currentSnapshot.aywz != null)
 						{
 							string content = ((!MainWindow2.GetWorkspace().bmmh(settings[index].measurementName)) ? MainWindow2.GetWorkspace().aizb(settings[index].measurementName, currentSnapshot.aywz.bbee, returnUnitSymbol: false, sourceUnits[index], targetUnits[index], formatStrings[index]) : MainWindow2.GetWorkspace().aizb(settings[index].measurementName, currentSnapshot.aywz.bbeg, returnUnitSymbol: true, sourceUnits[index], targetUnits[index], formatStrings[index]));
@@ -739,7 +739,7 @@ namespace App.Charting
 			{
 				// With forceCurrentUnit, the stored symbol is the unit resolved against the user's
 				// default unit type rather than the raw string.
-				text = UnitConverter.abpj(setting.targetUnitStr, forceUnitOrAnother: false, MainWindow2.GetUserPreferences().DefaultUnitType).__n1ebdec4178d269971a41c35e();
+				text = UnitConverter.abpj(setting.targetUnitStr, convertDistToUS: false, MainWindow2.GetUserPreferences().DefaultUnitType).__n1ebdec4178d269971a41c35e();
 			}
 			LayoutParameterConfig config = new LayoutParameterConfig
 			{

@@ -215,7 +215,7 @@ namespace App.Charting
             {
                 var driver = ChildControl as CharacteristicEditorView;
                 var driverData = driver.GetEntries();
-                var driverAliases = driverData.Select(x => x.driverAlias).ToArray();
+                var driverAliases = driverData.Select(x => x.characteristicName).ToArray();
 
                 var driverItems = driver.GetEntries();
                 var driverItemNames = driverItems.Select(x => x.itemName).ToArray();

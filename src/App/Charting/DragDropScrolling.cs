@@ -81,7 +81,7 @@ namespace App.Charting
       DragDropScrolling.isDragging = true;
       try
       {
-        DragDrop.DoDragDrop((DependencyObject) sender, new DataObject(typeof (EditableTab), tab), DragDropEffects.Move);
+        DragDrop.DoDragDrop((DependencyObject) sender, new System.Windows.DataObject(typeof (EditableTab), tab), DragDropEffects.Move);
       }
       finally
       {

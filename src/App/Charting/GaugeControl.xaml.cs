@@ -78,7 +78,7 @@ namespace App.Charting
             GaugeStartAngle = viewmodelData.GetArcStart();
             GaugeSpanAngle = viewmodelData.GetArcSweep();
 
-            RangeDefinitions = viewmodelData.rangeEditor.RangeDefinitions;
+            RangeDefinitions = viewmodelData.rangeEditor.Stops;
 
             InitializeGauge();
             MainWindow2.GetInstance().RefreshLoggingChannels();
@@ -365,6 +365,137 @@ namespace App.Charting
             {
 
             }
+        }
+
+        /// <summary>
+        /// The point at an angle of the dial and a distance from its centre. Angles are measured
+        /// clockwise from straight down, as the needle's rotation is.
+        /// </summary>
+        private static Point PointOnDial(Point center, double angle, double radius)
+        {
+            double radians = angle * Math.PI / 180;
+            return new Point(center.X - radius * Math.Sin(radians), center.Y + radius * Math.Cos(radians));
+        }
+
+        /// <summary>
+        /// Lays the gauge out in its current size: the dial face, the range arcs on the outer
+        /// ring, the scale arc with its division lines and labels, the needle about the centre and
+        /// the value and title in the opening below it. Sizes scale with the radius against a
+        /// 50 px reference.
+        /// </summary>
+        public void DrawGauge()
+        {
+            double width = double.IsNaN(Width) ? ActualWidth : Width;
+            double height = double.IsNaN(Height) ? ActualHeight : Height;
+            gaugeCanvas.Width = width;
+            gaugeCanvas.Height = height;
+
+            double radius = Math.Max(10, Math.Min(width, height) / 2 - 2);
+            double scale = radius / 50;
+            Point center = new Point(width / 2, height / 2);
+
+            // The dial face fills the ring and fades out towards the opening.
+            double faceRadius = radius - circularRadiusWidth;
+            centerEllipse.Width = 2 * faceRadius;
+            centerEllipse.Height = 2 * faceRadius;
+            Canvas.SetLeft(centerEllipse, center.X - faceRadius);
+            Canvas.SetTop(centerEllipse, center.Y - faceRadius);
+            Color faceColor = ThemeBrushes.ControlBrush.Color;
+            startGradientStop.Color = faceColor;
+            startGradientStop.Offset = 0;
+            midGradientStop.Color = faceColor;
+            endGradientStop.Color = Colors.Transparent;
+            endGradientStop.Offset = 1;
+
+            // Range arcs: each from its start value to the next range's start, the last one to
+            // the end angle, as InitializeGauge made them.
+            double rangeRadius = radius - circularRadiusWidth / 2;
+            for (int i = 0; i < arcSegments.Count && i < RangeDefinitions.Count; i++)
+            {
+                double segmentStartAngle = gaugeStartAngle + GaugeSpanAngle * ((RangeDefinitions[i].startValue - MinValue) / (MaxValue - MinValue));
+                double segmentEndAngle = i < RangeDefinitions.Count - 1
+                    ? gaugeStartAngle + GaugeSpanAngle * ((RangeDefinitions[i + 1].startValue - MinValue) / (MaxValue - MinValue))
+                    : gaugeEndAngle;
+                pathFigures[i].StartPoint = PointOnDial(center, segmentStartAngle, rangeRadius);
+                arcSegments[i].Point = PointOnDial(center, segmentEndAngle, rangeRadius);
+                arcSegments[i].Size = new Size(rangeRadius, rangeRadius);
+                paths[i].StrokeThickness = circularRadiusWidth;
+            }
+
+            // The scale arc just inside the ranges.
+            double scaleRadius = radius - circularRadiusWidth - gaugeLineThickness;
+            arcFigure.StartPoint = PointOnDial(center, gaugeStartAngle, scaleRadius);
+            arcSegment.Point = PointOnDial(center, gaugeEndAngle, scaleRadius);
+            arcSegment.Size = new Size(scaleRadius, scaleRadius);
+            arcSegment.SweepDirection = SweepDirection.Clockwise;
+            arcPath.Stroke = ThemeBrushes.BorderColor;
+            arcPath.StrokeThickness = gaugeLineThickness;
+
+            // Division lines point inward from the scale arc; their labels sit inside them.
+            double lineLength = Math.Max(3, circularRadiusWidth * scale) + shortGaugeLineHeight;
+            double fontSize = Math.Max(6, gaugeLabelFontSize * scale);
+            for (int i = 0; i < gaugeLines.Count; i++)
+            {
+                double angle = gaugeStartAngle + GaugeSpanAngle * i / (double)(GaugeDivisionCount - 1);
+                Point outer = PointOnDial(center, angle, scaleRadius);
+                Point inner = PointOnDial(center, angle, scaleRadius - lineLength);
+                gaugeLines[i].X1 = outer.X;
+                gaugeLines[i].Y1 = outer.Y;
+                gaugeLines[i].X2 = inner.X;
+                gaugeLines[i].Y2 = inner.Y;
+
+                System.Windows.Controls.Label gaugeLabel = gaugeLabels[i];
+                gaugeLabel.FontSize = fontSize;
+                double labelRadius = scaleRadius - lineLength - Math.Max(gaugeLabel.ActualWidth, gaugeLabel.ActualHeight) / 2;
+                Point labelCenter = PointOnDial(center, angle, labelRadius);
+                Canvas.SetLeft(gaugeLabel, labelCenter.X - gaugeLabel.ActualWidth / 2);
+                Canvas.SetTop(gaugeLabel, labelCenter.Y - gaugeLabel.ActualHeight / 2);
+            }
+
+            // The needle points straight down from the centre and is turned by needleRotation;
+            // its tail reaches past the pivot.
+            double needleLength = Math.Min(rotatingArrowHeight * scale, scaleRadius - lineLength);
+            double needleHalfWidth = Math.Max(1, rotatingArrowWidth * 2 * scale);
+            double tailLength = rotatingArrowTailLength * scale / 2;
+            StreamGeometry needle = new StreamGeometry();
+            using (StreamGeometryContext context = needle.Open())
+            {
+                context.BeginFigure(new Point(center.X, center.Y + needleLength), true, true);
+                context.LineTo(new Point(center.X - needleHalfWidth, center.Y), true, false);
+                context.LineTo(new Point(center.X, center.Y - tailLength), true, false);
+                context.LineTo(new Point(center.X + needleHalfWidth, center.Y), true, false);
+            }
+            needle.Freeze();
+            needlePath.Data = needle;
+            needlePath.Fill = ThemeBrushes.HighlightBrush;
+            needlePath.Stroke = ThemeBrushes.HighlightBrush;
+            needlePath.StrokeThickness = thinGaugeLineThickness;
+            needleRotation.CenterX = center.X;
+            needleRotation.CenterY = center.Y;
+
+            double hubRadius = Math.Max(2, 3 * scale);
+            needleEllipse.Width = 4 * hubRadius;
+            needleEllipse.Height = 4 * hubRadius;
+            needleEllipse.Fill = ThemeBrushes.GetSubtleBrush();
+            Canvas.SetLeft(needleEllipse, center.X - 2 * hubRadius);
+            Canvas.SetTop(needleEllipse, center.Y - 2 * hubRadius);
+            pivotEllipse.Width = 2 * hubRadius;
+            pivotEllipse.Height = 2 * hubRadius;
+            pivotEllipse.Fill = ThemeBrushes.BorderColor;
+            Canvas.SetLeft(pivotEllipse, center.X - hubRadius);
+            Canvas.SetTop(pivotEllipse, center.Y - hubRadius);
+            // The pivot covers the needle's root.
+            Panel.SetZIndex(pivotEllipse, 1);
+
+            // The value and the title sit in the opening below the centre.
+            valueLabel.FontSize = Math.Max(7, gaugeLabelFontSize * 1.4 * scale);
+            valueLabel.Foreground = ThemeBrushes.BorderColor;
+            Canvas.SetLeft(valueLabel, center.X - valueLabel.ActualWidth / 2);
+            Canvas.SetTop(valueLabel, center.Y + radius * 0.3);
+            titleLabel.FontSize = Math.Max(6, parameterLabelFontSize * 2 * scale);
+            titleLabel.Foreground = ThemeBrushes.BorderColor;
+            Canvas.SetLeft(titleLabel, center.X - titleLabel.ActualWidth / 2);
+            Canvas.SetTop(titleLabel, Math.Min(center.Y + radius * 0.65, height - titleLabel.ActualHeight));
         }
 
         public void UpdateFromDataSource(object vardata)

@@ -59,10 +59,10 @@ namespace App.Charting
             subwindowName = layoutInfo.GetLabel();
             VariableName = layoutInfo.GetParameterName();
             DesiredUnit = layoutInfo.GetUnitSymbol();
-            displayFormat = layoutInfo.GetDecimals().ToFormatString();
+            displayFormat = DecimalFormatter.ToFormatString(layoutInfo.GetDecimals());
             MinValue = layoutInfo.GetMinValue();
             MaxValue = layoutInfo.GetMaxValue();
-            RangeDefinitions = layoutInfo.rangeEditor.Ranges;
+            RangeDefinitions = layoutInfo.rangeEditor.Stops;
 
             Initialize();
 			MainWindow2.GetInstance().RefreshLoggingChannels();
@@ -145,7 +145,7 @@ namespace App.Charting
 
             config.subwindowName = layoutParameterConfig.Label;
             config.desiredUnitStr = layoutParameterConfig.UnitSymbol;
-            config.displayFormat = layoutParameterConfig.Decimals.ToFormatString().ToString();
+            config.displayFormat = DecimalFormatter.ToFormatString(layoutParameterConfig.Decimals).ToString();
             config.minValue = layoutParameterConfig.MinValue;
             config.maxValue = layoutParameterConfig.MaxValue;
             config.rangeDefinitions = layoutParameterConfig.RangeDefinitions;
@@ -508,17 +508,17 @@ namespace App.Charting
         {
             // Right arrow adds one decimal and left arrow removes one. Each change is saved at
             // once, and the parameter is refreshed on the active tab.
-            int newDigits = displayFormat.GetDecimalCount();
+            int newDigits = DecimalFormatter.GetDecimalCount(displayFormat);
             if (hedgeType == GraphLayoutHelper.PointerArgs.ArrowRight)
             {
                 newDigits++;
-                displayFormat = newDigits.ToFormatString();
+                displayFormat = DecimalFormatter.ToFormatString(newDigits);
                 SavePredefinedConfig(false, null, null);
             }
             else if (hedgeType == GraphLayoutHelper.PointerArgs.ArrowLeft)
             {
                 newDigits--;
-                displayFormat = (newDigits).ToFormatString();
+                displayFormat = DecimalFormatter.ToFormatString(newDigits);
                 SavePredefinedConfig(false, null, null);
             }
             MainWindow2.GetLayout().GetActiveTab().RefreshParameter(VariableName);
@@ -546,7 +546,7 @@ namespace App.Charting
                 TabName = string.IsNullOrWhiteSpace(loadedConfigurationTabName) ? MainWindow2.GetLayout().GetActiveTab().Name : loadedConfigurationTabName,
                 ParameterName = this.VariableName,
                 UnitSymbol = desiredUnitStr,
-                Decimals = displayFormat.GetDecimalCount(),
+                Decimals = DecimalFormatter.GetDecimalCount(displayFormat),
                 Label = this.subwindowName,
                 MinValue = this.MinValue,
                 MaxValue = this.MaxValue,

@@ -17,6 +17,15 @@ namespace App.Charting
 	{
 		public string Text = string.Empty;
 
+		/// <summary>
+		/// The text shown; Redraw draws it anew.
+		/// </summary>
+		internal string beal
+		{
+			get { return Text; }
+			set { Text = value; }
+		}
+
 		public bool IsMultiline = false;
 
 		public int TextSize = 10;

@@ -778,6 +778,11 @@ namespace App.Charting
 			Canvas.SetRight(SideBarHandleImage, SideBarImage.ActualWidth);
 		}
 
+		/// <summary>
+		/// Shows the toolbar panels that fit the selected control (the same as RefreshContextState).
+		/// </summary>
+		public void RefreshToolbar() => RefreshContextState();
+
 		public void RefreshContextState()
 		{
 			// Every context panel is collapsed first. Switching selection or kind can then never

@@ -224,6 +224,16 @@ namespace App.Charting
                 readonly get => _value;
                 set => _value = value;
             }
+
+            /// <summary>
+            /// Pixels from the left edge of the plot.
+            /// </summary>
+            public readonly double Offset => _offset;
+
+            /// <summary>
+            /// The point lies within the plot's width.
+            /// </summary>
+            public readonly bool Marked => _marked;
         }
 
         private sealed partial class RefreshContext
@@ -235,12 +245,75 @@ namespace App.Charting
             public List<DataPoint> dataPoints;
             public double height;
             public List<LogSession> resultPoints;
+
+            /// <summary>
+            /// Places each sample on the time axis: its microseconds after the reference time
+            /// times the scale, in time order. Runs off the UI thread.
+            /// </summary>
+            public void ComputeDataPoints()
+            {
+                DateTime reference = chart._referenceTime;
+                foreach (KeyValuePair<DateTime, int> sample in samples.OrderBy(sample => sample.Key))
+                {
+                    double offset = (sample.Key - reference).TotalMicroseconds * scale;
+                    dataPoints.Add(new DataPoint(offset, sample.Value, offset >= 0.0 && offset <= width));
+                }
+            }
+
+            /// <summary>
+            /// One shape for each point within the plot; its band runs to the next point, or to
+            /// the plot's right edge after the last one. Runs off the UI thread.
+            /// </summary>
+            public List<LogSession> BuildShapes()
+            {
+                for (int i = 0; i < dataPoints.Count; i++)
+                {
+                    if (!dataPoints[i].Marked)
+                    {
+                        continue;
+                    }
+                    double end = i + 1 < dataPoints.Count ? Math.Min(dataPoints[i + 1].Offset, width) : width;
+                    resultPoints.Add(new LogSession(dataPoints[i].Offset, end - dataPoints[i].Offset, height, dataPoints[i].Value));
+                }
+                return resultPoints;
+            }
         }
 
         private sealed partial class DispatchContext
         {
             public PriceChart chart;
             public List<LogSession> points;
+
+            /// <summary>
+            /// Draws the shapes into a new visual, each a marker line over the plot's height
+            /// labelled with its value, and shows it on the plot canvas in place of the last one.
+            /// Runs on the UI thread.
+            /// </summary>
+            public void Draw()
+            {
+                Pen pen = chart._pen ?? new Pen(chart.PolyLineColor, 1);
+                Typeface typeface = new Typeface(chart.FontFamily, FontStyles.Normal, FontWeights.Normal, FontStretches.Normal);
+                double pixelsPerDip = VisualTreeHelper.GetDpi(chart).PixelsPerDip;
+                DrawingVisual visual = new DrawingVisual();
+                using (DrawingContext context = visual.RenderOpen())
+                {
+                    foreach (LogSession shape in points)
+                    {
+                        context.DrawLine(pen, new Point(shape.X, 0.0), new Point(shape.X, shape.Height));
+                        FormattedText text = new FormattedText(shape.Label, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, typeface, chart.FontSize, chart.PolyLineColor, pixelsPerDip);
+                        context.DrawText(text, new Point(shape.X + 2.0, (shape.Height - text.Height) / 2.0));
+                    }
+                }
+                chart._visual = visual;
+                chart._renderState ??= new RenderState();
+                chart._renderState.SetChild(visual);
+                // ResetSamples starts a new render state, which takes the old one's place here.
+                if (!chart.PlotCanvas.Children.Contains(chart._renderState))
+                {
+                    chart.PlotCanvas.Children.Clear();
+                    chart.PlotCanvas.Children.Add(chart._renderState);
+                }
+            }
         }
     }
 }

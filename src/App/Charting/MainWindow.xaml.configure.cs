@@ -116,8 +116,8 @@ namespace App.Charting
             minValue = editor.GetMinValue();
             maxValue = editor.GetMaxValue();
             // Ranges are kept sorted by min because UpdateValue binary-searches them.
-            _rangeDefinitions = editor.rangeEditor.bhdm.OrderBy(r => r.min).ToList();
-            _valueDefinitions = editor.valueEditor.beab;
+            _rangeDefinitions = editor.rangeEditor.Stops.OrderBy(r => r.startValue).ToList();
+            _valueDefinitions = editor.valueEditor.Entries;
             InitializeParams();
             MainWindow2.GetInstance().RefreshLoggingChannels();
             RefreshDisplay();
@@ -137,7 +137,7 @@ namespace App.Charting
             maxValue = obj.maxValue;
             // Sorted for the same reason as in the editor constructor. This also throws if the
             // saved JSON has no rangeDefinitions list.
-            _rangeDefinitions = obj.rangeDefinitions.OrderBy(r => r.min).ToList();
+            _rangeDefinitions = obj.rangeDefinitions.OrderBy(r => r.startValue).ToList();
             _valueDefinitions = obj.valueDefinitions;
             InitializeParams();
             RefreshDisplay();
@@ -238,7 +238,7 @@ namespace App.Charting
                         // This lookup is only valid because _rangeDefinitions was sorted by min
                         // when it was loaded. Adding or reordering ranges without sorting again
                         // would give the wrong colour.
-                        int num = FindMaxLessThanEqualToActualValue(_rangeDefinitions.Select((RangeDefinition r) => r.min).ToArray(), Convert.ToDouble(numericstr));
+                        int num = FindMaxLessThanEqualToActualValue(_rangeDefinitions.Select((RangeDefinition r) => r.startValue).ToArray(), Convert.ToDouble(numericstr));
                         if (num != -1)
                         {
                             brush = new SolidColorBrush(_rangeDefinitions[num].color);
@@ -252,7 +252,7 @@ namespace App.Charting
                     {
                         // The match is exact and case-sensitive. With duplicate values, the first
                         // mapping wins.
-                        int num2 = Array.IndexOf(_valueDefinitions.Select((ColorItem x) => x.value).ToArray(), numericstr);
+                        int num2 = Array.IndexOf(_valueDefinitions.Select((ColorItem x) => x.EnumValue).ToArray(), numericstr);
                         if (num2 != -1)
                         {
                             brush = new SolidColorBrush(_valueDefinitions[num2].Color);

@@ -48,6 +48,12 @@ namespace App.Charting
             this.DevLabel.Content = null;
         }
 
+        /// <summary>
+        /// The canvas the traces are drawn on. The constructor takes it out of this control (its
+        /// content is cleared), so the owner places it on its own graph canvas and shifts it there.
+        /// </summary>
+        public Canvas bdus => DrawingCanvas;
+
         public bool IsCleared()
         {
             return isCleared;
