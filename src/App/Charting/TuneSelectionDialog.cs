@@ -368,12 +368,12 @@ public sealed partial class TuneSelectionDialog : System.Windows.Window, System.
     /// </summary>
     private bool HasValidCanConfig(Tune? tune)
     { 
-        return tune?.aasv() ?? false;
+        return tune?.HasValidCanConfig() ?? false;
     }
 
     private bool HasValidStandaloneLoggingConfig(Tune? tune)
     {
-        return tune?.aasw() ?? false;
+        return tune?.HasValidStandaloneLoggingConfig() ?? false;
     }
 
     /// <summary>
