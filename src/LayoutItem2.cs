@@ -18,10 +18,6 @@ public sealed partial class LayoutItem2 : INotifyPropertyChanged
     /// <summary>
     /// Only the name is set; decimals starts at 0 and the other fields start null.
     /// </summary>
-    public LayoutItem2()
-    {
-    }
-
     public LayoutItem2(string name)
     {
         itemName = name;
