@@ -1,6 +1,6 @@
 /// <summary>
-/// The outcome of a tool command sent to the ECU (calibration, DTC read, on-ECU log file
-/// operations): its result code and the response bytes, null when the ECU sent none.
+/// The outcome of a tool command sent to the ECU (calibration, DTC read, trigger scope, on-ECU log
+/// file operations): its result code and the response bytes, null when the ECU sent none.
 /// </summary>
 public sealed class CalibrationResult
 {
@@ -20,6 +20,16 @@ public sealed class CalibrationResult
     }
 
     public byte[] OperationResponse()
+    {
+        return response;
+    }
+
+    public ResultCode GetCode()
+    {
+        return result;
+    }
+
+    public byte[] GetPayload()
     {
         return response;
     }

@@ -239,6 +239,41 @@ public static partial class ChartHelper
         return Store(tune, characteristic, table, recordUndo);
     }
 
+    /// <summary>
+    /// A single value of the tune in unit; NaN when the tune has no such characteristic.
+    /// </summary>
+    public static double aixr(string name, UnitDefinition unit, Tune tune)
+    {
+        double[] values = GetValues(name, unit, tune);
+        return values == null || values.Length == 0 ? double.NaN : values[0];
+    }
+
+    /// <summary>
+    /// Writes breakpoints given in unit: of the axis of that name, else the values of the
+    /// characteristic of that name (WriteValues).
+    /// </summary>
+    public static EcuErrors.EcuError aixr(string name, double[] values, UnitDefinition unit, Tune tune)
+    {
+        tune = Resolve(tune);
+        CharacteristicData axis = tune?.GetAxis(name);
+        if (axis == null)
+        {
+            return WriteValues(name, values, unit, tune);
+        }
+        UnitDefinition source = UnitConverter.ParseUnit(axis.Unit, false);
+        double[] stored = new double[values.Length];
+        for (int i = 0; i < values.Length; i++)
+        {
+            stored[i] = unit == null || source == null ? values[i] : UnitConverter.ConvertValue(values[i], unit, source);
+        }
+        return tune.SetAxis(name, stored);
+    }
+
+    public static EcuErrors.EcuError aixr(string name, double[,] values, UnitDefinition unit, Tune tune)
+    {
+        return WriteValues(name, values, unit, tune);
+    }
+
     private static EcuErrors.EcuError Store(Tune tune, CharacteristicBase characteristic, double[,] stored, bool recordUndo)
     {
         object value;

@@ -558,6 +558,14 @@ public sealed partial class DeviceConnection : ConnectionBase
         }
     }
 
+    /// <summary>
+    /// USER_CMD with its sub-command and the bytes after it; response is the answer packet.
+    /// </summary>
+    public ResultCode UserCommand(byte command, byte[] tail, out byte[] response)
+    {
+        return Send(new BytePacket(CommandCode.UserCmd, command), tail, out response);
+    }
+
     public ResultCode StartCrankCamOffset()
     {
         byte[] response;

@@ -49,6 +49,11 @@ public sealed partial class Tune
         return config != null && config.Cans != null && config.HasValidInstances();
     }
 
+    public bool aasv()
+    {
+        return HasValidCanConfig();
+    }
+
     partial void ConfigBlocks(System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<uint, byte[]>> blocks)
     {
         uint address;

@@ -677,6 +677,35 @@ public sealed partial class Tune
     }
 
     /// <summary>
+    /// Sets the breakpoints of an axis (with undo, to the control unit while live tuning), through
+    /// a characteristic on it; every characteristic on the axis sees them.
+    /// </summary>
+    public EcuErrors.EcuError SetAxis(string axisName, double[] values)
+    {
+        Characteristic2 owner = null;
+        double[][] axes = null;
+        lock (syncRoot)
+        {
+            foreach (CharacteristicBase item in primaryCharacteristics.Values)
+            {
+                int index = System.Array.IndexOf(item.AxisNames, axisName);
+                if (index >= 0)
+                {
+                    owner = (Characteristic2)item;
+                    axes = CloneAxes(owner.GetAxes());
+                    axes[index] = (double[])values.Clone();
+                    break;
+                }
+            }
+        }
+        if (owner == null)
+        {
+            return EcuErrors.EcuError.CharacteristicNotFound;
+        }
+        return SetCharacteristicValue(owner.Name, owner.Value, axes, true, true, false);
+    }
+
+    /// <summary>
     /// The names changed in this tune (marked in the browser).
     /// </summary>
     public System.Collections.Generic.HashSet<string> GetMarkedNames()
@@ -1867,6 +1896,11 @@ public sealed partial class Tune
     {
         IxroTec.Models.EcuLogging.EcuLogConfig config = ecuLogConfig;
         return config != null && config.SelectedMeasurements != null && config.SelectedMeasurements.Count > 0 && !config.HasAnyCondition();
+    }
+
+    public bool aasw()
+    {
+        return HasValidStandaloneLoggingConfig();
     }
 
     /// <summary>

@@ -12,7 +12,8 @@ namespace EcuStandIn
     /// <summary>
     /// A minimal XCP slave: CONNECT, DISCONNECT, GET_STATUS, GET_SEED/UNLOCK, SET_MTA, UPLOAD,
     /// SHORT_UPLOAD, DOWNLOAD, GET_PAG_PROCESSOR_INFO, GET_SEGMENT_INFO, the PROGRAM sequence and
-    /// USER_CMD, on one memory segment.
+    /// USER_CMD (with the services of throttle calibration, trouble codes, trigger scope and
+    /// stand-alone logs), on one memory segment.
     /// </summary>
     public sealed class EcuStandIn : IDisposable
     {
@@ -24,6 +25,7 @@ namespace EcuStandIn
         private const byte ErrAccessDenied = 0x24;
         private const byte ErrAccessLocked = 0x25;
         private const byte ErrSequence = 0x29;
+        private const byte ErrMemoryOverflow = 0x30;
 
         private readonly object sync = new object();
         private readonly byte[] memory;
@@ -68,6 +70,42 @@ namespace EcuStandIn
         /// <summary>Number of PROGRAM_RESET and USER_CMD commands served.</summary>
         public int ResetCount { get; private set; }
         public int UserCommandCount { get; private set; }
+
+        /// <summary>
+        /// Where the USER_CMD services (byte 1 the service, bytes 2-3 the length of its arguments)
+        /// take their arguments and leave their result, whose length the answer gives in bytes
+        /// 4-7. Arguments and results are MSB first.
+        /// </summary>
+        public uint ServiceBuffer { get; set; }
+
+        /// <summary>The sweep limits the throttle calibration finds: start and end of each sensor.</summary>
+        public float[] CalibrationLimits { get; set; } = { 0.5f, 4.5f, 4.6f, 0.4f };
+
+        /// <summary>The calibration type started, -1 when none runs.</summary>
+        public int CalibrationType { get; private set; } = -1;
+
+        private int calibrationPolls;
+
+        /// <summary>The confirmed trouble codes as the control unit sends them, one record each.</summary>
+        public List<byte[]> ConfirmedDtcs { get; } = new List<byte[]>();
+
+        /// <summary>The trigger scope's records (5 bytes each) waiting to be read while it records.</summary>
+        public Queue<byte[]> ScopeRecords { get; } = new Queue<byte[]>();
+
+        public bool ScopeRunning { get; private set; }
+
+        public bool LoggingEnabled { get; private set; }
+
+        /// <summary>A stand-alone log file kept in the control unit.</summary>
+        public sealed class LogFile
+        {
+            public uint Number;
+            public ulong Stamp;
+            public string Name;
+            public byte[] Content;
+        }
+
+        public List<LogFile> LogFiles { get; } = new List<LogFile>();
 
         public byte[] Memory
         {
@@ -372,10 +410,190 @@ namespace EcuStandIn
                         return new byte[] { Res };
                     case 0xF1: // USER_CMD
                         UserCommandCount++;
-                        return new byte[] { Res };
+                        return command.Length >= 4 ? Service(command) : new byte[] { Res };
                 }
                 return Error(ErrCmdUnknown);
             }
+        }
+
+        private static uint Msb(byte[] data, int offset, int width)
+        {
+            uint value = 0;
+            for (int i = 0; i < width; i++)
+            {
+                value = value << 8 | data[offset + i];
+            }
+            return value;
+        }
+
+        private static void PutMsb(List<byte> data, ulong value, int width)
+        {
+            for (int i = width - 1; i >= 0; i--)
+            {
+                data.Add((byte)(value >> (8 * i)));
+            }
+        }
+
+        private LogFile FindLog(byte[] args, int width)
+        {
+            uint number = width > 0 && width <= 4 ? Msb(args, 0, width) : uint.MaxValue;
+            return LogFiles.Find(file => file.Number == number);
+        }
+
+        private byte[] Service(byte[] command)
+        {
+            int argLength = MsbFirst ? command[2] << 8 | command[3] : command[2] | command[3] << 8;
+            if (argLength > 0 && !InImage(ServiceBuffer, argLength))
+            {
+                return Error(ErrAccessDenied);
+            }
+            byte[] args = new byte[argLength];
+            if (argLength > 0)
+            {
+                Array.Copy(memory, (int)(ServiceBuffer - baseAddress), args, 0, argLength);
+            }
+            List<byte> result = new List<byte>();
+            switch (command[1])
+            {
+                case 0x10: // start throttle calibration (type)
+                    if (argLength < 1)
+                    {
+                        return Error(ErrCmdSyntax);
+                    }
+                    CalibrationType = args[0];
+                    calibrationPolls = 0;
+                    break;
+                case 0x11: // calibration state: running on the first poll, then successful
+                    if (CalibrationType < 0)
+                    {
+                        return Error(ErrSequence);
+                    }
+                    result.Add((byte)(calibrationPolls++ == 0 ? 0 : 1));
+                    break;
+                case 0x12: // calibration limits
+                    foreach (float limit in CalibrationLimits)
+                    {
+                        PutMsb(result, BitConverter.SingleToUInt32Bits(limit), 4);
+                    }
+                    break;
+                case 0x13: // sensor sweeps valid
+                case 0x14: // throttle back to default control
+                    break;
+                case 0x15: // stop calibration
+                    CalibrationType = -1;
+                    break;
+                case 0x20: // confirmed trouble codes
+                    ConfirmedDtcs.ForEach(result.AddRange);
+                    break;
+                case 0x21: // clear trouble codes
+                    ConfirmedDtcs.Clear();
+                    result.Add(0);
+                    break;
+                case 0x30: // scope: start
+                    ScopeRunning = true;
+                    break;
+                case 0x31: // scope: records since the last read
+                    if (!ScopeRunning)
+                    {
+                        return Error(ErrSequence);
+                    }
+                    while (ScopeRecords.Count > 0)
+                    {
+                        result.AddRange(ScopeRecords.Dequeue());
+                    }
+                    break;
+                case 0x32: // scope: stop
+                    ScopeRunning = false;
+                    break;
+                case 0x33: // back to the normal mode
+                    break;
+                case 0x40:
+                    LoggingEnabled = true;
+                    break;
+                case 0x41:
+                    LoggingEnabled = false;
+                    break;
+                case 0x42: // log list status and file count
+                    result.Add(0);
+                    PutMsb(result, (ulong)LogFiles.Count, 2);
+                    break;
+                case 0x43: // log list from offset (4), size (4): number, stamp, length, 38-byte name
+                {
+                    if (argLength != 8)
+                    {
+                        return Error(ErrCmdSyntax);
+                    }
+                    List<byte> list = new List<byte>();
+                    foreach (LogFile file in LogFiles)
+                    {
+                        PutMsb(list, file.Number, 4);
+                        PutMsb(list, file.Stamp, 8);
+                        PutMsb(list, (ulong)file.Content.Length, 4);
+                        byte[] name = new byte[38];
+                        byte[] text = System.Text.Encoding.UTF8.GetBytes(file.Name);
+                        Array.Copy(text, name, Math.Min(text.Length, name.Length));
+                        list.AddRange(name);
+                    }
+                    int offset = (int)Msb(args, 0, 4);
+                    int size = (int)Msb(args, 4, 4);
+                    if (offset + size > list.Count)
+                    {
+                        return Error(ErrOutOfRange);
+                    }
+                    result.AddRange(list.GetRange(offset, size));
+                    break;
+                }
+                case 0x44: // log file piece: number, offset (4), count (4)
+                {
+                    LogFile file = FindLog(args, argLength - 8);
+                    if (file == null)
+                    {
+                        return Error(ErrOutOfRange);
+                    }
+                    int offset = (int)Msb(args, argLength - 8, 4);
+                    int count = (int)Msb(args, argLength - 4, 4);
+                    if (offset + count > file.Content.Length)
+                    {
+                        return Error(ErrOutOfRange);
+                    }
+                    result.AddRange(new ArraySegment<byte>(file.Content, offset, count));
+                    break;
+                }
+                case 0x45: // erase log file: number
+                {
+                    LogFile file = FindLog(args, argLength);
+                    if (file == null)
+                    {
+                        return Error(ErrOutOfRange);
+                    }
+                    LogFiles.Remove(file);
+                    break;
+                }
+                case 0x46: // rename log file: number, 38-byte name
+                {
+                    LogFile file = FindLog(args, argLength - 38);
+                    if (file == null)
+                    {
+                        return Error(ErrOutOfRange);
+                    }
+                    file.Name = System.Text.Encoding.UTF8.GetString(args, argLength - 38, 38).TrimEnd('\0');
+                    break;
+                }
+                default:
+                    return Error(ErrCmdUnknown);
+            }
+            if (result.Count > 0)
+            {
+                if (!InImage(ServiceBuffer, result.Count))
+                {
+                    return Error(ErrMemoryOverflow);
+                }
+                result.CopyTo(memory, (int)(ServiceBuffer - baseAddress));
+            }
+            byte[] answer = new byte[8];
+            answer[0] = Res;
+            WriteUInt(answer, 4, (uint)result.Count);
+            return answer;
         }
 
         private byte[] GetSeed(byte[] command)

@@ -1016,7 +1016,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
     /// <param name="response"></param>
     private void OnEcuResetCompleted(EcuRequest response)
     {
-        if (response.Result == ResultCode.OK)
+        if (response.Result == EcuErrors.EcuError.Success)
         {
             ScaleSettings.instance.ReportProgress(0d, StringTable.Get(2070954077));
             IsIndeterminate = true;
@@ -1037,7 +1037,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
     /// <param name="response"></param>
     private void OnReconnectToEcuFinished(EcuRequest response)
     {
-        if (response.Result == ResultCode.OK)
+        if (response.Result == EcuErrors.EcuError.Success)
         {
             ScaleSettings.instance.ReportProgress(0d, StringTable.Get(2070958778));
             Dispatcher.Invoke(delegate { MessageBox.Show(response.Result.ToString(), "Reconnect"); });
