@@ -26,11 +26,20 @@ public sealed partial class Tune
     }
 
     /// <summary>
-    /// Opens a log file on the PC in the data logger, as the main window's open log does.
+    /// Shows a stand-alone log saved on the PC (the JSON document the data-log window writes:
+    /// channels, and samples of time and values) in the data logger, as the main window's open
+    /// log does.
     /// </summary>
     public void DisplayDataLogFile(string path)
     {
-        App.Charting.MainWindow2.GetDataLogger().Add(new ChartData(path));
+        System.Text.Json.Nodes.JsonNode document = System.Text.Json.Nodes.JsonNode.Parse(System.IO.File.ReadAllText(path));
+        ChartData data = new ChartData();
+        data.SetChannels(System.Text.Json.JsonSerializer.Deserialize<string[]>(document["channels"]));
+        foreach (System.Text.Json.Nodes.JsonNode sample in document["samples"].AsArray())
+        {
+            data.AddSample(System.Text.Json.JsonSerializer.Deserialize<double?[]>(sample["values"]), (double)sample["time"], null, true);
+        }
+        App.Charting.MainWindow2.GetDataLogger().Add(data);
         App.Charting.MainWindow2.GetContentView()?.RefreshAsync().GetAwaiter().GetResult();
     }
 }

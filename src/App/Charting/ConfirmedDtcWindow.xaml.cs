@@ -282,7 +282,7 @@ namespace App.Charting {
                 return Localizer.vqk(2071455852);
             }
 
-            if (!tune.aass()) {
+            if (tune.aass()) {
                 return Localizer.vqk(2071455798);
             }
 
