@@ -1922,6 +1922,36 @@ public sealed partial class Tune
     }
 
     /// <summary>
+    /// Empties the stand-alone logging configuration in the control unit: an empty configuration
+    /// goes to LogConfigAddress and the control unit restarts to take it. callback gets the
+    /// restart's outcome, or the failed write's.
+    /// </summary>
+    public void ClearEcuLogConfig(EcuRequest.EcuCallback callback)
+    {
+        EcuRequest reboot = new EcuRequest(EcuRequest.EcuCommand.RebootEcu, callback);
+        DataAdapter adapter = dataAdapter;
+        uint address;
+        if (adapter == null || !adapter.IsConnected)
+        {
+            reboot.Result = EcuErrors.EcuError.NotConnectedToEcu;
+        }
+        else if (!TryGetAddress("LogConfigAddress", out address))
+        {
+            reboot.Result = EcuErrors.EcuError.UnsupportedOperation;
+        }
+        else if (adapter.Connection.Download(address, new IxroTec.Models.EcuLogging.EcuLogConfig().ToBytes()) != ResultCode.OK)
+        {
+            reboot.Result = EcuErrors.EcuError.WriteMemoryFailed;
+        }
+        else
+        {
+            SendRequest(reboot);
+            return;
+        }
+        callback?.Invoke(reboot);
+    }
+
+    /// <summary>
     /// Whether writing the tune also writes the CAN configuration.
     /// </summary>
     public void SetWritingCanConfig(bool writing)

@@ -43,7 +43,8 @@ public class EcuServicesTests : System.IDisposable
                 ["EcuPort"] = ecu.Port.ToString(),
                 ["EcuBus"] = "UDP",
                 ["ServiceBufferAddress"] = "0x80000800",
-                ["ServiceBufferSize"] = "256"
+                ["ServiceBufferSize"] = "256",
+                ["LogConfigAddress"] = "0x80000400"
             },
             ["Axes"] = new JsonArray
             {
@@ -61,11 +62,16 @@ public class EcuServicesTests : System.IDisposable
         string path = Path.Combine(folder, "services.tune");
         File.WriteAllText(path, document.ToJsonString());
         Tune tune = new Tune(path, false);
-        TaskCompletionSource<EcuRequest> done = new TaskCompletionSource<EcuRequest>();
-        tune.SendRequest(new EcuRequest(EcuRequest.EcuCommand.ConnectToEcu, r => done.SetResult(r)));
-        Assert.True(done.Task.Wait(10000));
-        Assert.Equal(EcuErrors.EcuError.Success, done.Task.Result.Result);
+        Assert.Equal(EcuErrors.EcuError.Success, Send(tune, EcuRequest.EcuCommand.ConnectToEcu));
         return tune;
+    }
+
+    private static EcuErrors.EcuError Send(Tune tune, EcuRequest.EcuCommand command)
+    {
+        TaskCompletionSource<EcuRequest> done = new TaskCompletionSource<EcuRequest>();
+        tune.SendRequest(new EcuRequest(command, r => done.SetResult(r)));
+        Assert.True(done.Task.Wait(10000));
+        return done.Task.Result.Result;
     }
 
     [Fact]
@@ -191,6 +197,27 @@ public class EcuServicesTests : System.IDisposable
 
             Assert.Equal(ResultCode.OK, tune.DisableDataLogging());
             Assert.False(ecu.LoggingEnabled);
+        }
+        finally
+        {
+            tune.Close();
+        }
+    }
+
+    [Fact]
+    public void EmptiedLoggingConfigReachesTheEcuWhichRestarts()
+    {
+        Tune tune = Connect();
+        try
+        {
+            TaskCompletionSource<EcuRequest> reset = new TaskCompletionSource<EcuRequest>();
+            tune.ClearEcuLogConfig(r => reset.SetResult(r));
+            Assert.True(reset.Task.Wait(10000));
+            Assert.Equal(EcuErrors.EcuError.Success, reset.Task.Result.Result);
+            Assert.Equal(1, ecu.ResetCount);
+            byte[] empty = new IxroTec.Models.EcuLogging.EcuLogConfig().ToBytes();
+            Assert.Equal(empty, ecu.Memory.Skip(0x400).Take(empty.Length));
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, EcuRequest.EcuCommand.ReconnectToEcu));
         }
         finally
         {

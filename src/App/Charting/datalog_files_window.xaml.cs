@@ -1005,6 +1005,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
         }
 
         Config.ToBytes();
+        _ecuServices.ClearEcuLogConfig(OnEcuResetCompleted);
     }
 
     /// <summary>
