@@ -677,6 +677,35 @@ public sealed partial class Tune
     }
 
     /// <summary>
+    /// Sets the breakpoints of an axis (with undo, to the control unit while live tuning), through
+    /// a characteristic on it; every characteristic on the axis sees them.
+    /// </summary>
+    public EcuErrors.EcuError SetAxis(string axisName, double[] values)
+    {
+        Characteristic2 owner = null;
+        double[][] axes = null;
+        lock (syncRoot)
+        {
+            foreach (CharacteristicBase item in primaryCharacteristics.Values)
+            {
+                int index = System.Array.IndexOf(item.AxisNames, axisName);
+                if (index >= 0)
+                {
+                    owner = (Characteristic2)item;
+                    axes = CloneAxes(owner.GetAxes());
+                    axes[index] = (double[])values.Clone();
+                    break;
+                }
+            }
+        }
+        if (owner == null)
+        {
+            return EcuErrors.EcuError.CharacteristicNotFound;
+        }
+        return SetCharacteristicValue(owner.Name, owner.Value, axes, true, true, false);
+    }
+
+    /// <summary>
     /// The names changed in this tune (marked in the browser).
     /// </summary>
     public System.Collections.Generic.HashSet<string> GetMarkedNames()
@@ -1869,6 +1898,11 @@ public sealed partial class Tune
         return config != null && config.SelectedMeasurements != null && config.SelectedMeasurements.Count > 0 && !config.HasAnyCondition();
     }
 
+    public bool aasw()
+    {
+        return HasValidStandaloneLoggingConfig();
+    }
+
     /// <summary>
     /// Whether writing the tune also writes the stand-alone logging configuration.
     /// </summary>
@@ -1885,6 +1919,36 @@ public sealed partial class Tune
     {
         // flag14: clear the stand-alone logging configuration.
         flag14 = clearing;
+    }
+
+    /// <summary>
+    /// Empties the stand-alone logging configuration in the control unit: an empty configuration
+    /// goes to LogConfigAddress and the control unit restarts to take it. callback gets the
+    /// restart's outcome, or the failed write's.
+    /// </summary>
+    public void ClearEcuLogConfig(EcuRequest.EcuCallback callback)
+    {
+        EcuRequest reboot = new EcuRequest(EcuRequest.EcuCommand.RebootEcu, callback);
+        DataAdapter adapter = dataAdapter;
+        uint address;
+        if (adapter == null || !adapter.IsConnected)
+        {
+            reboot.Result = EcuErrors.EcuError.NotConnectedToEcu;
+        }
+        else if (!TryGetAddress("LogConfigAddress", out address))
+        {
+            reboot.Result = EcuErrors.EcuError.UnsupportedOperation;
+        }
+        else if (adapter.Connection.Download(address, new IxroTec.Models.EcuLogging.EcuLogConfig().ToBytes()) != ResultCode.OK)
+        {
+            reboot.Result = EcuErrors.EcuError.WriteMemoryFailed;
+        }
+        else
+        {
+            SendRequest(reboot);
+            return;
+        }
+        callback?.Invoke(reboot);
     }
 
     /// <summary>

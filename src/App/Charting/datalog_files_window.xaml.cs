@@ -1005,6 +1005,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
         }
 
         Config.ToBytes();
+        _ecuServices.ClearEcuLogConfig(OnEcuResetCompleted);
     }
 
     /// <summary>
@@ -1016,7 +1017,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
     /// <param name="response"></param>
     private void OnEcuResetCompleted(EcuRequest response)
     {
-        if (response.Result == ResultCode.OK)
+        if (response.Result == EcuErrors.EcuError.Success)
         {
             ScaleSettings.instance.ReportProgress(0d, StringTable.Get(2070954077));
             IsIndeterminate = true;
@@ -1037,7 +1038,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
     /// <param name="response"></param>
     private void OnReconnectToEcuFinished(EcuRequest response)
     {
-        if (response.Result == ResultCode.OK)
+        if (response.Result == EcuErrors.EcuError.Success)
         {
             ScaleSettings.instance.ReportProgress(0d, StringTable.Get(2070958778));
             Dispatcher.Invoke(delegate { MessageBox.Show(response.Result.ToString(), "Reconnect"); });
