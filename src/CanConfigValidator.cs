@@ -68,10 +68,11 @@ public sealed class CanConfigValidator : AbstractValidator<CanConfig>
             RuleFor(c => c.ID)
                 .Must((message, id) =>
                 {
-                    // Only IDs with a lowercase "0x" prefix followed by hex digits that fit in a
-                    // uint pass, so "0x1A0" passes while "1A0", "0X1A0" and null fail. Replace
-                    // strips every "0x" in the string, not only the prefix.
-                    if ((id != null && id.StartsWith("0x")))
+                    // The message holds its ID as bare hex digits (its setter refuses a prefix, and
+                    // the flash writer adds "0x"); a lowercase "0x" prefix is also accepted. IDs
+                    // whose digits fit in a uint pass, so "1A0" and "0x1A0" pass while null fails.
+                    // Replace strips every "0x" in the string, not only the prefix.
+                    if (id != null)
                     {
                         return uint.TryParse(id.Replace("0x", ""),
                                               System.Globalization.NumberStyles.HexNumber, null, out _);

@@ -43,6 +43,16 @@ public sealed partial class Tune
         }
     }
 
+    /// <summary>
+    /// The measurement of that name as the CAN configuration writes it for a send message, or
+    /// null when the tune has no such measurement.
+    /// </summary>
+    public CommsMeasurement GetMeasurement(string name)
+    {
+        MeasurementInfo measurement = FindMeasurement(name);
+        return measurement == null ? null : new CommsMeasurement(measurement);
+    }
+
     public bool HasValidCanConfig()
     {
         IxroTec.Models.CanConfiguration.CanConfig config = canConfig;

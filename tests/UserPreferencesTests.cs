@@ -4,8 +4,6 @@ using Xunit;
 
 namespace Program.Tests;
 
-// Left out of the test build (tests/Program.Tests.csproj): UserPreferencesManager does not build on
-// net10.0, since SetActiveAccessLevel calls MainWindow2.GetDashboard() (the WPF main window).
 public class UserPreferencesTests
 {
     private static string TempFolder()

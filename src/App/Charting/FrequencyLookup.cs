@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace App.Charting
 {
     /// <summary>
@@ -26,6 +28,15 @@ namespace App.Charting
                 default:
                     return 1;
             }
+        }
+
+        /// <summary>
+        /// The measurement's position among the open tune's measurements (the order of its name
+        /// map, as the CAN configuration writes receive measurements); -1 when it has none.
+        /// </summary>
+        public static int GetIndex(string measurementName)
+        {
+            return MainWindow2.GetTune().GetNameMap().Keys.ToList().IndexOf(measurementName);
         }
     }
 }

@@ -139,24 +139,8 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
 
     }
 
-    /// <summary>
-    /// All accessors are static and share one window instance. Go by the backing field each one
-    /// returns, not by the accessor's name.
-    /// </summary>
-    public static MainWindow2 GetInstance() => activeWindow;
-    private static void SetInstance(MainWindow2 window) => activeWindow = window;
-
     public static LayoutCanvasControl GetContentView() => connectionService;
     private static void SetContentView(LayoutCanvasControl contentView) => connectionService = contentView;
-
-    public static LayoutData GetLayout() => deviceManager;
-    private static void SetLayout(LayoutData layout) => deviceManager = layout;
-
-    public static Catalog GetCatalog() => dataLogger;
-    private static void SetCatalog(Catalog catalog) => dataLogger = catalog;
-
-    public static Dashboard GetDashboard() => tuneProject;
-    private static void SetDashboard(Dashboard dashboard) => tuneProject = dashboard;
 
     public static CalibrationService GetSignalSource() => signalSource;
     private static void SetSignalSource(CalibrationService source) => signalSource = source;
@@ -164,26 +148,11 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
     public static ChartController GetDataLogger() => layoutService;
     private static void SetDataLogger(ChartController controller) => layoutService = controller;
 
-    public static Tune GetTune() => selectedTune;
-    private static void SetTune(Tune tune) => selectedTune = tune;
-
-    public static Tune GetComparisonTune() => comparisonTune;
-    private static void SetComparisonTune(Tune tune) => comparisonTune = tune;
-
-    public static Tune GetPendingTune() => pendingTune;
-    private static void SetPendingTune(Tune tune) => pendingTune = tune;
-
-    public static UserPreferencesManager GetUserPreferences() => userPreferences;
-    private static void SetUserPreferences(UserPreferencesManager manager) => userPreferences = manager;
-
     public static PredefinedLayoutParametersManager GetPredefinedLayouts() => predefinedLayouts;
     private static void SetPredefinedLayouts(PredefinedLayoutParametersManager manager) => predefinedLayouts = manager;
 
     public static ThemeService GetWorkspace() => workspace;
     private static void SetWorkspace(ThemeService service) => workspace = service;
-
-    public static SynchronizationContext GetUiContext() => uiContext;
-    private static void SetUiContext(SynchronizationContext context) => uiContext = context;
 
     public static ChildControlHost GetSelectedItem() => selectedItem;
     public static void SetSelectedItem(ChildControlHost item) => selectedItem = item;

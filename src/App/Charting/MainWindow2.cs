@@ -61,23 +61,11 @@ namespace App.Charting {
         private bool comparisonEnabledFlag;
         private bool comparisonTuneLoadedFlag;
         private PropertyChangedEventHandler propertyChangedHandlers;
-        /// <summary>
-        /// These statics are shared by every instance of the window rather than held per window.
-        /// </summary>
-        private static MainWindow2 activeWindow;
         private static LayoutCanvasControl connectionService;
-        private static LayoutData deviceManager;
-        private static Catalog dataLogger;
-        private static Dashboard tuneProject;
         private static CalibrationService signalSource;
         private static ChartController layoutService;
-        private static Tune selectedTune;
-        private static Tune comparisonTune;
-        private static Tune pendingTune;
-        private static UserPreferencesManager userPreferences;
         private static PredefinedLayoutParametersManager predefinedLayouts;
         private static ThemeService workspace;
-        private static SynchronizationContext uiContext;
         private static ChildControlHost selectedItem;
         private EventHandler<bool> connectionStateChanged;
         private bool connectInProgressFlag;

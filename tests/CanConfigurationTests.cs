@@ -1,0 +1,99 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json.Nodes;
+using App.Charting;
+using IxroTec.Models.CanConfiguration;
+using IxroTec.Models.CanConfiguration.Enums;
+using Xunit;
+
+namespace Program.Tests;
+
+/// <summary>
+/// The CAN configuration (jobs 25/26): checked by CanConfigValidator and turned into the image the
+/// tune writes to the control unit (Tune.ConfigBlocks writes config.ToFlash(config.GetValidInstances())).
+/// </summary>
+public class CanConfigurationTests : System.IDisposable
+{
+    private readonly string folder = Directory.CreateTempSubdirectory("can-tests").FullName;
+
+    public void Dispose()
+    {
+        Directory.Delete(folder, true);
+    }
+
+    /// <summary>
+    /// Opens a tune with two measurements and makes it the main window's tune, as the window does
+    /// when it opens one (its SetTune).
+    /// </summary>
+    private void OpenTune()
+    {
+        JsonObject document = new JsonObject
+        {
+            ["Format"] = "Default",
+            ["Properties"] = new JsonObject { ["Name"] = "can", ["Version"] = "1.0.0" },
+            ["Measurements"] = new JsonArray { new JsonObject { ["Name"] = "CoolantTemp" }, new JsonObject { ["Name"] = "EngineSpeed" } },
+            ["Characteristics"] = new JsonArray()
+        };
+        string path = Path.Combine(folder, "can.tune");
+        File.WriteAllText(path, document.ToJsonString());
+        Tune tune = new Tune(path, true);
+        typeof(MainWindow2).GetMethod("SetTune", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { tune });
+    }
+
+    private static CanConfigInstance Bus(int id, double min, double max)
+    {
+        CanConfigInstance bus = new CanConfigInstance(id) { SelectedBitRate = 500 };
+        CanMessage send = new CanMessage("Dash", "1A0", 8, 20) { Type = MessageType.Output, IsValidToSave = true };
+        send.Measurements.Add(new CanConfigMeasurement("EngineSpeed", "Engine speed", "", false, 8, 16, ByteOrder.LittleEndian, UnitSignatureType.Unsigned, 0.5, 0, min, max));
+        bus.CanMessages.Add(send);
+        return bus;
+    }
+
+    private static float Float(byte[] image, int at)
+    {
+        return System.BitConverter.ToSingle(image.Skip(at).Take(4).Reverse().ToArray(), 0);
+    }
+
+    [Fact]
+    public void ValidCanConfigurationBecomesTheFlashImage()
+    {
+        OpenTune();
+        CanConfig config = new CanConfig { Name = "Dash", BufferLength = 64, Cans = new() { Bus(1, 0, 8000) } };
+
+        Assert.True(new CanConfigValidator(false).Validate(config).IsValid);
+        byte[] image = config.ToFlash(config.GetValidInstances());
+
+        // The tune lists no Flash32kbCanFeature: the 32K layout, 12 + 12 + 58 bytes.
+        Assert.Equal(82, image.Length);
+        Assert.Equal(new byte[] { 19, 5, 4, 1, 1, 0, 0, 0 }, image.Take(8));
+        // Message header: ID 0x1A0, one measurement, length 8 (index 7), 20 Hz (index 1).
+        Assert.Equal(new byte[] { 0x00, 0x00, 0x01, 0xA0, 1, 7, 1 }, image.Skip(12).Take(7));
+        // The measurement: the CRC-32 of its name, its tune conversion (none: 1, 0), its place in
+        // the tune, then gain, offset, min and max, the signal layout, and the unit conversion.
+        Assert.Equal(new byte[] { 0x7F, 0x65, 0xE8, 0xC1 }, image.Skip(38).Take(4));
+        Assert.Equal(1f, Float(image, 42));
+        Assert.Equal(0f, Float(image, 46));
+        Assert.Equal(1, image[50]);
+        Assert.Equal(0.5f, Float(image, 51));
+        Assert.Equal(8000f, Float(image, 63));
+        Assert.Equal(new byte[] { 8, 16, 1, 1 }, image.Skip(67).Take(4));
+        Assert.Equal(1f, Float(image, 71));
+    }
+
+    [Fact]
+    public void BusWithMinAboveMaxIsRefusedAndLeftOutOfTheImage()
+    {
+        OpenTune();
+        CanConfig config = new CanConfig { Name = "Dash", BufferLength = 64, Cans = new() { Bus(1, 0, 8000), Bus(2, 9000, 100) } };
+
+        var result = new CanConfigValidator(false).Validate(config);
+
+        Assert.False(result.IsValid);
+        Assert.Contains(result.Errors, e => e.ErrorMessage.Contains("EngineSpeed Min should always be smaller than Max"));
+        Assert.Equal(new[] { 1 }, config.GetValidInstances().Select(c => c.ID));
+        byte[] image = config.ToFlash(config.GetValidInstances());
+        Assert.Equal(82, image.Length);
+        Assert.Equal(1, image[3]);
+    }
+}
