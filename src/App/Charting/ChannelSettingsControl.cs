@@ -176,6 +176,40 @@ namespace App.Charting
 
                 isRemovable = removable;
             }
+
+            /// <summary>
+            /// Sets the logging interval in milliseconds: its text, and which of the interval
+            /// choices is checked.
+            /// </summary>
+            public void bgfl(int interval)
+            {
+                pollingInterval = interval;
+                for (int i = 0; i < intervalOptions.Count && i < pollingIntervalBools.Length; i++)
+                {
+                    pollingIntervalBools[i] = intervalOptions[i].Item1 == interval;
+                    if (intervalOptions[i].Item1 == interval)
+                    {
+                        pollingIntervalStr = intervalOptions[i].Item2;
+                        simplePollingIntervalStr = intervalOptions[i].Item2;
+                    }
+                }
+                OnPropertyChanged(nameof(pollingInterval));
+                OnPropertyChanged(nameof(pollingIntervalStr));
+                OnPropertyChanged(nameof(simplePollingIntervalStr));
+                OnPropertyChanged(nameof(pollingIntervalBools));
+            }
+
+            /// <summary>Sets whether the logged values are interpolated between samples.</summary>
+            public void bgfl(bool interpolate)
+            {
+                interpolateMeasurement = interpolate;
+                OnPropertyChanged(nameof(interpolateMeasurement));
+            }
+
+            void OnPropertyChanged(string propertyName)
+            {
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            }
         }
 
         Window pickerWindow;
@@ -263,7 +297,7 @@ namespace App.Charting
         void UpdateCounts()
         {
             CountText.Text = $"{Localizer.vqk(2071440176)}{channelRows.Count}";
-            int num = MainWindow2.GetLayout().loggingChannelManager.oeb(MainWindow2.GetTune());
+            int num = MainWindow2.GetLayout().loggingChannelManager.CountChannels(MainWindow2.GetTune());
             if (num > 5000)
             {
                 LoadText.Text = $"{Localizer.vqk(2071439574)}{num}{Localizer.vqk(2071439601)}{5000}";

@@ -11,7 +11,7 @@ namespace App.Charting
     public static partial class DecimalFormatter
     {
         /// <summary>The format for the count of decimals; none below one.</summary>
-        public static string ToFormatString(int decimals) => decimals <= 0 ? "0" : "0." + new string('0', decimals);
+        public static string ToFormatString(this int decimals) => decimals <= 0 ? "0" : "0." + new string('0', decimals);
 
         public static string GetFormat(int decimals) => ToFormatString(decimals);
         public static string GetFormatString(int decimals) => ToFormatString(decimals);
@@ -19,7 +19,7 @@ namespace App.Charting
         public static string bbfh(int decimals) => ToFormatString(decimals);
 
         /// <summary>The count of decimals a format shows: the digits after its point.</summary>
-        public static int GetDecimalCount(string format)
+        public static int GetDecimalCount(this string format)
         {
             if (string.IsNullOrEmpty(format))
                 return 0;

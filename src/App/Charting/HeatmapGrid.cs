@@ -568,6 +568,32 @@ public sealed partial class HeatmapGrid : UserControl
 		ColumnAxisPanel.SetMouseTarget(target);
 	}
 
+	/// <summary>The compare window that gets the grid's scroll sliders' mouse input.</summary>
+	public void SetOwner(TuneComparisonWindow owner)
+	{
+		SetRowAxisData(owner);
+	}
+
+	/// <summary>Lays out cells, labels, grid lines and sliders again at the current sizes.</summary>
+	public void Redraw()
+	{
+		UpdateAxes();
+	}
+
+	/// <summary>Sizes every column to the widest cell.</summary>
+	public void AutoSizeColumns()
+	{
+		FitWidthToCells();
+	}
+
+	/// <summary>The width the grid needs to show every column and its row labels unscrolled.</summary>
+	public double GetContentWidth()
+	{
+		RefreshLayout();
+		double labelWidth = double.IsNaN(RowLabelCanvas.Width) ? 0.0 : RowLabelCanvas.Width;
+		return contentWidth + labelWidth;
+	}
+
 	public void SetMouseRelay(CharacteristicWindow relay)
 	{
 		ColumnAxisPanel.SetSecondaryTarget(relay);
@@ -656,9 +682,9 @@ public sealed partial class HeatmapGrid : UserControl
 				}
 			}
 			Cells = null;
-			ValueCell.ApplySelection(list);
-			ValueCell.ApplySelection(DetachRowLabels());
-			ValueCell.ApplySelection(DetachColumnLabels());
+			ValueCell.ReturnRange(list);
+			ValueCell.ReturnRange(DetachRowLabels());
+			ValueCell.ReturnRange(DetachColumnLabels());
 		}
 	}
 
@@ -710,6 +736,11 @@ public sealed partial class HeatmapGrid : UserControl
 	/// is ignored. Existing label cells are reused when the count matches. When show is false, the
 	/// labels are detached.
 	/// </summary>
+	public void SetRowLabels(bool show, string[] p0, Brush p1, Brush p2, FontFamily p3, double p4, HorizontalAlignment p5)
+	{
+		SetRowLabels(show, p0, p1, p2, p3, p4, p5, null);
+	}
+
 	public void SetRowLabels(bool show, string[] p0, Brush p1, Brush p2, FontFamily p3, double p4, HorizontalAlignment p5, double[] p6)
 	{
 		if (Cells == null)
@@ -726,7 +757,7 @@ public sealed partial class HeatmapGrid : UserControl
 			columnLabelTexts = p0;
 			if (columnLabelCells == null || columnLabelCells.Length != p0.Length)
 			{
-				ValueCell.ApplySelection(DetachColumnLabels());
+				ValueCell.ReturnRange(DetachColumnLabels());
 				columnLabelCells = CreateLabelCells(ColumnLabelCanvas, p0.Length);
 			}
 			hasColumnLabels = true;
@@ -739,7 +770,7 @@ public sealed partial class HeatmapGrid : UserControl
 		}
 		else
 		{
-			ValueCell.ApplySelection(DetachColumnLabels());
+			ValueCell.ReturnRange(DetachColumnLabels());
 		}
 		RefreshLayout();
 	}
@@ -764,7 +795,7 @@ public sealed partial class HeatmapGrid : UserControl
 			rowLabelTexts = p0;
 			if (rowLabelCells == null || rowLabelCells.Length != p0.Length)
 			{
-				ValueCell.ApplySelection(DetachRowLabels());
+				ValueCell.ReturnRange(DetachRowLabels());
 				rowLabelCells = CreateLabelCells(RowLabelCanvas, p0.Length);
 			}
 			hasRowLabels = true;
@@ -777,7 +808,7 @@ public sealed partial class HeatmapGrid : UserControl
 		}
 		else
 		{
-			ValueCell.ApplySelection(DetachRowLabels());
+			ValueCell.ReturnRange(DetachRowLabels());
 		}
 		RefreshLayout();
 	}

@@ -39,6 +39,12 @@ namespace App.Charting
             return matrix;
         }
 
+        /// <summary>The angle between two directions, in radians (0 to pi).</summary>
+        public static double AngleBetween(Vector3D first, Vector3D second)
+        {
+            return Vector3D.AngleBetween(first, second) * Math.PI / 180.0;
+        }
+
         private static Matrix3D GetViewMatrix(Camera camera)
         {
             if (!(camera is ProjectionCamera projection))

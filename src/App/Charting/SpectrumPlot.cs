@@ -696,8 +696,8 @@ namespace App.Charting
                 // Unsubscribe removes these hooks.
                 if (this.owner != null)
                 {
-                    this.owner.PlotMouseMove += this.OnCanvasMouseMove;
-                    this.owner.PlotMouseUp += this.OnCanvasMouseUp;
+                    this.owner.MouseMoved += this.OnCanvasMouseMove;
+                    this.owner.MouseReleased += this.OnCanvasMouseUp;
                 }
                 else
                     MainWindow2.GetInstance().SetSplitterHandlers(
@@ -907,8 +907,8 @@ namespace App.Charting
 
             if (this.owner != null)
             {
-                this.owner.PlotMouseMove -= this.OnCanvasMouseMove;
-                this.owner.PlotMouseUp -= this.OnCanvasMouseUp;
+                this.owner.MouseMoved -= this.OnCanvasMouseMove;
+                this.owner.MouseReleased -= this.OnCanvasMouseUp;
             }
             else
                 MainWindow2.GetInstance().SetSplitterHandlers(null, null);

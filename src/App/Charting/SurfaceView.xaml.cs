@@ -79,9 +79,9 @@ public sealed partial class SurfaceView : UserControl, IChartHost
     private string valueFormat = "F3";
     private string primaryAxisFormat = "F3";
     private string secondaryAxisFormat = "F3";
-    private IDisplayable valueSource;
-    private IDisplayable primaryAxisSource;
-    private IDisplayable secondaryAxisSource;
+    private UnitDefinition valueSource;
+    private UnitDefinition primaryAxisSource;
+    private UnitDefinition secondaryAxisSource;
     private string primaryAxisTitle = "";
     private string secondaryAxisTitle = "";
     private double[] primaryAxisValues = [0.0];
@@ -276,9 +276,9 @@ public sealed partial class SurfaceView : UserControl, IChartHost
 
     public void UpdateDecimalFormats()
     {
-        valueFormat = NumberFormatter.GetFormatString(chartItem.decimals);
-        primaryAxisFormat = NumberFormatter.GetFormatString(chartItem.primaryAxisDecimals);
-        secondaryAxisFormat = NumberFormatter.GetFormatString(chartItem.secondaryAxisDecimals);
+        valueFormat = DecimalFormatter.GetFormatString(chartItem.decimals);
+        primaryAxisFormat = DecimalFormatter.GetFormatString(chartItem.primaryAxisDecimals);
+        secondaryAxisFormat = DecimalFormatter.GetFormatString(chartItem.secondaryAxisDecimals);
         primaryAxis.SetFormat(primaryAxisFormat);
         secondaryAxis.SetFormat(secondaryAxisFormat);
         valueAxis.SetFormat(valueFormat);
@@ -798,7 +798,7 @@ public sealed partial class SurfaceView : UserControl, IChartHost
         if (valueAxis == null || num != valueAxis.GetMinimum() || num2 != valueAxis.GetMaximum())
         {
             valueAxis?.Remove();
-            valueAxis = new ValueAxis(StringTable.Get(2071176140) + valueSource.GetDisplayName() + StringTable.Get(2071176132), valueFormat, num, num2, AxisKind.Z, this);
+            valueAxis = new ValueAxis(StringTable.Get(2071176140) + valueSource.GetName() + StringTable.Get(2071176132), valueFormat, num, num2, AxisKind.Z, this);
             valueAxis.Redraw();
         }
     }

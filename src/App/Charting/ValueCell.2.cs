@@ -7,6 +7,15 @@ namespace App.Charting
 
         public int Column => RangeEnd ?? -1;
 
+        /// <summary>The cell's row in its grid (RangeStart), or null while it is in no grid.</summary>
+        public int? RowIndex => RangeStart;
+
+        /// <summary>Styles the cell keeping its text alignment and with no scroll mark.</summary>
+        public void ApplyStyle(System.Windows.Media.Brush background, System.Windows.Media.Brush foreground, System.Windows.Media.FontFamily fontFamily, double fontSize)
+        {
+            ApplyStyle(background, foreground, fontFamily, fontSize, null, false);
+        }
+
         /// <summary>
         /// What a cell shows and how it is edited. The grids name some modes twice (a parameter
         /// grid's Numeric is the table's Number); such names share one value.

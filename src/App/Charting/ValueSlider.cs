@@ -151,13 +151,13 @@ namespace App.Charting {
             dragging = true;
             if (comparisonWindow != null) {
                 comparisonWindow.MouseMoveHandler += new MouseEventHandler(OnTrackMouseMove);
-                comparisonWindow.bfly += new MouseButtonEventHandler(OnMouseUp);
+                comparisonWindow.MouseUpHandler += new MouseButtonEventHandler(OnMouseUp);
             } else if (characteristicWindow != null) {
-                characteristicWindow.bhak += new MouseEventHandler(OnTrackMouseMove);
-                characteristicWindow.bhal += new MouseButtonEventHandler(OnMouseUp);
+                characteristicWindow.MouseMoved += new MouseEventHandler(OnTrackMouseMove);
+                characteristicWindow.MouseReleased += new MouseButtonEventHandler(OnMouseUp);
             } else if (heatMapControl != null) {
-                heatMapControl.bhac += new MouseEventHandler(OnTrackMouseMove);
-                heatMapControl.bhad += new MouseButtonEventHandler(OnMouseUp);
+                heatMapControl.CellMouseMove += new MouseEventHandler(OnTrackMouseMove);
+                heatMapControl.CellMouseUp += new MouseButtonEventHandler(OnMouseUp);
             } else {
                 MainWindow2.GetInstance().SetSplitterHandlers(new MouseEventHandler(OnTrackMouseMove), new MouseButtonEventHandler(OnMouseUp));
             }
@@ -192,13 +192,13 @@ namespace App.Charting {
             dragging = false;
             if (comparisonWindow != null) {
                 comparisonWindow.MouseMoveHandler -= new MouseEventHandler(OnTrackMouseMove);
-                comparisonWindow.bfly -= new MouseButtonEventHandler(OnMouseUp);
+                comparisonWindow.MouseUpHandler -= new MouseButtonEventHandler(OnMouseUp);
             } else if (characteristicWindow != null) {
-                characteristicWindow.bhak -= new MouseEventHandler(OnTrackMouseMove);
-                characteristicWindow.bhal -= new MouseButtonEventHandler(OnMouseUp);
+                characteristicWindow.MouseMoved -= new MouseEventHandler(OnTrackMouseMove);
+                characteristicWindow.MouseReleased -= new MouseButtonEventHandler(OnMouseUp);
             } else if (heatMapControl != null) {
-                heatMapControl.bhac -= new MouseEventHandler(OnTrackMouseMove);
-                heatMapControl.bhad -= new MouseButtonEventHandler(OnMouseUp);
+                heatMapControl.CellMouseMove -= new MouseEventHandler(OnTrackMouseMove);
+                heatMapControl.CellMouseUp -= new MouseButtonEventHandler(OnMouseUp);
             } else {
                 MainWindow2.GetInstance().SetSplitterHandlers(null, null);
             }
