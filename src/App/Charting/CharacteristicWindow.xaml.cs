@@ -135,6 +135,15 @@ public sealed partial class CharacteristicWindow : Window, INotifyPropertyChange
         Width = width;
     }
 
+    /// <summary>
+    /// The window is titled with the axis it edits, its name and unit as the table's title shows
+    /// them.
+    /// </summary>
+    private void SetUpWindow()
+    {
+        Title = CharacteristicTable.TitleBlock.Text;
+    }
+
     private void CenterOnScreen()
     {
         Rect workArea = SystemParameters.WorkArea;

@@ -84,6 +84,247 @@ namespace App.Charting {
 			BuildCells(((MeasurementDetail)subTune).XAxis, ((MeasurementDetail)subTune).YAxis, rowCount, unitConversion);
 			ValueGrid.LabelOffsetEnabled = true;
 		}
+		/// <summary>
+		/// The table of a characteristic of a given tune, as the compare window shows it: units
+		/// and decimals are the user's preferred ones. With useTune set, values are read from and
+		/// written to that tune instead of the main window's.
+		/// </summary>
+		public HeatmapView(Characteristic2 subTune, string contentId, Tune source, bool readOnly, bool useTune, bool compactLayout) {
+			InitializeComponent();
+			tune = source;
+			isReadOnly = readOnly;
+			useAssignedTune = useTune;
+			isCompactLayout = compactLayout;
+			contentKey = contentId;
+			characteristic = subTune;
+			SourceName = subTune.Name;
+			unit = UnitConverter.FindUnit(MainWindow2.GetUserPreferences().GetPreferredUnit(subTune.Name), true);
+			valueFormat = DecimalFormatter.ToFormatString(subTune.GetDecimals());
+			if (subTune.Axes.Count > 0) {
+				PrimaryUnitPrefix = UnitConverter.FindUnit(MainWindow2.GetUserPreferences().GetPreferredUnit(subTune.Axes[0].Name), true);
+				primaryAxisFormat = DecimalFormatter.ToFormatString(subTune.Axes[0].GetDecimals());
+			}
+			if (subTune.Axes.Count > 1) {
+				SecondaryUnitPrefix = UnitConverter.FindUnit(MainWindow2.GetUserPreferences().GetPreferredUnit(subTune.Axes[1].Name), true);
+				secondaryAxisFormat = DecimalFormatter.ToFormatString(subTune.Axes[1].GetDecimals());
+			}
+			LoadTable();
+		}
+
+		/// <summary>
+		/// The table of a characteristic editor's entry: units and decimals come from the entry,
+		/// and edits go to the main window's tune.
+		/// </summary>
+		public HeatmapView(ChartItem item, string contentId, Tune source) {
+			InitializeComponent();
+			tune = source;
+			chartItem = item;
+			contentKey = contentId;
+			SourceName = item.characteristicName;
+			characteristic = source.FindCharacteristic(item.characteristicName);
+			unit = UnitConverter.FindUnit(item.targetUnitStr, true);
+			PrimaryUnitPrefix = UnitConverter.FindUnit(item.primaryAxisUnitStr, true);
+			SecondaryUnitPrefix = UnitConverter.FindUnit(item.secondaryAxisUnitStr, true);
+			valueFormat = DecimalFormatter.ToFormatString(item.decimals);
+			primaryAxisFormat = DecimalFormatter.ToFormatString(item.primaryAxisDecimals);
+			secondaryAxisFormat = DecimalFormatter.ToFormatString(item.secondaryAxisDecimals);
+			LoadTable();
+		}
+
+		/// <summary>
+		/// Reads the characteristic and builds its cells: points along the first axis are the
+		/// columns, traces along the second axis the rows. The axis titles name the axes.
+		/// </summary>
+		private void LoadTable() {
+			dataMode = DataMode.Table;
+			// A table of its own tune shows that tune whatever the main window compares.
+			if (!useAssignedTune) {
+				isCompareMode = MainWindow2.GetInstance().SelectedTuneViewMode == TuneViewMode.Compare;
+				isDifferenceMode = MainWindow2.GetInstance().SelectedTuneViewMode == TuneViewMode.Difference;
+			}
+			if (characteristic != null && characteristic.Axes.Count > 0) {
+				TitleBlock.Text = AxisTitle(characteristic.Axes[0], PrimaryUnitPrefix);
+			}
+			if (characteristic != null && characteristic.Axes.Count > 1) {
+				SubtitleBlock.Text = AxisTitle(characteristic.Axes[1], SecondaryUnitPrefix);
+			}
+			if (!ReadTableValues()) {
+				values = new double[1, 1];
+			}
+			rowCount = values.GetLength(1);
+			cells = new ValueCell[rowCount, values.GetLength(0)];
+			UnitDefinition storedUnit = UnitConverter.FindUnit(characteristic?.Unit, false);
+			BuildCells(xAxisValues, yAxisValues, rowCount, storedUnit);
+		}
+
+		private string AxisTitle(CharacteristicData axis, UnitDefinition axisUnit) {
+			string name = string.IsNullOrEmpty(axis.DisplayName) ? axis.Name : axis.DisplayName;
+			return name + (string.IsNullOrEmpty(axisUnit.GetName()) ? string.Empty : Localizer.GetString(2071177577) + axisUnit.GetName() + Localizer.GetString(2071176132));
+		}
+
+		/// <summary>
+		/// Reads the table in the shown units into values and the axes: from the view's own tune
+		/// when it has one, else from the main window's tune, the comparison tune in compare mode,
+		/// or the difference of the two in difference mode (StoreTableValues adds it back).
+		/// </summary>
+		private bool ReadTableValues() {
+			Tune source = useAssignedTune ? tune : MainWindow2.GetTune();
+			if (!useAssignedTune && isCompareMode && MainWindow2.GetComparisonTune() != null) {
+				source = MainWindow2.GetComparisonTune();
+			}
+			if (!ChartHelper.ReadValues(SourceName, unit, PrimaryUnitPrefix, SecondaryUnitPrefix, out double[,] read, out double[][] axes, source)) {
+				return false;
+			}
+			if (isDifferenceMode && !useAssignedTune) {
+				if (!ChartHelper.ReadValues(SourceName, unit, PrimaryUnitPrefix, SecondaryUnitPrefix, out double[,] compared, out _, MainWindow2.GetComparisonTune())) {
+					return false;
+				}
+				for (int i = 0; i < read.GetLength(0); i++) {
+					for (int y = 0; y < read.GetLength(1); y++) {
+						read[i, y] -= compared[i, y];
+					}
+				}
+			}
+			values = read;
+			xAxisValues = axes.Length > 0 ? axes[0] : null;
+			yAxisValues = axes.Length > 1 ? axes[1] : null;
+			return true;
+		}
+
+		/// <summary>
+		/// Fills cells ([row, point], sized by the caller) from the pool, styled as numbers in the
+		/// value format, and puts them in the grid with the breakpoints of the axes as column and
+		/// row labels (none for an axis that is null). A changed cell's colour deepens over the
+		/// characteristic's limits, converted from sourceUnit (the unit the tune holds it in)
+		/// into the shown unit. The values are shown at once.
+		/// </summary>
+		private void BuildCells(double[] primaryAxis, double[] secondaryAxis, int rows, UnitDefinition sourceUnit) {
+			int points = cells.GetLength(1);
+			ValueCell[] rented = ValueCell.RentRange(rows * points);
+			for (int y = 0; y < rows; y++) {
+				for (int x = 0; x < points; x++) {
+					ValueCell cell = rented[y * points + x];
+					cells[y, x] = cell;
+					cell.ApplyStyle(ThemeBrushes.GetTransparentBrush(), System.Windows.Media.Brushes.Black, valueFont, valueFontSize, System.Windows.HorizontalAlignment.Right, false);
+					cell.SetFormattedNumber(valueFormat, null, null);
+					cell.OnValueChanged += SetCellValue;
+				}
+			}
+			ValueGrid.AutoFitCells = autoSize;
+			ValueGrid.SetCells(cells);
+			SetAxisLabels(primaryAxis, secondaryAxis);
+			if (characteristic != null && characteristic.Minimum > double.MinValue && characteristic.Maximum < double.MaxValue) {
+				colorRangeLow = UnitConverter.Convert(characteristic.Minimum, sourceUnit, unit);
+				colorRangeHigh = UnitConverter.Convert(characteristic.Maximum, sourceUnit, unit);
+			}
+			// The scale is built once: 0..89 run from green to yellow, 90..179 from yellow to red,
+			// and 180 repeats 179 for a value at the maximum.
+			if (colorScale == null) {
+				colorScale = new System.Windows.Media.Brush[181];
+				for (int i = 0; i < 90; i++) {
+					colorScale[i] = BrushFactory.Create(System.Windows.Media.Color.FromRgb((byte)(i * 255 / 90), 255, 0));
+					colorScale[90 + i] = BrushFactory.Create(System.Windows.Media.Color.FromRgb(255, (byte)(255 - i * 90 / 90), 0));
+				}
+				colorScale[180] = colorScale[179];
+			}
+			editPrimaryAxisItem = editPrimaryAxisMenuItem;
+			editSecondaryAxisItem = editSecondaryAxisMenuItem;
+			UpdateCompareMode(isCompareMode);
+			LoadReferenceValues();
+			Redraw(dataMode == DataMode.Axis);
+		}
+
+		private void SetAxisLabels(double[] primaryAxis, double[] secondaryAxis) {
+			if (primaryAxis != null && primaryAxis.Length == cells.GetLength(1)) {
+				ValueGrid.SetRowLabels(true, primaryAxis.Select(v => v.ToString(primaryAxisFormat)).ToArray(), ThemeBrushes.GetTransparentBrush(), ThemeBrushes.HighlightBrush, titleFont, titleFontSize, System.Windows.HorizontalAlignment.Center, primaryAxis);
+			}
+			if (secondaryAxis != null && secondaryAxis.Length == cells.GetLength(0)) {
+				ValueGrid.SetColumnLabels(true, secondaryAxis.Select(v => v.ToString(secondaryAxisFormat)).ToArray(), ThemeBrushes.GetTransparentBrush(), ThemeBrushes.HighlightBrush, titleFont, titleFontSize, System.Windows.HorizontalAlignment.Right, secondaryAxis);
+			}
+		}
+
+		/// <summary>
+		/// Shows the values again. An axis view keeps its breakpoints in values while they are
+		/// edited and hands them out as rowValues: fromRows true takes rowValues (set from
+		/// outside, e.g. the curve) into values, otherwise values are copied out to rowValues. A
+		/// table reads the tune again; when its shape changed, its cells are rebuilt.
+		/// </summary>
+		public void Redraw(bool? fromRows) {
+			if (ValueGrid == null || cells == null) {
+				return;
+			}
+			if (dataMode == DataMode.Axis) {
+				int points = values.GetLength(0);
+				if (fromRows == true && rowValues != null) {
+					for (int i = 0; i < points && i < rowValues.Length; i++) {
+						values[i, 0] = rowValues[i];
+					}
+				} else {
+					double[] copy = new double[points];
+					for (int i = 0; i < points; i++) {
+						copy[i] = values[i, 0];
+					}
+					rowValues = copy;
+				}
+			} else if (dataMode == DataMode.Table) {
+				if (!ReadTableValues()) {
+					return;
+				}
+				if (values.GetLength(1) != cells.GetLength(0) || values.GetLength(0) != cells.GetLength(1)) {
+					rowCount = values.GetLength(1);
+					cells = new ValueCell[rowCount, values.GetLength(0)];
+					BuildCells(xAxisValues, yAxisValues, rowCount, UnitConverter.FindUnit(characteristic?.Unit, false));
+					return;
+				}
+				SetAxisLabels(xAxisValues, yAxisValues);
+			}
+			for (int y = 0; y < cells.GetLength(0); y++) {
+				for (int x = 0; x < cells.GetLength(1); x++) {
+					cells[y, x].ApplyValue(values[x, y]);
+				}
+			}
+			if (referenceValues == null) {
+				LoadReferenceValues();
+			}
+			UpdateColors();
+			ApplyLengthLimit();
+		}
+
+		/// <summary>
+		/// Compare mode shows the comparison and allows no edits: the axis editors are offered only
+		/// outside it, on a writable table whose axis is a tune axis.
+		/// </summary>
+		private void UpdateCompareMode(bool compare) {
+			isCompareMode = compare;
+			if (editPrimaryAxisItem != null) {
+				editPrimaryAxisItem.IsEnabled = !compare && !isReadOnly && dataMode == DataMode.Table && characteristic != null && characteristic.Axes.Count > 0;
+			}
+			if (editSecondaryAxisItem != null) {
+				editSecondaryAxisItem.IsEnabled = !compare && !isReadOnly && dataMode == DataMode.Table && characteristic != null && characteristic.Axes.Count > 1;
+			}
+		}
+
+		private void OnEditPrimaryAxisClick(object sender, System.Windows.RoutedEventArgs e) {
+			EditAxis(0, PrimaryUnitPrefix, true);
+		}
+
+		private void OnEditSecondaryAxisClick(object sender, System.Windows.RoutedEventArgs e) {
+			EditAxis(1, SecondaryUnitPrefix, false);
+		}
+
+		/// <summary>
+		/// Opens the axis editor (its breakpoints as a table and a curve) over this table; saving
+		/// there writes the axis and refreshes this table.
+		/// </summary>
+		private void EditAxis(int index, UnitDefinition axisUnit, bool isPrimary) {
+			if (characteristic == null || characteristic.Axes.Count <= index) {
+				return;
+			}
+			CharacteristicWindow window = new CharacteristicWindow(this, characteristic.Axes[index], axisUnit.GetSymbol(), isPrimary);
+			window.Owner = System.Windows.Window.GetWindow(this);
+			window.ShowDialog();
+		}
+
 		public double GetMinimumHeight() {
 			return minimumHeight;
 		}

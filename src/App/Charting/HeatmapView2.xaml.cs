@@ -633,5 +633,195 @@ public sealed partial class HeatmapView2 : UserControl, IChartHost
         bool copied = CopyToClipboard();
     }
 
+    /// <summary>The logged measurements whose values pick a sample's column and row.</summary>
+    private string xMeasurementName;
+    private string yMeasurementName;
+    private UnitDefinition xSourceUnit;
+    private UnitDefinition ySourceUnit;
+
+    /// <summary>
+    /// The histogram of a characteristic editor's entry: the logged samples are sorted into the
+    /// cells of the characteristic's table by the values of its axis measurements, and each cell
+    /// shows the count, minimum, maximum or average of the entry's histogram measurement there.
+    /// </summary>
+    public HeatmapView2(ChartItem item, Tune tune)
+    {
+        InitializeComponent();
+        this.tune = tune;
+        chartItem = item;
+        characteristic = tune.FindCharacteristic(item.characteristicName);
+        title = item.characteristicName;
+        Caption(item.HistogramMeasurementName ?? string.Empty);
+        numberFormat = DecimalFormatter.ToFormatString(item.HistogramDecimals);
+        UseAverage(item.ShowZoomDataOnly);
+        Aggregate(item.HistogramOperationType);
+        SetXSelector(UnitConverter.FindUnit(item.primaryAxisUnitStr, true));
+        SetYSelector(UnitConverter.FindUnit(item.secondaryAxisUnitStr, true));
+        SetValueSelector(UnitConverter.FindUnit(item.HistogramTargetUnitStr, true));
+        measurement = tune.FindMeasurement(item.HistogramMeasurementName);
+        if (measurement == null && item.HistogramMeasurementName != null && MainWindow2.GetCatalog() != null)
+        {
+            MainWindow2.GetCatalog().GetVirtualMeasurements().TryGetValue(item.HistogramMeasurementName, out virtualMeasurement);
+        }
+        useVirtual = measurement == null && virtualMeasurement != null;
+        // Virtual measurements come without a unit.
+        sourceUnit = measurement != null ? UnitConverter.Parse(measurement.Unit, false) : UnitConverter.NoUnit;
+        displayUnit = ValueSelector();
+        cellFont = FontHelper.GetFont(Localizer.GetString(2071437879));
+        labelFont = FontHelper.GetFont(Localizer.GetString(2071437826));
+        captionText.Text = Caption();
+        LoadData();
+    }
+
+    /// <summary>
+    /// Reads the characteristic's axes (in the chosen axis units) as the columns and rows, sizes
+    /// the grid and the statistics to them, and fills them from the log. The grid is rebuilt
+    /// only when its size changed; BuildCells calls back here.
+    /// </summary>
+    private void LoadData()
+    {
+        if (characteristic == null || characteristic.Axes == null || characteristic.Axes.Count == 0)
+        {
+            return;
+        }
+        CharacteristicData xAxis = characteristic.Axes[0];
+        xValues = ChartHelper.GetAxisValues(xAxis.Name, XSelector(), tune) ?? new double[xAxis.PointCount];
+        xMeasurementName = xAxis.MeasurementName;
+        xSourceUnit = UnitConverter.Parse(tune.FindMeasurement(xAxis.MeasurementName)?.Unit, false);
+        xAxisTitle = string.IsNullOrEmpty(xAxis.DisplayName) ? xAxis.Name : xAxis.DisplayName;
+        xAxisText.Text = xAxisTitle;
+        if (characteristic.Axes.Count > 1)
+        {
+            CharacteristicData yAxis = characteristic.Axes[1];
+            yValues = ChartHelper.GetAxisValues(yAxis.Name, YSelector(), tune) ?? new double[yAxis.PointCount];
+            yMeasurementName = yAxis.MeasurementName;
+            ySourceUnit = UnitConverter.Parse(tune.FindMeasurement(yAxis.MeasurementName)?.Unit, false);
+            yAxisTitle = string.IsNullOrEmpty(yAxis.DisplayName) ? yAxis.Name : yAxis.DisplayName;
+            yAxisText.Text = yAxisTitle;
+        }
+        else
+        {
+            // A curve has a single row.
+            yValues = new double[1];
+            yMeasurementName = null;
+        }
+        if (cells == null || cells.GetLength(0) != yValues.Length || cells.GetLength(1) != xValues.Length)
+        {
+            cells = new ValueCell[yValues.Length, xValues.Length];
+            BuildCells(ActualWidth, ActualHeight);
+            return;
+        }
+        heatmapGrid.SetRowLabels(true, Array.ConvertAll(xValues, v => v.ToString(DecimalFormatter.ToFormatString(chartItem.primaryAxisDecimals))), ThemeBrushes.GetTransparentBrush(), ThemeBrushes.HighlightBrush, labelFont, 10, HorizontalAlignment.Center, xValues);
+        if (yMeasurementName != null)
+        {
+            heatmapGrid.SetColumnLabels(true, Array.ConvertAll(yValues, v => v.ToString(DecimalFormatter.ToFormatString(chartItem.secondaryAxisDecimals))), ThemeBrushes.GetTransparentBrush(), ThemeBrushes.HighlightBrush, labelFont, 10, HorizontalAlignment.Right, yValues);
+        }
+        ResetStatistics();
+        ShowValues();
+        _ = RefreshAsync();
+    }
+
+    /// <summary>Empties every cell's statistics.</summary>
+    private void ResetStatistics()
+    {
+        int columns = xValues.Length;
+        int rows = yValues.Length;
+        cellValues = new Nullable<double>[columns, rows];
+        sums = new double[columns, rows];
+        counts = new double[columns, rows];
+        minimums = new double[columns, rows];
+        maximums = new double[columns, rows];
+        averages = new double[columns, rows];
+        for (int x = 0; x < columns; x++)
+        {
+            for (int y = 0; y < rows; y++)
+            {
+                minimums[x, y] = double.MaxValue;
+                maximums[x, y] = double.MinValue;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Sorts the samples into cells: the sample's axis measurement values pick the nearest
+    /// breakpoints. Samples that lack an axis value are left out. Runs off the UI thread; the
+    /// cells are shown through the dispatcher at the end.
+    /// </summary>
+    private void ProcessItems(List<SignalData> items)
+    {
+        if (cellValues == null)
+        {
+            return;
+        }
+        ResetStatistics();
+        foreach (SignalData item in items)
+        {
+            double? x = GetValue(xMeasurementName, item.bbee, xSourceUnit, XSelector());
+            if (!x.HasValue)
+            {
+                continue;
+            }
+            int row = 0;
+            if (yMeasurementName != null)
+            {
+                double? y = GetValue(yMeasurementName, item.bbee, ySourceUnit, YSelector());
+                if (!y.HasValue)
+                {
+                    continue;
+                }
+                row = NearestIndex(yValues, y.Value);
+            }
+            Accumulate(NearestIndex(xValues, x.Value), row, item, false);
+        }
+        Dispatcher.Invoke(ShowValues);
+    }
+
+    private static int NearestIndex(double[] breakpoints, double value)
+    {
+        int nearest = 0;
+        for (int i = 1; i < breakpoints.Length; i++)
+        {
+            if (Math.Abs(breakpoints[i] - value) < Math.Abs(breakpoints[nearest] - value))
+            {
+                nearest = i;
+            }
+        }
+        return nearest;
+    }
+
+    /// <summary>Writes the chosen statistic into the cells and colours them.</summary>
+    private void ShowValues()
+    {
+        if (cells == null || cellValues == null)
+        {
+            return;
+        }
+        for (int x = 0; x < cellValues.GetLength(0); x++)
+        {
+            for (int y = 0; y < cellValues.GetLength(1); y++)
+            {
+                cells[y, x].ApplyValue(cellValues[x, y]);
+            }
+        }
+        UpdateColors();
+    }
+
+    /// <summary>
+    /// Drops the collected statistics (samples gathered so far), and with redraw empties the
+    /// cells at once.
+    /// </summary>
+    public void ClearErrors(bool redraw)
+    {
+        if (xValues == null || yValues == null)
+        {
+            return;
+        }
+        ResetStatistics();
+        if (redraw)
+        {
+            ShowValues();
+        }
+    }
+
     public delegate void SelectionHandler(HeatmapView2 view);
 }
