@@ -1359,6 +1359,97 @@ namespace App.Charting
 		}
 
 		/// <summary>
+		/// Shows entry index: its views are built anew for its characteristic in the editor's
+		/// tune and put in the panel in the entry's display mode. A view the characteristic can't
+		/// have stays null: the curve and the histogram need an axis (the histogram also a
+		/// histogram measurement), the 3-D graph two. Views that replace wired views get the
+		/// editor's handlers again; the first views are wired by the callers.
+		/// </summary>
+		private void ShowEntry(int index)
+		{
+			SetSelectedIndex(index);
+			ChartItem entry = GetEntries()[index];
+			bool rewire = GetTableView() != null;
+			DetachViews();
+			Characteristic2 entryCharacteristic = tune.FindCharacteristic(entry.characteristicName);
+			if (entryCharacteristic == null)
+			{
+				isGraphAvailable = false;
+				placeholderText.Visibility = Visibility.Visible;
+				return;
+			}
+			int axisCount = entryCharacteristic.Axes == null ? 0 : entryCharacteristic.Axes.Count;
+			SetTableView(new HeatmapView(entry, entry.characteristicName, tune));
+			if (axisCount > 0)
+			{
+				SetCurveView(new SpectrumPlot(entry, entry.characteristicName));
+			}
+			isGraphAvailable = axisCount == 2;
+			if (isGraphAvailable)
+			{
+				SetGraphView(new SurfaceView(entry));
+				GetGraphView().SelectionChanged += OnGraphSelectionChanged;
+			}
+			if (axisCount > 0 && !string.IsNullOrWhiteSpace(entry.HistogramMeasurementName))
+			{
+				SetHistogramView(new HeatmapView2(entry, tune));
+			}
+			if (rewire)
+			{
+				GetTableView().Activated += OnTableActivated;
+				GetTableView().LabelChanged += OnTableLabelChanged;
+				GetTableView().ValueGrid.SelectionChanged += OnTableSelectionChanged;
+				if (GetHistogramView() != null)
+				{
+					GetHistogramView().Activated += OnHistogramActivated;
+					GetHistogramView().ValueGrid.SelectionChanged += OnHistogramSelectionChanged;
+				}
+			}
+			LoadAxisCalculators();
+			UpdateLiveTuningIcon();
+			SetDisplayMode(entry.DisplayMode);
+		}
+
+		/// <summary>
+		/// Takes the views off the panel and drops them, their handlers removed first, as Detach
+		/// does.
+		/// </summary>
+		private void DetachViews()
+		{
+			if (GetTableView() != null)
+			{
+				contentPanel.Children.Remove(GetTableView());
+				GetTableView().Activated -= OnTableActivated;
+				GetTableView().LabelChanged -= OnTableLabelChanged;
+				GetTableView().ValueGrid.SelectionChanged -= OnTableSelectionChanged;
+				GetTableView().Detach();
+				SetTableView(null);
+			}
+			if (GetCurveView() != null)
+			{
+				contentPanel.Children.Remove(GetCurveView());
+				GetCurveView().Detach();
+				SetCurveView(null);
+			}
+			if (GetGraphView() != null)
+			{
+				contentPanel.Children.Remove(GetGraphView());
+				GetGraphView().SelectionChanged -= OnGraphSelectionChanged;
+				GetGraphView().Detach();
+				SetGraphView(null);
+			}
+			if (GetHistogramView() != null)
+			{
+				contentPanel.Children.Remove(GetHistogramView());
+				GetHistogramView().Activated -= OnHistogramActivated;
+				GetHistogramView().ValueGrid.SelectionChanged -= OnHistogramSelectionChanged;
+				GetHistogramView().Detach();
+				SetHistogramView(null);
+			}
+			activeView = null;
+		}
+
+		/// <summary>
 		/// An out-of-range index is ignored, but the toolbar is refreshed in either case.
 		/// </summary>
 		public void SelectEntry(int index)

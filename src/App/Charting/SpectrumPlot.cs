@@ -134,6 +134,28 @@ namespace App.Charting
             this.InitializePlot();
         }
 
+        /// <summary>
+        /// Creates the plot of a characteristic editor's entry: one trace a row of the table
+        /// over the first axis, in the entry's units and decimals; dragging a point writes the
+        /// tune.
+        /// </summary>
+        public SpectrumPlot(ChartItem item, string contentId)
+        {
+            this.InitializeComponent();
+            this.graphType = contentId;
+            this.dataMode = DataMode.X;
+            this.SeriesName = item.characteristicName;
+            this.unit = UnitConverter.Parse(item.targetUnitStr, true);
+            this.xAxisUnit = UnitConverter.Parse(item.primaryAxisUnitStr, true);
+            this.yAxisUnit = UnitConverter.Parse(item.secondaryAxisUnitStr, true);
+            this.yLabelFormat = DecimalFormatter.ToFormatString(item.decimals);
+            this.xLabelFormat = DecimalFormatter.ToFormatString(item.primaryAxisDecimals);
+            this.traceLabelFormat = DecimalFormatter.ToFormatString(item.secondaryAxisDecimals);
+            this.isComparisonView = MainWindow2.GetInstance().SelectedTuneViewMode == TuneViewMode.Comparison;
+            this.isDifferenceView = MainWindow2.GetInstance().SelectedTuneViewMode == TuneViewMode.Difference;
+            this.InitializePlot();
+        }
+
         private double minX, maxX, minY, maxY;
         private double[] xTicks = null;
         private double[] yTicks = null;

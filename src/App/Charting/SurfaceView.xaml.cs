@@ -131,6 +131,44 @@ public sealed partial class SurfaceView : UserControl, IChartHost
     private bool comparisonMode;
     private bool differenceMode;
 
+    /// <summary>
+    /// The 3-D surface of a characteristic editor's map entry, in the entry's units and decimals,
+    /// seen from the entry's saved camera (or the default view).
+    /// </summary>
+    public SurfaceView(ChartItem item)
+    {
+        chartItem = item;
+        characteristicName = item.characteristicName;
+        caption = item.characteristicName;
+        valueSource = UnitConverter.FindUnit(item.targetUnitStr, true);
+        primaryAxisSource = UnitConverter.FindUnit(item.primaryAxisUnitStr, true);
+        secondaryAxisSource = UnitConverter.FindUnit(item.secondaryAxisUnitStr, true);
+        valueFormat = DecimalFormatter.GetFormatString(item.decimals);
+        primaryAxisFormat = DecimalFormatter.GetFormatString(item.primaryAxisDecimals);
+        secondaryAxisFormat = DecimalFormatter.GetFormatString(item.secondaryAxisDecimals);
+        comparisonMode = MainWindow2.GetInstance().SelectedTuneViewMode == TuneViewMode.Comparison;
+        differenceMode = MainWindow2.GetInstance().SelectedTuneViewMode == TuneViewMode.Difference;
+        Characteristic2 definition = MainWindow2.GetTune().FindCharacteristic(characteristicName);
+        if (definition != null && definition.Axes.Count > 1)
+        {
+            primaryAxisTitle = string.IsNullOrEmpty(definition.Axes[0].DisplayName) ? definition.Axes[0].Name : definition.Axes[0].DisplayName;
+            secondaryAxisTitle = string.IsNullOrEmpty(definition.Axes[1].DisplayName) ? definition.Axes[1].Name : definition.Axes[1].DisplayName;
+        }
+        // The mesh is sized by the map before it is built.
+        if (ChartHelper.TryLoadMap(characteristicName, valueSource, primaryAxisSource, secondaryAxisSource, out var map, out _, MainWindow2.GetTune()))
+        {
+            rowCount = map.GetLength(0);
+            columnCount = map.GetLength(1);
+        }
+        horizontalAngle = item.GraphViewerHorizontalAngle ?? 45.0;
+        verticalAngle = item.GraphViewerVerticalAngle ?? 30.0;
+        cameraPosition = item.GraphViewerCameraPosition ?? defaultCameraPosition;
+        CreateCrosshairLines();
+        InitializeSurface();
+        ShowCrosshairs();
+        UpdateCamera();
+    }
+
     public void RefreshTuneMode()
     {
         // Mode flags come from the main window; the surface is recomputed so the new mode shows at
