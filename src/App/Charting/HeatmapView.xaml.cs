@@ -193,7 +193,7 @@ namespace App.Charting {
 
 		/// <summary>
 		/// Fills cells ([row, point], sized by the caller) from the pool, styled as numbers in the
-		/// value format, and puts them in the grid with the breakpoints of the axes as column and
+		/// value format and editable unless the table is read-only, and puts them in the grid with the breakpoints of the axes as column and
 		/// row labels (none for an axis that is null). A changed cell's colour deepens over the
 		/// characteristic's limits, converted from sourceUnit (the unit the tune holds it in)
 		/// into the shown unit. The values are shown at once.
@@ -207,7 +207,10 @@ namespace App.Charting {
 					cells[y, x] = cell;
 					cell.ApplyStyle(ThemeBrushes.GetTransparentBrush(), System.Windows.Media.Brushes.Black, valueFont, valueFontSize, System.Windows.HorizontalAlignment.Right, false);
 					cell.SetFormattedNumber(valueFormat, null, null);
-					cell.OnValueChanged += SetCellValue;
+					// A read-only table takes no typed values.
+					if (!isReadOnly) {
+						cell.OnValueChanged += SetCellValue;
+					}
 				}
 			}
 			ValueGrid.AutoFitCells = autoSize;

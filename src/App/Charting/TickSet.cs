@@ -30,8 +30,6 @@ public sealed class TickSet
         }
     }
 
-    public int Count => labels.Count;
-
     /// <summary>
     /// Sets the text of label index and centres it on the screen point.
     /// </summary>
