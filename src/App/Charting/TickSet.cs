@@ -1,3 +1,5 @@
+// Drawn with WPF, so only the windows flavour builds it.
+#if WINDOWS
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -60,3 +62,4 @@ public sealed class TickSet
         labels.Clear();
     }
 }
+#endif
