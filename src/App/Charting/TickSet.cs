@@ -1,5 +1,3 @@
-// Drawn with WPF, so only the windows flavour builds it.
-#if WINDOWS
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -62,4 +60,3 @@ public sealed class TickSet
         labels.Clear();
     }
 }
-#endif
