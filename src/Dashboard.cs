@@ -27,5 +27,11 @@ public sealed partial class Dashboard
 
     public void zdz(Tune newTune) => Refresh(newTune);
 
+    /// <summary>
+    /// Called when the active access level changes: the browser leaves out what lies above that
+    /// level while it builds its lists, so they are built again.
+    /// </summary>
+    public void CheckParametersMaxAccessLevelCondition(Tune source) => Refresh(source);
+
     partial void ClearNodes();
 }
