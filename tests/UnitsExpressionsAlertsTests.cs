@@ -4,11 +4,6 @@ using Xunit;
 
 namespace Program.Tests;
 
-// Left out of the test build (tests/Program.Tests.csproj): Alert.IsTriggered takes the logger's
-// ChartData, and ChartData does not build on net10.0, since its CSV constructor calls
-// MainWindow2.GetLayout() and MainWindow2.GetTune() (the WPF main window) and
-// ChannelSettingsControl.SetInterpolateForChannel (a WPF control).
-
 public class UnitsExpressionsAlertsTests
 {
     private static string TempFolder()
