@@ -94,6 +94,8 @@ internal class ChangeTracker : Binary, gp, IPosition
 		return bytes;
 	}
 
+	public byte[] GetBytes() => __n9cc6493811c0da9682da5435();
+
 	public ChangeTracker(int namedBits)
 	{
 		if (namedBits == 0)

@@ -3,4 +3,6 @@
 /// </summary>
 internal class DigestProvider
 {
+    /// <summary>The default AES engine (the counter-mode stream of DigestBase2.SecondaryDigest).</summary>
+    internal static Org.BouncyCastle.Crypto.IBlockCipher CreateDefault() => Org.BouncyCastle.Crypto.Engines.AesUtilities.CreateEngine();
 }

@@ -1,5 +1,10 @@
 internal sealed class LabelledValue : LabelBase
 {
+    public LabelledValue(LabelBase text)
+        : base(text.GetString())
+    {
+    }
+
     public override string ToString()
     {
         // A fixed prefix is followed by the label.

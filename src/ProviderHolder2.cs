@@ -20,6 +20,11 @@ internal class ProviderHolder2 : AdapterBase
         this.parser = parser;
     }
 
+    /// <summary>
+    /// The attribute's type: the identifier it is filed under.
+    /// </summary>
+    public DataNode GetAttributeType() => node;
+
     public static ProviderHolder2 GetInstance(object obj)
     {
         switch (obj)

@@ -18,7 +18,7 @@ internal sealed class ResultLookup
             ProviderHolder2 holder = ProviderHolder2.GetInstance(names[index]);
             // Add throws on a duplicate key, so two names that resolve to the same key make
             // construction fail.
-            entries.Add(holder.GetKey(), holder);
+            entries.Add(holder.GetAttributeType(), holder);
         }
     }
 
@@ -28,7 +28,7 @@ internal sealed class ResultLookup
         for (int index = 0; index != keys.Count; index++)
         {
             ProviderHolder2 holder = ProviderHolder2.GetInstance(keys[index]);
-            entries.Add(holder.GetKey(), holder);
+            entries.Add(holder.GetAttributeType(), holder);
         }
     }
 }

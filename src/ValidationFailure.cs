@@ -11,6 +11,19 @@ internal sealed class ValidationFailure : AdapterBase {
         this.identifier = identifier;
         this.factory = factory;
     }
+    /// <summary>
+    /// A ValidationFailure, or the SEQUENCE { identifier, name } it is written as.
+    /// </summary>
+    public static ValidationFailure GetInstance(object obj) {
+        switch (obj) {
+            case null:
+                return null;
+            case ValidationFailure failure:
+                return failure;
+        }
+        BaseWrapper2 sequence = BaseWrapper2.GetInstance(obj);
+        return new ValidationFailure(DataNode.GetInstance(sequence[0]), FilterFactory.GetInstance(sequence[1]));
+    }
     public static readonly DataNode PrimaryValue = Resources2.GroupFChild4B;
     public static readonly DataNode SecondaryValue = Resources2.GroupFChild4A;
     public override string ToString() {
