@@ -294,4 +294,13 @@ internal sealed partial class Config
 	{
 		return l;
 	}
+
+	/// <summary>Polynomials in the secret vector s1 (l).</summary>
+	internal int ColumnCount() => GetL();
+
+	/// <summary>Polynomials in s2 and t (k).</summary>
+	internal int RowCount() => GetK();
+
+	/// <summary>Bytes of one eta-packed polynomial.</summary>
+	internal int PackedEtaBytes() => GetPolyEtaPackedBytes();
 }

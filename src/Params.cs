@@ -21,4 +21,10 @@ internal sealed class Params : KeyInfo
     public static Params Degree3Marked = new Params(3, true);
     public static Params Degree5Plain = new Params(5, false);
     public static Params Degree5Marked = new Params(5, true);
+
+    /// <summary>
+    /// The engine settings of this set: its degree, the random source, and the marked (AES
+    /// stream) form.
+    /// </summary>
+    internal Config GetConfig(KeyBuffer random) => new Config(degree, random, marked);
 }

@@ -4,11 +4,6 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 
-internal sealed class SessionRecord2 : SessionRecordBase
-{
-    private KeyBuffer key;
-}
-
 internal class AssemblyInfo
 {
     private string name;

@@ -3,9 +3,9 @@
 /// </summary>
 internal abstract class ValueHolder2 : KeyMaterial
 {
-	private readonly ValueSource source;
+	private readonly Params source;
 
-	internal ValueHolder2(bool isPrivate, ValueSource source)
+	internal ValueHolder2(bool isPrivate, Params source)
 		: base(isPrivate)
 	{
 		this.source = source;
