@@ -11,12 +11,13 @@ internal sealed partial class BinaryFieldElement : FieldElementBase
         // words.
         if (x == null || x.GetSignValue() < 0 || x.GetBitLength() > 239)
             throw new ArgumentException(StringTable.Lookup(2071066638), StringTable.Lookup(2071067098));
-        Words = WordConverter.FromBigInteger(x);
+        // Four 64-bit words (the 32-bit helper of the same obfuscated name does not fit).
+        Words = ToWords64(x, 4);
     }
 
     public BinaryFieldElement()
     {
-        Words = WordFactory.Create();
+        Words = new ulong[4];
     }
 
     protected internal BinaryFieldElement(ulong[] words)

@@ -13,12 +13,13 @@ internal sealed class FieldElement4 : FieldElementBase
 		{
 			throw new ArgumentException(StringTable.Get(2071068058), StringTable.Get(2071068084));
 		}
-		words = Crc32Tables.ToWords(value);
+		// Six 32-bit words of a 192-bit field.
+		words = ToWords32(value, 6);
 	}
 
 	public FieldElement4()
 	{
-		words = WordArray.Create();
+		words = new uint[6];
 	}
 
 	/// <summary>
