@@ -4,5 +4,5 @@
 internal class DigestProvider
 {
     /// <summary>The default AES engine (the counter-mode stream of DigestBase2.SecondaryDigest).</summary>
-    internal static Org.BouncyCastle.Crypto.IBlockCipher CreateDefault() => Org.BouncyCastle.Crypto.Engines.AesUtilities.CreateEngine();
+    internal static Org.BouncyCastle.Crypto.IBlockCipher CreateDefault() => new Org.BouncyCastle.Crypto.Engines.AesEngine();
 }
