@@ -27,7 +27,7 @@ internal static partial class EncryptedDictionaryReader
 					{
 						await cryptoStream.CopyToAsync(buffer, cancellation).ConfigureAwait(continueOnCapturedContext: false);
 						buffer.Position = 0L;
-						return AsyncStreamHelper.agpk(buffer);
+						return AsyncStreamHelper.ReadEntries(buffer);
 					}
 				}
 			}
@@ -40,7 +40,7 @@ internal static partial class EncryptedDictionaryReader
 		// propagating.
 		try
 		{
-			return await ajtt(source, key, cancellation);
+			return await DecryptDictionaryAsync(key, source, cancellation);
 		}
 		catch
 		{
