@@ -38,4 +38,9 @@ internal sealed class ChannelContext3 : AdapterBase
     {
         get { return version; }
     }
+
+    /// <summary>
+    /// The generation time of the token.
+    /// </summary>
+    public Projection GetEffectiveTime() => projection;
 }
