@@ -1,5 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
+// The record buffers: byte queues, and the streams over them that a channel without caller streams
+// reads from (randomSource, a byte queue input stream) and writes to (CryptoBufferPool).
+using ByteQueue = Org.BouncyCastle.Tls.ByteQueue;
+using CryptoBufferPool = Org.BouncyCastle.Tls.ByteQueueOutputStream;
 
 /// <summary>
 /// Base for the secure channel; the two constructors pick between self-managed buffers and
@@ -72,7 +76,7 @@ internal abstract class SecureChannelBase : ProtocolHandlerBase
 
 	protected readonly bool usesStreams;
 
-	protected readonly RandomSource randomSource;
+	protected readonly Org.BouncyCastle.Tls.ByteQueueInputStream randomSource;
 
 	protected readonly CryptoBufferPool cryptoBuffer;
 
@@ -80,7 +84,7 @@ internal abstract class SecureChannelBase : ProtocolHandlerBase
 	{
 		// Without streams the record layer gets its own random source and crypto buffer pool.
 		usesStreams = false;
-		randomSource = new RandomSource();
+		randomSource = new Org.BouncyCastle.Tls.ByteQueueInputStream();
 		cryptoBuffer = new CryptoBufferPool();
 		recordLayer = new StreamTransformer(this, randomSource, cryptoBuffer);
 	}
