@@ -1,4 +1,4 @@
-internal sealed class ContextBase : AddressBase
+internal class ContextBase : AddressBase
 {
     protected readonly hfz context;
     protected Handler current;

@@ -6,7 +6,7 @@ using log4net;
 using Microsoft.Extensions.Logging;
 using Microsoft.Win32.SafeHandles;
 
-internal sealed class KeyedCipherBase : KeyMaterial
+internal class KeyedCipherBase : KeyMaterial
 {
     internal KeyedCipherBase(bool flag, ej parameters) : base(flag)
     {
