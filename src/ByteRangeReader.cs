@@ -39,4 +39,42 @@ internal sealed class ByteRangeReader : AdapterBase
     private readonly NumberWrapper entrySize;
 
     private readonly ProviderWrapper conversion;
+
+    /// <summary>
+    /// The fields of SEQUENCE { salt OCTET STRING, iterationCount INTEGER, keyLength INTEGER
+    /// OPTIONAL, prf AlgorithmIdentifier DEFAULT DefaultConversion }.
+    /// </summary>
+    private ByteRangeReader(BaseWrapper2 sequence)
+    {
+        data = DataSource2.GetInstance(sequence[0]);
+        headerSize = NumberWrapper.GetInstance(sequence[1]);
+        int position = 2;
+        if (sequence.Count > position && sequence[position].GetKey() is NumberWrapper)
+        {
+            entrySize = NumberWrapper.GetInstance(sequence[position]);
+            position++;
+        }
+        conversion = sequence.Count > position ? ProviderWrapper.GetInstance(sequence[position]) : DefaultConversion;
+    }
+
+    /// <summary>
+    /// A ByteRangeReader, or the sequence it is written as.
+    /// </summary>
+    public static ByteRangeReader abns(object obj)
+    {
+        switch (obj)
+        {
+            case null:
+                return null;
+            case ByteRangeReader reader:
+                return reader;
+        }
+        return new ByteRangeReader(BaseWrapper2.GetInstance(obj));
+    }
+
+    /// <summary>The salt.</summary>
+    public byte[] abns() => data.GetBytes();
+
+    /// <summary>The iteration count.</summary>
+    public Org.BouncyCastle.Math.BigInteger blwn() => headerSize.Value;
 }
