@@ -36,4 +36,9 @@ public sealed partial class BitList : INotifyPropertyChanged
     public event PropertyChangedEventHandler PropertyChanged;
 
     private ObservableCollection<BitItem> bits;
+
+    private void OnPropertyChanged(string propertyName)
+    {
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+    }
 }

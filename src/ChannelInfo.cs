@@ -261,4 +261,9 @@ public sealed partial class ChannelInfo : INotifyPropertyChanged
 	public ChannelInfo()
 	{
 	}
+
+	private void OnPropertyChanged(string propertyName)
+	{
+		PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+	}
 }

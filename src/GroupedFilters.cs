@@ -10,4 +10,14 @@ public sealed class GroupedFilters : INamedItem
     private List<List<FilterEntry>> groups = new List<List<FilterEntry>>();
 
     public GroupedFilters() { }
+
+    public string GetName()
+    {
+        return name;
+    }
+
+    public void SetName(string name)
+    {
+        this.name = name;
+    }
 }

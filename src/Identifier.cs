@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 /// <summary>
 /// <see cref="ChainPosition"/> 枚举类型表示在链上的位置，但有时数据库保存的是一个数字，代表在链上的位置。该结构体用于同时存储两个枚举.
 /// </summary>
@@ -227,5 +230,18 @@ internal partial struct Identifier : IEquatable<Identifier>, IEquatable<int>, IE
         string name = ChainPositionNames.GetName(Position());
         string separator = TextTables2.Decode(1247087262);
         return name + separator + value.ToString(TextTables2.Decode(145489031));
+    }
+
+    /// <summary>
+    /// 获取元素在链上的位置.
+    /// </summary>
+    public readonly ChainPosition Position()
+    {
+        return position;
+    }
+
+    private void Position(ChainPosition value)
+    {
+        position = value;
     }
 }

@@ -21,4 +21,8 @@ public sealed partial class LabeledValue
             this._description = value;
         }
     }
+
+    private void SetValue(System.Nullable<double> value) {
+        this._value = value;
+    }
 }

@@ -21,4 +21,24 @@ public sealed partial class LayoutSection {
             tabName = value;
         }
     }
+
+    private void Set(int position) {
+        this.position = position;
+    }
+
+    private void Set(string title) {
+        this.title = title;
+    }
+
+    private void Set(App.Charting.LayoutGroupKind groupKind) {
+        this.groupKind = groupKind;
+    }
+
+    private void Set(bool hasAttributes) {
+        this.hasAttributes = hasAttributes;
+    }
+
+    private void Set(System.Collections.Generic.Dictionary<string, string> attributes) {
+        this.attributes = attributes;
+    }
 }

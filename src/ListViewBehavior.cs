@@ -20,4 +20,41 @@ public static partial class ListViewBehavior
         typeof(double),
         typeof(ListViewBehavior),
         new PropertyMetadata(0d));
+
+    /// <summary>
+    /// Turning auto-scroll on listens to the element's scroll changes; turning it off stops.
+    /// </summary>
+    private static void OnAutoScrollChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+    {
+        if (!(d is UIElement element))
+        {
+            return;
+        }
+        element.RemoveHandler(System.Windows.Controls.ScrollViewer.ScrollChangedEvent, new System.Windows.Controls.ScrollChangedEventHandler(OnScrollChanged));
+        if ((bool)e.NewValue)
+        {
+            element.AddHandler(System.Windows.Controls.ScrollViewer.ScrollChangedEvent, new System.Windows.Controls.ScrollChangedEventHandler(OnScrollChanged));
+        }
+    }
+
+    /// <summary>
+    /// When the content grows (the extent differs from the last one seen), the list scrolls to
+    /// its end, unless the user had scrolled away from the end before it grew.
+    /// </summary>
+    private static void OnScrollChanged(object sender, System.Windows.Controls.ScrollChangedEventArgs e)
+    {
+        if (!(sender is DependencyObject element) || !(e.OriginalSource is System.Windows.Controls.ScrollViewer viewer))
+        {
+            return;
+        }
+        double lastExtent = (double)element.GetValue(LastExtentProperty);
+        if (e.ExtentHeight != lastExtent)
+        {
+            element.SetValue(LastExtentProperty, e.ExtentHeight);
+            if (e.VerticalOffset + e.ViewportHeight >= lastExtent - 1.0)
+            {
+                viewer.ScrollToEnd();
+            }
+        }
+    }
 }

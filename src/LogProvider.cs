@@ -27,4 +27,16 @@ internal abstract class LogProvider : ILogSink
             name = value;
         }
     }
+
+    public void SetLevel(LogLevel level)
+    {
+        this.level = level;
+    }
+
+    public void Attach(LogTarget target)
+    {
+        this.target = target;
+    }
+
+    private LogTarget target;
 }

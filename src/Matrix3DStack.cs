@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Media.Media3D;
@@ -11,4 +12,16 @@ public sealed partial class Matrix3DStack : IEnumerable<Matrix3D>, IEnumerable, 
 
   /// <returns>The number of elements contained in the <see cref="Matrix3DStack" />.</returns>
   public int Count => _matrices.Count;
+
+  private readonly List<Matrix3D> _matrices;
+
+  public IEnumerator<Matrix3D> GetEnumerator() => _matrices.GetEnumerator();
+
+  IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+  void ICollection.CopyTo(Array array, int index) => ((ICollection)_matrices).CopyTo(array, index);
+
+  bool ICollection.IsSynchronized => false;
+
+  object ICollection.SyncRoot => ((ICollection)_matrices).SyncRoot;
 }

@@ -1,4 +1,5 @@
 #nullable enable
+using Microsoft.Extensions.Logging;
 
 internal sealed class NamedWrapper : ILogSink
 {
@@ -22,5 +23,15 @@ internal sealed class NamedWrapper : ILogSink
 		{
 			inner.Name = value;
 		}
+	}
+
+	public void SetLevel(LogLevel level)
+	{
+		inner.SetLevel(level);
+	}
+
+	public void Attach(LogTarget target)
+	{
+		inner.Attach(target);
 	}
 }

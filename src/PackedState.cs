@@ -29,4 +29,29 @@ internal partial struct PackedState
 		state.SetEnabled(true);
 		Default = state;
 	}
+
+	private void SetOffset(int offset)
+	{
+		this.offset = offset;
+	}
+
+	private void SetSize(int size)
+	{
+		this.size = size;
+	}
+
+	private void SetEnabled(bool enabled)
+	{
+		this.enabled = enabled;
+	}
+
+	internal int GetSize()
+	{
+		return size;
+	}
+
+	internal bool IsEnabled()
+	{
+		return enabled;
+	}
 }

@@ -42,7 +42,7 @@ internal sealed class ReadOnlyListWrapper<T> : ListBase<T>
         return _items.IndexOf(item);
     }
 
-    protected override T GetAt(int index)
+    protected override T ItemAt(int index)
     {
         return _items[index];
     }

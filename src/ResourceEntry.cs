@@ -22,4 +22,10 @@ internal sealed class ResourceEntry : CodecBase
     public ResourceEntry()
     {
     }
+
+    /// <summary>The kind code of this record in a Frame; the codes are this runtime's own.</summary>
+    public override byte ReadByte()
+    {
+        return 4;
+    }
 }

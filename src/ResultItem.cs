@@ -9,4 +9,10 @@ internal sealed partial class ResultItem : CodecBase
     private Frame frame;
     private string text;
     private bool handled;
+
+    /// <summary>The kind code of this record in a Frame; the codes are this runtime's own.</summary>
+    public override byte ReadByte()
+    {
+        return 3;
+    }
 }

@@ -12,4 +12,26 @@ internal class SizedBlob : IByteArrayWriter
         this.id = (uint)id;
         this.data = data;
     }
+
+    public void WriteByte(long position, byte value)
+    {
+        data[position] = value;
+    }
+
+    public byte[] ReadBytes(long position, int count)
+    {
+        byte[] result = new byte[count];
+        Array.Copy(data, position, result, 0, count);
+        return result;
+    }
+
+    public void Read(long position, Span<byte> buffer)
+    {
+        data.AsSpan(checked((int)position), buffer.Length).CopyTo(buffer);
+    }
+
+    public void Write(long position, ReadOnlySpan<byte> data)
+    {
+        data.CopyTo(this.data.AsSpan(checked((int)position)));
+    }
 }

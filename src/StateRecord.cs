@@ -20,4 +20,10 @@ internal sealed class StateRecord : CodecBase
 	public StateRecord()
 	{
 	}
+
+	/// <summary>The kind code of this record in a Frame: its stored kind.</summary>
+	public override byte ReadByte()
+	{
+		return kind;
+	}
 }

@@ -237,4 +237,109 @@ internal partial struct StatusReport
                 throw new NotSupportedException();
         }
     }
+
+    private void SetId(int value)
+    {
+        id = value;
+    }
+
+    private void SetKind(StatusKind value)
+    {
+        kind = value;
+    }
+
+    public readonly StatusKind GetKind()
+    {
+        return kind;
+    }
+
+    private void SetPercent(double value)
+    {
+        percent = value;
+    }
+
+    private void SetIndex(int value)
+    {
+        index = value;
+    }
+
+    public readonly int GetIndex()
+    {
+        return index;
+    }
+
+    private void SetCount(int value)
+    {
+        count = value;
+    }
+
+    public readonly int GetCount()
+    {
+        return count;
+    }
+
+    private void SetChecksum(uint value)
+    {
+        checksum = value;
+    }
+
+    public readonly uint GetChecksum()
+    {
+        return checksum;
+    }
+
+    private void SetCode(int value)
+    {
+        code = value;
+    }
+
+    public readonly int GetCode()
+    {
+        return code;
+    }
+
+    private void SetBytesDone(int value)
+    {
+        bytesDone = value;
+    }
+
+    public readonly int GetBytesDone()
+    {
+        return bytesDone;
+    }
+
+    private void SetBytesTotal(int value)
+    {
+        bytesTotal = value;
+    }
+
+    public readonly int GetBytesTotal()
+    {
+        return bytesTotal;
+    }
+
+    private void SetAttempt(int value)
+    {
+        attempt = value;
+    }
+
+    public readonly int GetAttempt()
+    {
+        return attempt;
+    }
+
+    private void SetDetail(string value)
+    {
+        detail = value;
+    }
+
+    private void SetButtons(PromptButtons value)
+    {
+        buttons = value;
+    }
+
+    private void SetIcon(PromptIcon value)
+    {
+        icon = value;
+    }
 }

@@ -7,4 +7,9 @@ using System.Text;
 internal sealed partial class StreamSources : IStreamSource
 {
     public static IStreamSource defaultSource;
+
+    public Stream Open(DtcOrigin origin)
+    {
+        return defaultSource?.Open(origin);
+    }
 }

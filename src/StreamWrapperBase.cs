@@ -1,3 +1,5 @@
+using Org.BouncyCastle.Utilities.IO;
+
 /// <summary>
 /// Starts open; leaveOpen records whether the inner stream should survive this wrapper.
 /// </summary>

@@ -7,4 +7,10 @@ using System.Text;
 internal sealed partial class StringValue : CodecBase
 {
     private string value;
+
+    /// <summary>The kind code of this record in a Frame; the codes are this runtime's own.</summary>
+    public override byte ReadByte()
+    {
+        return 1;
+    }
 }

@@ -188,4 +188,29 @@ public sealed partial class ToolbarItemViewModel : INotifyPropertyChanged
 		Width = MeasureWidth(text.ToUpper());
 		PathData = BuildPathData(Width);
 	}
+
+	private void OnPropertyChanged(string propertyName)
+	{
+		PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+	}
+
+	/// <summary>The text block that measures the caption; it is never shown.</summary>
+	private void InitializeTextBlock()
+	{
+		_textBlock = new TextBlock();
+	}
+
+	/// <summary>Caption width plus 10 on each side.</summary>
+	private double MeasureWidth(string text)
+	{
+		_textBlock.Text = text;
+		_textBlock.Measure(new System.Windows.Size(double.PositiveInfinity, double.PositiveInfinity));
+		return _textBlock.DesiredSize.Width + 20.0;
+	}
+
+	/// <summary>Outline of a tab of the given width with slanted sides, in invariant culture so Geometry.Parse reads it.</summary>
+	private string BuildPathData(double width)
+	{
+		return FormattableString.Invariant($"M 0,20 L 5,0 L {width - 5},0 L {width},20");
+	}
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of CharAlphabet.
+/// </summary>
+internal abstract class AlphabetBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One item of an ItemBinding.
+/// </summary>
+internal sealed class BindingItem
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of ChannelBlock.
+/// </summary>
+internal abstract class BlockBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of Buffer2.
+/// </summary>
+internal abstract class BufferBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The cache entry a Record2 belongs to.
+/// </summary>
+internal sealed class CacheEntry
+{
+}

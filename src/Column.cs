@@ -1,0 +1,6 @@
+/// <summary>
+/// A column written by an IRecordWriter.
+/// </summary>
+internal sealed class Column
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The configuration a Coordinator holds.
+/// </summary>
+internal sealed class ConfigStore
+{
+}

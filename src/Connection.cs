@@ -1,0 +1,6 @@
+/// <summary>
+/// The connection passed to Callbacks.onComplete.
+/// </summary>
+internal sealed class Connection
+{
+}

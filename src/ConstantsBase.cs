@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of SizeConstants.
+/// </summary>
+internal abstract class ConstantsBase
+{
+}

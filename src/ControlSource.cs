@@ -1,0 +1,6 @@
+/// <summary>
+/// The source a SourceHolder4 holds.
+/// </summary>
+internal sealed class ControlSource
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The result of an IDataDecoder.
+/// </summary>
+internal sealed class DecodedData
+{
+}

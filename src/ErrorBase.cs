@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of CodedError.
+/// </summary>
+internal abstract class ErrorBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One entry of a GroupedFilters group.
+/// </summary>
+public sealed class FilterEntry
+{
+}

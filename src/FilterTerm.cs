@@ -1,0 +1,6 @@
+/// <summary>
+/// One term of a GroupedFilter group.
+/// </summary>
+public sealed class FilterTerm
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of HandleAdapter.
+/// </summary>
+internal abstract class HandleBase
+{
+}

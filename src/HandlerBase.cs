@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of ForwardingHandler.
+/// </summary>
+internal abstract class HandlerBase
+{
+}

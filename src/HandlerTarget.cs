@@ -1,0 +1,6 @@
+/// <summary>
+/// The target a ForwardingHandler forwards to.
+/// </summary>
+internal sealed class HandlerTarget
+{
+}

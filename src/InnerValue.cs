@@ -1,0 +1,6 @@
+/// <summary>
+/// The value a ValueWrapper3 wraps.
+/// </summary>
+internal sealed class InnerValue : AdapterBase
+{
+}

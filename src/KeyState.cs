@@ -1,0 +1,6 @@
+/// <summary>
+/// What IStateHolder.GetState returns.
+/// </summary>
+internal sealed class KeyState
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the limits holders (BufferLimits, DefaultLimits2).
+/// </summary>
+internal abstract class LimitsBase
+{
+}

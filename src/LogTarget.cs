@@ -1,0 +1,6 @@
+/// <summary>
+/// What an ILogSink is attached to.
+/// </summary>
+internal sealed class LogTarget
+{
+}

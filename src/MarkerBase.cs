@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of Singleton2.
+/// </summary>
+internal abstract class MarkerBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of NameConstants.
+/// </summary>
+internal abstract class NamedDefinitionBase
+{
+}

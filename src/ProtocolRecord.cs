@@ -1,0 +1,6 @@
+/// <summary>
+/// The record an EventSubscriber holds.
+/// </summary>
+internal sealed class ProtocolRecord
+{
+}

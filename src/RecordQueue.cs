@@ -1,0 +1,6 @@
+/// <summary>
+/// The queue an EventSubscriber holds.
+/// </summary>
+internal sealed class RecordQueue
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The signal group passed to Callbacks.onComplete.
+/// </summary>
+internal sealed class SignalGroup
+{
+}

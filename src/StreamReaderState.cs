@@ -1,0 +1,6 @@
+/// <summary>
+/// What IStreamReader.GetReader returns.
+/// </summary>
+internal sealed class StreamReaderState
+{
+}

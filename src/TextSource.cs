@@ -1,0 +1,6 @@
+/// <summary>
+/// The text a Cursor3 walks.
+/// </summary>
+internal sealed class TextSource
+{
+}

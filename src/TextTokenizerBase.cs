@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of LoggingComponent.
+/// </summary>
+internal abstract class TextTokenizerBase
+{
+}

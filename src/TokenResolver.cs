@@ -1,0 +1,6 @@
+/// <summary>
+/// The resolver a BaseCredentialHandler holds.
+/// </summary>
+internal sealed class TokenResolver
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One item of a TrackedItemList.
+/// </summary>
+internal sealed class TrackedItem
+{
+}

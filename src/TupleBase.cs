@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of IntTuple6.
+/// </summary>
+internal abstract class TupleBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One entry of a SegmentSet2.
+/// </summary>
+internal sealed class ValueEntry
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of DefaultHolder.
+/// </summary>
+internal abstract class ValueHolderBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of RangeNode.
+/// </summary>
+public abstract class ViewNode
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of LengthedItem.
+/// </summary>
+internal abstract class bar
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The value type of KeyedResults.
+/// </summary>
+public sealed class bbz
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of SizedBlock.
+/// </summary>
+internal abstract class bct
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The source a KeyedReader is read from.
+/// </summary>
+internal sealed class bhf
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One item of an ItemGroup.
+/// </summary>
+internal sealed class dlw
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The handler a SourceAdapter wraps.
+/// </summary>
+internal sealed class eur
+{
+}

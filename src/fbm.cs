@@ -1,0 +1,6 @@
+/// <summary>
+/// The event code a Dependencies holds.
+/// </summary>
+internal sealed class fbm
+{
+}

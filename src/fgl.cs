@@ -1,0 +1,6 @@
+/// <summary>
+/// The current item of a GuardedSource.
+/// </summary>
+internal sealed class fgl
+{
+}

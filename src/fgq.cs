@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of KeyedReader.
+/// </summary>
+internal abstract class fgq
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of SourceAdapter.
+/// </summary>
+internal abstract class fib
+{
+}

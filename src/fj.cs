@@ -1,0 +1,6 @@
+/// <summary>
+/// The parameters of a KeyedDecoderBase.
+/// </summary>
+internal sealed class fj
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of RawData.
+/// </summary>
+internal abstract class fke
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of ValidatedDecoratorBase.
+/// </summary>
+internal abstract class fkm
+{
+}

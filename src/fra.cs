@@ -1,0 +1,6 @@
+/// <summary>
+/// The key of TypeRegistry2.
+/// </summary>
+internal sealed class fra
+{
+}

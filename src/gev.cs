@@ -1,0 +1,6 @@
+/// <summary>
+/// The socket client a Dependencies holds.
+/// </summary>
+internal sealed class gev
+{
+}

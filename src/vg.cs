@@ -1,0 +1,6 @@
+/// <summary>
+/// The service a ServicePair2 holds.
+/// </summary>
+internal sealed class vg
+{
+}
