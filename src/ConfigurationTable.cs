@@ -36,4 +36,37 @@ internal sealed partial class ConfigurationTable : ProtocolElement
 	private byte version;
 
 	private List<ConfigEntry> entries;
+
+	public sealed partial class ConfigEntry
+	{
+		public byte Index
+		{
+			get { return index; }
+			set { index = value; }
+		}
+
+		public uint Address
+		{
+			get { return address; }
+			set { address = value; }
+		}
+
+		public byte Size
+		{
+			get { return size; }
+			set { size = value; }
+		}
+
+		public byte Mode
+		{
+			get { return mode; }
+			set { mode = value; }
+		}
+
+		public byte Flags
+		{
+			get { return flags; }
+			set { flags = value; }
+		}
+	}
 }

@@ -124,4 +124,14 @@ internal static partial class SequenceHelpers
             }
         }
     }
+
+    private sealed partial class KeySchedule
+    {
+        private void Swap(int first, int second)
+        {
+            byte value = state[first];
+            state[first] = state[second];
+            state[second] = value;
+        }
+    }
 }

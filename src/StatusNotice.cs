@@ -22,4 +22,9 @@ public sealed partial class StatusNotice
             this._Description = value;
         }
     }
+
+    private void wbi(bool forTransmit)
+    {
+        this.transmit = forTransmit;
+    }
 }

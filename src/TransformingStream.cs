@@ -96,4 +96,14 @@ internal sealed partial class TransformingStream : System.IO.Stream
     {
         this.GetBaseStream().SetLength(value);
     }
+
+    private System.IO.Stream GetBaseStream()
+    {
+        return this._baseStream;
+    }
+
+    private void SetBaseStream(System.IO.Stream baseStream)
+    {
+        this._baseStream = baseStream;
+    }
 }

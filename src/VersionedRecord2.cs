@@ -135,4 +135,46 @@
 			}
 			return false;
 		}
+	
+
+		/// <summary>
+		/// The record's own type; records of different types are never equal.
+		/// </summary>
+		private Type EqualityContract => typeof(VersionedRecord2);
+
+		/// <summary>
+		/// Writes each field as name = value, separated by commas, as a record's ToString does.
+		/// </summary>
+		private bool PrintMembers(StringBuilder builder)
+		{
+			builder.Append("kind = ");
+			builder.Append(kind);
+			builder.Append(", name = ");
+			builder.Append(name);
+			builder.Append(", label = ");
+			builder.Append(label);
+			builder.Append(", flags = ");
+			builder.Append(flags);
+			builder.Append(", firstData = ");
+			builder.Append(firstData);
+			builder.Append(", secondData = ");
+			builder.Append(secondData);
+			builder.Append(", firstCount = ");
+			builder.Append(firstCount);
+			builder.Append(", secondCount = ");
+			builder.Append(secondCount);
+			builder.Append(", thirdCount = ");
+			builder.Append(thirdCount);
+			builder.Append(", fourthCount = ");
+			builder.Append(fourthCount);
+			builder.Append(", fifthCount = ");
+			builder.Append(fifthCount);
+			builder.Append(", sixthCount = ");
+			builder.Append(sixthCount);
+			builder.Append(", firstTime = ");
+			builder.Append(firstTime);
+			builder.Append(", secondTime = ");
+			builder.Append(secondTime);
+			return true;
+		}
 	}
