@@ -225,4 +225,26 @@ internal static partial class HandlerRegistry
     {
         internal static readonly ProfileHandlerBase Instance31 = new HandlerRegistry.ProfileHandler31();
     }
+
+    /// <summary>
+    /// Registers a node under its name with the handler that serves it.
+    /// </summary>
+    private static void npv(string name, DataNode node, ProfileHandlerBase handler)
+    {
+        nodesByName.Add(name, node);
+        namesByNode.Add(node, name);
+        handlersByNode.Add(node, handler);
+    }
+
+    /// <summary>
+    /// Registers one more name for a node already registered with its handler.
+    /// </summary>
+    private static void npv(string name, DataNode node)
+    {
+        if (!handlersByNode.ContainsKey(node))
+        {
+            throw new InvalidOperationException();
+        }
+        nodesByName[name] = node;
+    }
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// The stream transform DefaultProvider2 shares.
+/// </summary>
+internal sealed class DefaultStreamTransform : IStreamTransform
+{
+}
