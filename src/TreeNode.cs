@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using App.Charting;
 
 public sealed partial class TreeNode
 {
@@ -59,5 +60,35 @@ public sealed partial class TreeNode
     {
         get { return name; }
         set { name = value; }
+    }
+
+    private void SetKind(ItemKind value)
+    {
+        kind = value;
+    }
+
+    private void SetStatus(ItemStatus value)
+    {
+        status = value;
+    }
+
+    private void SetParent(TreeNode value)
+    {
+        parent = value;
+    }
+
+    private void SetId(string value)
+    {
+        nodeId = value;
+    }
+
+    private void SetIconKey(string value)
+    {
+        iconKey = value;
+    }
+
+    private void SetStatusIcon(string value)
+    {
+        statusIconKey = value;
     }
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// The detail a StatusRecord holds.
+/// </summary>
+internal sealed class bsw
+{
+}
