@@ -1,6 +1,0 @@
-/// <summary>
-/// The connection passed to Callbacks.onComplete.
-/// </summary>
-internal sealed class Connection
-{
-}

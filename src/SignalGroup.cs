@@ -1,6 +1,0 @@
-/// <summary>
-/// The signal group passed to Callbacks.onComplete.
-/// </summary>
-internal sealed class SignalGroup
-{
-}
