@@ -1,6 +1,0 @@
-/// <summary>
-/// Base of ChannelBlock.
-/// </summary>
-internal abstract class BlockBase
-{
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// The source a SourceHolder4 holds.
-/// </summary>
-internal sealed class ControlSource
-{
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// Base of HandleAdapter.
-/// </summary>
-internal abstract class HandleBase
-{
-}

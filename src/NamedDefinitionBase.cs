@@ -1,6 +1,0 @@
-/// <summary>
-/// Base of NameConstants.
-/// </summary>
-internal abstract class NamedDefinitionBase
-{
-}

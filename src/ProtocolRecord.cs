@@ -1,6 +1,0 @@
-/// <summary>
-/// The record an EventSubscriber holds.
-/// </summary>
-internal sealed class ProtocolRecord
-{
-}

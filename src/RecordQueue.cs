@@ -1,6 +1,0 @@
-/// <summary>
-/// The queue an EventSubscriber holds.
-/// </summary>
-internal sealed class RecordQueue
-{
-}

@@ -1,6 +1,0 @@
-/// <summary>
-/// The resolver a BaseCredentialHandler holds.
-/// </summary>
-internal sealed class TokenResolver
-{
-}

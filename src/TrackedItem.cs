@@ -1,6 +1,0 @@
-/// <summary>
-/// One item of a TrackedItemList.
-/// </summary>
-internal sealed class TrackedItem
-{
-}

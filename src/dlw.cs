@@ -1,6 +1,0 @@
-/// <summary>
-/// One item of an ItemGroup.
-/// </summary>
-internal sealed class dlw
-{
-}

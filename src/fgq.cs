@@ -1,6 +1,0 @@
-/// <summary>
-/// Base of KeyedReader.
-/// </summary>
-internal abstract class fgq
-{
-}
