@@ -230,8 +230,10 @@ namespace App.Charting {
 				}
 				colorScale[180] = colorScale[179];
 			}
-			editPrimaryAxisItem = editPrimaryAxisMenuItem;
-			editSecondaryAxisItem = editSecondaryAxisMenuItem;
+			// The axis items of the grid's context menu (HeatmapView.xaml): names can't be given
+			// inside the grid's own name scope.
+			editPrimaryAxisItem = (System.Windows.Controls.MenuItem)ValueGrid.ContextMenu.Items[12];
+			editSecondaryAxisItem = (System.Windows.Controls.MenuItem)ValueGrid.ContextMenu.Items[14];
 			UpdateCompareMode(isCompareMode);
 			LoadReferenceValues();
 			Redraw(dataMode == DataMode.Axis);
