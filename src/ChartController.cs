@@ -494,13 +494,20 @@ public sealed partial class ChartController
         SeriesSnapshot snapshot = this.GetSnapshot();
         Tuple<SeriesSnapshot, SeriesSnapshot> series = Tuple.Create(this.lastSnapshot, snapshot);
         this.lastSnapshot = snapshot;
-        LayoutCanvasControl view = MainWindow2.GetContentView();
-        MainWindow2 window = MainWindow2.GetInstance();
-        if (view != null && window != null)
-        {
-            view.PostUpdate(window.GetLayoutSections(), snapshot.aywz, snapshot.aywy, series, this.chartData, force);
-        }
+        this.PostToView(snapshot, series, force);
     }
+
+    /// <summary>
+    /// Posts the snapshot to the main window's content view (ChartController.View.cs; the test
+    /// flavour has no view).
+    /// </summary>
+    partial void PostToView(SeriesSnapshot snapshot, Tuple<SeriesSnapshot, SeriesSnapshot> series, bool force);
+
+    /// <summary>
+    /// Sets refresh to the content view's refresh (ChartController.View.cs); without a view it
+    /// stays as given.
+    /// </summary>
+    partial void RefreshView(ref Task refresh);
 }
 
 public sealed partial class ChartController {
@@ -536,6 +543,8 @@ public sealed partial class ChartController {
             return;
         }
         Apply(false, value);
-        await App.Charting.MainWindow2.GetContentView().RefreshAsync();
+        Task refresh = Task.CompletedTask;
+        RefreshView(ref refresh);
+        await refresh;
     }
 }

@@ -142,17 +142,8 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
     public static LayoutCanvasControl GetContentView() => connectionService;
     private static void SetContentView(LayoutCanvasControl contentView) => connectionService = contentView;
 
-    public static CalibrationService GetSignalSource() => signalSource;
-    private static void SetSignalSource(CalibrationService source) => signalSource = source;
-
-    public static ChartController GetDataLogger() => layoutService;
-    private static void SetDataLogger(ChartController controller) => layoutService = controller;
-
     public static PredefinedLayoutParametersManager GetPredefinedLayouts() => predefinedLayouts;
     private static void SetPredefinedLayouts(PredefinedLayoutParametersManager manager) => predefinedLayouts = manager;
-
-    public static ThemeService GetWorkspace() => workspace;
-    private static void SetWorkspace(ThemeService service) => workspace = service;
 
     public static ChildControlHost GetSelectedItem() => selectedItem;
     public static void SetSelectedItem(ChildControlHost item) => selectedItem = item;

@@ -22,6 +22,9 @@ public sealed partial class MainWindow2
     private static Tune pendingTune;
     private static UserPreferencesManager userPreferences;
     private static SynchronizationContext uiContext;
+    private static CalibrationService signalSource;
+    private static ChartController layoutService;
+    private static ThemeService workspace;
 
     /// <summary>
     /// All accessors are static and share one window instance. Go by the backing field each one
@@ -53,4 +56,13 @@ public sealed partial class MainWindow2
 
     public static SynchronizationContext GetUiContext() => uiContext;
     private static void SetUiContext(SynchronizationContext context) => uiContext = context;
+
+    public static CalibrationService GetSignalSource() => signalSource;
+    private static void SetSignalSource(CalibrationService source) => signalSource = source;
+
+    public static ChartController GetDataLogger() => layoutService;
+    private static void SetDataLogger(ChartController controller) => layoutService = controller;
+
+    public static ThemeService GetWorkspace() => workspace;
+    private static void SetWorkspace(ThemeService service) => workspace = service;
 }

@@ -62,10 +62,7 @@ namespace App.Charting {
         private bool comparisonTuneLoadedFlag;
         private PropertyChangedEventHandler propertyChangedHandlers;
         private static LayoutCanvasControl connectionService;
-        private static CalibrationService signalSource;
-        private static ChartController layoutService;
         private static PredefinedLayoutParametersManager predefinedLayouts;
-        private static ThemeService workspace;
         private static ChildControlHost selectedItem;
         private EventHandler<bool> connectionStateChanged;
         private bool connectInProgressFlag;
