@@ -108,7 +108,8 @@ public sealed partial class ChartController
     }
 
     /// <summary>
-    /// Puts a log in place of the present one (a new empty log, or one read from a file).
+    /// Puts a new log in place of the present one (the main window's new/close log hands it one
+    /// empty sample); the next record command records into a new log. Add opens a log for playback.
     /// </summary>
     public void bmdi(ChartData data)
     {
@@ -117,7 +118,7 @@ public sealed partial class ChartController
         this.measurements = this.chartData.VirtualMeasurements;
         this.cursorTime = 0d;
         this.viewStart = 0d;
-        this.mode = this.chartData.blww() ? (this.source != null ? AppMode.Online : AppMode.Default) : AppMode.Playback;
+        this.mode = this.source != null ? AppMode.Online : AppMode.Default;
         this.Publish(true);
     }
 

@@ -1,0 +1,223 @@
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.Json.Nodes;
+using System.Threading;
+using App.Charting;
+using ICSharpCode.SharpZipLib.GZip;
+using ICSharpCode.SharpZipLib.Tar;
+using LiveSourceStandIn;
+using Xunit;
+
+namespace Program.Tests;
+
+/// <summary>
+/// PC data logging (jobs 29-32): the logger MainWindow2.GetDataLogger() returns records a log from a
+/// live source, stops, saves it, plays it back, steps and zooms, driven by the calls the main
+/// window makes. The main window's open log (ImportLogFile: new ChartData(path)) can't be driven:
+/// it recognises a log by comparing the lower-cased file name with hidden-string endings.
+/// </summary>
+public class DataLoggingTests : System.IDisposable
+{
+    private const string LayoutFile = """
+    {
+      "layoutGroups": [],
+      "loggingChannelManager": {
+        "mandatoryChannels": { "rpm": { "loggedChannelName": "rpm", "loggingIntervalMs": 10 } },
+        "optionalChannels": {
+          "egt": { "loggedChannelName": "egt", "loggingIntervalMs": 10 },
+          "map": { "loggedChannelName": "map", "loggingIntervalMs": 10 }
+        }
+      }
+    }
+    """;
+
+    private readonly string folder = Directory.CreateTempSubdirectory("log-tests").FullName;
+
+    public void Dispose()
+    {
+        MainWindow2.GetDataLogger()?.StopLogging();
+        Directory.Delete(folder, true);
+    }
+
+    private static void CallWindow(string setter, object value)
+    {
+        typeof(MainWindow2).GetMethod(setter, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { value });
+    }
+
+    /// <summary>
+    /// The window's start (Initialize): a tune with the measurements rpm and map, a layout that logs
+    /// rpm, egt and map, and the data logger; then the live source and a new log (ApplyLogSettings).
+    /// </summary>
+    private (ChartController logger, LiveSource source) Start()
+    {
+        JsonObject document = new JsonObject
+        {
+            ["Format"] = "Default",
+            ["Properties"] = new JsonObject { ["Name"] = "logging", ["Version"] = "1.0.0" },
+            ["Measurements"] = new JsonArray { new JsonObject { ["Name"] = "rpm" }, new JsonObject { ["Name"] = "map" } },
+            ["Characteristics"] = new JsonArray()
+        };
+        string tunePath = Path.Combine(folder, "logging.tune");
+        File.WriteAllText(tunePath, document.ToJsonString());
+        Tune tune = new Tune(tunePath, true);
+        string layoutPath = Path.Combine(folder, "layout.json");
+        File.WriteAllText(layoutPath, LayoutFile);
+
+        CallWindow("SetTune", tune);
+        CallWindow("SetLayout", new LayoutData(layoutPath, false, null));
+        CallWindow("SetDataLogger", new ChartController());
+        ChartController logger = MainWindow2.GetDataLogger();
+        logger.PopulateSupportedInterfaces();
+        logger.SetDesiredUiUpdateFps(50);
+        logger.SetLogFileRunningInLoop(false);
+
+        LiveSource source = new LiveSource(tune);
+        logger.SetSource(source);
+        ChartData fresh = new ChartData();
+        fresh.AddSample(new SignalData());
+        logger.bmdi(fresh);
+        return (logger, source);
+    }
+
+    private static void WaitFor(System.Func<bool> condition)
+    {
+        Stopwatch clock = Stopwatch.StartNew();
+        while (!condition())
+        {
+            Assert.True(clock.Elapsed.TotalSeconds < 10, "timed out");
+            Thread.Sleep(5);
+        }
+    }
+
+    /// <summary>
+    /// Record (ApplyPendingChanges: ApplyChanges(true)) until the log holds at least that many
+    /// samples, then stop.
+    /// </summary>
+    private static ChartData Record(ChartController logger, int samples)
+    {
+        logger.ApplyChanges(true);
+        try
+        {
+            Assert.True(logger.IsRecordingInProgress());
+            WaitFor(() => logger.GetDataStore().Count >= samples);
+        }
+        finally
+        {
+            logger.StopLogging();
+        }
+        return logger.bmdc();
+    }
+
+    [Fact]
+    public void RecordedLogIsSavedAsTextAndArchiveWithItsChannelsAndSamples()
+    {
+        (ChartController logger, LiveSource source) = Start();
+        Assert.Equal(AppMode.Online, logger.GetMode());
+
+        ChartData log = Record(logger, 5);
+
+        Assert.Equal(AppMode.Playback, logger.GetMode());
+        Assert.False(logger.IsLogging());
+        // egt is not a measurement of the source, so it is not logged.
+        Assert.Equal(new[] { "rpm", "map" }, log.ChannelNames);
+        Assert.Equal(source.Rows.Count, log.Count);
+        for (int i = 0; i < log.Count; i++)
+        {
+            Assert.Equal(source.Rows[i].Select(v => v.Value), log.GetSample(i).bbee);
+        }
+        Assert.Equal(0d, log.GetSample(0).bbec);
+        Assert.Equal(log.GetSample(log.Count - 1).bbec, logger.GetEndTime());
+
+        // Save log as (SaveLogFileAs): the ending is not the archive's, so plain text.
+        string text = Path.Combine(folder, "run.csv");
+        Assert.True(log.WriteToFile(text, WriteMode.SaveAs, null));
+        Assert.Equal("run.csv", log.LogFileName);
+        string[] lines = File.ReadAllLines(text);
+        Assert.Equal(new[] { "rpm", "map" }, lines[1].Split(',').Skip(1));
+        string[][] rows = lines.Skip(3).Select(l => l.Split(',')).ToArray();
+        Assert.Equal(log.Count, rows.Length);
+        for (int i = 0; i < rows.Length; i++)
+        {
+            Assert.Equal(log.GetSample(i).bbec, double.Parse(rows[i][0]));
+            Assert.Equal(log.GetSample(i).bbee, rows[i].Skip(1).Select(double.Parse));
+        }
+
+        // The archive holds that text as its one entry.
+        string archive = Path.Combine(folder, "run.tar.gz");
+        Assert.True(log.WriteToFile(archive, WriteMode.Archive, null));
+        using FileStream file = File.OpenRead(archive);
+        using TarInputStream tar = new TarInputStream(new GZipInputStream(file), Encoding.ASCII);
+        Assert.NotNull(tar.GetNextEntry());
+        using MemoryStream content = new MemoryStream();
+        tar.CopyEntryContents(content);
+        Assert.Equal(File.ReadAllText(text), Encoding.ASCII.GetString(content.ToArray()));
+        Assert.Null(tar.GetNextEntry());
+    }
+
+    [Fact]
+    public void RecordedLogPlaysToItsEndStepsBySampleAndZooms()
+    {
+        (ChartController logger, _) = Start();
+        ChartData log = Record(logger, 6);
+        int last = log.Count - 1;
+
+        // Play (the record/play command in playback mode) runs to the end of the log and stops.
+        logger.ApplyChanges(true);
+        Assert.True(logger.IsPlayingInProgress());
+        WaitFor(() => !logger.IsPlayingInProgress());
+        Assert.Equal(log.Duration, logger.GetCursorTime());
+
+        // Left and right arrows step by one sample; the first sample is as far back as it goes.
+        logger.Step(-1);
+        Assert.Equal(log.GetSample(last - 1).bbec, logger.GetCursorTime());
+        logger.Step(-1);
+        logger.Step(1);
+        Assert.Equal(log.GetSample(last - 1).bbec, logger.GetCursorTime());
+        logger.SetCursorTime(0d, false, false, true);
+        logger.Step(-1);
+        Assert.Equal(log.GetSample(0).bbec, logger.GetCursorTime());
+        Assert.Same(log.GetSample(0), logger.GetSnapshot().aywz);
+
+        // Ctrl + zooms in to the next shorter time span, Ctrl - out.
+        double span = logger.GetTimeRange().Item2 - logger.GetTimeRange().Item1;
+        logger.Zoom(1);
+        Assert.True(logger.GetTimeRange().Item2 - logger.GetTimeRange().Item1 < span);
+        logger.Zoom(-1);
+        logger.Zoom(-1);
+        Assert.True(logger.GetTimeRange().Item2 - logger.GetTimeRange().Item1 > span);
+    }
+
+    [Fact]
+    public void PlaybackKeepsItsSpeedPausesAndLoops()
+    {
+        (ChartController logger, _) = Start();
+        ChartData log = Record(logger, 6);
+        logger.SetCursorTime(0d, false, false, true);
+
+        // A hundredth of the clock: after 0.3 s the cursor has moved 3 ms.
+        logger.SetPlaybackSpeed(0.01);
+        logger.ApplyChanges(true);
+        Thread.Sleep(300);
+        logger.PauseLogging();
+        double paused = logger.GetCursorTime();
+        Assert.InRange(paused, double.Epsilon, 0.05);
+        Assert.True(logger.IsPlayingInProgress());
+        logger.Advance(1d);
+        Assert.Equal(paused, logger.GetCursorTime());
+        logger.StopLogging();
+
+        // Looping: past the end the cursor starts over and playback goes on.
+        logger.SetLogFileRunningInLoop(true);
+        logger.ApplyChanges(true);
+        logger.PauseLogging();
+        logger.ApplyChanges(true);
+        logger.Advance(log.Duration + 1d);
+        Assert.InRange(logger.GetCursorTime(), 0d, 0.01);
+        Assert.True(logger.IsPlayingInProgress());
+        logger.StopLogging();
+        Assert.False(logger.IsPlayingInProgress());
+    }
+}
