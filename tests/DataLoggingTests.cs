@@ -48,8 +48,9 @@ public class DataLoggingTests : System.IDisposable
     }
 
     /// <summary>
-    /// The window's start (Initialize): a tune with the measurements rpm and map, a layout that logs
-    /// rpm, egt and map, and the data logger; then the live source and a new log (ApplyLogSettings).
+    /// The window's start (Initialize): a layout that logs rpm, egt and map, and the data logger;
+    /// then a live source with the measurements rpm and map (a tune's) and a new log
+    /// (ApplyLogSettings). The window's tune is not set: other test classes set it meanwhile.
     /// </summary>
     private (ChartController logger, LiveSource source) Start()
     {
@@ -66,7 +67,6 @@ public class DataLoggingTests : System.IDisposable
         string layoutPath = Path.Combine(folder, "layout.json");
         File.WriteAllText(layoutPath, LayoutFile);
 
-        CallWindow("SetTune", tune);
         CallWindow("SetLayout", new LayoutData(layoutPath, false, null));
         CallWindow("SetDataLogger", new ChartController());
         ChartController logger = MainWindow2.GetDataLogger();
@@ -144,6 +144,12 @@ public class DataLoggingTests : System.IDisposable
             Assert.Equal(log.GetSample(i).bbec, double.Parse(rows[i][0]));
             Assert.Equal(log.GetSample(i).bbee, rows[i].Skip(1).Select(double.Parse));
         }
+
+        // Export writes the same columns (the log has no virtual channels) and keeps the log's name.
+        string export = Path.Combine(folder, "export.csv");
+        Assert.True(log.WriteToFile(export, WriteMode.Export, null));
+        Assert.Equal(File.ReadAllText(text), File.ReadAllText(export));
+        Assert.Equal("run.csv", log.LogFileName);
 
         // The archive holds that text as its one entry.
         string archive = Path.Combine(folder, "run.tar.gz");
