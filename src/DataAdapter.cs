@@ -153,39 +153,52 @@ public sealed class DataAdapter : IDisposable
             for (int i = 0; i < count; i++)
             {
                 ReadOnlySpan<byte> slot = segment.Value.AsSpan((int)(address - segment.Key) + i * size, size);
-                double raw = 0.0;
-                switch (dataType)
-                {
-                    case "UBYTE":
-                        raw = slot[0];
-                        break;
-                    case "SBYTE":
-                        raw = (sbyte)slot[0];
-                        break;
-                    case "UWORD":
-                        raw = (ushort)Read(slot, msbFirst);
-                        break;
-                    case "SWORD":
-                        raw = (short)(ushort)Read(slot, msbFirst);
-                        break;
-                    case "ULONG":
-                        raw = (uint)Read(slot, msbFirst);
-                        break;
-                    case "SLONG":
-                        raw = (int)(uint)Read(slot, msbFirst);
-                        break;
-                    case "FLOAT32_IEEE":
-                        raw = BitConverter.UInt32BitsToSingle((uint)Read(slot, msbFirst));
-                        break;
-                    case "FLOAT64_IEEE":
-                        raw = BitConverter.UInt64BitsToDouble(msbFirst ? BinaryPrimitives.ReadUInt64BigEndian(slot) : BinaryPrimitives.ReadUInt64LittleEndian(slot));
-                        break;
-                }
-                values[i] = raw * factor + offset;
+                values[i] = Raw(dataType, slot, msbFirst) * factor + offset;
             }
             return values;
         }
         return null;
+    }
+
+    /// <summary>
+    /// The physical value of one value of that data type in the control unit's byte order.
+    /// </summary>
+    public double DecodeValue(string dataType, double factor, double offset, byte[] data)
+    {
+        return Raw(dataType, data, connection.ByteOrder == App.Charting.ByteOrder2.MSB_FIRST) * factor + offset;
+    }
+
+    private static double Raw(string dataType, ReadOnlySpan<byte> slot, bool msbFirst)
+    {
+        double raw = 0.0;
+        switch (dataType)
+        {
+            case "UBYTE":
+                raw = slot[0];
+                break;
+            case "SBYTE":
+                raw = (sbyte)slot[0];
+                break;
+            case "UWORD":
+                raw = (ushort)Read(slot, msbFirst);
+                break;
+            case "SWORD":
+                raw = (short)(ushort)Read(slot, msbFirst);
+                break;
+            case "ULONG":
+                raw = (uint)Read(slot, msbFirst);
+                break;
+            case "SLONG":
+                raw = (int)(uint)Read(slot, msbFirst);
+                break;
+            case "FLOAT32_IEEE":
+                raw = BitConverter.UInt32BitsToSingle((uint)Read(slot, msbFirst));
+                break;
+            case "FLOAT64_IEEE":
+                raw = BitConverter.UInt64BitsToDouble(msbFirst ? BinaryPrimitives.ReadUInt64BigEndian(slot) : BinaryPrimitives.ReadUInt64LittleEndian(slot));
+                break;
+        }
+        return raw;
     }
 
     private static void Write(Span<byte> slot, uint value, bool msbFirst)

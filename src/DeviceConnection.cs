@@ -472,7 +472,10 @@ public sealed partial class DeviceConnection : ConnectionBase
                 }
                 byte[] value = new byte[item.Value];
                 System.Array.Copy(response, 1, value, 0, value.Length);
-                MeasurementValues[item.Key] = value;
+                lock (MeasurementValues)
+                {
+                    MeasurementValues[item.Key] = value;
+                }
             }
             return ResultCode.OK;
         }

@@ -370,7 +370,13 @@ public sealed partial class Tune
             foreach (System.Text.Json.Nodes.JsonNode node in measured)
             {
                 string name = (string)node["Name"];
-                measurements[name] = new MeasurementInfo(name);
+                MeasurementInfo measurement = new MeasurementInfo(name) { Address = (uint?)node["Address"] ?? 0 };
+                if (node["DataType"] != null)
+                {
+                    measurement.Format = System.Enum.Parse<A2LDataType>((string)node["DataType"]);
+                    measurement.Conversion = new ConversionMethod { Factor = (double?)node["Factor"] ?? 1.0, Offset = (double?)node["Offset"] ?? 0.0, Unit = (string)node["Unit"] ?? string.Empty };
+                }
+                measurements[name] = measurement;
             }
         }
         settingsMap.Clear();
@@ -480,9 +486,18 @@ public sealed partial class Tune
                     characteristics.Add(node);
                 }
                 System.Text.Json.Nodes.JsonArray measured = new System.Text.Json.Nodes.JsonArray();
-                foreach (string name in measurements.Keys)
+                foreach (MeasurementInfo measurement in measurements.Values)
                 {
-                    measured.Add(new System.Text.Json.Nodes.JsonObject { ["Name"] = name });
+                    System.Text.Json.Nodes.JsonObject node = new System.Text.Json.Nodes.JsonObject { ["Name"] = measurement.Name };
+                    if (measurement.Conversion != null)
+                    {
+                        node["Address"] = measurement.Address;
+                        node["DataType"] = measurement.Format.ToString();
+                        node["Factor"] = measurement.Conversion.Factor;
+                        node["Offset"] = measurement.Conversion.Offset;
+                        node["Unit"] = measurement.Conversion.Unit;
+                    }
+                    measured.Add(node);
                 }
                 System.Text.Json.Nodes.JsonObject selections = new System.Text.Json.Nodes.JsonObject();
                 foreach (System.Collections.Generic.KeyValuePair<string, string> selection in settingsMap)

@@ -8,14 +8,14 @@ using System.Threading;
 using App.Charting;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Tar;
-using LiveSourceStandIn;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Program.Tests;
 
 /// <summary>
-/// PC data logging (jobs 29-32): the logger MainWindow2.GetDataLogger() returns records a log from a
-/// live source, stops, saves it, plays it back, steps and zooms, driven by the calls the main
+/// PC data logging (jobs 29-32): the logger MainWindow2.GetDataLogger() returns records a log from the
+/// connected unit (the tune, over the ECU stand-in), stops, saves it, plays it back, steps and zooms, driven by the calls the main
 /// window makes. The main window's open log (ImportLogFile: new ChartData(path)) can't be driven:
 /// it recognises a log by comparing the lower-cased file name with hidden-string endings.
 /// </summary>
@@ -34,11 +34,29 @@ public class DataLoggingTests : System.IDisposable
     }
     """;
 
+    private const uint Base = 0x80000000;
+
     private readonly string folder = Directory.CreateTempSubdirectory("log-tests").FullName;
+
+    private readonly EcuStandIn.EcuStandIn ecu;
+
+    private Tune tune;
+
+    public DataLoggingTests()
+    {
+        // rpm (UWORD) 3000 at +0x100, map (FLOAT32) 101.5 at +0x104.
+        byte[] image = new byte[0x200];
+        System.BitConverter.GetBytes((ushort)3000).CopyTo(image, 0x100);
+        System.BitConverter.GetBytes(101.5f).CopyTo(image, 0x104);
+        ecu = new EcuStandIn.EcuStandIn(Base, image);
+        ecu.Start(0);
+    }
 
     public void Dispose()
     {
         MainWindow2.GetDataLogger()?.StopLogging();
+        tune?.Close();
+        ecu.Dispose();
         Directory.Delete(folder, true);
     }
 
@@ -49,21 +67,31 @@ public class DataLoggingTests : System.IDisposable
 
     /// <summary>
     /// The window's start (Initialize): a layout that logs rpm, egt and map, and the data logger;
-    /// then a live source with the measurements rpm and map (a tune's) and a new log
-    /// (ApplyLogSettings). The window's tune is not set: other test classes set it meanwhile.
+    /// then the tune with the measurements rpm and map connected (HandleConnectResult: monitoring,
+    /// and the tune as the logger's source) and a new log (ApplyLogSettings). The window's tune is
+    /// not set: other test classes set it meanwhile.
     /// </summary>
-    private (ChartController logger, LiveSource source) Start()
+    private ChartController Start()
     {
         JsonObject document = new JsonObject
         {
             ["Format"] = "Default",
-            ["Properties"] = new JsonObject { ["Name"] = "logging", ["Version"] = "1.0.0" },
-            ["Measurements"] = new JsonArray { new JsonObject { ["Name"] = "rpm" }, new JsonObject { ["Name"] = "map" } },
+            ["Properties"] = new JsonObject { ["Name"] = "logging", ["Version"] = "1.0.0", ["EcuAddress"] = "127.0.0.1", ["EcuPort"] = ecu.Port.ToString(), ["EcuBus"] = "UDP" },
+            ["Measurements"] = new JsonArray
+            {
+                new JsonObject { ["Name"] = "rpm", ["Address"] = Base + 0x100, ["DataType"] = "UWORD", ["Unit"] = "1/min" },
+                new JsonObject { ["Name"] = "map", ["Address"] = Base + 0x104, ["DataType"] = "FLOAT32_IEEE", ["Unit"] = "kPa" }
+            },
             ["Characteristics"] = new JsonArray()
         };
         string tunePath = Path.Combine(folder, "logging.tune");
         File.WriteAllText(tunePath, document.ToJsonString());
-        Tune tune = new Tune(tunePath, true);
+        tune = new Tune(tunePath, false);
+        TaskCompletionSource<EcuRequest> connected = new TaskCompletionSource<EcuRequest>();
+        tune.SendRequest(new EcuRequest(EcuRequest.EcuCommand.ConnectWithRetries, r => connected.SetResult(r)));
+        Assert.True(connected.Task.Wait(10000));
+        Assert.Equal(EcuErrors.EcuError.Success, connected.Task.Result.Result);
+        tune.StartMonitoring();
         string layoutPath = Path.Combine(folder, "layout.json");
         File.WriteAllText(layoutPath, LayoutFile);
 
@@ -74,12 +102,13 @@ public class DataLoggingTests : System.IDisposable
         logger.SetDesiredUiUpdateFps(50);
         logger.SetLogFileRunningInLoop(false);
 
-        LiveSource source = new LiveSource(tune);
-        logger.SetSource(source);
+        logger.SetSource(tune);
+        MeasurementInfo[] measured = { tune.FindMeasurement("rpm"), tune.FindMeasurement("map") };
+        WaitFor(() => tune.ReadValues(measured).All(v => v.HasValue));
         ChartData fresh = new ChartData();
         fresh.AddSample(new SignalData());
         logger.bmdi(fresh);
-        return (logger, source);
+        return logger;
     }
 
     private static void WaitFor(System.Func<bool> condition)
@@ -114,19 +143,18 @@ public class DataLoggingTests : System.IDisposable
     [Fact]
     public void RecordedLogIsSavedAsTextAndArchiveWithItsChannelsAndSamples()
     {
-        (ChartController logger, LiveSource source) = Start();
+        ChartController logger = Start();
         Assert.Equal(AppMode.Online, logger.GetMode());
 
         ChartData log = Record(logger, 5);
 
         Assert.Equal(AppMode.Playback, logger.GetMode());
         Assert.False(logger.IsLogging());
-        // egt is not a measurement of the source, so it is not logged.
+        // egt is not a measurement of the tune, so it is not logged; the others hold the unit's values.
         Assert.Equal(new[] { "rpm", "map" }, log.ChannelNames);
-        Assert.Equal(source.Rows.Count, log.Count);
         for (int i = 0; i < log.Count; i++)
         {
-            Assert.Equal(source.Rows[i].Select(v => v.Value), log.GetSample(i).bbee);
+            Assert.Equal(new[] { 3000d, 101.5d }, log.GetSample(i).bbee);
         }
         Assert.Equal(0d, log.GetSample(0).bbec);
         Assert.Equal(log.GetSample(log.Count - 1).bbec, logger.GetEndTime());
@@ -166,7 +194,7 @@ public class DataLoggingTests : System.IDisposable
     [Fact]
     public void RecordedLogPlaysToItsEndStepsBySampleAndZooms()
     {
-        (ChartController logger, _) = Start();
+        ChartController logger = Start();
         ChartData log = Record(logger, 6);
         int last = log.Count - 1;
 
@@ -199,7 +227,7 @@ public class DataLoggingTests : System.IDisposable
     [Fact]
     public void PlaybackKeepsItsSpeedPausesAndLoops()
     {
-        (ChartController logger, _) = Start();
+        ChartController logger = Start();
         ChartData log = Record(logger, 6);
         logger.SetCursorTime(0d, false, false, true);
 

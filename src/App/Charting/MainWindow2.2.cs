@@ -137,6 +137,8 @@ namespace App.Charting
 				CriticalDtcsArePresent = false;
 				ScaleSettings.instance.SetStatus(0.0, Localizer.GetString(2070958778));
 				GetTune().StartMonitoring();
+				// The logger records from the connected unit; Disconnect releases it again.
+				GetDataLogger().SetSource(GetTune());
 				// If the tune is invalid, the button's Click is raised so its handler can fix it.
 				// Validity is checked again afterwards, and if it is still invalid the session is
 				// torn down and the method returns before the final status updates.
