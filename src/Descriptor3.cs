@@ -10,4 +10,12 @@ internal abstract class Descriptor3
     {
         public uint flags;
     }
+
+    /// <summary>
+    /// The LZMA coder's state: which of its 12 states the last literals, matches and repeats led to.
+    /// </summary>
+    public struct fqc
+    {
+        public uint index;
+    }
 }

@@ -27,6 +27,22 @@ internal sealed class HashEngine : IStreamCombiner, IWriter {
             slotTrees[i] = new BitTree(6);
         }
     }
+    /// <summary>The LZMA package's decoder, which does the decoding.</summary>
+    private readonly SharpCompress.Compressors.LZMA.Decoder decoder = new SharpCompress.Compressors.LZMA.Decoder();
+    /// <summary>
+    /// Decodes raw LZMA data from <paramref name="first"/> into <paramref name="second"/>: reads at most
+    /// <paramref name="firstLength"/> bytes and writes <paramref name="secondLength"/> bytes, or up to
+    /// the end marker where that is -1. Write must have set the properties first.
+    /// </summary>
+    public void Combine(System.IO.Stream first, System.IO.Stream second, long firstLength, long secondLength, IProgressReporter progress) {
+        decoder.Code(first, second, firstLength, secondLength, progress == null ? null : new CodeProgress(progress));
+    }
+    /// <summary>
+    /// Sets the decoder properties from the 5-byte LZMA properties header.
+    /// </summary>
+    public void Write(byte[] data) {
+        decoder.SetDecoderProperties(data);
+    }
     private sealed class StateBlock {
         private readonly BitTree highTree = new BitTree(8);
         /// <summary>
@@ -34,8 +50,8 @@ internal sealed class HashEngine : IStreamCombiner, IWriter {
         /// </summary>
         private readonly BitTree[] lowTrees = new BitTree[16];
         private readonly BitTree[] midTrees = new BitTree[16];
-        private Token choice = null;
-        private Token secondChoice = null;
+        private Token choice = default;
+        private Token secondChoice = default;
         private uint stateCount = 0;
         public StateBlock() {
         }

@@ -160,6 +160,127 @@ internal sealed partial class LzmaEncoder : IStreamCombiner, IRecordWriter, IStr
 
     private uint matchPriceCount;
 
+    /// <summary>
+    /// Compresses <paramref name="first"/> to its end into <paramref name="second"/> as raw LZMA
+    /// data (no header: Consume writes that), through the LZMA package's encoder. As in the LZMA
+    /// coder, the two lengths are not used. The package encodes with 3 literal context bits, 0
+    /// literal position bits, 2 position bits and the BT4 match finder, the only values Write takes.
+    /// </summary>
+    public void Combine(System.IO.Stream first, System.IO.Stream second, long firstLength, long secondLength, IProgressReporter progress)
+    {
+        this.inStream = first;
+        this.finished = false;
+        this.nowPosition = 0L;
+        long start = second.CanSeek ? second.Position : 0L;
+        SharpCompress.Compressors.LZMA.LzmaEncoderProperties settings = new SharpCompress.Compressors.LZMA.LzmaEncoderProperties(this.writeEndMark, (int)this.dictionarySize, (int)this.fastBytes);
+        using (SharpCompress.Compressors.LZMA.LzmaStream encoder = new SharpCompress.Compressors.LZMA.LzmaStream(settings, false, second))
+        {
+            byte[] chunk = new byte[65536];
+            int count;
+            while ((count = first.Read(chunk, 0, chunk.Length)) > 0)
+            {
+                encoder.Write(chunk, 0, count);
+                this.nowPosition += count;
+                progress?.Report(this.nowPosition, second.CanSeek ? second.Position - start : -1L);
+            }
+        }
+        this.finished = true;
+        this.inStream = null;
+    }
+
+    /// <summary>
+    /// Sets the coder properties: each id in <paramref name="columns"/> takes the value at the same
+    /// index of <paramref name="values"/> (an int, the match finder's name, or a bool for the end
+    /// marker), in the ranges of the LZMA format.
+    /// </summary>
+    public void Write(Column[] columns, object[] values)
+    {
+        for (int i = 0; i < values.Length; i++)
+        {
+            object value = values[i];
+            switch (columns[i])
+            {
+                case Column.NumFastBytes:
+                    if (!(value is int fast) || fast < 5 || fast > 273)
+                        throw new ArgumentException(nameof(Column.NumFastBytes));
+                    this.fastBytes = (uint)fast;
+                    break;
+                case Column.Algorithm:
+                    break;
+                case Column.MatchFinder:
+                    int finder = value is string name ? Array.IndexOf(LzmaEncoder.finderNames, name.ToUpperInvariant()) : -1;
+                    if (finder < 0)
+                        throw new ArgumentException(nameof(Column.MatchFinder));
+                    LzmaEncoder.RequirePackageValue(finder, (int)LzmaEncoder.apy.BT4, nameof(Column.MatchFinder));
+                    this.matchFinderType = (LzmaEncoder.apy)finder;
+                    break;
+                case Column.DictionarySize:
+                    if (!(value is int size) || size < 1 || size > 1 << 30)
+                        throw new ArgumentException(nameof(Column.DictionarySize));
+                    this.dictionarySize = (uint)size;
+                    int logSize = 0;
+                    while (logSize < 30 && (uint)size > 1U << logSize)
+                        logSize++;
+                    this.distanceTableSize = (uint)logSize * 2U;
+                    break;
+                case Column.PosStateBits:
+                    if (!(value is int posBits) || posBits < 0 || posBits > 4)
+                        throw new ArgumentException(nameof(Column.PosStateBits));
+                    LzmaEncoder.RequirePackageValue(posBits, 2, nameof(Column.PosStateBits));
+                    this.positionStateBits = posBits;
+                    this.positionStateMask = (1U << posBits) - 1U;
+                    break;
+                case Column.LitPosBits:
+                    if (!(value is int literalPosBits) || literalPosBits < 0 || literalPosBits > 4)
+                        throw new ArgumentException(nameof(Column.LitPosBits));
+                    LzmaEncoder.RequirePackageValue(literalPosBits, 0, nameof(Column.LitPosBits));
+                    this.literalPositionBits = literalPosBits;
+                    break;
+                case Column.LitContextBits:
+                    if (!(value is int contextBits) || contextBits < 0 || contextBits > 8)
+                        throw new ArgumentException(nameof(Column.LitContextBits));
+                    LzmaEncoder.RequirePackageValue(contextBits, 3, nameof(Column.LitContextBits));
+                    this.literalContextBits = contextBits;
+                    break;
+                case Column.EndMarker:
+                    if (!(value is bool endMark))
+                        throw new ArgumentException(nameof(Column.EndMarker));
+                    this.writeEndMark = endMark;
+                    break;
+                default:
+                    throw new ArgumentException(columns[i].ToString());
+            }
+        }
+    }
+
+    /// <summary>
+    /// Writes the 5-byte LZMA properties header: (position bits * 5 + literal position bits) * 9 +
+    /// literal context bits, then the dictionary size, low byte first. (The package writes the same
+    /// bytes only from a whole encoder, whose match finder takes memory by the dictionary size.)
+    /// </summary>
+    public void Consume(System.IO.Stream stream)
+    {
+        this.properties[0] = (byte)((this.positionStateBits * 5 + this.literalPositionBits) * 9 + this.literalContextBits);
+        for (int i = 0; i < 4; i++)
+        {
+            this.properties[1 + i] = (byte)(this.dictionarySize >> 8 * i);
+        }
+        stream.Write(this.properties, 0, 5);
+    }
+
+    /// <summary>The package's encoder takes only its own value of this property.</summary>
+    private static void RequirePackageValue(int value, int packageValue, string property)
+    {
+        if (value != packageValue)
+            throw new NotSupportedException(property);
+    }
+
+    private enum apy
+    {
+        BT2,
+        BT4
+    }
+
     private sealed class LenPriceEncoder : LzmaEncoder.LenEncoderBase
     {
         public LenPriceEncoder()

@@ -46,4 +46,33 @@ internal sealed partial class BlockState : IByteStream
     private readonly byte[] buffer;
 
     private int bufferCount;
+
+    /// <summary>
+    /// The package's digest of this algorithm, which does the hashing: Ascon-Hash (12 rounds) or
+    /// Ascon-HashA (8 rounds), whose state is the five 64-bit words and the 8-byte block above.
+    /// </summary>
+    private Org.BouncyCastle.Crypto.Digests.AsconDigest engine;
+
+    public int GetSize() => this.engine.GetDigestSize();
+
+    int IByteStream.__nd27dc53fd8f90f0db6269986() => this.engine.GetDigestSize();
+
+    public int GetLength() => this.engine.GetDigestSize();
+
+    public int GetBlockSize() => this.engine.GetByteLength();
+
+    public void BlockUpdate(byte[] input, int offset, int length) => this.engine.BlockUpdate(input, offset, length);
+
+    public int Read(byte[] output, int offset) => this.engine.DoFinal(output, offset);
+
+    public void Reset() => this.engine.Reset();
+
+    /// <summary>Sets up the state for the mode.</summary>
+    private void __nd27dc53fd8f90f0db6269986() => this.engine = new Org.BouncyCastle.Crypto.Digests.AsconDigest(this.mode == BlockState.BlockMode.RLE8 ? Org.BouncyCastle.Crypto.Digests.AsconDigest.AsconParameters.AsconHash : Org.BouncyCastle.Crypto.Digests.AsconDigest.AsconParameters.AsconHashA);
+
+    public enum BlockMode
+    {
+        RLE8,
+        RLE4
+    }
 }
