@@ -14,4 +14,8 @@ internal static class AngleConstants {
     /// One arc second is 1/3600 of a degree.
     /// </summary>
     public static readonly double RadiansPerArcSecond = AngleConstants.RadiansPerArcMinute / 60.0;
+    /// <summary>
+    /// The volume of a cube whose side is the given length, e.g. 0.1 m gives 0.001 m^3 (a litre).
+    /// </summary>
+    public static double Scale(double length) => length * length * length;
 }
