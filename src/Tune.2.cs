@@ -39,6 +39,7 @@ public sealed partial class Tune
         if (config != null && config.HasChanges && IsConnected())
         {
             flag11 = true;
+            flag12 = false;
             SendRequest(new PendingAction(PendingAction.PendingActionKind.WriteEntire, null));
         }
     }

@@ -36,11 +36,12 @@ public sealed partial class Tune
     }
 
     /// <summary>
-    /// The control unit's module 1 (second: module 3).
+    /// The tune's own module header, or the control unit's module 1 when fromEcu (FindModule):
+    /// a tune that isn't connected (a file the user picked, the newer tune) has its version too.
     /// </summary>
-    public MeasurementQueries.MeasurementResult blrk(bool second)
+    public MeasurementQueries.MeasurementResult blrk(bool fromEcu)
     {
-        return ReadModule(second ? 3 : 1);
+        return FindModule(fromEcu);
     }
 
     /// <summary>

@@ -311,11 +311,37 @@ public sealed partial class Tune
     }
 
     /// <summary>
-    /// Opens the tune file at path, with the outcome and the path.
+    /// Reads the tune from the control unit into a new tune file in folder (the main window's
+    /// read tune): the control unit's values are taken into this tune (as Refresh does) and
+    /// written to a file named after the tune and the time, while the tune keeps its own file.
+    /// The outcome and the new file's path.
     /// </summary>
-    public EcuResult LoadFile(string path, bool resetUndo)
+    public EcuResult LoadFile(string folder, bool autoRetry)
     {
-        EcuErrors.EcuError error = LoadTuneFile(path, resetUndo) ?? EcuErrors.EcuError.TuneFileOpenFailed;
+        EcuErrors.EcuError error = Serve(new PendingAction(PendingAction.PendingActionKind.Refresh, null, autoRetry));
+        if (error != EcuErrors.EcuError.Success)
+        {
+            return new EcuResult(error, folder);
+        }
+        string path;
+        string ownPath;
+        bool modified;
+        System.Collections.Generic.LinkedListNode<LabeledValue2> savedEntry;
+        lock (syncRoot)
+        {
+            path = System.IO.Path.Combine(folder, GetName() + "_" + System.DateTime.Now.ToString("yyyyMMdd_HHmmss", System.Globalization.CultureInfo.InvariantCulture) + System.IO.Path.GetExtension(tuneFilePath));
+            ownPath = tuneFilePath;
+            modified = flag1;
+            savedEntry = lastEntry;
+        }
+        error = SaveAs(path);
+        lock (syncRoot)
+        {
+            tuneFilePath = ownPath;
+            lastPath = ownPath;
+            flag1 = modified;
+            lastEntry = savedEntry;
+        }
         return new EcuResult(error, path);
     }
 
@@ -1506,7 +1532,16 @@ public sealed partial class Tune
         switch (action.Kind)
         {
             case PendingAction.PendingActionKind.Refresh:
-                return ReadTune(connection, new EcuRequest(EcuRequest.EcuCommand.ReadEcuSegments, null));
+            {
+                EcuErrors.EcuError error = ReadTune(connection, new EcuRequest(EcuRequest.EcuCommand.ReadEcuSegments, null));
+                // Live tuning asked for (the main window's toggle) takes effect once the tune holds
+                // the control unit's values.
+                if (flag5)
+                {
+                    SetLiveTuningActive(error == EcuErrors.EcuError.Success);
+                }
+                return error;
+            }
             case PendingAction.PendingActionKind.LiveTuning:
             case PendingAction.PendingActionKind.ActivateLiveTuning:
             {
@@ -1559,7 +1594,12 @@ public sealed partial class Tune
     private EcuErrors.EcuError ReadTune(DataAdapter connection, EcuRequest request)
     {
         flag6 = true;
-        SetState(ConnectionState.Updating);
+        // The main window turns live tuning off when the state turns to Updating; a read that
+        // starts live tuning (Refresh while it is asked for) stays Connected.
+        if (!flag5)
+        {
+            SetState(ConnectionState.Updating);
+        }
         try
         {
             EcuErrors.EcuError error = connection.Execute(request);
@@ -1589,6 +1629,7 @@ public sealed partial class Tune
                 }
             }
             ReadyChangedCallback?.Invoke(true);
+            ScaleSettings.instance.ReportProgress(0d, StringTable.Get(2070958778));
             return EcuErrors.EcuError.Success;
         }
         finally
@@ -1644,7 +1685,12 @@ public sealed partial class Tune
             AddConfigBlocks(connection, blocks);
         }
         flag6 = true;
-        SetState(ConnectionState.Updating);
+        // Only a whole write is Updating, which turns live tuning off in the main window; the
+        // live-tunable values written to start live tuning leave the state Connected.
+        if (!liveOnly)
+        {
+            SetState(ConnectionState.Updating);
+        }
         try
         {
             foreach (System.Collections.Generic.KeyValuePair<uint, byte[]> block in blocks)
@@ -1654,6 +1700,7 @@ public sealed partial class Tune
                     return EcuErrors.EcuError.WriteMemoryFailed;
                 }
             }
+            ScaleSettings.instance.ReportProgress(0d, StringTable.Get(2070958778));
             return EcuErrors.EcuError.Success;
         }
         finally
@@ -1888,6 +1935,9 @@ public sealed partial class Tune
         ApplyConfig(config);
         if (config != null && config.HasChanges && IsConnected())
         {
+            // The write takes this configuration along (AddConfigBlocks), not an emptied one.
+            flag13 = true;
+            flag14 = false;
             SendRequest(new PendingAction(PendingAction.PendingActionKind.WriteEntire, null));
         }
     }

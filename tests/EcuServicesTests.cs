@@ -205,6 +205,29 @@ public class EcuServicesTests : System.IDisposable
     }
 
     [Fact]
+    public void LoggingConfigSavedFromTheWindowIsWrittenWithTheTune()
+    {
+        Tune tune = Connect();
+        try
+        {
+            IxroTec.Models.EcuLogging.EcuLogConfig config = new IxroTec.Models.EcuLogging.EcuLogConfig { HasChanges = true };
+            config.SelectedMeasurements.Add(new IxroTec.Models.EcuLogging.MeasurementAndFrequency("EngineSpeed", 20, "EngineSpeed", 2));
+            tune.SaveEcuLogConfig(config);
+            int tries = 0;
+            while (tune.SyncTuneAsync().Result != EcuErrors.EcuError.Success)
+            {
+                Assert.True(++tries < 50);
+            }
+            byte[] bytes = config.ToBytes();
+            Assert.Equal(bytes, ecu.Memory.Skip(0x400).Take(bytes.Length));
+        }
+        finally
+        {
+            tune.Close();
+        }
+    }
+
+    [Fact]
     public void EmptiedLoggingConfigReachesTheEcuWhichRestarts()
     {
         Tune tune = Connect();

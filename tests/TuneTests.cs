@@ -112,7 +112,6 @@ public class TuneTests : System.IDisposable
         string other = Path.Combine(folder, "other.tune");
         File.WriteAllText(other, "{\"Characteristics\": []}");
         Assert.Equal(EcuErrors.EcuError.FileTypeNotRecognized, tune.LoadTuneFile(other, true));
-        Assert.Equal(EcuErrors.EcuError.TuneFileOpenFailed, tune.LoadFile(Path.Combine(folder, "missing.tune"), true).GetError());
         Assert.False(new Tune(other, true).IsLoaded());
 
         string broken = Path.Combine(folder, "broken.tune");
@@ -185,6 +184,56 @@ public class TuneTests : System.IDisposable
             tune.SetCharacteristicValue("Fuel", new double[,] { { 0, 0, 0 }, { 0, 0, 0 } }, null, false, false, false);
             Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new PendingAction(PendingAction.PendingActionKind.Refresh, null)).Result);
             Assert.Equal(33.3, ((double[,])tune.GetCharacteristic("Fuel").Value)[1, 1], 6);
+        }
+        finally
+        {
+            tune.Close();
+        }
+    }
+
+    [Fact]
+    public void TuneReadFromTheEcuGoesToANewFileInTheChosenFolder()
+    {
+        byte[] image = new byte[256];
+        System.BitConverter.GetBytes(12.25f).CopyTo(image, 0x10);
+        using var ecu = new EcuStandIn.EcuStandIn(Base, image);
+        ecu.Start(0);
+        string path = WriteTune("read", ecu.Port);
+        string target = Directory.CreateDirectory(Path.Combine(folder, "read")).FullName;
+        Tune tune = new Tune(path, false);
+        try
+        {
+            Assert.Equal(EcuErrors.EcuError.NotConnectedToEcu, tune.LoadFile(target, true).GetError());
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new EcuRequest(EcuRequest.EcuCommand.ConnectToEcu, null)).Result);
+            EcuResult result = tune.LoadFile(target, true);
+            Assert.Equal(EcuErrors.EcuError.Success, result.GetError());
+            Assert.Equal(target, Path.GetDirectoryName(result.GetPath()));
+            Assert.Equal(12.25, (double)new Tune(result.GetPath(), true).GetCharacteristic("Ignition").Value);
+            Assert.Equal(path, tune.TuneFilePath);
+        }
+        finally
+        {
+            tune.Close();
+        }
+    }
+
+    [Fact]
+    public void LiveTuningAskedForStartsFromTheEcuValuesWithoutPassingThroughUpdating()
+    {
+        using var ecu = new EcuStandIn.EcuStandIn(Base, new byte[256]);
+        ecu.Start(0);
+        Tune tune = new Tune(WriteTune("toggle", ecu.Port), false);
+        try
+        {
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new EcuRequest(EcuRequest.EcuCommand.ConnectToEcu, null)).Result);
+            System.Collections.Concurrent.ConcurrentQueue<Tune.ConnectionState> states = new System.Collections.Concurrent.ConcurrentQueue<Tune.ConnectionState>();
+            tune.ConnectionStateChanged += states.Enqueue;
+            // As the main window's toggle does: ask for live tuning, then refresh from the ECU.
+            tune.SetLiveTuning(true);
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new PendingAction(PendingAction.PendingActionKind.Refresh, null)).Result);
+            Assert.True(tune.IsLiveTuningActive());
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new PendingAction(PendingAction.PendingActionKind.LiveTuning, null)).Result);
+            Assert.DoesNotContain(Tune.ConnectionState.Updating, states);
         }
         finally
         {
@@ -289,10 +338,12 @@ public class TuneTests : System.IDisposable
         Tune tune = new Tune(WriteTune("modules", ecu.Port, 10.0, ("Module1Address", "0x80000100"), ("ModuleHeader", System.Convert.ToBase64String(record))), false);
         try
         {
-            Assert.Null(tune.blrk(false));
-            Assert.Equal("2.4.7", tune.aasi(tune.FindModule(false)));
+            Assert.Null(tune.blrk(true));
+            // The tune's own version, as the newer-tune notice and the tune selection read it
+            // from a tune that isn't connected.
+            Assert.Equal("2.4.7", tune.aasi(tune.blrk(false)));
             Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new EcuRequest(EcuRequest.EcuCommand.ConnectToEcu, null)).Result);
-            MeasurementQueries.MeasurementResult module = tune.blrk(false);
+            MeasurementQueries.MeasurementResult module = tune.blrk(true);
             Assert.Equal("Main", module.angn().bmwj());
             Assert.True(EcuAccessChecker.bbeu(tune.aasi(module), "2.5"));
             Assert.Null(tune.blrt(false));
