@@ -65,6 +65,30 @@ public sealed partial class Tune
         return HasValidCanConfig();
     }
 
+    /// <summary>
+    /// Writes the flash image of a CAN configuration to the control unit at CanConfigAddress (the
+    /// CAN window's write to the ECU); callback gets the outcome.
+    /// </summary>
+    public void WriteCanConfig(byte[] image, EcuRequest.EcuCallback callback)
+    {
+        EcuRequest write = new EcuRequest(EcuRequest.EcuCommand.WriteCharacteristic, callback);
+        DataAdapter adapter = dataAdapter;
+        uint address;
+        if (adapter == null || !adapter.IsConnected)
+        {
+            write.Result = EcuErrors.EcuError.NotConnectedToEcu;
+        }
+        else if (!TryGetAddress("CanConfigAddress", out address))
+        {
+            write.Result = EcuErrors.EcuError.UnsupportedOperation;
+        }
+        else
+        {
+            write.Result = adapter.Connection.Download(address, image) == ResultCode.OK ? EcuErrors.EcuError.Success : EcuErrors.EcuError.WriteMemoryFailed;
+        }
+        callback?.Invoke(write);
+    }
+
     partial void ConfigBlocks(System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<uint, byte[]>> blocks)
     {
         uint address;

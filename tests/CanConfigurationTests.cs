@@ -26,19 +26,24 @@ public class CanConfigurationTests : System.IDisposable
     /// Opens a tune with two measurements and makes it the main window's tune, as the window does
     /// when it opens one (its SetTune).
     /// </summary>
-    private void OpenTune()
+    private Tune OpenTune(int port = 0)
     {
         JsonObject document = new JsonObject
         {
             ["Format"] = "Default",
-            ["Properties"] = new JsonObject { ["Name"] = "can", ["Version"] = "1.0.0" },
+            ["Properties"] = new JsonObject
+            {
+                ["Name"] = "can", ["Version"] = "1.0.0",
+                ["EcuAddress"] = "127.0.0.1", ["EcuPort"] = port.ToString(), ["EcuBus"] = "UDP", ["CanConfigAddress"] = "0x80000100"
+            },
             ["Measurements"] = new JsonArray { new JsonObject { ["Name"] = "CoolantTemp" }, new JsonObject { ["Name"] = "EngineSpeed" } },
             ["Characteristics"] = new JsonArray()
         };
         string path = Path.Combine(folder, "can.tune");
         File.WriteAllText(path, document.ToJsonString());
-        Tune tune = new Tune(path, true);
+        Tune tune = new Tune(path, port == 0);
         typeof(MainWindow2).GetMethod("SetTune", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { tune });
+        return tune;
     }
 
     private static CanConfigInstance Bus(int id, double min, double max)
@@ -53,6 +58,30 @@ public class CanConfigurationTests : System.IDisposable
     private static float Float(byte[] image, int at)
     {
         return System.BitConverter.ToSingle(image.Skip(at).Take(4).Reverse().ToArray(), 0);
+    }
+
+    [Fact]
+    public void CanConfigurationWrittenFromItsWindowReachesTheEcu()
+    {
+        using var ecu = new EcuStandIn.EcuStandIn(0x80000000, new byte[0x200]);
+        ecu.Start(0);
+        Tune tune = OpenTune(ecu.Port);
+        try
+        {
+            System.Threading.Tasks.TaskCompletionSource<EcuRequest> connected = new System.Threading.Tasks.TaskCompletionSource<EcuRequest>();
+            tune.SendRequest(new EcuRequest(EcuRequest.EcuCommand.ConnectToEcu, r => connected.SetResult(r)));
+            Assert.True(connected.Task.Wait(10000));
+            CanConfig config = new CanConfig { Name = "Dash", BufferLength = 64, Cans = new() { Bus(1, 0, 8000) } };
+            byte[] image = config.ToFlash(config.GetValidInstances());
+            EcuRequest written = null;
+            tune.WriteCanConfig(image, r => written = r);
+            Assert.Equal(EcuErrors.EcuError.Success, written.Result);
+            Assert.Equal(image, ecu.Memory.Skip(0x100).Take(image.Length));
+        }
+        finally
+        {
+            tune.Close();
+        }
     }
 
     [Fact]

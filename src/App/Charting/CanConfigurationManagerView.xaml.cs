@@ -1582,6 +1582,8 @@ namespace App.Charting
 
                 return;
             }
+
+            this.main.WriteCanConfig(this.CanConfiguration.ToFlash(validInstances), new EcuRequest.EcuCallback(this.onEcuWriteFinished));
         }
 
         /// <summary>
