@@ -239,11 +239,15 @@ namespace App.Charting
          UpdateControlStates();
       }
 
+      /// <summary>
+      /// Saves what the comparison gave: TuneComparisonWindow's Finish copies the merged values
+      /// into its base tune, the open tune, and asks for SaveOnClose to have that saved.
+      /// </summary>
       private void SaveComparisonTune()
       {
-         if (GetComparisonTune() != null)
+         if (GetTune() != null)
          {
-            SaveDataToFile(GetComparisonTune(), true);
+            SaveDataToFile(GetTune(), true);
          }
       }
 
