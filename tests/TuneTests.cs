@@ -242,6 +242,29 @@ public class TuneTests : System.IDisposable
     }
 
     [Fact]
+    public void WholeWriteReportsItsEndSoTheWriteWindowCloses()
+    {
+        using var ecu = new EcuStandIn.EcuStandIn(Base, new byte[256]);
+        ecu.Start(0);
+        Tune tune = new Tune(WriteTune("end", ecu.Port), false);
+        System.Collections.Concurrent.ConcurrentQueue<string> messages = new System.Collections.Concurrent.ConcurrentQueue<string>();
+        System.EventHandler<ProgressEventArgs2> handler = (sender, e) => messages.Enqueue(e.Message);
+        ScaleSettings.instance.AddProgressHandler(handler);
+        try
+        {
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new EcuRequest(EcuRequest.EcuCommand.ConnectToEcu, null)).Result);
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, new PendingAction(PendingAction.PendingActionKind.WriteEntire, null)).Result);
+            // TuneWriteWindow closes itself on this status once the operation ends.
+            Assert.Contains(StringTable.Get(2070958778), messages);
+        }
+        finally
+        {
+            ScaleSettings.instance.RemoveProgressHandler(handler);
+            tune.Close();
+        }
+    }
+
+    [Fact]
     public void RequestOnAClosedConnectionFailsAsNotConnected()
     {
         using var ecu = new EcuStandIn.EcuStandIn(Base, new byte[256]);
