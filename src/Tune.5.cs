@@ -36,12 +36,13 @@ public sealed partial class Tune
     }
 
     /// <summary>
-    /// The tune's own module header, or the control unit's module 1 when fromEcu (FindModule):
-    /// a tune that isn't connected (a file the user picked, the newer tune) has its version too.
+    /// The tune's own module header (FindModule(false)), so that a tune that isn't connected (a
+    /// file the user picked, the newer tune) has its version too; with fromEcu the control unit's
+    /// module 3.
     /// </summary>
     public MeasurementQueries.MeasurementResult blrk(bool fromEcu)
     {
-        return FindModule(fromEcu);
+        return fromEcu ? ReadModule(3) : FindModule(false);
     }
 
     /// <summary>

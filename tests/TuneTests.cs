@@ -358,7 +358,7 @@ public class TuneTests : System.IDisposable
         record.CopyTo(image, 0x100);
         using var ecu = new EcuStandIn.EcuStandIn(Base, image);
         ecu.Start(0);
-        Tune tune = new Tune(WriteTune("modules", ecu.Port, 10.0, ("Module1Address", "0x80000100"), ("ModuleHeader", System.Convert.ToBase64String(record))), false);
+        Tune tune = new Tune(WriteTune("modules", ecu.Port, 10.0, ("Module3Address", "0x80000100"), ("ModuleHeader", System.Convert.ToBase64String(record))), false);
         try
         {
             Assert.Null(tune.blrk(true));
