@@ -36,11 +36,13 @@ public sealed partial class Tune
     }
 
     /// <summary>
-    /// The control unit's module 1 (second: module 3).
+    /// The tune's own module header (FindModule(false)), so that a tune that isn't connected (a
+    /// file the user picked, the newer tune) has its version too; with fromEcu the control unit's
+    /// module 3.
     /// </summary>
-    public MeasurementQueries.MeasurementResult blrk(bool second)
+    public MeasurementQueries.MeasurementResult blrk(bool fromEcu)
     {
-        return ReadModule(second ? 3 : 1);
+        return fromEcu ? ReadModule(3) : FindModule(false);
     }
 
     /// <summary>
