@@ -105,6 +105,7 @@ public sealed partial class PolyLineChartControl : UserControl, INotifyPropertyC
         // application.
         linePen.Freeze();
         renderState = new RenderState();
+        plotCanvas.Children.Add(renderState);
     }
 
     /// <summary>
@@ -115,7 +116,9 @@ public sealed partial class PolyLineChartControl : UserControl, INotifyPropertyC
         sampleHistory.Clear();
         // The render state is replaced together with the history, so old drawing state does not
         // carry over to new samples.
+        plotCanvas.Children.Remove(renderState);
         renderState = new RenderState();
+        plotCanvas.Children.Add(renderState);
     }
 
     /// <summary>

@@ -1,6 +1,8 @@
 namespace App.Charting
 {
-    /// <summary>What the parameter browser and the selection dialogs list and let the user pick.</summary>
+    /// <summary>What the parameter browser and the selection dialogs list and let the user pick. The
+    /// pickers' names stand for the browser's own modes: measurement pickers for Measurements, the
+    /// logging channel picker for Recorder, the parameter grid's for Values.</summary>
     public enum DialogMode
     {
         All,
@@ -8,26 +10,26 @@ namespace App.Charting
         Layout,
         Characteristics,
         TuneCharacteristics,
-        CharacteristicSelection,
         CurvesAndMaps,
         Values,
         Measurements,
-        Measurement,
         MeasurementsAndVirtual,
-        VirtualMeasurement,
-        HistogramMeasurements,
         Recorder,
         Compare,
         StructureGroups,
         FunctionGroups,
-        SingleSelection,
-        MultiSelect,
-        AnyParameter,
-        NumericParameter,
-        CanMeasurements,
-        CanLambdaInputs,
-        CanOutputMeasurements,
-        wordEquationsIA,
-        bmdr
+        CharacteristicSelection = Values,
+        Measurement = Measurements,
+        VirtualMeasurement = Measurements,
+        HistogramMeasurements = Measurements,
+        SingleSelection = Measurements,
+        MultiSelect = Recorder,
+        AnyParameter = Measurements,
+        NumericParameter = Measurements,
+        CanMeasurements = Measurements,
+        CanLambdaInputs = Measurements,
+        CanOutputMeasurements = Measurements,
+        wordEquationsIA = Measurements,
+        bmdr = Measurements
     }
 }

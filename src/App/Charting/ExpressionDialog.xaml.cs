@@ -13,14 +13,12 @@ namespace App.Charting
             InitializeComponent();
             ParameterBrowser browser = new ParameterBrowser(mode, loadDynamic, loadMultipleLines);
             // onSelected is invoked without a null check, so callers using this path must pass a
-            // callback.
-            browser.ItemsSelected += names => onSelected(browser.bhlr);
+            // callback. Each pick is queued on the dispatcher, so it runs once the browser's
+            // selection event has finished.
+            browser.ItemsSelected += names => base.Dispatcher.InvokeAsync(() => onSelected(browser.bhlr));
             base.SizeChanged += new SizeChangedEventHandler(browser.OnSizeChanged);
             Content = browser;
             Title = title == null ? string.Empty : title;
-            // Queued on the dispatcher so it runs after construction, once the browser is the
-            // window content.
-            base.Dispatcher.InvokeAsync(() => onSelected(browser.bhlr));
         }
 
         private void OnKeyUp(object sender, KeyEventArgs e)

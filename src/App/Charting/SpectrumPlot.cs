@@ -883,8 +883,8 @@ namespace App.Charting
 
         
         #region IChartHost
-        public double GetMinimumHeight() => GetRightMargin();
-        public double GetMinimumWidth() => GetBottomMargin();
+        public double GetMinimumHeight() => GetBottomMargin();
+        public double GetMinimumWidth() => GetRightMargin();
         public string GetTitle() => GetSourceName();
         public void SetTitle(string title) => SetSourceName(title);
         public void SetBounds(double left, double top, double width, double height) => ResizeLayout(left, top, width, height);
