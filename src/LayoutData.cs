@@ -22,8 +22,9 @@ public sealed partial class LayoutData
     public Dictionary<LayoutGroupKind, WindowLayoutState> GetLayoutGroups() => _tabGroups;
     public Dictionary<LayoutGroupKind, WindowLayoutState> blko() => _tabGroups;
 
-    /// <summary>The layout's logging channels and whether they are logged.</summary>
-    public ChannelRegistry GetLoggingOptions() => _loggingChannelManager;
+    /// <summary>The current page, whose lock the main window's menu item toggles (the lock
+    /// button mirrors the page's lock into that item).</summary>
+    public TabItem2 GetLoggingOptions() => _selectedTab;
 
     /// <summary>The selected group's kind, read under every name the callers use.</summary>
     public LayoutGroupKind GetGroupKind() => _tabIndex;

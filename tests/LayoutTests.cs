@@ -45,7 +45,8 @@ public class LayoutTests
 
         LayoutData layout = new LayoutData(first, false, null);
         Assert.Equal(LayoutData.ScaleMode.Resizing, layout.uiScaleMode);
-        layout.GetLoggingOptions().IsEnabled = false;
+        layout.SetTabGroup(LayoutGroupKind.Dynamic);
+        layout.GetLoggingOptions().IsEnabled = true;
         Assert.True(layout.Save(second, true));
         LayoutData reopened = new LayoutData(second, false, null);
 
@@ -61,7 +62,7 @@ public class LayoutTests
         Assert.Equal(20, rpm.loggingIntervalMs);
         Assert.False(rpm.interpolateChannel);
         Assert.Equal(LayoutData.ScaleMode.Resizing, reopened.uiScaleMode);
-        Assert.False(reopened.GetLoggingOptions().IsEnabled);
+        Assert.True(group.uiLayouts.Single(t => t.Name == "Spark").IsLocked);
         Assert.True(reopened.zhn("rpm"));
         Assert.False(reopened.zhn("map"));
     }

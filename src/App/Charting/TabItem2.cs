@@ -59,6 +59,14 @@ namespace App.Charting
             set { IsLocked = value; }
         }
 
+        /// <summary>The lock under the name the main window's menu toggles.</summary>
+        [JsonIgnore]
+        public bool IsEnabled
+        {
+            get { return IsLocked; }
+            set { IsLocked = value; }
+        }
+
         /// <summary>The group the tab belongs to.</summary>
         [JsonIgnore]
         public WindowLayoutState jip { get; set; }
