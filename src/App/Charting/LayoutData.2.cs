@@ -84,13 +84,14 @@ public sealed partial class LayoutData
     /// <summary>The widgets of the page shown, which take the logger's updates.</summary>
     public List<IChartHost> GetAlertsForActiveTab(object _) => _selectedTab?.Hosts.Cast<IChartHost>().ToList() ?? new List<IChartHost>();
 
-    /// <summary>The canvas changed size: the page's widgets keep their share of it.</summary>
+    /// <summary>The canvas changed size: with UI scaling the page's widgets keep their share of
+    /// it; when resizing they keep their size, and their share is taken anew.</summary>
     public void SetCanvasSize(double width, double height)
     {
         if (_selectedTab == null || width <= 0 || height <= 0)
             return;
         foreach (ChildControlHost host in _selectedTab.Hosts)
-            host.ApplyScale(true, width, height);
+            host.ApplyScale(uiScaleMode == ScaleMode.UIScaling, width, height);
     }
 
     /// <summary>The start-up length limits apply again to the page's table views.</summary>

@@ -648,6 +648,8 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
         {
             List<TabItem2> selectedTabs = tabSelectionWindow.SelectedTabs.ToList();
             GetLayout().GetLayoutGroups()[LayoutGroupKind.Dynamic].SetTabs(selectedTabs);
+            // The tab bar is built again, as after the other imports, so the new tabs show.
+            GetLayout().RebuildTabs();
             RefreshLayoutView();
             bodyGrid.Visibility = Visibility.Visible;
         }
