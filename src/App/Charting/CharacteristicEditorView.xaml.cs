@@ -1248,7 +1248,7 @@ namespace App.Charting
 			ChartItem entry = GetEntries()[SelectedIndex()];
 			if (entry.DisplayMode != ChartDisplayStyle.Curve && entry.DisplayMode != ChartDisplayStyle.Histogram)
 			{
-				if (command == GraphLayoutHelper.PointerArgs.Add)
+				if (command == GraphLayoutHelper.PointerArgs.AddDecimal)
 				{
 					if (GetRoundingMode() == DataMode.Default)
 					{
@@ -1256,7 +1256,7 @@ namespace App.Charting
 						SaveLayoutConfig(new List<ChartItem> { GetEntries()[SelectedIndex()] }, addNewParameters: false);
 					}
 				}
-				else if (command == GraphLayoutHelper.PointerArgs.Subtract && GetRoundingMode() == DataMode.Default && GetEntries()[SelectedIndex()].decimals > 0)
+				else if (command == GraphLayoutHelper.PointerArgs.RemoveDecimal && GetRoundingMode() == DataMode.Default && GetEntries()[SelectedIndex()].decimals > 0)
 				{
 					GetEntries()[SelectedIndex()].decimals--;
 					SaveLayoutConfig(new List<ChartItem> { GetEntries()[SelectedIndex()] }, addNewParameters: false);
