@@ -63,9 +63,10 @@ public static class AppPaths
     public static string GetDefaultLayoutFilePath() => GetDefaultLayoutFile();
 
     /// <summary>
-    /// The layout that follows the user's edits and is written back on exit.
+    /// The layout that follows the user's edits and is written back on exit: the default layout
+    /// file, which start-up opens again.
     /// </summary>
-    public static string GetDynamicLayoutPath() => Path.Combine(LayoutFolderPath, "Current.layout");
+    public static string GetDynamicLayoutPath() => GetDefaultLayoutFile();
 
     public static string anku() => GetDynamicLayoutPath();
 }

@@ -120,10 +120,11 @@ namespace App.Charting
 
     private static void OnPreviewQueryContinueDrag(object sender, QueryContinueDragEventArgs e)
     {
+      // Escape cancels the drag after the marker is hidden; otherwise the drag goes on to a drop.
+      if (!e.EscapePressed)
+        return;
       if (DragDropScrolling.dropIndicator != null)
         DragDropScrolling.dropIndicator.Visibility = Visibility.Collapsed;
-      // Every drag is cancelled here after the marker is hidden, so a drag started through this
-      // element never reaches a drop.
       e.Action = DragAction.Cancel;
     }
 

@@ -123,8 +123,7 @@ namespace App.Charting
 
         private void OnEditExpressionClick(object sender, RoutedEventArgs e)
         {
-            // The dialog invokes EditMeasurementUnit both on selection and once right after
-            // opening, through the dispatcher.
+            // The dialog invokes EditMeasurementUnit on each selection, through the dispatcher.
             ExpressionDialog expressionDialog = new ExpressionDialog(DialogMode.wordEquationsIA, false, false, new Action<List<string>>(this.EditMeasurementUnit), Localizer.vqk(2071437709));
             expressionDialog.ShowDialog();
         }

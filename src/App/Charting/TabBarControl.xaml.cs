@@ -382,6 +382,8 @@ namespace App.Charting
             originalLayout.Clear();
             foreach (var x in Tabs)
             {
+                // The tabs are numbered in their new order, which the strip and the file keep.
+                x.OriginalLayout.Index = originalLayout.Count;
                 originalLayout.Add(x.OriginalLayout);
             }
         }
