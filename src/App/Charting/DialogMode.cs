@@ -2,11 +2,11 @@ namespace App.Charting
 {
     /// <summary>What the parameter browser and the selection dialogs list and let the user pick. The
     /// pickers' names stand for the browser's own modes: measurement pickers for Measurements, the
-    /// logging channel picker for Recorder, the parameter grid's for Values.</summary>
+    /// logging channel picker for Recorder, the parameter grid's for Values, the side panel's for
+    /// Layout.</summary>
     public enum DialogMode
     {
         All,
-        Normal,
         Layout,
         Characteristics,
         TuneCharacteristics,
@@ -18,6 +18,7 @@ namespace App.Charting
         Compare,
         StructureGroups,
         FunctionGroups,
+        Normal = Layout,
         CharacteristicSelection = Values,
         Measurement = Measurements,
         VirtualMeasurement = Measurements,
