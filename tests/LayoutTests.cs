@@ -117,3 +117,23 @@ public class LayoutTests
         Assert.Equal("Idle", group.GetLastLayout().Name);
     }
 }
+
+/// <summary>
+/// The layout the program writes back on exit through the AppPaths root, which start-up reads.
+/// </summary>
+[Collection("AppPaths root")]
+public class LayoutOnExitTests
+{
+    [Fact]
+    public void LayoutSavedOnExitIsTheOneStartUpOpens()
+    {
+        AppPaths.RootFolder = Path.Combine(Path.GetTempPath(), "hJ2-tests-" + Path.GetRandomFileName());
+        LayoutData layout = new LayoutData(true);
+        layout.GetLayoutGroups()[LayoutGroupKind.Dynamic].AddTab(new TabItem2 { Name = "Boost" });
+
+        Assert.True(layout.zhn(AppPaths.anku(), false));
+        LayoutData reopened = new LayoutData(AppPaths.GetDefaultLayoutFile(), false, null);
+
+        Assert.Equal("Boost", Assert.Single(reopened.GetLayoutGroups()[LayoutGroupKind.Dynamic].uiLayouts).Name);
+    }
+}

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Program.Tests;
 
+[Collection("AppPaths root")]
 public class UserPreferencesTests
 {
     private static string TempFolder()
