@@ -44,7 +44,8 @@ public static class AppPaths
 
     public static string GetDefaultOpenSaveLogsPath() => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Logs");
 
-    public static string GetDefaultConfigPath() => SettingsFile("config.json");
+    /// <summary>Where an opened layout is kept at once: the default layout file, which start-up opens.</summary>
+    public static string GetDefaultConfigPath() => GetDefaultLayoutFile();
 
     public static string GetUserPreferencesFile() => SettingsFile("UserPreferences.json");
 
