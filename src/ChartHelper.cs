@@ -183,7 +183,8 @@ public static partial class ChartHelper
 
     /// <summary>
     /// Writes a characteristic's values given in unit (a table, or one row for a curve or a map
-    /// row after row), with undo and to the control unit while live tuning.
+    /// row after row), with undo and to the control unit while live tuning; a row under an axis's
+    /// name is that axis's breakpoints (the axis views write theirs here).
     /// </summary>
     public static EcuErrors.EcuError WriteValues(string name, object values, UnitDefinition unit, Tune tune)
     {
@@ -191,7 +192,7 @@ public static partial class ChartHelper
         CharacteristicBase characteristic = tune?.GetParameter(name);
         if (characteristic == null)
         {
-            return EcuErrors.EcuError.CharacteristicNotFound;
+            return values is double[] breakpoints && tune?.GetAxis(name) != null ? aixr(name, breakpoints, unit, tune) : EcuErrors.EcuError.CharacteristicNotFound;
         }
         double[,] table = values as double[,];
         double[] row = values as double[];

@@ -138,4 +138,14 @@ public class TableEditingTuneTests : System.IDisposable
         Assert.True(ChartHelper.ReadValues("Fuel", null, null, null, out double[,] restored, out _, tune));
         Assert.Equal(original, restored);
     }
+
+    [Fact]
+    public void AxisViewWritesItsBreakpointsUnderTheAxisName()
+    {
+        Tune tune = OpenTune();
+
+        Assert.Equal(EcuErrors.EcuError.Success, ChartHelper.WriteValues("LoadAxis", new[] { 25.0, 50.0, 75.0 }, null, tune));
+
+        Assert.Equal(new[] { 25.0, 50.0, 75.0 }, ChartHelper.GetAxisValues("LoadAxis", null, tune));
+    }
 }

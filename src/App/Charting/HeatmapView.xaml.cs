@@ -80,7 +80,8 @@ namespace App.Charting {
 			rowValues = new double[subTune.PointCount];
 			rowValues = ChartHelper.GetAxisValues(SourceName, unit, tune);
 			cells = new ValueCell[rowCount, subTune.PointCount];
-			UnitDefinition unitConversion = UnitConverter.FindUnit(tune.GetParameter(SourceName).Unit, false);
+			// The axis itself (SourceName) gives the unit its breakpoints are stored in.
+			UnitDefinition unitConversion = UnitConverter.FindUnit(subTune.Unit, false);
 			BuildCells(((MeasurementDetail)subTune).XAxis, ((MeasurementDetail)subTune).YAxis, rowCount, unitConversion);
 			ValueGrid.LabelOffsetEnabled = true;
 		}
