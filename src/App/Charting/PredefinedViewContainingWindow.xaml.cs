@@ -425,7 +425,7 @@ namespace App.Charting
 		private void PickMeasurementButton_Click(object sender, RoutedEventArgs e)
 		{
 			this.applyToCurrentItem = true;
-			var dbg = new ExpressionDialog(DialogMode.Measurements, true, false, new Action<List<string>>(this.OnMeasurementsPicked), Localizer.GetString(2071407077));
+			var dbg = new ExpressionDialog(DialogMode.CurvesAndMaps, true, false, new Action<List<string>>(this.OnMeasurementsPicked), Localizer.GetString(2071407077));
 			bool? flag = dbg.ShowDialog();
 			bool? flag2 = flag;
 			// Clears the flag only when the dialog returns an explicit false. When the callback
@@ -439,7 +439,7 @@ namespace App.Charting
 
 		private void AddButton_Click(object sender, RoutedEventArgs e)
 		{
-			var dbg = new ExpressionDialog(DialogMode.Measurements, true, false, new Action<List<string>>(this.OnMeasurementsPicked), Localizer.GetString(2071406977));
+			var dbg = new ExpressionDialog(DialogMode.CurvesAndMaps, true, false, new Action<List<string>>(this.OnMeasurementsPicked), Localizer.GetString(2071406977));
 			bool? flag = dbg.ShowDialog();
 		}
 
