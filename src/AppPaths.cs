@@ -44,7 +44,8 @@ public static class AppPaths
 
     public static string GetDefaultOpenSaveLogsPath() => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Logs");
 
-    public static string GetDefaultConfigPath() => SettingsFile("config.json");
+    /// <summary>Where an opened layout is kept at once: the default layout file, which start-up opens.</summary>
+    public static string GetDefaultConfigPath() => GetDefaultLayoutFile();
 
     public static string GetUserPreferencesFile() => SettingsFile("UserPreferences.json");
 
@@ -63,9 +64,10 @@ public static class AppPaths
     public static string GetDefaultLayoutFilePath() => GetDefaultLayoutFile();
 
     /// <summary>
-    /// The layout that follows the user's edits and is written back on exit.
+    /// The layout that follows the user's edits and is written back on exit: the default layout
+    /// file, which start-up opens again.
     /// </summary>
-    public static string GetDynamicLayoutPath() => Path.Combine(LayoutFolderPath, "Current.layout");
+    public static string GetDynamicLayoutPath() => GetDefaultLayoutFile();
 
     public static string anku() => GetDynamicLayoutPath();
 }

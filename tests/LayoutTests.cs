@@ -45,7 +45,8 @@ public class LayoutTests
 
         LayoutData layout = new LayoutData(first, false, null);
         Assert.Equal(LayoutData.ScaleMode.Resizing, layout.uiScaleMode);
-        layout.GetLoggingOptions().IsEnabled = false;
+        layout.SetTabGroup(LayoutGroupKind.Dynamic);
+        layout.GetLoggingOptions().IsEnabled = true;
         Assert.True(layout.Save(second, true));
         LayoutData reopened = new LayoutData(second, false, null);
 
@@ -61,7 +62,7 @@ public class LayoutTests
         Assert.Equal(20, rpm.loggingIntervalMs);
         Assert.False(rpm.interpolateChannel);
         Assert.Equal(LayoutData.ScaleMode.Resizing, reopened.uiScaleMode);
-        Assert.False(reopened.GetLoggingOptions().IsEnabled);
+        Assert.True(group.uiLayouts.Single(t => t.Name == "Spark").IsLocked);
         Assert.True(reopened.zhn("rpm"));
         Assert.False(reopened.zhn("map"));
     }
@@ -114,5 +115,25 @@ public class LayoutTests
 
         Assert.Equal(2, group.GetLastLayout().Index);
         Assert.Equal("Idle", group.GetLastLayout().Name);
+    }
+}
+
+/// <summary>
+/// The layout the program writes back on exit through the AppPaths root, which start-up reads.
+/// </summary>
+[Collection("AppPaths root")]
+public class LayoutOnExitTests
+{
+    [Fact]
+    public void LayoutSavedOnExitIsTheOneStartUpOpens()
+    {
+        AppPaths.RootFolder = Path.Combine(Path.GetTempPath(), "hJ2-tests-" + Path.GetRandomFileName());
+        LayoutData layout = new LayoutData(true);
+        layout.GetLayoutGroups()[LayoutGroupKind.Dynamic].AddTab(new TabItem2 { Name = "Boost" });
+
+        Assert.True(layout.zhn(AppPaths.anku(), false));
+        LayoutData reopened = new LayoutData(AppPaths.GetDefaultLayoutFile(), false, null);
+
+        Assert.Equal("Boost", Assert.Single(reopened.GetLayoutGroups()[LayoutGroupKind.Dynamic].uiLayouts).Name);
     }
 }
