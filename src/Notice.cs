@@ -1,0 +1,6 @@
+/// <summary>
+/// A notice attached to a CustomerRecord.
+/// </summary>
+internal sealed class Notice
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A value attached to a CustomerRecord.
+/// </summary>
+internal sealed class ValueHolder
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// An entry attached to a CustomerRecord.
+/// </summary>
+internal sealed class aje
+{
+}
