@@ -1,5 +1,12 @@
 using System;
 
+namespace IxroTec.Models.CanConfiguration.Enums;
+
+/// <summary>
+/// The fixed properties of a message kind: custom or preset, the preset's number of signals and
+/// its bit rate in kbit/s (both 0 for custom kinds).
+/// </summary>
+[AttributeUsage(AttributeTargets.Field)]
 public sealed partial class OptionAttribute : Attribute
 {
     private InterfaceKind interfaceKind;
@@ -15,4 +22,16 @@ public sealed partial class OptionAttribute : Attribute
         waj(primary);
         wak(secondary);
     }
+
+    public InterfaceKind Kind => interfaceKind;
+
+    public int SignalCount => primaryValue;
+
+    public int BitRate => secondaryValue;
+
+    private void waj(InterfaceKind kind) => interfaceKind = kind;
+
+    private void waj(int primary) => primaryValue = primary;
+
+    private void wak(int secondary) => secondaryValue = secondary;
 }
