@@ -59,7 +59,7 @@ namespace App.Charting
             subwindowName = layoutInfo.GetLabel();
             VariableName = layoutInfo.GetParameterName();
             DesiredUnit = layoutInfo.GetUnitSymbol();
-            displayFormat = DecimalFormatter.ToFormatString(layoutInfo.GetDecimals());
+            displayFormat = layoutInfo.GetDecimals().ToFormatString();
             MinValue = layoutInfo.GetMinValue();
             MaxValue = layoutInfo.GetMaxValue();
             RangeDefinitions = layoutInfo.rangeEditor.Stops;
@@ -145,7 +145,7 @@ namespace App.Charting
 
             config.subwindowName = layoutParameterConfig.Label;
             config.desiredUnitStr = layoutParameterConfig.UnitSymbol;
-            config.displayFormat = DecimalFormatter.ToFormatString(layoutParameterConfig.Decimals).ToString();
+            config.displayFormat = layoutParameterConfig.Decimals.ToFormatString().ToString();
             config.minValue = layoutParameterConfig.MinValue;
             config.maxValue = layoutParameterConfig.MaxValue;
             config.rangeDefinitions = layoutParameterConfig.RangeDefinitions;
@@ -508,17 +508,17 @@ namespace App.Charting
         {
             // Right arrow adds one decimal and left arrow removes one. Each change is saved at
             // once, and the parameter is refreshed on the active tab.
-            int newDigits = DecimalFormatter.GetDecimalCount(displayFormat);
+            int newDigits = displayFormat.GetDecimalCount();
             if (hedgeType == GraphLayoutHelper.PointerArgs.ArrowRight)
             {
                 newDigits++;
-                displayFormat = DecimalFormatter.ToFormatString(newDigits);
+                displayFormat = newDigits.ToFormatString();
                 SavePredefinedConfig(false, null, null);
             }
             else if (hedgeType == GraphLayoutHelper.PointerArgs.ArrowLeft)
             {
                 newDigits--;
-                displayFormat = DecimalFormatter.ToFormatString(newDigits);
+                displayFormat = (newDigits).ToFormatString();
                 SavePredefinedConfig(false, null, null);
             }
             MainWindow2.GetLayout().GetActiveTab().RefreshParameter(VariableName);
@@ -546,7 +546,7 @@ namespace App.Charting
                 TabName = string.IsNullOrWhiteSpace(loadedConfigurationTabName) ? MainWindow2.GetLayout().GetActiveTab().Name : loadedConfigurationTabName,
                 ParameterName = this.VariableName,
                 UnitSymbol = desiredUnitStr,
-                Decimals = DecimalFormatter.GetDecimalCount(displayFormat),
+                Decimals = displayFormat.GetDecimalCount(),
                 Label = this.subwindowName,
                 MinValue = this.MinValue,
                 MaxValue = this.MaxValue,
