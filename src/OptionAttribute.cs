@@ -23,10 +23,6 @@ public sealed partial class OptionAttribute : Attribute
         wak(secondary);
     }
 
-    public InterfaceKind Kind => interfaceKind;
-
-    public int SignalCount => primaryValue;
-
     public int BitRate => secondaryValue;
 
     private void waj(InterfaceKind kind) => interfaceKind = kind;

@@ -60,11 +60,6 @@ public sealed partial class Tune
         return config != null && config.Cans != null && config.HasValidInstances();
     }
 
-    public bool aasv()
-    {
-        return HasValidCanConfig();
-    }
-
     /// <summary>
     /// Writes the flash image of a CAN configuration to the control unit at CanConfigAddress (the
     /// CAN window's write to the ECU); callback gets the outcome.

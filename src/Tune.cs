@@ -1963,11 +1963,6 @@ public sealed partial class Tune
         return config != null && config.SelectedMeasurements != null && config.SelectedMeasurements.Count > 0 && !config.HasAnyCondition();
     }
 
-    public bool aasw()
-    {
-        return HasValidStandaloneLoggingConfig();
-    }
-
     /// <summary>
     /// Whether writing the tune also writes the stand-alone logging configuration.
     /// </summary>
