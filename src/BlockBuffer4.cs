@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 internal sealed class BlockBuffer4 : IBlockCipher2, TableCipherBase
 {
-    public int GetBlockSize() => blockSize;
     private byte[] bufferA;
 
     private byte[] bufferB;
@@ -27,4 +26,6 @@ internal sealed class BlockBuffer4 : IBlockCipher2, TableCipherBase
         bufferB = new byte[blockSize];
         bufferC = new byte[blockSize];
     }
+
+    public int GetBlockSize() => blockSize;
 }

@@ -135,7 +135,6 @@
 			}
 			return false;
 		}
-	
 
 		/// <summary>
 		/// The record's own type; records of different types are never equal.
