@@ -221,8 +221,8 @@ namespace App.Charting {
 				colorRangeLow = UnitConverter.Convert(characteristic.Minimum, sourceUnit, unit);
 				colorRangeHigh = UnitConverter.Convert(characteristic.Maximum, sourceUnit, unit);
 			}
-			// The scale is built once: 0..89 run from green to yellow, 90..179 from yellow to red,
-			// and 180 repeats 179 for a value at the maximum.
+			// The scale is built once: 0..89 run from green to yellow, 90..179 from yellow towards
+			// orange (green falls by one a step), and 180 repeats 179 for a value at the maximum.
 			if (colorScale == null) {
 				colorScale = new System.Windows.Media.Brush[181];
 				for (int i = 0; i < 90; i++) {
