@@ -127,7 +127,7 @@ public class LayoutOnExitTests
     [Fact]
     public void LayoutSavedOnExitIsTheOneStartUpOpens()
     {
-        AppPaths.RootFolder = Path.Combine(Path.GetTempPath(), "hJ2-tests-" + Path.GetRandomFileName());
+        AppPaths.RootFolder = Path.Combine(Path.GetTempPath(), "layout-tests-" + Path.GetRandomFileName());
         LayoutData layout = new LayoutData(true);
         layout.GetLayoutGroups()[LayoutGroupKind.Dynamic].AddTab(new TabItem2 { Name = "Boost" });
 
