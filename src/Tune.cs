@@ -396,7 +396,16 @@ public sealed partial class Tune
             foreach (System.Text.Json.Nodes.JsonNode node in measured)
             {
                 string name = (string)node["Name"];
-                MeasurementInfo measurement = new MeasurementInfo(name) { Address = (uint?)node["Address"] ?? 0 };
+                MeasurementInfo measurement = new MeasurementInfo(name)
+                {
+                    Address = (uint?)node["Address"] ?? 0,
+                    Description = (string)node["Description"] ?? string.Empty,
+                    GroupPath = (string)node["GroupPath"],
+                    AccessLevel = (int?)node["AccessLevel"] ?? 0,
+                    MinValue = (double?)node["Minimum"] ?? 0.0,
+                    MaxValue = (double?)node["Maximum"] ?? 0.0,
+                    Decimals = (int?)node["Decimals"] ?? 0
+                };
                 if (node["DataType"] != null)
                 {
                     measurement.Format = System.Enum.Parse<A2LDataType>((string)node["DataType"]);
@@ -514,7 +523,16 @@ public sealed partial class Tune
                 System.Text.Json.Nodes.JsonArray measured = new System.Text.Json.Nodes.JsonArray();
                 foreach (MeasurementInfo measurement in measurements.Values)
                 {
-                    System.Text.Json.Nodes.JsonObject node = new System.Text.Json.Nodes.JsonObject { ["Name"] = measurement.Name };
+                    System.Text.Json.Nodes.JsonObject node = new System.Text.Json.Nodes.JsonObject
+                    {
+                        ["Name"] = measurement.Name,
+                        ["Description"] = measurement.Description,
+                        ["GroupPath"] = measurement.GroupPath,
+                        ["AccessLevel"] = measurement.AccessLevel,
+                        ["Minimum"] = measurement.MinValue,
+                        ["Maximum"] = measurement.MaxValue,
+                        ["Decimals"] = measurement.Decimals
+                    };
                     if (measurement.Conversion != null)
                     {
                         node["Address"] = measurement.Address;

@@ -9,7 +9,7 @@ namespace Program.Tests;
 
 public class Asap2ElfDbcCanTests : IDisposable
 {
-    readonly string folder = Path.Combine(Path.GetTempPath(), "h8tests-" + Guid.NewGuid().ToString("N"));
+    readonly string folder = Path.Combine(Path.GetTempPath(), "asap2-tests-" + Guid.NewGuid().ToString("N"));
 
     public Asap2ElfDbcCanTests() => Directory.CreateDirectory(folder);
 

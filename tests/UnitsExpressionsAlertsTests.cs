@@ -8,7 +8,7 @@ public class UnitsExpressionsAlertsTests
 {
     private static string TempFolder()
     {
-        string folder = Path.Combine(Path.GetTempPath(), "h9-tests-" + Path.GetRandomFileName());
+        string folder = Path.Combine(Path.GetTempPath(), "units-tests-" + Path.GetRandomFileName());
         Directory.CreateDirectory(folder);
         return folder;
     }

@@ -10,7 +10,7 @@ public class UnitsExpressionsSettingsTests
 {
     private static string TempFolder()
     {
-        string folder = Path.Combine(Path.GetTempPath(), "h9-tests-" + Path.GetRandomFileName());
+        string folder = Path.Combine(Path.GetTempPath(), "units-tests-" + Path.GetRandomFileName());
         Directory.CreateDirectory(folder);
         return folder;
     }
