@@ -41,6 +41,11 @@ public sealed partial class SweepScheduler
 
     private List<SweepGroup> groups = new List<SweepGroup>();
 
+    /// <summary>
+    /// Guards the groups and the spectrum together: SetChannels replaces both.
+    /// </summary>
+    private readonly object sync = new object();
+
     private double?[] spectrum = new double?[0];
 
     private ConcurrentBag<hmu> pending = new ConcurrentBag<hmu>();
@@ -131,7 +136,7 @@ public sealed partial class SweepScheduler
                 group.steps[0].indices.Add(i);
             }
         }
-        lock (groups)
+        lock (sync)
         {
             this.channels = channels;
             this.interval = fastest;
@@ -164,7 +169,7 @@ public sealed partial class SweepScheduler
         {
             double started = clock.Elapsed.TotalMilliseconds;
             double?[] values;
-            lock (groups)
+            lock (sync)
             {
                 foreach (SweepGroup group in groups)
                 {
