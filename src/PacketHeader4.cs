@@ -8,7 +8,8 @@ internal sealed class PacketHeader4 : TokenKey
     private readonly byte[] data;
 
     public PacketHeader4(bool critical, byte[] bytes)
-        : base(TokenKind.Header, critical, bytes)
+        // The type is the package's image-attribute subpacket tag (TokenKind is an unrelated class).
+        : base((int)Org.BouncyCastle.Bcpg.UserAttributeSubpacketTag.ImageAttribute, critical, bytes)
     {
         if (bytes == null)
             throw new ArgumentNullException(StringTable.Get(2071106390));
