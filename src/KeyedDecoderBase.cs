@@ -8,10 +8,10 @@ using Microsoft.Win32.SafeHandles;
 
 internal abstract class KeyedDecoderBase : KeyMaterial
 {
-    internal KeyedDecoderBase(bool flag, fj parameters) : base(flag)
+    internal KeyedDecoderBase(bool flag, Channel2 parameters) : base(flag)
     {
         this.parameters = parameters;
     }
 
-    private readonly fj parameters;
+    private readonly Channel2 parameters;
 }

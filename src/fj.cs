@@ -1,6 +1,0 @@
-/// <summary>
-/// The parameters of a KeyedDecoderBase.
-/// </summary>
-internal sealed class fj
-{
-}
