@@ -22,4 +22,9 @@ internal sealed class Metadata : ValueHolder2
 		PrimaryKey = ArrayHelper.CopyOfRange(keys, 0, 32);
 		SecondaryKey = ArrayHelper.CopyOfRange(keys, 32, keys.Length);
 	}
+
+	/// <summary>
+	/// The primary key followed by the secondary: the layout the second constructor reads.
+	/// </summary>
+	public byte[] GetEncoded() => ArrayHelper.Concatenate(PrimaryKey, SecondaryKey);
 }
