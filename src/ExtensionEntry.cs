@@ -17,4 +17,19 @@ internal sealed partial class ExtensionEntry
 		this.type = type;
 		this.data = data;
 	}
+
+	/// <summary>
+	/// Status type 1 (ocsp) takes an OCSP status request (ItemBinding: responder ids and request
+	/// extensions); any other type is unsupported.
+	/// </summary>
+	private static bool IsValid(short type, object data)
+	{
+		switch (type)
+		{
+			case 1:
+				return data is ItemBinding;
+			default:
+				throw new ArgumentException("unsupported CertificateStatusType", nameof(type));
+		}
+	}
 }

@@ -6,7 +6,8 @@ internal sealed partial class PredefinedParameters
 	/// Each curve name is declared just above the field built from it, because static fields
 	/// initialise in text order and a later name would still be null.
 	/// </summary>
-	private static readonly BigInteger one = BigInteger.One;
+	// The generator of every group here: RFC 2409, 3526 and 7919 all use g = 2 with a safe prime.
+	private static readonly BigInteger two = BigInteger.Two;
 
 	private static readonly string curveAName = StringTable.Decode(2071122285);
 
@@ -99,4 +100,22 @@ internal sealed partial class PredefinedParameters
 	private static readonly int curve400AltBits = 400;
 
 	public static readonly Message Curve400Alt = CreateSized(curve400AltName, curve400AltBits);
+
+	/// <summary>
+	/// A group from the hex text of a safe prime p, with no private exponent length.
+	/// </summary>
+	private static Message CreateNamed(string hexP)
+	{
+		return CreateSized(hexP, 0);
+	}
+
+	/// <summary>
+	/// A group from the hex text of a safe prime p: q = (p - 1) / 2, generator 2, and the given
+	/// private exponent length in bits.
+	/// </summary>
+	private static Message CreateSized(string hexP, int bits)
+	{
+		BigInteger p = new BigInteger(1, ByteCodec.jys(hexP));
+		return new Message(p, p.ShiftRight(1), two, bits);
+	}
 }

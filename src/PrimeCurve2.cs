@@ -2,6 +2,11 @@ using Org.BouncyCastle.Math;
 
 internal sealed class PrimeCurve2 : PrimeCurveBase
 {
+    /// <summary>
+    /// An element of this curve's prime field: the prime, its residue and the value.
+    /// </summary>
+    internal override CurvePoint FromBigInteger(BigInteger x) => new BigIntegerTriple(Prime, Order, x);
+
     protected readonly BigInteger Prime;
     protected readonly BigInteger Order;
     protected readonly PrimeCurvePoint Generator;

@@ -11,4 +11,18 @@ internal sealed partial class TypedValue {
         this.tag = tag;
         this.value = value;
     }
+
+    /// <summary>
+    /// Status types 1 (ocsp) and 2 (ocsp_multi) both take an OCSP status request (ItemBinding:
+    /// responder ids and request extensions); any other type is unsupported.
+    /// </summary>
+    private static bool IsValid(short tag, object value) {
+        switch (tag) {
+            case 1:
+            case 2:
+                return value is ItemBinding;
+            default:
+                throw new ArgumentException("unsupported CertificateStatusType", nameof(tag));
+        }
+    }
 }
