@@ -35,6 +35,48 @@ internal abstract partial class MultiplierBase2 : ModularRing
     /// </summary>
     internal static readonly ArrayPool<ulong> WordPool = ArrayPool<ulong>.Create();
 
+    /// <summary>
+    /// Reduces the double-length product in x modulo x^n + x^k1 + x^k2 + x^k3 + 1 over GF(2) (a
+    /// middle term of -1 is absent, so (n, k, -1, -1) is a trinomial and (n, -1, -1, -1) the
+    /// binomial x^n + 1, that is x^n - 1) and writes the n-bit result to the first words of z.
+    /// The high part of x is folded down in place, so x is used up.
+    /// </summary>
+    internal static void Reduce(Span<ulong> x, Span<ulong> z, int n, int k1, int k2, int k3)
+    {
+        int size = (n + 63) >> 6;
+        // Each set bit i at or above n stands for x^i = x^(i-n) * (x^k1 + x^k2 + x^k3 + 1);
+        // working downwards, a bit flipped lower down is still reduced when the loop reaches it.
+        for (int i = (2 * size * 64) - 1; i >= n; --i)
+        {
+            int word = i >> 6;
+            if (x[word] == 0UL)
+            {
+                i &= ~63;
+                continue;
+            }
+            if (((x[word] >> (i & 63)) & 1UL) == 0UL)
+            {
+                continue;
+            }
+            x[word] ^= 1UL << (i & 63);
+            int low = i - n;
+            x[low >> 6] ^= 1UL << (low & 63);
+            if (k1 >= 0)
+            {
+                x[(low + k1) >> 6] ^= 1UL << ((low + k1) & 63);
+            }
+            if (k2 >= 0)
+            {
+                x[(low + k2) >> 6] ^= 1UL << ((low + k2) & 63);
+            }
+            if (k3 >= 0)
+            {
+                x[(low + k3) >> 6] ^= 1UL << ((low + k3) & 63);
+            }
+        }
+        x.Slice(0, size).CopyTo(z);
+    }
+
     internal static partial class QuadKernels
     {
         internal sealed partial class QuadKernelOne : IMultiplyKernel
@@ -58,6 +100,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.third = third;
                 this.fourth = fourth;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, third, fourth);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, third, fourth);
+            }
         }
 
         internal sealed partial class QuadKernelTwo : IMultiplyKernel
@@ -73,6 +125,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.second = second;
                 this.third = third;
                 this.fourth = fourth;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, third, fourth);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, third, fourth);
             }
         }
 
@@ -90,6 +152,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.third = third;
                 this.fourth = fourth;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, third, fourth);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, third, fourth);
+            }
         }
 
         internal sealed partial class QuadKernelFour : IMultiplyKernel
@@ -105,6 +177,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.second = second;
                 this.third = third;
                 this.fourth = fourth;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, third, fourth);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, third, fourth);
             }
         }
 
@@ -122,6 +204,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.third = third;
                 this.fourth = fourth;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, third, fourth);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, third, fourth);
+            }
         }
 
         internal sealed partial class QuadKernelSix : IMultiplyKernel
@@ -137,6 +229,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.second = second;
                 this.third = third;
                 this.fourth = fourth;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, third, fourth);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, third, fourth);
             }
         }
 
@@ -154,6 +256,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.third = third;
                 this.fourth = fourth;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, third, fourth);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, third, fourth);
+            }
         }
 
         internal sealed partial class QuadKernelEight : IMultiplyKernel
@@ -169,6 +281,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.second = second;
                 this.third = third;
                 this.fourth = fourth;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, third, fourth);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, third, fourth);
             }
         }
 
@@ -186,6 +308,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.third = third;
                 this.fourth = fourth;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, third, fourth);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, third, fourth);
+            }
         }
 
         internal sealed partial class QuadKernelTen : IMultiplyKernel
@@ -202,6 +334,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.third = third;
                 this.fourth = fourth;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, third, fourth);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, third, fourth);
+            }
         }
 
         internal sealed partial class QuadKernelEleven : IMultiplyKernel
@@ -217,6 +359,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.second = second;
                 this.third = third;
                 this.fourth = fourth;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, third, fourth);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, third, fourth);
             }
         }
     }
@@ -240,6 +392,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.first = first;
                 this.second = second;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
+            }
         }
 
         internal sealed partial class PairKernelTwo : IMultiplyKernel
@@ -251,6 +413,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
             {
                 this.first = first;
                 this.second = second;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
             }
         }
 
@@ -264,6 +436,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.first = first;
                 this.second = second;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
+            }
         }
 
         internal sealed partial class PairKernelFour : IMultiplyKernel
@@ -275,6 +457,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
             {
                 this.first = first;
                 this.second = second;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
             }
         }
 
@@ -288,6 +480,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.first = first;
                 this.second = second;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
+            }
         }
 
         internal sealed partial class PairKernelSix : IMultiplyKernel
@@ -299,6 +501,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
             {
                 this.first = first;
                 this.second = second;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
             }
         }
 
@@ -312,6 +524,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.first = first;
                 this.second = second;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
+            }
         }
 
         internal sealed partial class PairKernelEight : IMultiplyKernel
@@ -323,6 +545,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
             {
                 this.first = first;
                 this.second = second;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
             }
         }
 
@@ -336,6 +568,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.first = first;
                 this.second = second;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
+            }
         }
 
         internal sealed partial class PairKernelTen : IMultiplyKernel
@@ -347,6 +589,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
             {
                 this.first = first;
                 this.second = second;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
             }
         }
 
@@ -360,6 +612,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.first = first;
                 this.second = second;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
+            }
         }
 
         internal sealed partial class PairKernelTwelve : IMultiplyKernel
@@ -371,6 +633,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
             {
                 this.first = first;
                 this.second = second;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
             }
         }
 
@@ -384,6 +656,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.first = first;
                 this.second = second;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
+            }
         }
 
         internal sealed partial class PairKernelFourteen : IMultiplyKernel
@@ -396,6 +678,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
                 this.first = first;
                 this.second = second;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
+            }
         }
 
         internal sealed partial class PairKernelFifteen : IMultiplyKernel
@@ -407,6 +699,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
             {
                 this.first = first;
                 this.second = second;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), first, second, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, first, second, -1, -1);
             }
         }
     }
@@ -424,6 +726,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
             {
                 this.value = value;
             }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), value, -1, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, value, -1, -1, -1);
+            }
         }
 
         internal sealed partial class SingleKernelTwo : IMultiplyKernel
@@ -433,6 +745,16 @@ internal abstract partial class MultiplierBase2 : ModularRing
             internal SingleKernelTwo(int value)
             {
                 this.value = value;
+            }
+
+            public void Multiply(ulong[] x, int xOffset, ulong[] z, int zOffset)
+            {
+                Reduce(x.AsSpan(xOffset), z.AsSpan(zOffset), value, -1, -1, -1);
+            }
+
+            public void Multiply(Span<ulong> x, Span<ulong> z)
+            {
+                Reduce(x, z, value, -1, -1, -1);
             }
         }
     }
