@@ -407,8 +407,8 @@ internal sealed partial class PacketReader : StreamBase3
 			case PacketTag.Padding:
 				return new PaddingPacket(body, newFormat);
 			default:
-				// Other packets keep their body as a stream for the caller to read.
-				return new Cursor(body, tag, newFormat);
+				// Packets of other tags are kept whole as unknown packets.
+				return new BoxedKey(tag, body, newFormat);
 		}
 	}
 
