@@ -1,7 +1,7 @@
 #nullable enable
 using System.Collections.Generic;
 
-internal sealed class AttributeCollection : AttributeBase
+internal sealed class AttributeCollection : AttributeBase, UserIdPacket
 {
 	public AttributeCollection(PacketReader packetReader, bool isConstructed) : base(PacketTag.UserAttribute, isConstructed)
 	{

@@ -390,6 +390,12 @@ internal sealed partial class PacketReader : StreamBase3
 				return new OnePassSignaturePacket(body, newFormat);
 			case PacketTag.SecretKey:
 				return new SecretKeyPacket(tag, body, newFormat);
+			case PacketTag.SecretSubkey:
+				return new SecretSubkeyPacket(body, newFormat);
+			case PacketTag.PublicKey:
+				return new KeyOwner(body, newFormat);
+			case PacketTag.PublicSubkey:
+				return new PublicSubkeyPacket(body, newFormat);
 			case PacketTag.CompressedData:
 				return new EncodedDataPacket(body, newFormat);
 			case PacketTag.LiteralData:

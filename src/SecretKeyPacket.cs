@@ -129,4 +129,12 @@ internal class SecretKeyPacket : AttributeBase
         if (publicKey.GetVersion() == KeyOwner.FormatB && usage == 255)
             throw new ArgumentException(StringTable.Get(2071131753));
     }
+
+    /// <summary>
+    /// The public key packet this secret key packet carries.
+    /// </summary>
+    internal KeyOwner bllr()
+    {
+        return _publicKey;
+    }
 }
