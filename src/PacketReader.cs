@@ -390,6 +390,12 @@ internal sealed partial class PacketReader : StreamBase3
 				return new OnePassSignaturePacket(body, newFormat);
 			case PacketTag.SecretKey:
 				return new SecretKeyPacket(tag, body, newFormat);
+			case PacketTag.SecretSubkey:
+				return new SecretSubkeyPacket(body, newFormat);
+			case PacketTag.PublicKey:
+				return new KeyOwner(body, newFormat);
+			case PacketTag.PublicSubkey:
+				return new PublicSubkeyPacket(body, newFormat);
 			case PacketTag.CompressedData:
 				return new EncodedDataPacket(body, newFormat);
 			case PacketTag.LiteralData:
@@ -407,8 +413,8 @@ internal sealed partial class PacketReader : StreamBase3
 			case PacketTag.Padding:
 				return new PaddingPacket(body, newFormat);
 			default:
-				// Other packets keep their body as a stream for the caller to read.
-				return new Cursor(body, tag, newFormat);
+				// Packets of other tags are kept whole as unknown packets.
+				return new BoxedKey(tag, body, newFormat);
 		}
 	}
 
