@@ -99,4 +99,12 @@ internal sealed partial class FixedPointNumber
 	{
 		return value.GetHashCode() ^ scale;
 	}
+
+	/// <summary>
+	/// The integer part rounded toward negative infinity: the value shifted right by the scale.
+	/// </summary>
+	public Org.BouncyCastle.Math.BigInteger Floor()
+	{
+		return value.ShiftRight(scale);
+	}
 }

@@ -51,6 +51,26 @@ internal sealed partial class BlockCipher : IByteStream, ICipher2
 	private ulong[] state = new ulong[8];
 
 	/// <summary>
+	/// The tables are the package's Whirlpool tables (S-box, the eight column tables and the
+	/// length-counter increment), which this digest shares.
+	/// </summary>
+	static BlockCipher()
+	{
+		System.Type digest = typeof(Org.BouncyCastle.Crypto.Digests.WhirlpoolDigest);
+		object Table(string name) => digest.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+		bitCountMasks = (int[])Table("SBOX");
+		table0 = (ulong[])Table("C0");
+		table1 = (ulong[])Table("C1");
+		table2 = (ulong[])Table("C2");
+		table3 = (ulong[])Table("C3");
+		table4 = (ulong[])Table("C4");
+		table5 = (ulong[])Table("C5");
+		table6 = (ulong[])Table("C6");
+		table7 = (ulong[])Table("C7");
+		bitCountEnd = (short[])Table("EIGHT");
+	}
+
+	/// <summary>
 	/// Round 0 is zero. Each round i from 1 to 10 takes byte k from table k at index 8*(i-1)+k. For
 	/// i=1, that is the top byte of table0[0], the next byte of table1[1], and so on down to the
 	/// low byte of table7[7].
@@ -72,4 +92,25 @@ internal sealed partial class BlockCipher : IByteStream, ICipher2
     {
         CopyFrom(source);
     }
+
+	/// <summary>The package's Whirlpool digest (same tables, ten rounds, 64-byte block, 256-bit
+	/// length counter), which does the hashing.</summary>
+	private Org.BouncyCastle.Crypto.IDigest engine = new Org.BouncyCastle.Crypto.Digests.WhirlpoolDigest();
+
+	public int GetSize() => engine.GetDigestSize();
+
+	public int __nd27dc53fd8f90f0db6269986() => engine.GetDigestSize();
+
+	public int GetLength() => engine.GetDigestSize();
+
+	public int GetBlockSize() => engine.GetByteLength();
+
+	public void BlockUpdate(byte[] input, int offset, int length) => engine.BlockUpdate(input, offset, length);
+
+	public int Read(byte[] output, int offset) => engine.DoFinal(output, offset);
+
+	public void Reset() => engine.Reset();
+
+	/// <summary>Takes over the other digest's state.</summary>
+	private void CopyFrom(BlockCipher source) => engine = new Org.BouncyCastle.Crypto.Digests.WhirlpoolDigest((Org.BouncyCastle.Crypto.Digests.WhirlpoolDigest)source.engine);
 }

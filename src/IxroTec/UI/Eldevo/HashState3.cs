@@ -25,4 +25,23 @@ internal sealed class HashState3 : IByteStream
 	public HashState3()
     {
     }
+
+	/// <summary>The package's Ascon-Hash digest (same starting words), which does the hashing.</summary>
+#pragma warning disable CS0618
+	private readonly Org.BouncyCastle.Crypto.IDigest engine = new Org.BouncyCastle.Crypto.Digests.AsconDigest(Org.BouncyCastle.Crypto.Digests.AsconDigest.AsconParameters.AsconHash);
+#pragma warning restore CS0618
+
+	public int GetSize() => engine.GetDigestSize();
+
+	public int __nd27dc53fd8f90f0db6269986() => engine.GetDigestSize();
+
+	public int GetLength() => engine.GetDigestSize();
+
+	public int GetBlockSize() => engine.GetByteLength();
+
+	public void BlockUpdate(byte[] input, int offset, int length) => engine.BlockUpdate(input, offset, length);
+
+	public int Read(byte[] output, int offset) => engine.DoFinal(output, offset);
+
+	public void Reset() => engine.Reset();
 }
