@@ -76,4 +76,15 @@ internal sealed class ByteBufferStream2 : BufferCursorBase, IDisposable
         expandable = false;
         isOpen = true;
     }
+
+    /// <summary>
+    /// Closes the cursor the way a memory stream closes: no further writes or growth. The array
+    /// is kept.
+    /// </summary>
+    public void Dispose()
+    {
+        isOpen = false;
+        writable = false;
+        expandable = false;
+    }
 }
