@@ -1,3 +1,3 @@
-internal class HeaderInfo
+internal class HeaderInfo : AdapterBase
 {
 }

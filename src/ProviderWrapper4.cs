@@ -24,4 +24,12 @@ internal sealed class ProviderWrapper4 : AdapterBase, ICertificateStore
             return inner;
         }
     }
+
+    /// <summary>
+    /// A choice: it encodes as the alternative it holds.
+    /// </summary>
+    public override CertificateIdentifier GetKey()
+    {
+        return inner.GetKey();
+    }
 }
