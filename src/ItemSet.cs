@@ -30,4 +30,12 @@ internal sealed class ItemSet : AdapterBase
         }
         items = FilterResolver.Create((System.Collections.Generic.IReadOnlyCollection<AdapterBase>)elements);
     }
+
+    /// <summary>
+    /// Encodes as the sequence of its elements itself.
+    /// </summary>
+    public override CertificateIdentifier GetKey()
+    {
+        return items;
+    }
 }
