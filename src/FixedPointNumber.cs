@@ -5,8 +5,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Text;
 using System.Text.Json.Serialization;
-using System.Windows.Controls;
-using System.Windows.Media;
 using App.Charting;
 using Microsoft.Extensions.Logging;
 
