@@ -5,8 +5,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Text;
 using System.Text.Json.Serialization;
-using System.Windows.Controls;
-using System.Windows.Media;
 using App.Charting;
 using Microsoft.Extensions.Logging;
 
@@ -98,5 +96,13 @@ internal sealed partial class FixedPointNumber
 	public override int GetHashCode()
 	{
 		return value.GetHashCode() ^ scale;
+	}
+
+	/// <summary>
+	/// The integer part rounded toward negative infinity: the value shifted right by the scale.
+	/// </summary>
+	public Org.BouncyCastle.Math.BigInteger Floor()
+	{
+		return value.ShiftRight(scale);
 	}
 }
