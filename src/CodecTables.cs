@@ -73,6 +73,13 @@ internal abstract partial class CodecTables {
     }
 
     /// <summary>
+    /// True when the code fits in one byte (0 to 255).
+    /// </summary>
+    internal static bool IsValidCode(short code) {
+        return (code & 0xff) == code;
+    }
+
+    /// <summary>
     /// True when the length fits in one byte (0 to 255).
     /// </summary>
     internal static bool IsValidLength(int length) {

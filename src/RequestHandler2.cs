@@ -15,4 +15,21 @@ internal sealed partial class RequestHandler2
         this.code = code;
         this.value = value;
     }
+
+    /// <summary>
+    /// Status type 1 (ocsp) takes an OCSP response; 2 (ocsp_multi) a non-empty list of OCSP
+    /// responses; any other type is unsupported.
+    /// </summary>
+    private static bool IsValid(short code, object value)
+    {
+        switch (code)
+        {
+            case 1:
+                return value is Org.BouncyCastle.Asn1.Ocsp.OcspResponse;
+            case 2:
+                return value is IList<Org.BouncyCastle.Asn1.Ocsp.OcspResponse> list && list.Count > 0;
+            default:
+                throw new System.ArgumentException("unsupported CertificateStatusType", nameof(code));
+        }
+    }
 }
