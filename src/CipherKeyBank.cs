@@ -10,7 +10,7 @@ internal abstract class CipherKeyBank
 		// All five ciphers draw from a single deriver, so each gets a different key and IV in
 		// turn. The order of the GetBytes calls decides which bytes go to which cipher, and
 		// changing that order changes every key.
-		KeyDeriver deriver = new KeyDeriver(password, salt, 1);
+		FallbackDeriveBytes deriver = new FallbackDeriveBytes(password, salt, 1);
 		System.Security.Cryptography.SymmetricAlgorithm[] array = new System.Security.Cryptography.SymmetricAlgorithm[5];
 		for (int i = 0; i < 5; i++)
 		{

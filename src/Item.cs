@@ -37,4 +37,28 @@ internal sealed partial class Item : PacketBase2
             subkeys.Add(ReadSubkey(reader));
         }
     }
+
+    /// <summary>
+    /// The next packet, which must be a public key (or public subkey) packet.
+    /// </summary>
+    private static KeyOwner ReadKey(PacketReader reader)
+    {
+        ConfigEntry packet = reader.xpp();
+        if (!(packet is KeyOwner key))
+        {
+            throw new IOException("unexpected packet in stream: " + packet);
+        }
+        return key;
+    }
+
+    /// <summary>
+    /// A subkey: its key packet, optional trust packet and binding signatures.
+    /// </summary>
+    private static SubkeyBlock ReadSubkey(PacketReader reader)
+    {
+        KeyOwner key = ReadKey(reader);
+        ByteBuffer2 trust = PacketBase2.joo(reader);
+        IList<ItemValue> signatures = PacketBase2.bjpa(reader);
+        return new SubkeyBlock(key, trust, signatures);
+    }
 }
