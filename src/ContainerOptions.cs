@@ -11,4 +11,17 @@ internal sealed class ContainerOptions
     {
         this.leaveOpen = leaveOpen;
     }
+
+    /// <summary>
+    /// Finishes and flushes the open literal data packet, if any; a second call does nothing.
+    /// </summary>
+    public void Reset()
+    {
+        if (stream != null)
+        {
+            stream.Finish();
+            stream.Flush();
+            stream = null;
+        }
+    }
 }
