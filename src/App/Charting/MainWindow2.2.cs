@@ -524,6 +524,12 @@ namespace App.Charting
 				}
 				UpdateControlStates();
 			}
+			else
+			{
+				// Without a connected unit there is nothing to write: the button stops the
+				// playback or recording.
+				StopLogOrPlayback();
+			}
 		}
 
 		private async void OnSecondAsyncActionClicked(object sender, RoutedEventArgs e) 
