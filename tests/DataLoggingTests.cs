@@ -16,8 +16,8 @@ namespace Program.Tests;
 /// <summary>
 /// PC data logging (jobs 29-32): the logger MainWindow2.GetDataLogger() returns records a log from the
 /// connected unit (the tune, over the ECU stand-in), stops, saves it, plays it back, steps and zooms, driven by the calls the main
-/// window makes. The main window's open log (ImportLogFile: new ChartData(path)) can't be driven:
-/// it recognises a log by comparing the lower-cased file name with hidden-string endings.
+/// window makes, and opens a saved log again (ImportLogFile: new ChartData(path), whose endings are
+/// the hidden-string tokens).
 /// </summary>
 public class DataLoggingTests : System.IDisposable
 {
@@ -141,7 +141,7 @@ public class DataLoggingTests : System.IDisposable
     }
 
     [Fact]
-    public void RecordedLogIsSavedAsTextAndArchiveWithItsChannelsAndSamples()
+    public void RecordedLogIsSavedAsTextAndArchiveAndOpensAgainWithItsChannelsAndSamples()
     {
         ChartController logger = Start();
         Assert.Equal(AppMode.Online, logger.GetMode());
@@ -159,10 +159,11 @@ public class DataLoggingTests : System.IDisposable
         Assert.Equal(0d, log.GetSample(0).bbec);
         Assert.Equal(log.GetSample(log.Count - 1).bbec, logger.GetEndTime());
 
-        // Save log as (SaveLogFileAs): the ending is not the archive's, so plain text.
-        string text = Path.Combine(folder, "run.csv");
+        // Save log as (SaveLogFileAs): the ending is the plain-text log's, not the archive's.
+        string name = "run" + ResponseCacheTables.zeu(521203546);
+        string text = Path.Combine(folder, name);
         Assert.True(log.WriteToFile(text, WriteMode.SaveAs, null));
-        Assert.Equal("run.csv", log.LogFileName);
+        Assert.Equal(name, log.LogFileName);
         string[] lines = File.ReadAllLines(text);
         Assert.Equal(new[] { "rpm", "map" }, lines[1].Split(',').Skip(1));
         string[][] rows = lines.Skip(3).Select(l => l.Split(',')).ToArray();
@@ -177,7 +178,7 @@ public class DataLoggingTests : System.IDisposable
         string export = Path.Combine(folder, "export.csv");
         Assert.True(log.WriteToFile(export, WriteMode.Export, null));
         Assert.Equal(File.ReadAllText(text), File.ReadAllText(export));
-        Assert.Equal("run.csv", log.LogFileName);
+        Assert.Equal(name, log.LogFileName);
 
         // The archive holds that text as its one entry.
         string archive = Path.Combine(folder, "run.tar.gz");
@@ -189,6 +190,18 @@ public class DataLoggingTests : System.IDisposable
         tar.CopyEntryContents(content);
         Assert.Equal(File.ReadAllText(text), Encoding.ASCII.GetString(content.ToArray()));
         Assert.Null(tar.GetNextEntry());
+
+        // Open log (ImportLogFile): the saved text is read back into the logger for playback.
+        logger.Add(new ChartData(text));
+        Assert.Equal(AppMode.Playback, logger.GetMode());
+        ChartData opened = logger.bmdc();
+        Assert.Equal(log.ChannelNames, opened.ChannelNames);
+        Assert.Equal(log.Count, opened.Count);
+        for (int i = 0; i < log.Count; i++)
+        {
+            Assert.Equal(log.GetSample(i).bbec, opened.GetSample(i).bbec);
+            Assert.Equal(log.GetSample(i).bbee, opened.GetSample(i).bbee);
+        }
     }
 
     [Fact]
