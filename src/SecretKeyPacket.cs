@@ -72,7 +72,7 @@ internal class SecretKeyPacket : AttributeBase
         {
             try
             {
-                _iv = new byte[CipherInfo.GetIvLength(_aeadAlgorithm)];
+                _iv = new byte[AeadLengths.GetIvLength(_aeadAlgorithm)];
             }
             catch (ArgumentException e)
             {
