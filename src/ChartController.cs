@@ -185,11 +185,12 @@ public sealed partial class ChartController
         this.chartData = log;
         this.cursorTime = 0d;
         this.viewStart = 0d;
+        // The channels are set before recording starts, so no sweep of the former set is recorded.
+        this.GetChannelSet().SetChannels(channels);
         this.isFirstUpdate = true;
         this.mode = AppMode.Logging;
         this.isPaused = false;
         this.isRunning = true;
-        this.GetChannelSet().SetChannels(channels);
         return true;
     }
 
