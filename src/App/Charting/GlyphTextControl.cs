@@ -176,14 +176,17 @@ namespace App.Charting
 					{
 						continue;
 					}
-					// With no space seen, the line breaks at the overflowing character, and that
-					// character is dropped by the Substring below.
+					// With no space seen, the line breaks before the overflowing character (after
+					// at least one character), which starts the next line; a space at a break is
+					// dropped.
+					int skip = 1;
 					if (num3 < 0)
 					{
-						num3 = i;
+						num3 = Math.Max(i, 1);
+						skip = 0;
 					}
 					list4.Add(text.Substring(0, num3));
-					text = text.Substring(num3 + 1);
+					text = text.Substring(num3 + skip);
 					// Restarts the scan on the remaining text; i becomes 0 after the loop
 					// increment.
 					i = -1;

@@ -551,7 +551,7 @@ namespace App.Charting {
 				if (!string.IsNullOrEmpty(SecondaryUnitPrefix.GetName()) && yAxisValues != null) {
 					output = SecondaryUnitPrefix.GetName() + output;
 				}
-				if (!string.IsNullOrEmpty(SecondaryUnitPrefix.GetName()) && xAxisValues != null) {
+				if (!string.IsNullOrEmpty(PrimaryUnitPrefix.GetName()) && xAxisValues != null) {
 					// The primary unit name is inserted just before the first line break, which
 					// ends the header row.
 					int index = output.IndexOf('\n');
@@ -836,7 +836,7 @@ namespace App.Charting {
 			}
 			System.Text.StringBuilder sb = new();
 			for (int i = 0; i < yAxisValues.Length; i++) {
-				sb.Append(yAxisValues[i].ToString(primaryAxisFormat) + Localizer.GetString(2071181270));
+				sb.Append(yAxisValues[i].ToString(secondaryAxisFormat) + Localizer.GetString(2071181270));
 			}
 			ClipboardHelper.SetText(sb.ToString());
 		}

@@ -417,8 +417,6 @@ public sealed partial class SurfaceView : UserControl, IChartHost
 
         rowCrosshair.Opacity = 1.0;
         columnCrosshair.Opacity = 1.0;
-        var num = primaryAxisValues[0];
-        var num2 = primaryAxisValues[^1] - num;
         var num4 = double.MaxValue;
         var num5 = double.MinValue;
         for (var i = 0; i < rowCount; i++)
@@ -453,14 +451,11 @@ public sealed partial class SurfaceView : UserControl, IChartHost
             return;
         }
 
-        // Row index is found by linear position along the primary axis, not by searching the axis
-        // values, so uneven axis spacing gives an approximate row. Example: axis 0..6000 with 7
-        // rows, x = 2500 gives d = 2.5.
-        var d = (crossX.Value - num) / num2 * (rowCount - 1);
-        var num6 = (int)Math.Round(d);
+        // Rows and columns use a real interval search, so the crosshair follows uneven axis
+        // spacing exactly.
+        FindInterval(primaryAxisValues, crossX.Value, out var num9, out var num10, out var num11);
+        var num6 = num11 < 0.5 ? num9 : num10;
         num6 = Math.Clamp(num6, 0, rowCount - 1);
-        // Columns use a real interval search, so the column crosshair follows uneven secondary
-        // axis spacing exactly.
         FindInterval(secondaryAxisValues, crossY.Value, out var lower, out var upper, out var num7);
         var nearest = num7 < 0.5 ? lower : upper;
         nearest = Math.Clamp(nearest, 0, columnCount - 1);
@@ -470,13 +465,8 @@ public sealed partial class SurfaceView : UserControl, IChartHost
         var primaryText = num8.ToString(primaryAxisFormat);
         num8 = crossY.Value;
         SetCrosshairReadouts(valueText, primaryText, num8.ToString(secondaryAxisFormat));
-        var num9 = (int)Math.Floor(d);
-        var num10 = (int)Math.Ceiling(d);
-        num9 = Math.Clamp(num9, 0, rowCount - 1);
-        num10 = Math.Clamp(num10, 0, rowCount - 1);
-        // Fraction between the floor and ceiling rows; used to interpolate both position and
+        // num11, the fraction between the lower and upper rows, interpolates both position and
         // height of each row crosshair point.
-        var num11 = d - num9;
         for (var i = 0; i < columnCount; i++)
         {
             var p = surfaceMesh.Positions[num9 * columnCount + i];

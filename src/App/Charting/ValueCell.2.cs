@@ -17,18 +17,19 @@ namespace App.Charting
         }
 
         /// <summary>
-        /// What a cell shows and how it is edited. The grids name some modes twice (a parameter
-        /// grid's Numeric is the table's Number); such names share one value.
+        /// What a cell shows and how it is edited. The grids name some modes twice (the editor's
+        /// Text is a cell's RawText; a parameter grid's Numeric, the editor's Double and a range
+        /// cell's TruncatedNumber are the table's Number); such names share one value.
         /// </summary>
         public enum DisplayMode
         {
             Text,
-            RawText,
+            RawText = Text,
             Integer,
             Number,
             Numeric = Number,
             Double = Number,
-            TruncatedNumber,
+            TruncatedNumber = Number,
             Options,
             List = Options,
             Selection = Options,

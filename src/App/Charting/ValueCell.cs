@@ -471,7 +471,6 @@ namespace App.Charting
 				switch (this.GetMode())
 				{
 				case ValueCell.DisplayMode.Text:
-				case ValueCell.DisplayMode.RawText:
 				{
 					bool flag4 = val.GetType() == typeof(string);
 					if (flag4)
@@ -502,7 +501,6 @@ namespace App.Charting
 					break;
 				}
 				case ValueCell.DisplayMode.Number:
-				case ValueCell.DisplayMode.TruncatedNumber:
 				{
 					// The type must be exactly double. A boxed float or int is rejected instead of
 					// being widened.
