@@ -1056,7 +1056,7 @@ public sealed partial class Tune
         return true;
     }
 
-    private static bool ValuesEqual(object a, object b)
+    internal static bool ValuesEqual(object a, object b)
     {
         if (a is double x && b is double y)
         {
@@ -1080,7 +1080,7 @@ public sealed partial class Tune
         return true;
     }
 
-    private static bool AxesEqual(double[][] a, double[][] b)
+    internal static bool AxesEqual(double[][] a, double[][] b)
     {
         if (a.Length != b.Length)
         {

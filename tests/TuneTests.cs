@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
+using IxroTec.UIManagement;
 using Xunit;
 
 namespace Program.Tests;
@@ -10,6 +11,7 @@ namespace Program.Tests;
 /// The tune (Tune): its file, its characteristics with undo and copy, and the control unit
 /// reached through its request queue and the ECU stand-in.
 /// </summary>
+[Collection("AppPaths root")]
 public class TuneTests : System.IDisposable
 {
     private const uint Base = 0x80000000;
@@ -404,5 +406,97 @@ public class TuneTests : System.IDisposable
         Assert.Equal(0.0, ((double[,])tune.GetCharacteristic("Fuel").Value)[0, 1], 6);
         Assert.True(ChartHelper.ReadReferenceValues("Fuel", kpa, null, null, out double[,] reference, out _, tune));
         Assert.Equal(6.0, reference[1, 2]);
+    }
+    [Fact]
+    public void TuneSavedAsGoesToTheNewFileAndLeavesTheOldOne()
+    {
+        string path = WriteTune("first");
+        Tune tune = new Tune(path, true);
+        tune.SetCharacteristicValue("Ignition", 12.0, null, true, true, false);
+        string copy = Path.Combine(folder, "copy.tune");
+        // As SaveDataToFile does with the path the save dialog gave.
+        Assert.Equal(EcuErrors.EcuError.Success, tune.blrd(copy));
+        Assert.False(tune.IsModified());
+        Assert.Equal(12.0, (double)new Tune(copy, true).GetCharacteristic("Ignition").Value);
+        Assert.Equal(10.0, (double)new Tune(path, true).GetCharacteristic("Ignition").Value);
+    }
+
+    [Fact]
+    public void ComparisonTuneIsShownBesideTheOpenTuneAndAFileOfAnotherKindIsRefused()
+    {
+        Tune open = new Tune(WriteTune("open"), true);
+        // As OpenComparisonTune_Click opens it; UpdateControlStates then enables Close comparison.
+        Tune comparison = new Tune(WriteTune("comparison", ignition: 12.0), true);
+        Assert.True(comparison.IsLoaded() && comparison.IsIxroTecTune());
+        string plain = Path.Combine(folder, "plain.tune");
+        File.WriteAllText(plain, File.ReadAllText(WriteTune("plain")).Replace("\"Format\":\"Default\",", string.Empty));
+        Assert.False(new Tune(plain, true).IsLoaded());
+
+        // The comparison and difference views read both tunes' tables.
+        Assert.True(ChartHelper.ReadValues("Ignition", null, null, null, out double[,] compared, out _, comparison));
+        Assert.True(ChartHelper.ReadValues("Ignition", null, null, null, out double[,] current, out _, open));
+        Assert.Equal(-2.0, current[0, 0] - compared[0, 0]);
+    }
+
+    [Fact]
+    public void ComparedMapIsFoundChangedAndMergedIntoTheOpenTune()
+    {
+        Tune open = new Tune(WriteTune("open"), true);
+        Tune compared = new Tune(WriteTune("compared"), true);
+        compared.SetCharacteristicValue("Fuel", new double[,] { { 1, 2, 3 }, { 4, 8, 6 } }, null, false, false, false);
+        // As TuneComparisonWindow does: the result starts as the open tune's values, the tunes
+        // are compared, the compared map is applied to the result, and Finish copies it back.
+        Tune result = new Tune(open.TuneFilePath, true);
+        foreach (var entry in open.GetCharacteristicEntries())
+        {
+            open.CopyCharacteristicTo(entry.Key, result, out _, true);
+        }
+        Characteristic2 fuel = open.FindCharacteristic("Fuel");
+        Assert.False(Tune.ValuesEqual(fuel.Value, compared.FindCharacteristic("Fuel").Value) && Tune.AxesEqual(fuel.GetAxes(), compared.FindCharacteristic("Fuel").GetAxes()));
+        Assert.True(Tune.ValuesEqual(open.FindCharacteristic("Ignition").Value, compared.FindCharacteristic("Ignition").Value));
+        compared.CopyCharacteristicTo("Fuel", result, out _, false);
+        result.CopyCharacteristicTo("Fuel", open, out _, false);
+        Assert.Equal(8.0, ((double[,])open.GetCharacteristic("Fuel").Value)[1, 1]);
+        Assert.True(open.IsModified());
+    }
+
+    [Fact]
+    public void NewerTuneIsNoticedAndTheUpgradeIsItCarryingTheOlderTunesValues()
+    {
+        // A fresh preferences file lets OnLoadedAsync show the newer-tune notice; answering it
+        // turns the notice off for good.
+        AppPaths.RootFolder = folder;
+        File.WriteAllText(AppPaths.GetUserPreferencesFile(), "{}");
+        UserPreferencesManager preferences = new UserPreferencesManager(AppPaths.GetUserPreferencesFile());
+        Assert.False(preferences.DoNotNotifyAboutNewTune);
+        preferences.SetDoNotNotifyAboutNewTune(true);
+        Assert.True(new UserPreferencesManager(AppPaths.GetUserPreferencesFile()).DoNotNotifyAboutNewTune);
+
+        Tune current = new Tune(WriteTune("older", ignition: 14.5), true);
+        string newer = WriteTune("newer", 0, 10.0, ("Version", "1.3.0"));
+        JsonObject document = JsonNode.Parse(File.ReadAllText(newer)).AsObject();
+        document["Characteristics"].AsArray().Add(new JsonObject { ["Name"] = "Boost", ["Address"] = Base + 0x30, ["DataType"] = "FLOAT32_IEEE", ["Value"] = 1.5 });
+        document["Measurements"].AsArray().Add(new JsonObject { ["Name"] = "Lambda" });
+        File.WriteAllText(newer, document.ToJsonString());
+        Tune pending = new Tune(newer, true);
+        // As ApplyTuneUpdate does.
+        Tune upgraded = new Tune(pending.TuneFilePath, false);
+        try
+        {
+            foreach (var characteristic in current.GetCharacteristics())
+            {
+                current.CopyCharacteristicTo(characteristic.Key, upgraded, out _, false);
+            }
+            Assert.Equal("1.3.0", upgraded.FormatVersion(upgraded.GetVersion(false)));
+            Assert.Equal(14.5, (double)upgraded.GetCharacteristic("Ignition").Value);
+            Assert.Equal(1.5, (double)upgraded.GetCharacteristic("Boost").Value);
+            Assert.NotNull(upgraded.FindMeasurement("Lambda"));
+            Assert.True(upgraded.IsModified());
+            Assert.Equal(EcuErrors.EcuError.Success, upgraded.Save());
+        }
+        finally
+        {
+            upgraded.Close();
+        }
     }
 }

@@ -61,8 +61,6 @@ namespace App.Charting
 
       private LayoutCanvasControl layoutSummary => GetContentView();
 
-      private bool IsLiveTuningActive() => GetTune() != null && GetTune().IsLiveTuningActive();
-
       private void RefreshLiveTuningState() => RefreshContentView();
 
       private void EnqueueAction(PendingAction action) => ExecutePendingAction(action);

@@ -509,11 +509,11 @@ namespace App.Charting {
                 IsSaveTuneButtonEnabled = false;
                 return;
             }
-            // Only the live-tuning title carries the trailing asterisk and can enable saving; the
-            // other branch below always disables save.
-            if (IsLiveTuningActive()) {
-                AppName = $"{Localizer.GetString(2070954301)} - Live Tuning - {GetTune().GetName()}*";
-                // Saving is allowed in live tuning when neither recording nor playing is on and
+            // A tune with unsaved changes gets the trailing asterisk and can enable saving; an
+            // unchanged tune keeps save disabled.
+            if (GetTune().IsModified()) {
+                AppName = $"{Localizer.GetString(2070954301)} - {GetTune().GetName()}*";
+                // Saving is allowed when neither recording nor playing is on and
                 // stop is off, or when one of them is on and stop is off; in every case
                 // IsStopEnabled must be false. For example, recording on with stop enabled gives
                 // false.
@@ -523,7 +523,7 @@ namespace App.Charting {
                 IsSaveTuneButtonEnabled = canSave && GetTune().IsModified();
                 return;
             }
-            AppName = $"{Localizer.GetString(2070954301)} - Live Tuning {GetTune().GetName()}";
+            AppName = $"{Localizer.GetString(2070954301)} - {GetTune().GetName()}";
             IsSaveTuneButtonEnabled = false;
         }
     }

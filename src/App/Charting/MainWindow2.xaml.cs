@@ -255,10 +255,19 @@ namespace App.Charting
                 {
                     GetUserPreferences().SetLastUsedTunesFolder(Path.GetDirectoryName(folderBrowserDialog.FileName));
                     // The comparison tune is loaded from disk but never becomes the active tune;
-                    // only the view switches to compare mode.
+                    // only the view switches to compare mode. A file that fails to load is
+                    // refused, as the tune open path does.
                     var dataFile = new Tune(folderBrowserDialog.FileName, true, null);
-                    SetComparisonTune(dataFile);
-                    SetViewMode(TuneViewMode.Compare);
+                    if (!dataFile.IsLoaded())
+                    {
+                        dataFile.Close();
+                        Dispatcher.Invoke(new Action(DelegateCache.Callbacks.beuw));
+                    }
+                    else
+                    {
+                        SetComparisonTune(dataFile);
+                        SetViewMode(TuneViewMode.Compare);
+                    }
                 }
             }
             catch (Exception ex)
@@ -766,9 +775,13 @@ namespace App.Charting
                                Localizer.vqk(2070954301), MessageBoxButton.YesNoCancel, MessageBoxImage.Warning);
                 if (exitResult == MessageBoxResult.Yes)
                 {
-                    // Yes goes through Save As; if that dialog is cancelled or fails the app still
-                    // exits and the changes are lost.
-                    SaveTuneAs_Click(null, null);
+                    // Yes goes through Save As; if that dialog is cancelled or fails the window
+                    // stays open, as with Cancel, so the changes are not lost.
+                    if (!TrySaveTuneAs())
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
                 }
                 else if (exitResult == MessageBoxResult.Cancel)
                 {

@@ -351,8 +351,7 @@ namespace App.Charting
             {
                 return false;
             }
-            isEqual = System.Text.Json.JsonSerializer.Serialize(a.Value) == System.Text.Json.JsonSerializer.Serialize(b.Value)
-                && System.Text.Json.JsonSerializer.Serialize(a.GetAxes()) == System.Text.Json.JsonSerializer.Serialize(b.GetAxes());
+            isEqual = Tune.ValuesEqual(a.Value, b.Value) && Tune.AxesEqual(a.GetAxes(), b.GetAxes());
             return true;
         }
 
@@ -707,17 +706,18 @@ namespace App.Charting
         {
             if (hasChanges)
             {
-                foreach (var item in changedNames)
-                {
-                    bool isEqual;
-                    // Edited characteristics are copied back into the base tune before the
-                    // question is asked, so answering No or Cancel still leaves them changed in
-                    // memory.
-                    resultTune.CopyCharacteristicTo(item, baseTune, out isEqual, false);
-                }
-
                 var answer = MessageBox.Show(Localizer.GetString(2071405081),
                     Localizer.GetString(2070954301), MessageBoxButton.YesNoCancel, MessageBoxImage.Information);
+                // Edited characteristics are copied back into the base tune only with an answer
+                // that closes the window (Yes or No); Cancel leaves the base tune unchanged.
+                if (answer == MessageBoxResult.Yes || answer == MessageBoxResult.No)
+                {
+                    foreach (var item in changedNames)
+                    {
+                        bool isEqual;
+                        resultTune.CopyCharacteristicTo(item, baseTune, out isEqual, false);
+                    }
+                }
                 if (answer == MessageBoxResult.Yes)
                 {
                     // The owner reads SaveOnClose after closing to decide whether to save the base

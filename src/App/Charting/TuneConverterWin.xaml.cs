@@ -435,9 +435,9 @@ namespace App.Charting
 		{
 			if (GetTune() == null || GetPendingTune() == null)
 				return;
-			// The new tune starts empty and receives a copy of every characteristic from the
-			// current one.
-			Tune updatedTune = new Tune(string.Empty, false, null);
+			// The new tune is the newer (pending) tune, loaded from its file, and receives a copy
+			// of every characteristic from the current one.
+			Tune updatedTune = new Tune(GetPendingTune().TuneFilePath, false, null);
 			foreach (KeyValuePair<string, Characteristic2> characteristic in GetTune().GetCharacteristics())
 			{
 				GetTune().CopyCharacteristicTo(characteristic.Key, updatedTune, out bool _, false);

@@ -31,7 +31,7 @@ namespace IxroTec.UIManagement
         private bool isRecordAfterConnection = false;
         private bool isLiveTuningEnabledAfterConnection = false;
         private bool isLayoutAutoSaved = true;
-        private bool doNotNotifyAboutNewTune = true;
+        private bool doNotNotifyAboutNewTune = false;
         private UnitType defaultUnitType = UnitType.Imperial;
         private int accessLevel = 0;
         private int activeAccessLevel = 0;
