@@ -174,6 +174,10 @@ public sealed partial class LayoutData
             _isUpdating = true;
             if (!_tabGroups.TryGetValue(_tabIndex, out _selectedDevice))
                 _selectedDevice = null;
+            // A group always holds a page (the tab bar never deletes the last one), which the
+            // canvas reads without a check: an empty group, such as a fresh layout's, gets one.
+            if (_selectedDevice != null && _selectedDevice.uiLayouts.Count == 0)
+                _selectedDevice.AddTab(new TabItem2 { Name = "1", IsLayoutPredefined = _selectedDevice.IsLayoutPredefined });
             _selectedTab = _selectedDevice?.uiLayouts.OrderBy(tab => tab.Index).FirstOrDefault();
             _isUpdating = false;
         }

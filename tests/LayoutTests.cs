@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
 using App.Charting;
+using IxroTec.UIManagement;
 using Xunit;
 
 namespace Program.Tests;
@@ -79,7 +81,46 @@ public class LayoutTests
         Assert.False(layout.GetActiveGroup().IsLayoutPredefined);
         layout.SetTabGroup(LayoutGroupKind.Fuel);
         Assert.True(layout.GetActiveGroup().IsLayoutPredefined);
-        Assert.Null(layout.GetCurrentPage());
+        Assert.True(layout.GetCurrentPage().IsLayoutPredefined);
+        Assert.Empty(layout.GetCurrentPage().items);
+    }
+
+    [Fact]
+    public void FreshLayoutOpensOnAPageAndTheUsersGroupGetsOneWhenChosen()
+    {
+        LayoutData layout = new LayoutData(true);
+
+        Assert.NotNull(layout.GetCurrentPage());
+        Assert.Empty(layout.layoutGroups[0].uiLayouts);
+        layout.SetTabGroup(LayoutGroupKind.Dynamic);
+        Assert.Same(Assert.Single(layout.layoutGroups[0].uiLayouts), layout.GetCurrentPage());
+        Assert.False(layout.GetCurrentPage().IsLayoutPredefined);
+    }
+
+    [Fact]
+    public void DeletingTheOtherTabsKeepsTheChosenOneAsTheFirstPage()
+    {
+        LayoutData layout = new LayoutData(TempFile(LayoutFile), false, null);
+        layout.SetTabGroup(LayoutGroupKind.Dynamic);
+        TabItem2 fuel = layout.GetActiveGroup().uiLayouts.Single(t => t.Name == "Fuel");
+
+        layout.RemoveOtherLayouts(fuel);
+
+        Assert.Same(fuel, Assert.Single(layout.layoutGroups[0].uiLayouts));
+        Assert.Equal(0, fuel.Index);
+        Assert.Same(fuel, layout.GetCurrentPage());
+    }
+
+    [Fact]
+    public void ToolbarNamesAreTheEditorsCases()
+    {
+        // The histogram toggles' Tags in LayoutCanvasControl.xaml, parsed as the click handler does.
+        Assert.Equal(HistogramOperation.Min, Enum.Parse<HistogramOperation>("Minimum"));
+        Assert.Equal(HistogramOperation.Max, Enum.Parse<HistogramOperation>("Maximum"));
+        Assert.Equal(ModeAction.SplitHorizontal, ModeAction.SideBySide);
+        Assert.Equal(ModeAction.SplitVertical, ModeAction.Stacked);
+        Assert.Equal(ModeAction.TableOnly, ModeAction.SingleView);
+        Assert.Equal(ModeAction.ShowHistogram, ModeAction.ToggleHistogram);
     }
 
     [Theory]
@@ -135,5 +176,27 @@ public class LayoutOnExitTests
         LayoutData reopened = new LayoutData(AppPaths.GetDefaultLayoutFile(), false, null);
 
         Assert.Equal("Boost", Assert.Single(reopened.GetLayoutGroups()[LayoutGroupKind.Dynamic].uiLayouts).Name);
+    }
+
+    [Fact]
+    public void PredefinedTabsAreReadForTheGroupsOfTheEngineKind()
+    {
+        AppPaths.RootFolder = Path.Combine(Path.GetTempPath(), "layout-tests-" + Path.GetRandomFileName());
+        Directory.CreateDirectory(Path.Combine(AppPaths.LayoutFolderPath, "Logging"));
+        File.WriteAllText(Path.Combine(AppPaths.LayoutFolderPath, "Logging", "a.json"), "{ \"Name\": \"Boost\", \"items\": [] }");
+
+        TabSource tab = Assert.Single(LayoutReader.ReadLayouts(EcuMode.ICE)[LayoutGroupKind.Logging]);
+
+        Assert.Equal("Boost", tab.TabName);
+        Assert.Empty(LayoutReader.ReadLayouts(EcuMode.EV));
+    }
+
+    [Fact]
+    public void LastOpenedGroupIsKeptInThePreferences()
+    {
+        AppPaths.RootFolder = Path.Combine(Path.GetTempPath(), "layout-tests-" + Path.GetRandomFileName());
+        new UserPreferencesManager(AppPaths.GetUserPreferencesFile()).SetLastOpenedLayoutGroup(LayoutGroupKind.Dynamic, true);
+
+        Assert.Equal(LayoutGroupKind.Dynamic, new UserPreferencesManager(AppPaths.GetUserPreferencesFile()).LastOpenedLayoutGroup);
     }
 }

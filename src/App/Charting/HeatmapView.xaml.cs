@@ -900,6 +900,7 @@ namespace App.Charting {
 			int decimalPlaces;
 			switch (adjustment) {
 				case GraphLayoutHelper.PointerArgs.Increment:
+				case GraphLayoutHelper.PointerArgs.Decrement:
 				case GraphLayoutHelper.PointerArgs.Multiply:
 				case GraphLayoutHelper.PointerArgs.Set:
 					if (isCompareMode) {
@@ -912,6 +913,9 @@ namespace App.Charting {
 							switch (adjustment) {
 								case GraphLayoutHelper.PointerArgs.Increment:
 									temp = existingNumber + percentDifference;
+									break;
+								case GraphLayoutHelper.PointerArgs.Decrement:
+									temp = existingNumber - percentDifference;
 									break;
 								case GraphLayoutHelper.PointerArgs.Set:
 									temp = percentDifference;

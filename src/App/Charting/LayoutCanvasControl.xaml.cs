@@ -84,10 +84,13 @@ namespace App.Charting
 			PasteMenuItem.IsEnabled = MainWindow2.GetSelectedItem() != null;
 			DataContext = this;
 			// Takes the group from the loaded layout without waiting for the tab bar. With no
-			// layout, the group keeps its default value.
+			// layout, the group keeps its default value. The group selector is given its groups
+			// and selection here, as its property names are hidden strings that markup can't bind.
 			if (MainWindow2.GetLayout() != null)
 			{
 				SelectedTabGroup = MainWindow2.GetLayout().GetTabGroup();
+				TabGroupSelector.ItemsSource = TabGroups;
+				TabGroupSelector.SelectedValue = SelectedTabGroup;
 			}
 		}
 
@@ -952,9 +955,9 @@ namespace App.Charting
 			{
 				return;
 			}
-			// Set, add and multiply need the number typed in the box. Empty or unparsable text
-			// sends nothing.
-			if (action == GraphLayoutHelper.PointerArgs.AddValue || action == GraphLayoutHelper.PointerArgs.SetValue || action == GraphLayoutHelper.PointerArgs.MultiplyValue)
+			// Set, add, subtract and multiply need the number typed in the box. Empty or
+			// unparsable text sends nothing.
+			if (action == GraphLayoutHelper.PointerArgs.AddValue || action == GraphLayoutHelper.PointerArgs.Decrement || action == GraphLayoutHelper.PointerArgs.SetValue || action == GraphLayoutHelper.PointerArgs.MultiplyValue)
 			{
 				double result;
 				if (OperationValueTextBox.Text != null && double.TryParse(OperationValueTextBox.Text, out result))

@@ -60,9 +60,11 @@ public sealed partial class LayoutData
     /// <summary>The first page of the selected group.</summary>
     public LayoutCanvasControl GetDefaultView() => OpenLayout(_selectedDevice?.uiLayouts.OrderBy(tab => tab.Index).FirstOrDefault());
 
-    /// <summary>Shows the current page, or the group's first one, in the main window.</summary>
+    /// <summary>Shows the group the user last opened (the preferences keep it) with its first
+    /// page in the main window.</summary>
     public void VisualizeTabControlProperties(bool rebuildTabs)
     {
+        SetTabGroup(MainWindow2.GetUserPreferences().LastOpenedLayoutGroup);
         MainWindow2.GetInstance().ShowContentView(_selectedTab != null ? OpenLayout(_selectedTab) : GetDefaultView());
         if (rebuildTabs)
             RebuildTabs();

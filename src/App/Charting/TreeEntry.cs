@@ -14,7 +14,8 @@ namespace App.Charting
     {
         public NodeKind Kind;
 
-        public string itemName;
+        /// <summary>A property, as the search result list shows it by binding.</summary>
+        public string itemName { get; set; }
 
         public string Name;
 
