@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
+using App.Charting;
 
 /// <summary>
 /// A user alert: it triggers while the named measurement compares true against the operand.
@@ -47,8 +48,9 @@ public sealed class Alert
     }
 
     /// <summary>
-    /// Compares the measurement's value in the sample with the operand. A measurement that the
-    /// log does not hold never triggers.
+    /// Compares the measurement's value in the sample (in the tune's unit) with the operand,
+    /// converted from the alert's unit into the tune's when it names one that converts. A
+    /// measurement that the log does not hold never triggers.
     /// </summary>
     public bool IsTriggered(SignalData samples, ChartData intervals)
     {
@@ -58,6 +60,12 @@ public sealed class Alert
             && index >= 0 && index < samples.bbee.Length)
         {
             double value = samples.bbee[index];
+            double comparisonOperand = this.comparisonOperand;
+            string unit = MainWindow2.GetTune()?.FindMeasurement(measurementName)?.Unit;
+            if (!string.IsNullOrEmpty(measurementUnit) && UnitConverter.GetCompatibleUnits(unit).Contains(measurementUnit))
+            {
+                comparisonOperand = UnitConverter.Convert(comparisonOperand, measurementUnit, unit);
+            }
             switch (comparisonOperator)
             {
                 case ComparisonOperator.GreaterThan: triggered = value > comparisonOperand; break;

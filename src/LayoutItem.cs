@@ -45,6 +45,23 @@ public sealed partial class LayoutItem : INotifyPropertyChanged
     /// </summary>
     public bool VirtualMeasurementCanBeDeleted => !IsUsedInTheLayout;
 
+    /// <summary>
+    /// The editor list's columns: valid (named and parsed), its flags as yes/no text, its names.
+    /// </summary>
+    public bool IsValid => ClonedVirtualMeasurement.IsReactive;
+
+    public string IsActualLabelText => LabelText(ClonedVirtualMeasurement.IsActual);
+
+    public string IsReactiveLabelText => LabelText(ClonedVirtualMeasurement.IsReactive);
+
+    public string IsDeletableLabelText => LabelText(VirtualMeasurementCanBeDeleted);
+
+    public string VirtualMeasurementName => ClonedVirtualMeasurement.virtualMeasurementName;
+
+    public string VirtualMeasurementDisplayName => ClonedVirtualMeasurement.virtualMeasurementDisplayName;
+
+    private static string LabelText(bool value) => value ? "ja" : "nein";
+
     private void __n59a7d2b94ae846d7a10b5b7e(string propertyName)
     {
         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));

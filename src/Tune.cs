@@ -569,6 +569,15 @@ public sealed partial class Tune
                 flag1 = false;
                 flag2 = true;
                 lastEntry = entries.Last;
+                // The saved file holds the CAN and stand-alone logging configurations too.
+                if (canConfig != null)
+                {
+                    canConfig.HasChanges = false;
+                }
+                if (ecuLogConfig != null)
+                {
+                    ecuLogConfig.HasChanges = false;
+                }
             }
             return EcuErrors.EcuError.Success;
         }

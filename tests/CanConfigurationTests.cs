@@ -13,6 +13,7 @@ namespace Program.Tests;
 /// The CAN configuration (jobs 25/26): checked by CanConfigValidator and turned into the image the
 /// tune writes to the control unit (Tune.ConfigBlocks writes config.ToFlash(config.GetValidInstances())).
 /// </summary>
+[Collection("Window tune")]
 public class CanConfigurationTests : System.IDisposable
 {
     private readonly string folder = Directory.CreateTempSubdirectory("can-tests").FullName;
@@ -93,21 +94,59 @@ public class CanConfigurationTests : System.IDisposable
         Assert.True(new CanConfigValidator(false).Validate(config).IsValid);
         byte[] image = config.ToFlash(config.GetValidInstances());
 
-        // The tune lists no Flash32kbCanFeature: the 32K layout, 12 + 12 + 58 bytes.
-        Assert.Equal(82, image.Length);
-        Assert.Equal(new byte[] { 19, 5, 4, 1, 1, 0, 0, 0 }, image.Take(8));
-        // Message header: ID 0x1A0, one measurement, length 8 (index 7), 20 Hz (index 1).
-        Assert.Equal(new byte[] { 0x00, 0x00, 0x01, 0xA0, 1, 7, 1 }, image.Skip(12).Take(7));
+        // The tune lists no Flash32kbCanFeature: the 16K layout, 8 + 8 + 36 bytes.
+        Assert.Equal(52, image.Length);
+        Assert.Equal(new byte[] { 19, 4, 4, 1, 1, 0, 0, 0 }, image.Take(8));
+        // Message header: ID 0x1A0, one measurement, 20 Hz (index 1), length 8 (index 7).
+        Assert.Equal(new byte[] { 0x00, 0x00, 0x01, 0xA0, 1, 1, 7, 0 }, image.Skip(8).Take(8));
         // The measurement: the CRC-32 of its name, its tune conversion (none: 1, 0), its place in
-        // the tune, then gain, offset, min and max, the signal layout, and the unit conversion.
-        Assert.Equal(new byte[] { 0x7F, 0x65, 0xE8, 0xC1 }, image.Skip(38).Take(4));
-        Assert.Equal(1f, Float(image, 42));
-        Assert.Equal(0f, Float(image, 46));
-        Assert.Equal(1, image[50]);
-        Assert.Equal(0.5f, Float(image, 51));
-        Assert.Equal(8000f, Float(image, 63));
-        Assert.Equal(new byte[] { 8, 16, 1, 1 }, image.Skip(67).Take(4));
-        Assert.Equal(1f, Float(image, 71));
+        // the tune, then gain, offset, min and max, and the signal layout.
+        Assert.Equal(new byte[] { 0x7F, 0x65, 0xE8, 0xC1 }, image.Skip(16).Take(4));
+        Assert.Equal(1f, Float(image, 20));
+        Assert.Equal(0f, Float(image, 24));
+        Assert.Equal(1, image[28]);
+        Assert.Equal(0.5f, Float(image, 29));
+        Assert.Equal(8000f, Float(image, 41));
+        Assert.Equal(new byte[] { 8, 16, 1, 1 }, image.Skip(45).Take(4));
+    }
+
+    [Fact]
+    public void MessagesOfTheKindsTheMessageDialogOffersReachTheFlashImage()
+    {
+        OpenTune();
+        Assert.Equal(new[] { MessageType.Output, MessageType.LambdaInput }, new CanMessage().Types.Select(t => t.Value));
+        // As the dialog makes them (a new message is Standard), with what AddCanMeasurements adds.
+        CanMessage sent = new CanMessage("Dash", "1A0", 8, 20) { Type = MessageType.Standard };
+        sent.Measurements.Add(new CanConfigMeasurement("EngineSpeed", "EngineSpeed", "", false, 0, 1, ByteOrder.BigEndian, UnitSignatureType.Signed, 1d, 0, 0, 1));
+        CanMessage lambda = new CanMessage("Lambda", "2B0", 0, 0, true) { Type = MessageType.Custom };
+        lambda.LambdaInputs.Add(new CanLambdaInput("WIDEBAND_2", LambdaInputType.Motec));
+        CanConfigInstance bus = new CanConfigInstance(1) { SelectedBitRate = 500 };
+        bus.CanMessages.Add(sent);
+        bus.CanMessages.Add(lambda);
+        CanConfig config = new CanConfig { Name = "Dash", BufferLength = 64, Cans = new() { bus } };
+
+        byte[] image = config.ToFlash(config.GetValidInstances());
+
+        // One send and one receive-or-lambda message: 8 + (8 + 36) + (8 + 24) bytes.
+        Assert.Equal(84, image.Length);
+        Assert.Equal(new byte[] { 19, 4, 4, 1, 1, 1 }, image.Take(6));
+        Assert.Equal(new byte[] { 0x00, 0x00, 0x01, 0xA0, 1 }, image.Skip(8).Take(5));
+        Assert.Equal(new byte[] { 0x00, 0x00, 0x02, 0xB0, 1 }, image.Skip(52).Take(5));
+    }
+
+    [Fact]
+    public void SavingTheTuneLeavesNoCanOrLoggingChangesForExitToAskAbout()
+    {
+        Tune tune = OpenTune();
+        tune.ApplyConfig(new CanConfig { Name = "Dash", BufferLength = 64, Cans = new() { Bus(1, 0, 8000) }, HasChanges = true });
+        tune.blqc().HasChanges = true;
+
+        Assert.Equal(EcuErrors.EcuError.Success, tune.SaveAs(Path.Combine(folder, "saved.tune")));
+
+        // What the window's exit asks about (HasUnsavedChanges).
+        Assert.False(tune.blqr());
+        Assert.False(tune.blqb().HasChanges);
+        Assert.False(tune.blqc().HasChanges);
     }
 
     [Fact]
@@ -122,7 +161,7 @@ public class CanConfigurationTests : System.IDisposable
         Assert.Contains(result.Errors, e => e.ErrorMessage.Contains("EngineSpeed Min should always be smaller than Max"));
         Assert.Equal(new[] { 1 }, config.GetValidInstances().Select(c => c.ID));
         byte[] image = config.ToFlash(config.GetValidInstances());
-        Assert.Equal(82, image.Length);
+        Assert.Equal(52, image.Length);
         Assert.Equal(1, image[3]);
     }
 }

@@ -1,9 +1,13 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Text.Json.Nodes;
+using App.Charting;
 using Xunit;
 
 namespace Program.Tests;
 
+[Collection("Window tune")]
 public class UnitsExpressionsAlertsTests
 {
     private static string TempFolder()
@@ -41,6 +45,34 @@ public class UnitsExpressionsAlertsTests
         Assert.True(hot.IsTriggered(new SignalData { bbee = new[] { 3000.0, 110.0 } }, log));
         Assert.True(hot.aiwk());
         Assert.True(hot.aiwl());
+    }
+
+    [Fact]
+    public void AnAlertInAnotherUnitComparesTheValueConvertedIntoIt()
+    {
+        // The tune gives CoolantTemp in degC; the alert asks for > 220 degF (104.4 degC).
+        string path = Path.Combine(TempFolder(), "alerts.tune");
+        File.WriteAllText(path, new JsonObject
+        {
+            ["Format"] = "Default",
+            ["Properties"] = new JsonObject { ["Name"] = "alerts", ["Version"] = "1.0.0" },
+            ["Measurements"] = new JsonArray { new JsonObject { ["Name"] = "CoolantTemp", ["DataType"] = "FLOAT32_IEEE", ["Unit"] = UnitConverter.Get(UnitConverter.cpb.Celsius).bmng } },
+            ["Characteristics"] = new JsonArray()
+        }.ToJsonString());
+        Tune tune = new Tune(path, true);
+        typeof(MainWindow2).GetMethod("SetTune", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { tune });
+        try
+        {
+            var alert = new Alert { measurementName = "CoolantTemp", measurementUnit = UnitConverter.Get(UnitConverter.cpb.Fahrenheit).bmng, comparisonOperator = Alert.ComparisonOperator.GreaterThan, comparisonOperand = 220 };
+            var log = new ChartData();
+            log.ChannelIndex["CoolantTemp"] = 0;
+            Assert.True(alert.IsTriggered(new SignalData { bbee = new[] { 110.0 } }, log));
+            Assert.False(alert.IsTriggered(new SignalData { bbee = new[] { 100.0 } }, log));
+        }
+        finally
+        {
+            tune.Close();
+        }
     }
 
     [Fact]

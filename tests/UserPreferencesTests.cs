@@ -28,4 +28,18 @@ public class UserPreferencesTests
         Assert.Equal("psi", loaded.GetPreferredUnit("Boost"));
         Assert.Null(loaded.GetPreferredUnit("Rpm"));
     }
+
+    [Fact]
+    public void PreferencesAcceptedBeforeATuneOpensAreSaved()
+    {
+        AppPaths.RootFolder = TempFolder();
+        var preferences = new UserPreferencesManager(AppPaths.GetUserPreferencesFile());
+
+        // The window's OK (OpenSettings_Click) on the splash screen, before any tune opens.
+        preferences.SetAccessLevel(1, false);
+        preferences.SetActiveAccessLevel(false);
+        preferences.SavePreferencesFile();
+
+        Assert.Equal(1, new UserPreferencesManager(AppPaths.GetUserPreferencesFile()).AccessLevel);
+    }
 }

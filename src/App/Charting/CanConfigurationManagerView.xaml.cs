@@ -1668,11 +1668,15 @@ namespace App.Charting
             {
                 var measurementInfo = MainWindow2.GetTune().blrf(measurement.MeasurementName);
 
-                // A measurement the tune resolves is always kept, takes the tune's display name,
-                // and gets its unit list rebuilt. A stored unit that is not in that list falls
-                // back to the tune's unit. The duplicate check below is reached only when the
-                // lookup returns null.
-                if (measurementInfo != null)
+                // A name already kept is a duplicate. Otherwise a measurement the tune resolves is
+                // kept, takes the tune's display name, and gets its unit list rebuilt; a stored
+                // unit that is not in that list falls back to the tune's unit.
+                if (keptMeasurementNames.Contains(measurement.MeasurementName))
+                {
+                    removedMeasurements.Add(measurement);
+                    duplicateMeasurementsCount++;
+                }
+                else if (measurementInfo != null)
                 {
                     measurement.Name = measurementInfo.DisplayName;
 
@@ -1698,11 +1702,6 @@ namespace App.Charting
                 {
                     removedMeasurements.Add(measurement);
                     unknownMeasurementsCount++;
-                }
-                else if (keptMeasurementNames.Contains(measurement.MeasurementName))
-                {
-                    removedMeasurements.Add(measurement);
-                    duplicateMeasurementsCount++;
                 }
                 else
                 {

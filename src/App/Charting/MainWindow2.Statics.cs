@@ -16,7 +16,11 @@ public sealed partial class MainWindow2
     private static MainWindow2 activeWindow;
     private static LayoutData deviceManager;
     private static Catalog dataLogger;
-    private static Dashboard tuneProject;
+    /// <summary>
+    /// A dashboard without a tune until one opens: its callers (the preferences' access-level
+    /// check, the virtual-measurement editor) refresh it with no tune given.
+    /// </summary>
+    private static Dashboard tuneProject = new Dashboard(null);
     private static Tune selectedTune;
     private static Tune comparisonTune;
     private static Tune pendingTune;

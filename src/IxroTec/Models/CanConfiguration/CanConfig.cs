@@ -74,9 +74,8 @@ public sealed class CanConfig : INotifyPropertyChanged
 
     public byte[] ToFlash(List<CanConfigInstance> cans)
     {
-        // When the feature check fails, the 32K layout is written; otherwise the 16K layout is
-        // written.
-        if (!EcuAccessChecker.CheckFeature(MainWindow2.GetTune().GetAdditionalFeatures(MainWindow2.GetTune().GetAdditionalFeaturesKey(false)), "Flash32kbCanFeature"))
+        // A unit with the 32 kB CAN feature gets the 32K layout; any other unit the 16K layout.
+        if (EcuAccessChecker.CheckFeature(MainWindow2.GetTune().GetAdditionalFeatures(MainWindow2.GetTune().GetAdditionalFeaturesKey(false)), "Flash32kbCanFeature"))
         {
             return ToBytes32K(cans);
         }

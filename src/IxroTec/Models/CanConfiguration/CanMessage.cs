@@ -386,7 +386,7 @@ namespace IxroTec.Models.CanConfiguration
         private ObservableCollection<KeyValuePair<string, MessageType>> GetTypes()
         {
             return [
-                .. from MessageType type in Enum.GetValues(typeof(MessageType))
+                .. from MessageType type in Enum.GetValues<MessageType>().Distinct()
                     where type is MessageType.Standard or MessageType.Custom
                     select new KeyValuePair<string, MessageType>(type.ToString(), type)
             ];

@@ -72,17 +72,11 @@ namespace IxroTec.Models.CanConfiguration.Enums
         [Option(InterfaceKind.Preset, 0, 500)]
         Ceef10Autoboss = 13,
         /// <summary>
-        /// The kinds a new message is created with: Standard by default, Custom for a user-made
-        /// layout.
+        /// The kinds the message dialog offers (CanMessage.GetTypes), under the names the rest of
+        /// the code handles: a message the unit sends (Output) and a lambda module (LambdaInput).
         /// </summary>
-        [XmlEnum("Standard")]
-        [Description("Standard")]
-        [Option(InterfaceKind.Custom, 0, 0)]
-        Standard = 14,
-        [XmlEnum("Custom")]
-        [Description("Custom")]
-        [Option(InterfaceKind.Custom, 0, 0)]
-        Custom = 15,
+        Standard = Output,
+        Custom = LambdaInput,
         [XmlEnum("Default")]
         [Description("Default")]
         [Option(InterfaceKind.Custom, 0, 0)]
