@@ -41,4 +41,11 @@ public class EcuRequest
         AutoRetry = autoRetry;
     }
 
+    /// <summary>
+    /// The message of the request's result, as the failure boxes show it.
+    /// </summary>
+    public override string ToString()
+    {
+        return EcuErrors.GetMessage(Result);
+    }
 }

@@ -94,7 +94,9 @@ public sealed partial class Tune
         }
         if (flag12)
         {
-            blocks.Add(new System.Collections.Generic.KeyValuePair<uint, byte[]>(address, new IxroTec.Models.CanConfiguration.CanConfig().ToFlash(new System.Collections.Generic.List<IxroTec.Models.CanConfiguration.CanConfigInstance>())));
+            // An empty configuration holds no CAN record: a zero stands where the first record's
+            // opening 19 would (ToFlash gives no image for a configuration without messages).
+            blocks.Add(new System.Collections.Generic.KeyValuePair<uint, byte[]>(address, new byte[1]));
         }
         else if (flag11 && config != null && config.Cans != null)
         {

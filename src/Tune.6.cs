@@ -202,11 +202,13 @@ public sealed partial class Tune
     }
 
     /// <summary>
-    /// The records the scope took since the last read (5 bytes each).
+    /// The records the scope took since the last read (5 bytes each); none is an empty payload,
+    /// which the scope window's decoder takes as a read without records.
     /// </summary>
     public CalibrationResult ReadResult()
     {
-        return RunService(EcuService.ReadScope);
+        CalibrationResult records = RunService(EcuService.ReadScope);
+        return records.GetCode() == ResultCode.OK && records.GetPayload() == null ? new CalibrationResult(ResultCode.OK, new byte[0]) : records;
     }
 
     public ResultCode StopCapture()

@@ -111,6 +111,18 @@ public class EcuCommunicationTests
     }
 
     [Fact]
+    public void FailedConnectShowsItsErrorMessage()
+    {
+        using var ecu = new EcuStandIn.EcuStandIn(Base, Image()) { Silent = true };
+        ecu.Start(0);
+        using DeviceConnection master = Master(BusType.UDP, ecu.Port, timeout: 100, retries: 1);
+        EcuRequest request = new EcuRequest(EcuRequest.EcuCommand.ConnectWithRetries, null);
+        master.Execute(request);
+        // The main window's failure box shows the request's text.
+        Assert.Equal(EcuErrors.MessagesByCode[EcuErrors.EcuError.FailedConnectingToEcu], request.ToString());
+    }
+
+    [Fact]
     public void ProtectedEcuIsUnlockedWithSeedAndKeyOrRefused()
     {
         static byte[] Key(byte[] seed) => seed.Select(b => (byte)(b ^ 0x5A)).Reverse().ToArray();

@@ -44,7 +44,8 @@ public class EcuServicesTests : System.IDisposable
                 ["EcuBus"] = "UDP",
                 ["ServiceBufferAddress"] = "0x80000800",
                 ["ServiceBufferSize"] = "256",
-                ["LogConfigAddress"] = "0x80000400"
+                ["LogConfigAddress"] = "0x80000400",
+                ["CanConfigAddress"] = "0x80000300"
             },
             ["Axes"] = new JsonArray
             {
@@ -68,8 +69,13 @@ public class EcuServicesTests : System.IDisposable
 
     private static EcuErrors.EcuError Send(Tune tune, EcuRequest.EcuCommand command)
     {
+        return Send(tune, callback => new EcuRequest(command, callback));
+    }
+
+    private static EcuErrors.EcuError Send(Tune tune, System.Func<EcuRequest.EcuCallback, EcuRequest> request)
+    {
         TaskCompletionSource<EcuRequest> done = new TaskCompletionSource<EcuRequest>();
-        tune.SendRequest(new EcuRequest(command, r => done.SetResult(r)));
+        tune.SendRequest(request(r => done.SetResult(r)));
         Assert.True(done.Task.Wait(10000));
         return done.Task.Result.Result;
     }
@@ -78,14 +84,18 @@ public class EcuServicesTests : System.IDisposable
     public void ConfirmedTroubleCodesAreReadThenCleared()
     {
         Assert.Equal(ResultCode.ERR_RESOURCE_TEMPORARY_NOT_ACCESSIBLE, new Tune(string.Empty, false).blqz().OperationResult());
-        ecu.ConfirmedDtcs.Add(new byte[] { 0x01, 0x23, 0x08, 0x01 });
+        ecu.ConfirmedDtcs.Add(new byte[] { 0x03, 0x00, 0x08, 0x01 });
         ecu.ConfirmedDtcs.Add(new byte[] { 0xC1, 0x00, 0x04, 0x00 });
         Tune tune = Connect();
         try
         {
             CalibrationResult read = tune.blqz();
             Assert.Equal(ResultCode.OK, read.OperationResult());
-            Assert.Equal(new byte[] { 0x01, 0x23, 0x08, 0x01, 0xC1, 0x00, 0x04, 0x00 }, read.OperationResponse());
+            Assert.Equal(new byte[] { 0x03, 0x00, 0x08, 0x01, 0xC1, 0x00, 0x04, 0x00 }, read.OperationResponse());
+            // As the DTC window names the first code and shows its description from the file beside the program.
+            int[] bits = App.Charting.Codec.rem(read.OperationResponse()[..2]);
+            string code = App.Charting.Codec.bkqc(bits[..2]) + App.Charting.Codec.rem(bits[2..4]) + App.Charting.Codec.bkqd(bits[4..8]) + App.Charting.Codec.bkqd(bits[8..12]) + App.Charting.Codec.bkqd(bits[12..16]);
+            Assert.Equal("Random/Multiple Cylinder Misfire Detected", new NamedEntry(code, DtcOrigin.blbb).Description);
 
             CalibrationResult cleared = tune.blrr();
             Assert.Equal(new byte[] { 0 }, cleared.OperationResponse());
@@ -151,11 +161,51 @@ public class EcuServicesTests : System.IDisposable
             CalibrationResult records = tune.ReadResult();
             Assert.Equal(ResultCode.OK, records.GetCode());
             Assert.Equal(new byte[] { 0x80, 0, 0, 0x03, 0xE8, 0x03, 0, 0, 0x00, 0x10 }, records.GetPayload());
-            Assert.Null(tune.ReadResult().GetPayload());
+            // An empty read is an empty payload, which the scope window's decoder takes.
+            Assert.Empty(tune.ReadResult().GetPayload());
 
             Assert.Equal(ResultCode.OK, tune.StopCapture());
             Assert.False(ecu.ScopeRunning);
             Assert.Equal(ResultCode.OK, tune.RestoreIdleMode());
+        }
+        finally
+        {
+            tune.Close();
+        }
+    }
+
+    [Fact]
+    public void SetupWizardChoiceIsKeptWithTheTuneAndItsCharacteristicWritten()
+    {
+        Tune tune = Connect();
+        try
+        {
+            // As the wizard's OK does: the pick is kept in the tune, then each characteristic it sets is written.
+            tune.SetWizardSelection("Throttle", "Tps1");
+            Assert.Equal(EcuErrors.EcuError.Success, tune.Save());
+            Assert.Equal("Tps1", new Tune(Path.Combine(folder, "services.tune"), false).GetWizardSelections()["Throttle"]);
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, callback => new CharacteristicWriteRequest(tune.FindCharacteristic("Tps1"), callback)));
+            Assert.Equal(100f, System.BitConverter.ToSingle(ecu.Memory, 0x24));
+        }
+        finally
+        {
+            tune.Close();
+        }
+    }
+
+    [Fact]
+    public void ClearingTheCanConfigurationWithTheTuneLeavesNoRecordAtItsAddress()
+    {
+        Tune tune = Connect();
+        try
+        {
+            EcuRequest written = null;
+            tune.WriteCanConfig(new byte[] { 19, 5, 0, 1 }, r => written = r);
+            Assert.Equal(EcuErrors.EcuError.Success, written.Result);
+            // As the write window does with "clear CAN configuration" ticked.
+            tune.SetClearingCanConfig(true);
+            Assert.Equal(EcuErrors.EcuError.Success, Send(tune, callback => new PendingAction(PendingAction.PendingActionKind.WriteEntire, callback)));
+            Assert.Equal(0, ecu.Memory[0x300]);
         }
         finally
         {

@@ -113,16 +113,12 @@ namespace App.Charting
             }
             else
             {
-                // When every group has a pick, the selections are saved but the dialog closes with
-                // a false result and CharacteristicsToWrite stays unset; only the Yes path through
-                // the prompt reaches the assignment below.
+                // When every group has a pick, the selections are saved and the dialog closes with
+                // the characteristics to write, as the Yes path through the prompt does.
                 foreach (WizardGroup group in WizardGroups)
                 {
                     MainWindow2.GetTune().SetWizardSelection(group.GroupName, group.SelectedParameter == null ? string.Empty : group.SelectedParameter.Name);
                 }
-                this.DialogResult = false;
-                this.Close();
-                return;
             }
             CharacteristicsToWrite = characteristics;
             this.DialogResult = true;

@@ -40,19 +40,34 @@ namespace App.Charting
         public bool IsOldVersionOfTune { get => mIsOldVersionOfTune; set { mIsOldVersionOfTune = value; OnPropertyChanged(nameof(IsOldVersionOfTune)); } }
 
         /// <summary>
-        /// Opens the dialog on a tune: the VE grid and the MAF axis give the coverage maps, and no
-        /// log is loaded yet.
+        /// Opens the dialog on a tune: the VE grid and the MAF axis give the coverage maps, the VE
+        /// table is the model's base, the flashed tables are the old values, and no log is loaded
+        /// yet. The heat maps exist before the view, whose bindings may already check a view.
         /// </summary>
         public TuningWindow(Tune tune)
         {
             mTune = tune;
             LoadedLogFiles = new ObservableCollection<LogTable>();
             LoadedLogFiles.CollectionChanged += LoadedLogFiles_CollectionChanged;
-            double[][] veAxes = tune.GetCharacteristic(StringTable.Get(2071431379)).GetAxes();
+            CharacteristicBase veCharacteristic = tune.GetCharacteristic(StringTable.Get(2071431379));
+            CharacteristicBase mafCharacteristic = tune.GetCharacteristic(StringTable.Get(2071432011));
+            double[][] veAxes = veCharacteristic.GetAxes();
             mVERowAxis = veAxes[0];
             mVEColumnAxis = veAxes[1];
-            mMAFAxis = tune.GetCharacteristic(StringTable.Get(2071432011)).GetAxes()[0];
+            mMAFAxis = mafCharacteristic.GetAxes()[0];
+            mBaseCharacteristic = veCharacteristic;
+            mFlashedVETable = (double[,])((double[,])veCharacteristic.Value).Clone();
+            mFlashedMAFTable = (double[])((double[])mafCharacteristic.Value).Clone();
+            mVE_HeatMap = new HeatMapControl(tune, StringTable.Get(2071431379), mFlashedVETable, mVERowAxis, veCharacteristic.GetAxisNames()[0], mVEColumnAxis, veCharacteristic.GetAxisNames()[1]);
+            mVE_Diff_HeatMap = new HeatMapControl(tune, StringTable.Get(2071431379), mFlashedVETable, mVERowAxis, veCharacteristic.GetAxisNames()[0], mVEColumnAxis, veCharacteristic.GetAxisNames()[1]);
+            mMAF_HeatMap = new HeatMapControl(tune, StringTable.Get(2071432011), ToColumnMatrix(mFlashedMAFTable), mMAFAxis, mafCharacteristic.GetAxisNames()[0], null, null);
             InitializeComponent();
+            veGrid.Children.Add(mVE_HeatMap);
+            mafGrid.Children.Add(mMAF_HeatMap);
+            previewGrid.Children.Add(mVE_Diff_HeatMap);
+            veGrid.SizeChanged += (sender, e) => mVE_HeatMap.ArrangeLayout(0, 0, e.NewSize.Width, e.NewSize.Height);
+            mafGrid.SizeChanged += (sender, e) => mMAF_HeatMap.ArrangeLayout(0, 0, e.NewSize.Width, e.NewSize.Height);
+            previewGrid.SizeChanged += (sender, e) => mVE_Diff_HeatMap.ArrangeLayout(0, 0, e.NewSize.Width, e.NewSize.Height);
             DataContext = this;
             UpdateButtonStates();
         }

@@ -107,7 +107,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
         }
     }
 
-    public ObservableCollection<DataLogFile> DataLogFiles { get => _datalogFiles; set => _datalogFiles = value; }
+    public ObservableCollection<DataLogFile> DataLogFiles { get => _datalogFiles; set { _datalogFiles = value; OnPropertyChanged(nameof(DataLogFiles)); } }
 
     public int MemoryUsed
     {
@@ -584,7 +584,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
     {
         UiHelper.Log(LogLevel.Information, "EcuLoggingConfigAndControlsWindow Import file btn clicked");
         Microsoft.Win32.OpenFileDialog od = new Microsoft.Win32.OpenFileDialog();
-        od.Filter = "Xml Files (*.xml)|*.xml";
+        od.Filter = "Zstd Files (*.zstd)|*.zstd|Xml Files (*.xml)|*.xml";
         od.Multiselect = false;
         bool userChoice = od.ShowDialog().GetValueOrDefault();
         if (userChoice)
@@ -1204,7 +1204,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
     private List<DataLogFile> CreateListFiles()
     {
         var datalogsFiles = new List<DataLogFile>();
-        DirectoryInfo directoryInfo = new DirectoryInfo(AppPaths.GetLogsFolder());
+        DirectoryInfo directoryInfo = new DirectoryInfo(AppPaths.GetDataLogsFolder());
 
         foreach (FileInfo fileInfo in directoryInfo.GetFiles("*.sav"))
         {
@@ -1237,7 +1237,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
             fileNumber = BinaryPrimitives.ReadUInt32BigEndian(fileNumberBytes);
             timeStampLittleEndian = BinaryPrimitives.ReadUInt64BigEndian(timeStampBytes);
             length = BinaryPrimitives.ReadUInt32BigEndian(lengthBytes);
-            filenameAsString = Encoding.Default.GetString(fileNameBytes, 0, fileNameBytes.Length);
+            filenameAsString = Encoding.Default.GetString(fileNameBytes, 0, fileNameBytes.Length).TrimEnd('\0');
             utcDateTime = TimeConverter.FromEcuLogDateTimeToUtc(timeStampLittleEndian);
 
             // Only add records that have data in the file, otherwise just skip this record
