@@ -194,6 +194,29 @@ public class EcuServicesTests : System.IDisposable
     }
 
     [Fact]
+    public void TuneSelectionOffersTheLoggingConfigurationATuneFileHolds()
+    {
+        Tune tune = Connect();
+        try
+        {
+            Assert.False(tune.HasValidStandaloneLoggingConfig());
+            IxroTec.Models.EcuLogging.EcuLogConfig config = new IxroTec.Models.EcuLogging.EcuLogConfig();
+            config.SelectedMeasurements.Add(new IxroTec.Models.EcuLogging.MeasurementAndFrequency("EngineSpeed", 20, "EngineSpeed", 2));
+            tune.ApplyConfig(config);
+            Assert.Equal(EcuErrors.EcuError.Success, tune.Save());
+            // As the selection dialog reads the tune it loads beside the current one.
+            Tune loaded = new Tune(Path.Combine(folder, "services.tune"), false);
+            Assert.Equal("services", loaded.blpy());
+            Assert.True(loaded.HasValidStandaloneLoggingConfig());
+            Assert.Equal("EngineSpeed", loaded.blqc().SelectedMeasurements[0].ParameterName);
+        }
+        finally
+        {
+            tune.Close();
+        }
+    }
+
+    [Fact]
     public void ClearingTheCanConfigurationWithTheTuneLeavesNoRecordAtItsAddress()
     {
         Tune tune = Connect();
