@@ -42,7 +42,8 @@ namespace App.Charting
         /// <summary>
         /// Opens the dialog on a tune: the VE grid and the MAF axis give the coverage maps, the VE
         /// table is the model's base, the flashed tables are the old values, and no log is loaded
-        /// yet. The heat maps exist before the view, whose bindings may already check a view.
+        /// yet. The heat maps exist before the view, whose bindings may already check a radio
+        /// button (which shows its table) while it loads.
         /// </summary>
         public TuningWindow(Tune tune)
         {
