@@ -109,13 +109,13 @@ public sealed partial class ChartController
 
     /// <summary>
     /// Puts a new log in place of the present one (the main window's new/close log hands it one
-    /// empty sample); the next record command records into a new log. Add opens a log for playback.
+    /// empty sample); the next record command records into a new log, with the logger's virtual
+    /// measurements. Add opens a log for playback.
     /// </summary>
     public void bmdi(ChartData data)
     {
         this.StopLogging();
         this.chartData = data ?? new ChartData();
-        this.measurements = this.chartData.VirtualMeasurements;
         this.cursorTime = 0d;
         this.viewStart = 0d;
         this.mode = this.source != null ? AppMode.Online : AppMode.Default;
@@ -133,7 +133,7 @@ public sealed partial class ChartController
 
     /// <summary>
     /// The record/play command: resumes a paused run and stops a running one; otherwise plays the
-    /// log back in playback mode, or records a new log from the live source.
+    /// log back in playback mode without a live source, or records a new log from the live source.
     /// </summary>
     public void ApplyChanges(bool start)
     {
@@ -147,7 +147,7 @@ public sealed partial class ChartController
             this.StopLogging();
             return;
         }
-        if (this.mode == AppMode.Playback && !this.chartData.blww())
+        if (this.mode == AppMode.Playback && this.source == null && !this.chartData.blww())
         {
             this.StartPlayback();
         }
@@ -166,7 +166,8 @@ public sealed partial class ChartController
     }
 
     /// <summary>
-    /// Records the channels from the live source into a new log until stopped.
+    /// Records the channels from the live source into a new log, with the logger's virtual
+    /// measurements, until stopped.
     /// </summary>
     public bool StartRecording(List<LoggingChannel> channels)
     {
@@ -183,6 +184,7 @@ public sealed partial class ChartController
         ChartData log = new ChartData();
         log.SetChannels(channels.Select(c => c.loggedChannelName));
         this.chartData = log;
+        this.agsk(this.measurements ?? new VirtualMeasurement[0]);
         this.cursorTime = 0d;
         this.viewStart = 0d;
         // The channels are set before recording starts, so no sweep of the former set is recorded.
@@ -195,7 +197,8 @@ public sealed partial class ChartController
     }
 
     /// <summary>
-    /// A sweep of the live source: recorded while logging, shown while online.
+    /// A sweep of the live source: recorded while logging, with each virtual measurement evaluated
+    /// over the sweep's channel values; shown while online.
     /// </summary>
     private void OnSweep(double?[] values, double time)
     {
@@ -206,7 +209,8 @@ public sealed partial class ChartController
         }
         if (this.mode == AppMode.Logging && this.isRunning && !this.isPaused)
         {
-            this.chartData.AddSample(values, time - this.lastTime, null, true);
+            Dictionary<string, double> inputs = this.chartData.ChannelNames.Zip(values).ToDictionary(c => c.First, c => c.Second ?? double.NaN);
+            this.chartData.AddSample(values, time - this.lastTime, this.chartData.VirtualMeasurements.Select(v => v.Evaluate(inputs)).ToArray(), true);
             this.cursorTime = this.chartData.Duration;
             this.viewStart = Math.Max(0d, this.cursorTime - ChartData.TimeScales[this.zoomLevel]);
         }
@@ -237,6 +241,11 @@ public sealed partial class ChartController
         while (!token.IsCancellationRequested)
         {
             await Task.Delay(Math.Max(1, 1000 / Math.Max(1, this.desiredFps)));
+            // A stopped playback takes no step with the clock a new playback restarted.
+            if (token.IsCancellationRequested)
+            {
+                break;
+            }
             double now = this.updateWatch.Elapsed.TotalSeconds;
             this.Advance((now - last) * this.playbackSpeed);
             last = now;

@@ -169,6 +169,7 @@ public sealed partial class SweepScheduler
         {
             double started = clock.Elapsed.TotalMilliseconds;
             double?[] values;
+            bool polled;
             lock (sync)
             {
                 foreach (SweepGroup group in groups)
@@ -191,9 +192,12 @@ public sealed partial class SweepScheduler
                     }
                 }
                 values = (double?[])spectrum.Clone();
+                // Read with the spectrum: a SetChannels after the lock must not pass the former
+                // (empty) spectrum on as a sweep of the new groups.
+                polled = groups.Count > 0;
             }
             completed.Clear();
-            if (groups.Count > 0)
+            if (polled)
             {
                 callback?.Invoke(values, clock.Elapsed.TotalSeconds);
             }

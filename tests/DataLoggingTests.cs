@@ -14,10 +14,10 @@ using Xunit;
 namespace Program.Tests;
 
 /// <summary>
-/// PC data logging (jobs 29-32): the logger MainWindow2.GetDataLogger() returns records a log from the
+/// PC data logging (jobs 29-32, 46): the logger MainWindow2.GetDataLogger() returns records a log from the
 /// connected unit (the tune, over the ECU stand-in), stops, saves it, plays it back, steps and zooms, driven by the calls the main
 /// window makes, and opens a saved log again (ImportLogFile: new ChartData(path), whose endings are
-/// the hidden-string tokens).
+/// the hidden-string tokens). A recording holds the virtual measurements' values.
 /// </summary>
 public class DataLoggingTests : System.IDisposable
 {
@@ -211,7 +211,9 @@ public class DataLoggingTests : System.IDisposable
         ChartData log = Record(logger, 6);
         int last = log.Count - 1;
 
-        // Play (the record/play command in playback mode) runs to the end of the log and stops.
+        // Disconnect releases the logger's device; Play (id 86: ApplyPendingChanges, the record/play
+        // command in playback mode) runs to the end of the log and stops.
+        logger.DisconnectExistingConnectedDevice();
         logger.ApplyChanges(true);
         Assert.True(logger.IsPlayingInProgress());
         WaitFor(() => !logger.IsPlayingInProgress());
@@ -242,6 +244,7 @@ public class DataLoggingTests : System.IDisposable
     {
         ChartController logger = Start();
         ChartData log = Record(logger, 6);
+        logger.DisconnectExistingConnectedDevice();
         logger.SetCursorTime(0d, false, false, true);
 
         // A hundredth of the clock: after 0.3 s the cursor has moved 3 ms.
@@ -266,5 +269,93 @@ public class DataLoggingTests : System.IDisposable
         Assert.True(logger.IsPlayingInProgress());
         logger.StopLogging();
         Assert.False(logger.IsPlayingInProgress());
+    }
+
+    [Fact]
+    public void RecordStopAndPlayPutTheLoggerInTheModesTheWindowsFlagsAndStopBodyRead()
+    {
+        ChartController logger = Start();
+
+        // Record (id 84) records in Streaming, where UpdateControlStates turns Record off and Stop on;
+        // Stop (id 85, a recording running) takes the stop body's Logging branch (StopAsync).
+        logger.ApplyChanges(true);
+        Assert.Equal(AppMode.Streaming, logger.GetMode());
+        Assert.Equal(AppMode.Logging, logger.GetMode());
+        Assert.True(logger.IsRecordingInProgress());
+        Assert.False(logger.IsPlayingInProgress());
+        WaitFor(() => logger.GetDataStore().Count >= 3);
+        logger.StopAsync(1.0, false).Wait();
+        ChartData stopped = logger.bmdc();
+        Assert.Equal(AppMode.Playback, logger.GetMode());
+        Assert.False(logger.IsLogging());
+
+        // With the unit connected, Record records anew; it does not play the stopped log.
+        logger.ApplyChanges(true);
+        Assert.True(logger.IsRecordingInProgress());
+        Assert.NotSame(stopped, logger.bmdc());
+        WaitFor(() => logger.GetDataStore().Count >= 3);
+        logger.StopAsync(1.0, false).Wait();
+
+        // Disconnected, the log waits in Playback (Play on); Play runs it in Playback (Stop's second
+        // branch), and the stop body's Playback branch (StopLogging) ends it.
+        logger.DisconnectExistingConnectedDevice();
+        Assert.Equal(AppMode.Playback, logger.GetMode());
+        logger.SetPlaybackSpeed(0.01);
+        logger.ApplyChanges(true);
+        Assert.True(logger.IsPlayingInProgress());
+        Assert.False(logger.IsRecordingInProgress());
+        logger.StopLogging();
+        Assert.False(logger.IsLogging());
+    }
+
+    [Fact]
+    public void PlayingAgainAtOnceAfterAStopKeepsTheCursorAtOrAfterTheStart()
+    {
+        ChartController logger = Start();
+        Record(logger, 20);
+        logger.DisconnectExistingConnectedDevice();
+        // Two steps a second at a hundredth of the clock; stopped after the second step.
+        logger.SetDesiredUiUpdateFps(2);
+        logger.SetPlaybackSpeed(0.01);
+        logger.ApplyChanges(true);
+        Thread.Sleep(1200);
+        logger.StopLogging();
+        logger.SetCursorTime(0d, false, false, true);
+        logger.ApplyChanges(true);
+        Stopwatch clock = Stopwatch.StartNew();
+        while (clock.ElapsedMilliseconds < 800)
+        {
+            Assert.True(logger.GetCursorTime() >= 0d);
+            Thread.Sleep(5);
+        }
+    }
+
+    [Fact]
+    public void ARecordingHoldsTheVirtualMeasurementsValues()
+    {
+        ChartController logger = Start();
+        // The measurement editor's save hands the catalog's virtual measurements to the logger; a
+        // new log (New log) keeps them for the next recording.
+        VirtualMeasurement load = new VirtualMeasurement();
+        Assert.True(load.anez("rpm * map / 1000", "load", "Load", string.Empty));
+        logger.agsk(new[] { load });
+        ChartData fresh = new ChartData();
+        fresh.AddSample(new SignalData());
+        logger.bmdi(fresh);
+
+        ChartData log = Record(logger, 3);
+
+        Assert.Equal(new[] { load }, log.VirtualMeasurements);
+        Assert.Equal(0, log.VirtualIndex["load"]);
+        for (int i = 0; i < log.Count; i++)
+        {
+            Assert.Equal(new[] { 304.5 }, log.GetSample(i).bbeg);
+        }
+        // Export writes the virtual column after the channels.
+        string export = Path.Combine(folder, "export.csv");
+        Assert.True(log.WriteToFile(export, WriteMode.Export, null));
+        string[] lines = File.ReadAllLines(export);
+        Assert.Equal("load", lines[1].Split(',').Last());
+        Assert.Equal("304.5", lines[3].Split(',').Last());
     }
 }

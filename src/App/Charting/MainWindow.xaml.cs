@@ -45,11 +45,12 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
         var isStreamingIdle = !IsRecordingEnabled && !IsPlayingEnabled && GetDataLogger().GetMode() == AppMode.Streaming;
 
         // && binds tighter than ||, so Stop is enabled in exactly two cases. The first is
-        // streaming mode while connected, with no recording running and the ECU not in Recovery.
-        // The second is playback mode while disconnected, with a recording in progress and nothing
-        // playing.
-        IsStopEnabled = isStreamingIdle && currentlyConnected && !isBricks && !isRecording
-            || (!IsRecordingEnabled && !IsPlayingEnabled && GetDataLogger().GetMode() == AppMode.Playback && !currentlyConnected) && isRecording && !isPlaying;
+        // streaming (recording) mode while connected, with nothing playing and the ECU not in
+        // Recovery. The second is playback mode while disconnected, with a playback in progress
+        // and no recording. (isRecording and isPlaying stood swapped here, which left Stop off
+        // while recording and while playing.)
+        IsStopEnabled = isStreamingIdle && currentlyConnected && !isBricks && !isPlaying
+            || (!IsRecordingEnabled && !IsPlayingEnabled && GetDataLogger().GetMode() == AppMode.Playback && !currentlyConnected) && isPlaying && !isRecording;
 
         // Both branches require !IsStopEnabled, and together they cover every combination of
         // recording and playing being enabled. So predValue always equals !IsStopEnabled. Many

@@ -492,7 +492,7 @@ namespace App.Charting
 
 		private async void OnFirstAsyncActionClicked(object sender, RoutedEventArgs e) 
 		{
-			if (GetTune() != null && GetTune().IsConnected()) 
+			if (GetTune() != null && GetTune().IsConnected() && !GetDataLogger().IsLogging()) 
 			{
 				// Retries the tune sync every 200 ms until it returns Success. The loop has no
 				// upper bound.
@@ -526,7 +526,7 @@ namespace App.Charting
 			}
 			else
 			{
-				// Without a connected unit there is nothing to write: the button stops the
+				// A running recording or playback, or no connected unit: the button stops the
 				// playback or recording.
 				StopLogOrPlayback();
 			}
@@ -535,13 +535,15 @@ namespace App.Charting
 		private async void OnSecondAsyncActionClicked(object sender, RoutedEventArgs e) 
 		{
 			await Task.Run(GetTune().robustCanCommunication.StopFTDIBootloaderWatcherThread);
+			// The record/play command (ApplyChanges) plays the loaded log without a unit.
+			ApplyPendingChanges();
 		}
 
 		private void OnSelectionChanged(object sender, SelectionChangedEventArgs e) 
 		{
 			if (GetDataLogger() != null) 
 			{
-				GetDataLogger().SetPlaybackSpeed(1.0);
+				GetDataLogger().SetPlaybackSpeed(Convert.ToDouble(((ComboBox)sender).SelectedValue, System.Globalization.CultureInfo.InvariantCulture));
 			}
 		}
 
