@@ -1443,12 +1443,18 @@ public sealed partial class Tune
             EcuRequest request = null;
             lock (syncRoot)
             {
+                // Busy (flag7) before a request leaves the queue, so IsBusy never finds the queue
+                // empty and the worker idle while a request is on its way to Serve.
+                flag7 = true;
                 while (flag9 && !requestQueue.TryDequeue(out request))
                 {
+                    flag7 = false;
                     System.Threading.Monitor.Wait(syncRoot);
+                    flag7 = true;
                 }
                 if (!flag9)
                 {
+                    flag7 = false;
                     return;
                 }
             }

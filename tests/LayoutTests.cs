@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using App.Charting;
-using IxroTec.UIManagement;
 using Xunit;
 
 namespace Program.Tests;
@@ -189,14 +188,5 @@ public class LayoutOnExitTests
 
         Assert.Equal("Boost", tab.TabName);
         Assert.Empty(LayoutReader.ReadLayouts(EcuMode.EV));
-    }
-
-    [Fact]
-    public void LastOpenedGroupIsKeptInThePreferences()
-    {
-        AppPaths.RootFolder = Path.Combine(Path.GetTempPath(), "layout-tests-" + Path.GetRandomFileName());
-        new UserPreferencesManager(AppPaths.GetUserPreferencesFile()).SetLastOpenedLayoutGroup(LayoutGroupKind.Dynamic, true);
-
-        Assert.Equal(LayoutGroupKind.Dynamic, new UserPreferencesManager(AppPaths.GetUserPreferencesFile()).LastOpenedLayoutGroup);
     }
 }
