@@ -58,16 +58,17 @@ public sealed partial class ChartController
     }
 
     /// <summary>
-    /// Sets the playback speed; a reset also puts the cursor and the view back to the start.
+    /// A reset starts over at the given playback speed, with the cursor and the view at the start;
+    /// otherwise the speed chosen stays.
     /// </summary>
     private void Apply(bool reset, double value)
     {
-        if (value > 0d)
-        {
-            this.playbackSpeed = value;
-        }
         if (reset)
         {
+            if (value > 0d)
+            {
+                this.playbackSpeed = value;
+            }
             this.baseline = value;
             this.cursorTime = 0d;
             this.viewStart = 0d;
@@ -183,8 +184,12 @@ public sealed partial class ChartController
         }
         ChartData log = new ChartData();
         log.SetChannels(channels.Select(c => c.loggedChannelName));
+        log.VirtualMeasurements = this.measurements ?? new VirtualMeasurement[0];
+        for (int i = 0; i < log.VirtualMeasurements.Length; i++)
+        {
+            log.VirtualIndex[log.VirtualMeasurements[i].virtualMeasurementName] = i;
+        }
         this.chartData = log;
-        this.agsk(this.measurements ?? new VirtualMeasurement[0]);
         this.cursorTime = 0d;
         this.viewStart = 0d;
         // The channels are set before recording starts, so no sweep of the former set is recorded.
@@ -393,17 +398,12 @@ public sealed partial class ChartController
     }
 
     /// <summary>
-    /// Sets the virtual measurements computed for the log.
+    /// Sets the virtual measurements the next recording computes; a loaded log keeps the ones its
+    /// samples were recorded with.
     /// </summary>
     public void agsk(VirtualMeasurement[] virtualMeasurements)
     {
         this.measurements = virtualMeasurements;
-        this.chartData.VirtualMeasurements = virtualMeasurements;
-        this.chartData.VirtualIndex = new Dictionary<string, int>();
-        for (int i = 0; i < virtualMeasurements.Length; i++)
-        {
-            this.chartData.VirtualIndex[virtualMeasurements[i].virtualMeasurementName] = i;
-        }
     }
 
     public void SetDesiredUiUpdateFps(int fps)

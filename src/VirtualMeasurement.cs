@@ -88,10 +88,24 @@ public sealed partial class VirtualMeasurement : INotifyPropertyChanged
     public bool IsActual => string.IsNullOrWhiteSpace(measurementName);
 
     /// <summary>
-    /// Named, and its expression parsed: it computes values from the logged channels.
+    /// Named, and its expression parses: it computes values from the logged channels. An
+    /// expression set since the last parse (a new entry in the editor) is parsed to tell.
     /// </summary>
     [JsonIgnore]
-    public bool IsReactive => !IsActual && parser != null;
+    public bool IsReactive => !IsActual && (parser != null && parsedExpression == originalExpression || Parses(originalExpression));
+
+    private static bool Parses(string expression)
+    {
+        try
+        {
+            new ExpressionParser(expression ?? string.Empty);
+            return true;
+        }
+        catch (System.Exception)
+        {
+            return false;
+        }
+    }
 
     /// <summary>
     /// Sets the four fields and parses the expression; false when the expression is malformed or

@@ -115,6 +115,7 @@ public class CanConfigurationTests : System.IDisposable
     {
         OpenTune();
         Assert.Equal(new[] { MessageType.Output, MessageType.LambdaInput }, new CanMessage().Types.Select(t => t.Value));
+        Assert.Equal(new[] { "Output", "LambdaInput" }, new CanMessage().Types.Select(t => t.Key));
         // As the dialog makes them (a new message is Standard), with what AddCanMeasurements adds.
         CanMessage sent = new CanMessage("Dash", "1A0", 8, 20) { Type = MessageType.Standard };
         sent.Measurements.Add(new CanConfigMeasurement("EngineSpeed", "EngineSpeed", "", false, 0, 1, ByteOrder.BigEndian, UnitSignatureType.Signed, 1d, 0, 0, 1));

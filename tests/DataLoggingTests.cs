@@ -289,18 +289,20 @@ public class DataLoggingTests : System.IDisposable
         Assert.Equal(AppMode.Playback, logger.GetMode());
         Assert.False(logger.IsLogging());
 
-        // With the unit connected, Record records anew; it does not play the stopped log.
+        // With the unit connected, Record records anew; it does not play the stopped log. The
+        // speed chosen in the selector stays through the stop.
+        logger.SetPlaybackSpeed(0.01);
         logger.ApplyChanges(true);
         Assert.True(logger.IsRecordingInProgress());
         Assert.NotSame(stopped, logger.bmdc());
         WaitFor(() => logger.GetDataStore().Count >= 3);
         logger.StopAsync(1.0, false).Wait();
+        Assert.Equal(0.01, logger.GetPlaybackSpeed());
 
         // Disconnected, the log waits in Playback (Play on); Play runs it in Playback (Stop's second
         // branch), and the stop body's Playback branch (StopLogging) ends it.
         logger.DisconnectExistingConnectedDevice();
         Assert.Equal(AppMode.Playback, logger.GetMode());
-        logger.SetPlaybackSpeed(0.01);
         logger.ApplyChanges(true);
         Assert.True(logger.IsPlayingInProgress());
         Assert.False(logger.IsRecordingInProgress());
@@ -345,6 +347,8 @@ public class DataLoggingTests : System.IDisposable
 
         ChartData log = Record(logger, 3);
 
+        // A later save of the editor leaves the recorded log's list alone.
+        logger.agsk(new VirtualMeasurement[0]);
         Assert.Equal(new[] { load }, log.VirtualMeasurements);
         Assert.Equal(0, log.VirtualIndex["load"]);
         for (int i = 0; i < log.Count; i++)

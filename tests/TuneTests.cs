@@ -454,6 +454,8 @@ public class TuneTests : System.IDisposable
         Characteristic2 fuel = open.FindCharacteristic("Fuel");
         Assert.False(Tune.ValuesEqual(fuel.Value, compared.FindCharacteristic("Fuel").Value) && Tune.AxesEqual(fuel.GetAxes(), compared.FindCharacteristic("Fuel").GetAxes()));
         Assert.True(Tune.ValuesEqual(open.FindCharacteristic("Ignition").Value, compared.FindCharacteristic("Ignition").Value));
+        // The compare window marks the map Changed; the parameter browser colours Modified.
+        Assert.Equal(App.Charting.DiffStatus.Changed, App.Charting.DiffStatus.Modified);
         compared.CopyCharacteristicTo("Fuel", result, out _, false);
         result.CopyCharacteristicTo("Fuel", open, out _, false);
         Assert.Equal(8.0, ((double[,])open.GetCharacteristic("Fuel").Value)[1, 1]);

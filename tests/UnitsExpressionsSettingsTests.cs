@@ -65,6 +65,8 @@ public class UnitsExpressionsSettingsTests
         Assert.True(double.IsNaN(broken.Evaluate(new Dictionary<string, double> { { "rpm", 1 } })));
         Assert.Throws<FormatException>(() => new ExpressionParser("rpm map"));
         Assert.False(new VirtualMeasurement().anez("1", " ", string.Empty, string.Empty));
+        // A new entry of the editor (Add, then its expression) can be saved.
+        Assert.True(new VirtualMeasurement { virtualMeasurementName = "new", originalExpressionString = "rpm / 60" }.IsReactive);
     }
 
     [Fact]

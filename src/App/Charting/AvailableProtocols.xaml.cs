@@ -191,7 +191,6 @@ namespace App.Charting
          if (valid)
          {
             AlertService.Configure(GetTune().Variant);
-            SetDashboard(new Dashboard(GetTune()));
             if (GetLayout() == null)
             {
                SetLayout(File.Exists(AppPaths.GetDefaultLayoutFile()) ? new LayoutData(AppPaths.GetDefaultLayoutFile(), false, null) : new LayoutData(true));
@@ -206,9 +205,9 @@ namespace App.Charting
       }
 
       /// <summary>
-      /// Makes tune the open tune: the previous one is closed and the window follows the new
-      /// one's connection, trouble-code and refresh events. With saveAs the tune is saved to a
-      /// file the user chooses first.
+      /// Makes tune the open tune: the previous one is closed, the parameter browser lists the new
+      /// one's entries and the window follows its connection, trouble-code and refresh events.
+      /// With saveAs the tune is saved to a file the user chooses first.
       /// </summary>
       private EcuError ApplyTune(Tune tune, bool saveAs)
       {
@@ -221,6 +220,7 @@ namespace App.Charting
             previous.Close();
          }
          SetTune(tune);
+         SetDashboard(new Dashboard(tune));
          tune.ConnectionStateChanged += PostConnectionStatus;
          tune.DtcsPresenceChanged += SetDtcsPresent;
          tune.RefreshRequested += InvokeRefreshUi;

@@ -1911,7 +1911,7 @@ namespace App.Charting
             // Builds a new collection on every call, so each read of PredefinedMessageTypes gets a
             // fresh list. The key is the enum name shown in the context menu, for example "Output"
             // paired with MessageType.Output.
-            return new(Enum.GetValues(typeof(MessageType)).Cast<MessageType>().Where(x => x != MessageType.Default).Select(x => new KeyValuePair<string, MessageType>(x.ToString(), x)).ToList());
+            return new(Enum.GetValues(typeof(MessageType)).Cast<MessageType>().Distinct().Where(x => x != MessageType.Default).Select(x => new KeyValuePair<string, MessageType>(MessageTypeInfo.GetName(x), x)).ToList());
         }
         #endregion [  Private Methods ]
     }

@@ -5,10 +5,11 @@ namespace App.Charting
     {
         Unchanged,
         Changed,
-        Modified,
         Added,
         Removed,
         Missing,
-        Incompatible
+        Incompatible,
+        /// <summary>The compare window's Changed under the name the parameter browser colours.</summary>
+        Modified = Changed
     }
 }

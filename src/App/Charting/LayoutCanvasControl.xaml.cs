@@ -84,13 +84,10 @@ namespace App.Charting
 			PasteMenuItem.IsEnabled = MainWindow2.GetSelectedItem() != null;
 			DataContext = this;
 			// Takes the group from the loaded layout without waiting for the tab bar. With no
-			// layout, the group keeps its default value. The group selector is given its groups
-			// and selection here, as its property names are hidden strings that markup can't bind.
+			// layout, the group keeps its default value.
 			if (MainWindow2.GetLayout() != null)
 			{
 				SelectedTabGroup = MainWindow2.GetLayout().GetTabGroup();
-				TabGroupSelector.ItemsSource = TabGroups;
-				TabGroupSelector.SelectedValue = SelectedTabGroup;
 			}
 		}
 

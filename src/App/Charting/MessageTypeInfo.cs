@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
 using IxroTec.Models.CanConfiguration.Enums;
 
@@ -23,8 +24,7 @@ namespace App.Charting
         /// </summary>
         public static string bkgb(MessageType type)
         {
-            FieldInfo field = typeof(MessageType).GetField(type.ToString());
-            return field?.GetCustomAttribute<DescriptionAttribute>()?.Description ?? type.ToString();
+            return GetField(type)?.GetCustomAttribute<DescriptionAttribute>()?.Description ?? GetName(type);
         }
 
         /// <summary>
@@ -32,8 +32,20 @@ namespace App.Charting
         /// </summary>
         public static int ooi(MessageType type)
         {
-            FieldInfo field = typeof(MessageType).GetField(type.ToString());
-            return field?.GetCustomAttribute<OptionAttribute>()?.BitRate ?? 0;
+            return GetField(type)?.GetCustomAttribute<OptionAttribute>()?.BitRate ?? 0;
+        }
+
+        /// <summary>
+        /// The type's first declared name; ToString may give an alias declared after it.
+        /// </summary>
+        public static string GetName(MessageType type)
+        {
+            return GetField(type)?.Name ?? type.ToString();
+        }
+
+        private static FieldInfo GetField(MessageType type)
+        {
+            return typeof(MessageType).GetFields(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(field => (MessageType)field.GetValue(null) == type);
         }
     }
 }

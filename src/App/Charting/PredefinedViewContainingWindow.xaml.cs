@@ -27,7 +27,7 @@ namespace App.Charting
 
 		private Tune tune;
 
-		private List<HistogramOperation> histogramOperations = Enumerable.ToList<HistogramOperation>(Enumerable.Cast<HistogramOperation>(Enum.GetValues(typeof(HistogramOperation))));
+		private List<HistogramOperation> histogramOperations = Enumerable.ToList<HistogramOperation>(Enumerable.Distinct<HistogramOperation>(Enumerable.Cast<HistogramOperation>(Enum.GetValues(typeof(HistogramOperation)))));
 
 		private Dictionary<string, bool> zoomOptions = new Dictionary<string, bool>()
 		{

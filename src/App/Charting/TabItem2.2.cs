@@ -29,5 +29,7 @@ namespace App.Charting
         }
 
         public void RemoveItem(ChildControlHost host) => Hosts.Remove(host);
+
+        partial void OnChanged() => MainWindow2.GetInstance()?.RefreshUndoState();
     }
 }

@@ -41,7 +41,11 @@ namespace App.Charting
         {
             if (!string.IsNullOrEmpty(name))
                 ChangedNames.Add(name);
+            OnChanged();
         }
+
+        /// <summary>The window's undo and save state follow each write (TabItem2.2.cs).</summary>
+        partial void OnChanged();
 
         public void MarkParameterChanged(string name) => MarkChanged(name, false);
 

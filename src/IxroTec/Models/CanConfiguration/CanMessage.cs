@@ -388,7 +388,7 @@ namespace IxroTec.Models.CanConfiguration
             return [
                 .. from MessageType type in Enum.GetValues<MessageType>().Distinct()
                     where type is MessageType.Standard or MessageType.Custom
-                    select new KeyValuePair<string, MessageType>(type.ToString(), type)
+                    select new KeyValuePair<string, MessageType>(App.Charting.MessageTypeInfo.GetName(type), type)
             ];
         }
 
