@@ -88,11 +88,11 @@ public sealed partial class VirtualMeasurement : INotifyPropertyChanged
     public bool IsActual => string.IsNullOrWhiteSpace(measurementName);
 
     /// <summary>
-    /// Named, and its expression parses: it computes values from the logged channels. An
-    /// expression set since the last parse (a new entry in the editor) is parsed to tell.
+    /// Named, and its expression as it stands parses (also one set since the last parse, as a new
+    /// entry's in the editor): it computes values from the logged channels.
     /// </summary>
     [JsonIgnore]
-    public bool IsReactive => !IsActual && (parser != null && parsedExpression == originalExpression || Parses(originalExpression));
+    public bool IsReactive => !IsActual && Parses(originalExpression);
 
     private static bool Parses(string expression)
     {

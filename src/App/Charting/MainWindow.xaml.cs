@@ -274,7 +274,7 @@ public sealed partial class MainWindow2 : Window, INotifyPropertyChanged
 
         SetSignalSource(new CalibrationService(AppPaths.GetCalibrationFile()));
         SetCatalog(new Catalog(AppPaths.GetCatalogFile()));
-        // Recordings compute the saved virtual measurements from the start, as after the editor's save.
+        // Recordings compute the saved virtual measurements from the start, as after an editor save.
         GetDataLogger().agsk(GetCatalog().akrg().Values.ToArray());
 
         if (GetTune() != null && GetTune().IsIxroTecTune())
