@@ -137,7 +137,7 @@ public sealed partial class AlertRuleEditor : Window
 		foreach (int item in (from _c in grid.GetSelectedCells()
 				where _c.RowIndex.HasValue
 				orderby _c.RowIndex descending
-				select _c.RowIndex.Value).ToList())
+				select _c.RowIndex.Value).Distinct().OrderByDescending((int _i) => _i).ToList())
 		{
 			alerts.RemoveAt(item);
 		}
@@ -247,6 +247,7 @@ public sealed partial class AlertRuleEditor : Window
 				{
 					// Imported rules are added after the existing ones. Nothing is replaced, and
 					// duplicates are caught only by validation.
+					ReadAlertsFromGrid();
 					alerts.AddRange(list);
 					RebuildGrid();
 				}
