@@ -287,7 +287,7 @@ public sealed partial class LayoutParameterWindow : Window {
     #region Old
     
     private void RemoveButton_Click(object sender, System.Windows.RoutedEventArgs e) {
-        if (Items.Count <= 1 || SelectedItems.Count == 0) {
+        if (Items.Count <= 1 || SelectedItems.Count == 0 || Items.All(item => SelectedItems.Contains(item))) {
             return;
         }
 
