@@ -295,6 +295,9 @@ namespace App.Charting
 				midLabels[i] = CreateLabel(string.Empty, -1.0, 20.0, Localizer.vqk(2071437826), scaleFontSize, settings[i].color, HorizontalAlignment.Center, FontWeights.Normal, false, null);
 				minLabels[i] = CreateLabel(string.Empty, -1.0, 20.0, Localizer.vqk(2071437826), scaleFontSize, settings[i].color, HorizontalAlignment.Center, FontWeights.Normal, false, null);
 				legendCanvas.Children.Add(valueLabels[i]);
+				graphCanvas.Children.Add(maxLabels[i]);
+				graphCanvas.Children.Add(midLabels[i]);
+				graphCanvas.Children.Add(minLabels[i]);
 			}
 			// A fixed pool of traceGraphs.Length traces is built regardless of settings.Count.
 			// Rebuilds reassign traces from this pool rather than creating new ones.
@@ -664,9 +667,11 @@ namespace App.Charting
 				if (setting != null)
 				{
 					setting.targetUnitStr = menuItem.Header.ToString();
-					// The title is rebuilt from itemName even when it is blank, unlike the initial
-					// title, which falls back to the display name.
-					titleControls[selectedIndex].beal = setting.itemName + Localizer.vqk(2071177577) + setting.targetUnitStr + Localizer.vqk(2071176132);
+					// The title is rebuilt from itemName, falling back to the display name when it
+					// is blank, as the initial title does.
+					MeasurementInfo info = MainWindow2.GetTune().blrf(setting.measurementName);
+					string titleName = (!string.IsNullOrWhiteSpace(setting.itemName)) ? setting.itemName : ((info != null) ? info.DisplayName : (MainWindow2.GetWorkspace().bmmh(setting.measurementName) ? MainWindow2.GetWorkspace().aizb(setting.measurementName) : string.Empty));
+					titleControls[selectedIndex].beal = titleName + Localizer.vqk(2071177577) + setting.targetUnitStr + Localizer.vqk(2071176132);
 					try
 					{
 						titleControls[selectedIndex].Redraw();
