@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -1177,7 +1178,7 @@ namespace App.Charting
 
             // A value of 0 after a failed parse still goes through the bounds check. So when min
             // is above 0, as with the Max box, the text ends up as min.
-            if (!double.TryParse(sender.Text, out var textBoxValue))
+            if (!double.TryParse(sender.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out var textBoxValue))
             {
                 sender.Text = "0";
                 textBoxValue = 0;
@@ -1189,11 +1190,11 @@ namespace App.Charting
             // reads it.
             if (textBoxValue > max)
             {
-                sender.Text = max.ToString();
+                sender.Text = max.ToString(CultureInfo.InvariantCulture);
             }
             else if (textBoxValue < min)
             {
-                sender.Text = min.ToString();
+                sender.Text = min.ToString(CultureInfo.InvariantCulture);
             }
             else
             {
@@ -1206,11 +1207,11 @@ namespace App.Charting
                 {
                     if (pertodDigitCount >= decimalThreshold)
                     {
-                        sender.Text = textBoxValue.ToString($"F{decimalThreshold}");
+                        sender.Text = textBoxValue.ToString($"F{decimalThreshold}", CultureInfo.InvariantCulture);
                     }
                     else
                     {
-                        sender.Text = textBoxValue.ToString($"F{pertodDigitCount}");
+                        sender.Text = textBoxValue.ToString($"F{pertodDigitCount}", CultureInfo.InvariantCulture);
                     }
                 }
             }
