@@ -98,6 +98,7 @@ namespace App.Charting
         public void ShowOptionsEditor(string selectedValue, SortedList<float, string> optionList, double width)
         {
             EditorTextBox.Visibility = Visibility.Collapsed;
+            OptionsComboBox.Visibility = Visibility.Collapsed;
             options = optionList;
             displayMode = ValueCell.DisplayMode.List;
             PrimaryInfoPanel.Visibility = Visibility.Collapsed;
