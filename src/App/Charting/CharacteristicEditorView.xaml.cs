@@ -837,18 +837,21 @@ namespace App.Charting
 		/// <summary>
 		/// Prepares unit converters that turn logged axis values into table units. It returns false
 		/// when the table's characteristic is missing, has no axes, has more than two, or has an
-		/// unbound axis ("0"). If a measurement is not found, the previous calculator is kept. The
+		/// unbound axis ("0"). If a measurement is not found, its calculator stays null. The
 		/// two axes use the table's primary and secondary unit prefixes.
 		/// </summary>
 		private bool LoadAxisCalculators()
 		{
 			characteristic = MainWindow2.GetTune().FindCharacteristic(GetTableView().SourceName);
+			primaryCalculator = null;
+			secondaryCalculator = null;
 			if (characteristic == null)
 			{
 				return false;
 			}
 			if (characteristic == null || characteristic.Axes == null || characteristic.Axes.Count == 0 || characteristic.Axes.Count == 1 && characteristic.Axes[0].MeasurementName == "0" || (characteristic.Axes.Count == 2 && (characteristic.Axes[0].MeasurementName == "0" || characteristic.Axes[1].MeasurementName == "0")) || characteristic.Axes.Count > 2)
 			{
+				characteristic = null;
 				return false;
 			}
 			if (characteristic.Axes.Count == 1)
@@ -900,7 +903,7 @@ namespace App.Charting
 			if (GetTableView() != null && GetTableView().ValueGrid != null && GetTableView().ValueGrid.GetIsSelecting() && characteristic != null)
 			{
 				SignalData item = (SignalData)sample;
-				if (characteristic.Axes.Count == 0)
+				if (characteristic.Axes.Count == 0 || primaryCalculator == null)
 				{
 					return;
 				}
@@ -914,7 +917,7 @@ namespace App.Charting
 				}
 				else
 				{
-					if (characteristic.Axes.Count != 2)
+					if (characteristic.Axes.Count != 2 || secondaryCalculator == null)
 					{
 						return;
 					}
