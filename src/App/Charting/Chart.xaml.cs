@@ -226,19 +226,20 @@ public sealed partial class PolyLineChartControl : UserControl, INotifyPropertyC
         if (plotCanvas == null || samples.Count < 2)
             return;
         
+        // 创建副本以避免多线程问题
+        var data = sampleHistory.ToList();
+        int height = (int)plotCanvas.ActualHeight;
+
         // 使用 Task.Run 在后台线程计算线段坐标
         var lineSegments = await Task.Run(() =>
         {
-            // 创建副本以避免多线程问题
-            var data = sampleHistory.ToList();
             var segments = new List<Tuple<Point, Point>>();
-            int height = (int)plotCanvas.ActualHeight;
             
             // 计算基础点位
             var basePoints = data
                 .Where(x => x.Value.HasValue)
                 .Select(point => new Point(
-                    (point.Key - sampleHistory.First().Key).TotalSeconds,
+                    (point.Key - data.First().Key).TotalSeconds,
                     ((int)point.Value - renderState.bdkz) * height / renderState.bdkz.bdky()))
                 .OrderBy(p => p.X)
                 .ToList();
@@ -248,7 +249,7 @@ public sealed partial class PolyLineChartControl : UserControl, INotifyPropertyC
             // The match uses exact equality of the seconds offset, so it succeeds only when the
             // first line sample has a value and appears in sampleHistory. Otherwise it is null and
             // the start X is used unchanged.
-            var firstbasePoint = basePoints.Select(p => (Point?)p).FirstOrDefault(candidate => candidate.Value.X == (firstLinePointDate - sampleHistory.First().Key).TotalSeconds);
+            var firstbasePoint = basePoints.Select(p => (Point?)p).FirstOrDefault(candidate => candidate.Value.X == (firstLinePointDate - data.First().Key).TotalSeconds);
             
             for (int i = 0; i < samples.Count - 1; i++)
             {
@@ -257,11 +258,11 @@ public sealed partial class PolyLineChartControl : UserControl, INotifyPropertyC
                 
                 // 计算线段端点
                 var start = new Point(
-                    (point1.Key - sampleHistory.First().Key).TotalSeconds,
+                    (point1.Key - data.First().Key).TotalSeconds,
                     ((int)point1.Value - renderState.bdkz) * height / renderState.bdkz.bdky());
                     
                 var end = new Point(
-                    (point2.Key - sampleHistory.First().Key).TotalSeconds,
+                    (point2.Key - data.First().Key).TotalSeconds,
                     ((int)point2.Value - renderState.bdkz) * height / renderState.bdkz.bdky());
                 
                 // 调整边缘端点到图表边界
