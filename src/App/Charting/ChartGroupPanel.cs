@@ -149,9 +149,9 @@ namespace App.Charting
                         MeasurementGraphControl markupSelectorItem = new MeasurementGraphControl(groupSelectorItem.childNodes.ToList(), maxChildCount, groupSelectorItem.itemName);
                         rootGrid.Children.Add(markupSelectorItem);
                         rootGrid.RowDefinitions.Add(new RowDefinition());
-                        // The row index is the position in groups, so groups that are not Markup
-                        // leave their row index unused.
-                        Grid.SetRow(markupSelectorItem, i);
+                        // The row index is the count of charts placed so far, so groups that are
+                        // not Markup take no row.
+                        Grid.SetRow(markupSelectorItem, graphControls.Count);
                         graphControls.Add(markupSelectorItem);
                         break;
 
@@ -536,7 +536,7 @@ namespace App.Charting
                         MeasurementGraphControl markupSelectorItem = new MeasurementGraphControl(groupSelectorItem.childNodes.ToList(), maxChildCount, groupSelectorItem.itemName);
                         rootGrid.Children.Add(markupSelectorItem);
                         rootGrid.RowDefinitions.Add(new RowDefinition());
-                        Grid.SetRow(markupSelectorItem, i);
+                        Grid.SetRow(markupSelectorItem, graphControls.Count);
                         graphControls.Add(markupSelectorItem);
                         break;
 
