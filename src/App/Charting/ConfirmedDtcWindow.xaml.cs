@@ -219,9 +219,7 @@ namespace App.Charting {
                 ClearDtcs(Localizer.vqk(2071455941));
             }
             finally {
-                if (tune.aasr()) {
-                    IsLoading = false;
-                }
+                IsLoading = false;
             }
         }
 
@@ -265,9 +263,7 @@ namespace App.Charting {
                 ClearDtcs(Localizer.vqk(2071456582));
             }
             finally {
-                if (tune.aasr()) {
-                    IsLoading = false;
-                }
+                IsLoading = false;
             }
         }
 
