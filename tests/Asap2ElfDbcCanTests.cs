@@ -27,6 +27,7 @@ public class Asap2ElfDbcCanTests : IDisposable
         BU_: ECU TCU
 
         VAL_TABLE_ OnOff 0 "Off" 1 "On" ;
+        VAL_TABLE_ Unused;
 
         BO_ 256 EngineData: 8 ECU
          SG_ EngineSpeed : 7|16@0+ (0.25,0) [0|16383.75] "rpm" TCU
@@ -76,6 +77,7 @@ public class Asap2ElfDbcCanTests : IDisposable
             Assert.Equal(100L, d.AttributeDefinitions["GenMsgCycleTime"].Value);
             Assert.Equal(A2LDataType.FLOAT32_IEEE, message.FindSignal("Ratio").DataType);
             Assert.Equal("On", d.ValueTables["OnOff"].Descriptions[1]);
+            Assert.Empty(d.ValueTables["Unused"].Descriptions);
             Assert.Equal(150.0, d.EnvironmentVariables["EnvTemp"].Max);
             Assert.Equal("degC", d.EnvironmentVariables["EnvTemp"].Unit);
             Assert.Equal(new[] { "EngineSpeed", "Mode" }, d.SignalGroups[256].SignalNames.OrderBy(n => n));

@@ -1488,8 +1488,12 @@ namespace App.Charting
 					case DbcKeyword.VAL_TABLE_:
 					{
 						// The table name ends at the first comma, space or tab. If the body has no
-						// such separator, num3 is -1 and Substring throws.
+						// such separator, the name runs up to any trailing ';'.
 						int num3 = text3.IndexOfAny(ListSeparators);
+						if (num3 < 0)
+						{
+							num3 = text3.TrimEnd(';').Length;
+						}
 						ValueTable valueTable = new ValueTable(text3.Substring(0, num3));
 						// Joins continuation lines until the body ends with ';'. If the file ends
 						// first, ReadLine returns null and Trim throws.
