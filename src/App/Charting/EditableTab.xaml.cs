@@ -224,9 +224,19 @@ public sealed partial class EditableTab : UserControl, INotifyPropertyChanged
                 IsEditing = false;
             }
         }
+    }
 
-        // Computed after the Enter/Escape handling; with empty text and caret at 0 this counts as
-        // all selected.
+    /// <summary>
+    /// Arrow keys are handled before the text box moves the caret itself.
+    /// </summary>
+    private void OnTextBoxPreviewKeyDown(object sender, KeyEventArgs e)
+    {
+        if (!IsEditing) return;
+
+        var textBox = sender as TextBox;
+        if (textBox == null) return;
+
+        // With empty text and caret at 0 this counts as all selected.
         var allSelected = textBox.SelectionStart == 0 && textBox.SelectionLength == textBox.Text.Length;
         // Arrow keys collapse a full selection to the matching end instead of moving one character
         // inside it.
@@ -241,7 +251,7 @@ public sealed partial class EditableTab : UserControl, INotifyPropertyChanged
             {
                 textBox.CaretIndex--;
             }
-            // Marked handled so other KeyUp handlers do not move the caret again.
+            // Marked handled so the text box does not move the caret again.
             e.Handled = true;
         }
         else if (e.Key == Key.Right)
