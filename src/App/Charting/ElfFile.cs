@@ -727,9 +727,11 @@ namespace App.Charting {
                     return elf_;
                 }
 
+                elf_ = null;
                 return null;
             } catch ( Exception ex ) {
                 log.Fatal ( Localizer.vqk ( 2071413345 ) + path, ex );
+                elf_ = null;
                 return null;
             } finally {
                 // Closing the BinaryReader also closes its stream, so only one close is needed.
@@ -899,6 +901,7 @@ namespace App.Charting {
             // text. Other forms are normalised using the format string.
             if ( !allBrackets | leadingZero ) {
                 StringBuilder SB = new StringBuilder ( baseName );
+                indices.Reverse ();
 
                 foreach ( uint idx in indices ) {
                     SB.Append ( string.Format ( Localizer.vqk ( 2071398272 ), idx ) );
