@@ -326,8 +326,12 @@ namespace App.Charting
 				// Vertical layout: the height left after the 20 px margin, the value text and the
 				// 30 one-pixel gaps is split evenly. Example: height 300, text height 30 gives
 				// (300 - 20 - 30 - 30) / 30 = 7.33 px per segment. A small panel can make this
-				// negative.
+				// negative, so it is held at 0.
 				double segmentHeight = (this.Height - 20 - this.CurrentText.ActualHeight - this.segmentCount * this.segmentGap) / this.segmentCount;
+				if (segmentHeight < 0)
+				{
+					segmentHeight = 0;
+				}
 				double segmentWidth = this.Width - 5 - ValueLabel.ActualHeight;
 				// The column is no wider than the wider limit label, so the bar lines up under the
 				// labels instead of filling the panel.
