@@ -1170,12 +1170,12 @@ public sealed partial class HeatmapGrid : UserControl
 		{
 			return;
 		}
-		columnWidths = new double[Cells.GetLength(1)];
-		for (int i = 0; i < columnWidths.Length; i++)
+		double[] array = new double[Cells.GetLength(1)];
+		for (int i = 0; i < array.Length; i++)
 		{
-			columnWidths[i] = p0;
+			array[i] = p0;
 		}
-		SetColumnWidths(columnWidths);
+		SetColumnWidths(array);
 	}
 
 	public double[] GetColumnWidths()
@@ -1198,10 +1198,10 @@ public sealed partial class HeatmapGrid : UserControl
 		{
 			return;
 		}
-		// While the vertical slider is visible and AutoSizeRows is off, the last column is
-		// shortened by the slider width. If that drops it under the minimum, the clamp below
-		// restores it.
-		if (RowAxisPanel.Visibility == Visibility.Visible && !AutoSizeRows && p0 != null && p0.LastOrDefault() != 0.0)
+		// While the vertical slider is visible and AutoSizeRows is off, the last column of a new
+		// array is shortened by the slider width. The stored array already carries that change.
+		// If that drops it under the minimum, the clamp below restores it.
+		if (RowAxisPanel.Visibility == Visibility.Visible && !AutoSizeRows && p0 != null && p0 != columnWidths && p0.LastOrDefault() != 0.0)
 		{
 			p0[p0.Length - 1] = p0.LastOrDefault() - (double)((FrameworkElement)RowAxisPanel).Width;
 		}
@@ -1242,6 +1242,9 @@ public sealed partial class HeatmapGrid : UserControl
 		}
 		Canvas.SetLeft((UIElement)cell, Canvas.GetLeft((UIElement)Cells[row, col]));
 		Canvas.SetTop((UIElement)cell, Canvas.GetTop((UIElement)Cells[row, col]));
+		int index = ((Panel)CellCanvas).Children.IndexOf(Cells[row, col]);
+		((Panel)CellCanvas).Children.Remove(Cells[row, col]);
+		((Panel)CellCanvas).Children.Insert(Math.Max(index, 0), cell);
 		Cells[row, col] = cell;
 		Cells[row, col].RangeStart = row;
 		Cells[row, col].RangeEnd = col;
