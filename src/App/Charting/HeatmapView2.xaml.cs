@@ -473,7 +473,7 @@ public sealed partial class HeatmapView2 : UserControl, IChartHost
                 // Red rises from 0 towards 255 while green stays at 255. Index 45 gives red
                 // 45*255/90 = 127.
                 palette[index] = BrushFactory.Create(Color.FromRgb((byte)(index * 255 / 90), 255, 0));
-                palette[90 + index] = BrushFactory.Create(Color.FromRgb(255, (byte)(255 - index * 90 / 90), 0));
+                palette[90 + index] = BrushFactory.Create(Color.FromRgb(255, (byte)(255 - index * 255 / 90), 0));
             }
             // A normalized value of exactly 1 maps to 90 + 90 = 180, so this slot repeats the last
             // colour instead of going out of range.
