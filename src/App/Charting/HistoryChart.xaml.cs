@@ -154,7 +154,7 @@ namespace App.Charting
 
             // Roughly one sample per three pixels; e.g. 9000 samples on a 600 px curve gives 200
             // columns and a step of 45.
-            int step = (pts.Count / iStep); // number of points to look at for each pixel
+            int step = iStep > 0 ? (pts.Count / iStep) : 1; // number of points to look at for each pixel
             // With fewer samples than columns the division yields 0, which would loop forever, so
             // every sample is used.
             if (step <= 0) step = 1;
@@ -271,6 +271,7 @@ namespace App.Charting
 
         private void DrawingCanvas_MouseWheel(object sender, MouseWheelEventArgs e)
         {
+            if (MainWindow2.GetDataLogger() == null) return;
             MainWindow2.GetDataLogger().agso(e.Delta); // tell the controller to zoom by the amount of scroll
         }
     }
