@@ -54,8 +54,14 @@ namespace App.Charting
 					ProgressWindow.ScheduleAction();
 					// An IOException from the import is reported as a read error. Any other
 					// exception is reported as an import error.
-					await Task.Run(() => ImportLogFile(dialog.FileName));
-					ProgressWindow.Instance.BeginFinish();
+					try
+					{
+						await Task.Run(() => ImportLogFile(dialog.FileName));
+					}
+					finally
+					{
+						ProgressWindow.Instance.BeginFinish();
+					}
 				}
 				catch (IOException)
 				{
