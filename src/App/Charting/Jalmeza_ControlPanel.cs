@@ -510,6 +510,7 @@ namespace App.Charting
 			base.DataContext = this;
 			InitializeComponent();
 			Units = new ObservableCollection<string>(paraUnits);
+			SelectedUnit = paraSelectedUnit;
 		}
 
 		protected void OnPropertyChanged(string PropertyName)
