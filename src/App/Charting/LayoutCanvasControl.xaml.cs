@@ -615,7 +615,7 @@ namespace App.Charting
 			LayoutData layout = MainWindow2.GetLayout();
 			double width = ItemCanvas.Width;
 			double height = ItemCanvas.Height;
-			layout.SetCanvasSize(width, height);
+			layout?.SetCanvasSize(width, height);
 		}
 
 		private void OnCanvasResizedCallback(object state)
