@@ -118,11 +118,16 @@ namespace App.Charting
                     }
                 }
 
-                // When no sample exists on one side, FirstOrDefault yields a default pair (zero
-                // price, default time), so the list can still hold two entries even with one or no
-                // real neighbours.
-                visible.Add(_samples.FirstOrDefault(sample => sample.Key == before));
-                visible.Add(_samples.FirstOrDefault(sample => sample.Key == after));
+                // Only the real neighbours found on each side are added, so the list can hold
+                // fewer than two entries when one or no neighbour exists.
+                if (before.HasValue)
+                {
+                    visible.Add(_samples.FirstOrDefault(sample => sample.Key == before));
+                }
+                if (after.HasValue)
+                {
+                    visible.Add(_samples.FirstOrDefault(sample => sample.Key == after));
+                }
             }
             else
             {
