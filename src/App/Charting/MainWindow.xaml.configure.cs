@@ -194,15 +194,15 @@ namespace App.Charting
             InitializeComponent();
             _actualUnit = MainWindow2.GetWorkspace().bmmi(variableNameStr);
             _desiredUnit = UnitConverter.abpj(_desiredUnitStr, true);
-            string unitText = string.Empty;
+            string unitText = _desiredUnitStr;
             if (_overrideRow != null)
             {
                 // A tab-verb parameter shows text instead of a number: no unit is added to the
                 // title, and colouring comes from value mappings instead of ranges.
                 _isTabVerb = ((MeasurementDetail)_overrideRow).biqo.biuf == InterpolationMode.TAB_VERB;
-                if (!_isTabVerb)
+                if (_isTabVerb)
                 {
-                    unitText = _desiredUnitStr;
+                    unitText = string.Empty;
                 }
             }
             TitleText.Text = string.IsNullOrWhiteSpace(unitText) ? subwindowNameStr : subwindowNameStr + " (" + unitText + ")";
