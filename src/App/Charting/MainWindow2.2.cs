@@ -494,10 +494,15 @@ namespace App.Charting
 		{
 			if (GetTune() != null && GetTune().IsConnected() && !GetDataLogger().IsLogging()) 
 			{
-				// Retries the tune sync every 200 ms until it returns Success. The loop has no
-				// upper bound.
+				// Retries the tune sync every 200 ms until it returns Success. The loop stops
+				// early if the controller disconnects.
 				while (await GetTune().SyncTuneAsync() != EcuErrors.EcuError.Success) 
 				{
+					if (!GetTune().IsConnected()) 
+					{
+						UpdateControlStates();
+						return;
+					}
 					await Task.Delay(200);
 				}
 				// Live tuning state is captured before the write dialog. After the dialog closes,
