@@ -490,7 +490,7 @@ public sealed partial class MeasurementEditorWindow2 : Window, INotifyPropertyCh
 	{
 		if (CurrentlySelectedGroup != null && !CurrentlySelectedGroup.childNodes.All((MeasurementSetting node) => !node.isSelected))
 		{
-			foreach (MeasurementSetting item in CurrentlySelectedGroup.childNodes.Where((MeasurementSetting node) => !node.isSelected).ToList())
+			foreach (MeasurementSetting item in CurrentlySelectedGroup.childNodes.Where((MeasurementSetting node) => node.isSelected).ToList())
 			{
 				CurrentlySelectedGroup.childNodes.Add(new MeasurementSetting(item, null));
 			}
