@@ -737,7 +737,7 @@ namespace App.Charting
             // there is no active cell.
             RaisePropertyChanged(nameof(IsDecimalsContextMenuVisible)); // Update Visibility
 
-            if (GraphView.GetActiveCell() == null) return; // Can't update anything unless we know what item is selected
+            if (GraphView.GetActiveCell() == null || !GraphView.GetActiveCell().RangeStart.HasValue) return; // Can't update anything unless we know what item is selected
 
             MeasurementItem item = null;
             int thatIdx = GraphView.GetActiveCell().RangeStart.Value;
