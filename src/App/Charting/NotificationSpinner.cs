@@ -17,6 +17,7 @@ namespace App.Charting
         private string notificationText;
         private bool timerElapsed;
         private bool stopTimerOnNextSwing = true;
+        private bool closed;
         private System.Windows.Threading.DispatcherTimer timer;
 
         public NotificationSpinner(string text)
@@ -100,7 +101,7 @@ namespace App.Charting
             story.EasingFunction = new System.Windows.Media.Animation.SineEase();
             System.Windows.Media.Animation.DoubleAnimation animation = story;
             // Each completed animation starts the next swing, so the loop runs for as long as the
-            // window lives and nothing here ever ends it.
+            // window lives and ends when it is closed.
             animation.Completed += new System.EventHandler(this.OnAnimationCompleted);
             // One animation object drives both rotations, so the inner and outer arcs always turn
             // to the same angle together.
@@ -110,7 +111,19 @@ namespace App.Charting
 
         private void OnAnimationCompleted(object sender, System.EventArgs e)
         {
-            this.Swing();
+            if (!this.closed)
+            {
+                this.Swing();
+            }
+        }
+
+        protected override void OnClosed(System.EventArgs e)
+        {
+            this.closed = true;
+            this.timer.Stop();
+            this.InnerRotation.BeginAnimation(System.Windows.Media.RotateTransform.AngleProperty, null);
+            this.OuterRotation.BeginAnimation(System.Windows.Media.RotateTransform.AngleProperty, null);
+            base.OnClosed(e);
         }
     }
 }
