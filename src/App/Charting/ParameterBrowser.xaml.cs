@@ -1160,14 +1160,14 @@ namespace App.Charting
             // is taken from there instead of from the trees.
             if (string.IsNullOrEmpty(searchBox.Text))
             {
-                if (groupTree.GetSelectedItems() != null && groupTree.GetSelectedItems().Count > 0)
+                if (!filterToggle.IsChecked.GetValueOrDefault() && groupTree.GetSelectedItems() != null && groupTree.GetSelectedItems().Count > 0)
                 {
                     foreach (TreeViewItem item in groupTree.GetSelectedItems())
                     {
                         selected.Add(GetEntry(item));
                     }
                 }
-                if (itemTree.GetSelectedItems() != null && itemTree.GetSelectedItems().Count > 0)
+                else if (itemTree.GetSelectedItems() != null && itemTree.GetSelectedItems().Count > 0)
                 {
                     foreach (TreeViewItem item in itemTree.GetSelectedItems())
                     {
@@ -1217,12 +1217,13 @@ namespace App.Charting
 
             if (string.IsNullOrEmpty(searchBox.Text))
             {
-                if (groupTree.GetSelectedItems() != null && groupTree.GetSelectedItems().Count > 0)
+                if (!filterToggle.IsChecked.GetValueOrDefault() && groupTree.GetSelectedItems() != null && groupTree.GetSelectedItems().Count > 0)
                 {
                     // Only the last selected item is passed on, so under multi-select the linked
                     // views follow the most recent pick.
                     TreeEntry entry = GetEntry(groupTree.GetSelectedItems()[groupTree.GetSelectedItems().Count - 1]);
                     NodeActivated?.Invoke(entry);
+                    return;
                 }
                 if (itemTree.GetSelectedItems() != null && itemTree.GetSelectedItems().Count > 0)
                 {
