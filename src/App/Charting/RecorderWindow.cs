@@ -18,6 +18,8 @@ public sealed partial class RecorderWindow : Window, INotifyPropertyChanged
 
     private Timer? pollTimer;
 
+    private readonly object tickLock = new();
+
     private bool isStopped = false;
 
 
@@ -298,7 +300,7 @@ public sealed partial class RecorderWindow : Window, INotifyPropertyChanged
 
         // The 10 ms period matches the 10 added to elapsedMs on every tick. The tick count, not
         // wall time, sets the 30 s limit, so slow ticks lengthen the real recording.
-        pollTimer ??= new Timer(OnTimerTick, null, 0, 10);
+        pollTimer ??= new Timer(OnTimerTickExclusive, null, 0, 10);
     }
 
     public void FlushDecoder()
@@ -316,6 +318,24 @@ public sealed partial class RecorderWindow : Window, INotifyPropertyChanged
         }
 
         pollTimer = null;
+    }
+
+    private void OnTimerTickExclusive(object? state)
+    {
+        // A tick that arrives while the previous one is still running is skipped.
+        if (!Monitor.TryEnter(tickLock))
+        {
+            return;
+        }
+
+        try
+        {
+            OnTimerTick(state);
+        }
+        finally
+        {
+            Monitor.Exit(tickLock);
+        }
     }
 
     private void OnTimerTick(object? state)
