@@ -210,6 +210,11 @@ public sealed partial class SurfaceView : UserControl, IChartHost
             var tuneFound = ChartHelper.TryLoadMap(characteristicName, valueSource, primaryAxisSource, secondaryAxisSource, out var tuneValues, out axes, MainWindow2.GetTune());
             var comparisonFound = ChartHelper.TryLoadMap(characteristicName, valueSource, primaryAxisSource, secondaryAxisSource, out var comparisonValues, out _, MainWindow2.GetComparisonTune());
             found = tuneFound & comparisonFound;
+            if (!found)
+            {
+                return;
+            }
+
             var rows = tuneValues.GetLength(0);
             var columns = tuneValues.GetLength(1);
             var difference = new double[rows, columns];
@@ -793,8 +798,8 @@ public sealed partial class SurfaceView : UserControl, IChartHost
                 var num13 = (num12 - num) / (num2 - num);
                 Color color;
                 // Cells that differ from the base map take a difference colour instead of the
-                // value scale, so edited cells stand out in any mode.
-                if (baseValues != null && baseValues[k, l] != num12)
+                // value scale, so edited cells stand out outside difference mode.
+                if (!differenceMode && baseValues != null && baseValues[k, l] != num12)
                 {
                     color = BrushFactory.GetDifferenceColor(baseValues[k, l], num12, differenceLow, differenceHigh);
                 }
