@@ -138,7 +138,7 @@ namespace App.Charting
 
 
             // This only moves the selection mark; ShowSelectedLayout is what opens the layout.
-            Tabs[currentIndex].SetSelected(false);
+            if (currentIndex >= 0) Tabs[currentIndex].SetSelected(false);
             Tabs[prevIndex].SetSelected(true);
 
             ScrollToTab(prevIndex);
@@ -154,7 +154,7 @@ namespace App.Charting
             // Wraps past the last tab to index 0. With 5 tabs, index 4 gives (4 + 1) % 5 = 0.
             var nextIndex = (currentIndex + 1) % TabList.Items.Count;
 
-            Tabs[currentIndex].SetSelected(false);
+            if (currentIndex >= 0) Tabs[currentIndex].SetSelected(false);
             Tabs[nextIndex].SetSelected(true);
 
             ScrollToTab(nextIndex);
