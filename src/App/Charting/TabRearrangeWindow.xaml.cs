@@ -48,7 +48,7 @@ namespace App.Charting
             if (string.IsNullOrWhiteSpace(filepath) && string.IsNullOrWhiteSpace(modifiedLayoutJson))
             {
                 MessageBox.Show("Filepath or JSON String Required for Initialization!");
-                Close();
+                Loaded += (_, __) => Dispatcher.BeginInvoke(new Action(Close));
                 return;
             }
 
@@ -65,7 +65,7 @@ namespace App.Charting
             else if (!string.IsNullOrWhiteSpace(filepath) && !File.Exists(filepath))
             {
                 MessageBox.Show("Filepath or JSON String Required for Initialization!");
-                Close();
+                Loaded += (_, __) => Dispatcher.BeginInvoke(new Action(Close));
                 return;
             }
 
