@@ -14,12 +14,12 @@ namespace App.Charting
             if (value is double number)
             {
                 string parameterStr = parameter as string;
-                // The threshold parses with the current thread culture, not the culture argument.
-                if (parameterStr != null && double.TryParse(parameterStr, out double min))
+                // The threshold parses with the invariant culture, as markup values are culture-neutral.
+                if (parameterStr != null && double.TryParse(parameterStr, NumberStyles.Float, CultureInfo.InvariantCulture, out double min))
                 {
-                    // Below the threshold this returns a boxed int 0, not a double, because of the
-                    // object cast.
-                    return number < min ? (object)0 : number - min;
+                    // Below the threshold this returns a boxed double 0, matching the type of the
+                    // other branch.
+                    return number < min ? (object)0.0 : number - min;
                 }
                 return number;
             }
