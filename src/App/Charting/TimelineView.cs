@@ -88,6 +88,7 @@ public sealed partial class TimelineView : UserControl, INotifyPropertyChanged
 			endTime = item.GetTimestamp();
 		}
 		UpdateScrollRange();
+		timelineScrollBar.Value = 0.0;
 		primarySeries.RefreshSamplesAsync(startTime.Value, GetVisibleSpan());
 		secondarySeries.RefreshSamplesAsync(startTime.Value, GetVisibleSpan());
 		markerSeries.AddSampleAsync(startTime.Value, GetVisibleSpan());
