@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -641,7 +642,7 @@ namespace App.Charting
             // Filter events fire from the XAML IsChecked attributes while InitializeComponent is
             // still running, before later checkboxes are assigned, so unset controls cause a quiet
             // return.
-            if (showAddedCheck == null || showAddedCheck == null || showChangedCheck == null || showRemovedCheck == null || showMovedCheck == null)
+            if (showAddedCheck == null || showSameCheck == null || showChangedCheck == null || showRemovedCheck == null || showMovedCheck == null)
             {
                 return;
             }
@@ -881,8 +882,12 @@ namespace App.Charting
                         else
                         {
                             // With no group selected the whole first root of the primary tree is
-                            // applied, which throws if that tree is empty.
-                            ApplyRecursive(primaryGrid.GetRootNodes()[0], baseTune);
+                            // applied, if that tree has one.
+                            var firstRoot = primaryGrid.GetRootNodes().FirstOrDefault();
+                            if (firstRoot != null)
+                            {
+                                ApplyRecursive(firstRoot, baseTune);
+                            }
                         }
                         // Subscribers are told the result now holds values from the base tune.
                         EventRegistry.Publish(new OperandPair(baseTune, resultTune));
