@@ -312,8 +312,8 @@ namespace App.Charting
 			if (e.Key == Key.Left || e.Key == Key.Right)
 			{
 				// Arrow keys step the logger only when the focused control allows it or nothing is
-				// active. GetContentView and GetDataLogger are not null-checked here.
-				if (GetContentView().IsCurrentControlSelectable() || GetContentView().currentlyActiveControl == null)
+				// active. GetContentView is not null-checked here.
+				if (GetDataLogger() != null && (GetContentView().IsCurrentControlSelectable() || GetContentView().currentlyActiveControl == null))
 				{
 					e.Handled = true;
 					if (e.Key == Key.Left)
