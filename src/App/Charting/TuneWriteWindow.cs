@@ -232,7 +232,7 @@ namespace App.Charting
             OperationButtonText = IsWritingMode ? StringTable.Get(2071448903) : StringTable.Get(2071175222);
             TuneFilePath = MainWindow2.GetUserPreferences().lastOpenedTuneFile;
 
-            MeasurementQueries.MeasurementResult? TuneModule = MainWindow2.GetTune().FindModule(false);
+            MeasurementQueries.MeasurementResult? TuneModule = MainWindow2.GetTune()?.FindModule(false);
             // FindModule may return null; in that case a placeholder text from the string table is
             // shown instead of a version.
             TuneVersion = TuneModule != null ? TuneModule.GetIdentity().ToVersionString() : StringTable.Get(2071111665);
