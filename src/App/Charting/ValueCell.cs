@@ -388,10 +388,19 @@ namespace App.Charting
 				num = format.Length - num2 - 1;
 			}
 			double num3 = Math.Pow(10.0, (double)num);
+			double num4 = Math.Truncate(val * num3);
+			double num5 = (val < 0.0) ? -1.0 : 1.0;
+			// The scaled product can land just below a whole step (0.29 * 100 gives 28.999...),
+			// so the next step is taken when it divides back to exactly the same value.
+			bool flag2 = (num4 + num5) / num3 == val;
+			if (flag2)
+			{
+				num4 += num5;
+			}
 			// Truncation happens before formatting so ToString cannot round up: with "0.00", 1.239
 			// becomes 123.9, then 123, then 1.23, where plain formatting would show 1.24.
 			// Math.Truncate moves toward zero, so -1.239 shows as -1.23.
-			return (Math.Truncate(val * num3) / num3).ToString(format);
+			return (num4 / num3).ToString(format);
 		}
 
 		public void SetOptions(SortedList<float, string> optList, bool isSmall)
