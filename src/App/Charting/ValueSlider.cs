@@ -164,7 +164,7 @@ namespace App.Charting {
         }
 
         private void OnTrackMouseMove(object? sender, MouseEventArgs e) {
-            if (dragging) {
+            if (dragging && travel > 0.0) {
                 if (Orientation == Orientation.Vertical) {
                     Vector vector = e.MouseDevice.GetPosition(this) - lastMousePosition;
                     double y = vector.Y;
