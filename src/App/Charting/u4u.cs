@@ -77,6 +77,8 @@ namespace App.Charting
         {
             if (sender is BitLayoutEditor uc && uc != null)
             {
+                if (e.OldValue is CanMessage oldMessage)
+                    uc.UnsubscribeFromChanges(oldMessage);
                 uc.RefreshAll();
             }
         }
@@ -96,9 +98,9 @@ namespace App.Charting
         public ByteOrder ByteOrderType
         {
             get { return byteOrder; }
-            // Changing the byte order rebuilds the grid immediately. It also raises notifications
-            // for ByteOrder and ByteOrders, while the property itself is named ByteOrderType.
-            set { byteOrder = value; OnPropertyChanged("ByteOrder"); OnPropertyChanged("ByteOrders"); RefreshBits(); }
+            // Changing the byte order rebuilds the grid immediately. It raises notifications for
+            // the property and the bit header numbers, and also for ByteOrder and ByteOrders.
+            set { byteOrder = value; OnPropertyChanged("ByteOrder"); OnPropertyChanged("ByteOrderType"); OnPropertyChanged("ByteOrders"); OnPropertyChanged("BitsHeaderNumbers"); RefreshBits(); }
         }
 
         /// <summary>
@@ -174,8 +176,9 @@ namespace App.Charting
         {
             if (SelectedCanMessage != null)
             {
-                // Nothing is unsubscribed here, so a message that is selected again receives one
-                // more handler each time.
+                // Existing handlers are removed first, so a message that is selected again keeps
+                // a single handler.
+                UnsubscribeFromChanges(SelectedCanMessage);
                 SelectedCanMessage.PropertyChanged += SelectedCanMessage_PropertyChanged;
                 SelectedCanMessage.Measurements.CollectionChanged += Measurements_CollectionChanged;
 
@@ -184,6 +187,36 @@ namespace App.Charting
                     measurement.PropertyChanged += Measurement_PropertyChanged;
                 }
             }
+        }
+
+        /// <summary>
+        /// Removes handlers attached to the given message and its measurements.
+        /// </summary>
+        private void UnsubscribeFromChanges(CanMessage message)
+        {
+            message.PropertyChanged -= SelectedCanMessage_PropertyChanged;
+            if (message.Measurements == null)
+                return;
+
+            message.Measurements.CollectionChanged -= Measurements_CollectionChanged;
+            foreach (var measurement in message.Measurements)
+            {
+                measurement.PropertyChanged -= Measurement_PropertyChanged;
+            }
+        }
+
+        /// <summary>
+        /// Returns whether a measurement runs outside the 64-bit grid.
+        /// </summary>
+        private bool IsOutOfGrid(CanConfigMeasurement measurement)
+        {
+            if (measurement.ByteOrder == ByteOrder.BigEndian)
+            {
+                int start = GetMotorolaBitIndex(measurement.StartPosition);
+                return start > 63 || start - measurement.Width + 1 < 0;
+            }
+
+            return measurement.StartPosition + measurement.Width > 64;
         }
 
         /// <summary>
@@ -261,9 +294,10 @@ namespace App.Charting
         private void ValidateMeasurements()
         {
             // Saving is blocked as long as any disabled slot, which lies past Length * 8, still
-            // carries a mark from a signal.
+            // carries a mark from a signal, or any signal runs outside the 64-bit grid.
             if (SelectedCanMessage != null)
-                SelectedCanMessage.IsValidToSave = !Bits.Any(b => !b.IsEnabled && !string.IsNullOrWhiteSpace(b.Bit));
+                SelectedCanMessage.IsValidToSave = !Bits.Any(b => !b.IsEnabled && !string.IsNullOrWhiteSpace(b.Bit))
+                    && (SelectedCanMessage.Measurements == null || !SelectedCanMessage.Measurements.Any(IsOutOfGrid));
         }
 
         /// <summary>
@@ -472,9 +506,14 @@ namespace App.Charting
         /// </summary>
         private void SelectedCanMessage_PropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
-            // Only a change of length or a replaced measurement list changes the layout; other
-            // message properties are ignored.
-            if (e.PropertyName == "Length" || e.PropertyName == "Measurements")
+            // Only a change of length, selected measurement or a replaced measurement list changes
+            // the layout; other message properties are ignored.
+            if (e.PropertyName == "Measurements" && SelectedCanMessage != null && SelectedCanMessage.Measurements != null)
+            {
+                SubscribeToChanges();
+            }
+
+            if (e.PropertyName == "Length" || e.PropertyName == "Measurements" || e.PropertyName == "SelectedMeasurement")
             {
                 RefreshBits();
             }
