@@ -8,7 +8,7 @@ public sealed class CanConfigValidator : AbstractValidator<CanConfig>
     public CanConfigValidator(bool isImport)
     {
         // The root object is the rule target here, so a null Cans is reported with this message
-        // instead of throwing, but the rules at lines 25 and 30 still dereference Cans.
+        // instead of throwing, and the rules below that read Cans are skipped when it is null.
         RuleFor(c => c)
             .Must(c => c.Cans != null && c.Cans.Count > 0)
             .WithMessage("Configuration must have at least 1 CAN");
@@ -24,14 +24,15 @@ public sealed class CanConfigValidator : AbstractValidator<CanConfig>
 
         RuleFor(c => c.Cans.SelectMany(x => x.CanMessages).ToList())
                     .Must(x => x.Count > 0)
-                    .WithMessage(c => $"Configuration {c.Name} must have at least 1 CAN message");
+                    .WithMessage(c => $"Configuration {c.Name} must have at least 1 CAN message")
+                    .When(c => c.Cans != null);
 
 
         // Lambda inputs and measurements are counted across every bus in the configuration, not
         // per bus. For example, two buses with 20 signals each give 40 and fail the limit of 32.
         var cms = RuleFor(c => c.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.LambdaInputs)
             .ToList().Count + c.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.Measurements)
-            .ToList().Count).Must(c => c <= 32).WithMessage(c => $"Configuration {c.Name} must have at most 32 Lambda Inputs and Measurements combined for each Bit Rate. Currently its at {c.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.LambdaInputs).ToList().Count + c.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.Measurements).ToList().Count}.");
+            .ToList().Count).Must(c => c <= 32).WithMessage(c => $"Configuration {c.Name} must have at most 32 Lambda Inputs and Measurements combined for each Bit Rate. Currently its at {c.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.LambdaInputs).ToList().Count + c.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.Measurements).ToList().Count}.").When(c => c.Cans != null);
 
         RuleForEach(x => x.Cans)
             .SetValidator(new CanConfigInstanceValidator(isImport));
