@@ -284,6 +284,8 @@ public sealed partial class ChartItem : System.ComponentModel.INotifyPropertyCha
         this.HistogramMeasurementName = other.HistogramMeasurementName;
         this.HistogramTargetUnitStr = other.HistogramTargetUnitStr;
         this.HistogramDecimals = other.HistogramDecimals;
+        this.HistogramOperationType = other.HistogramOperationType;
+        this.ShowZoomDataOnly = other.ShowZoomDataOnly;
         this.DisplayMode = other.DisplayMode;
         this.HistogramShowZoomedDataOnly = other.HistogramShowZoomedDataOnly;
         this.HorizontalSplitPosition = other.HorizontalSplitPosition;
