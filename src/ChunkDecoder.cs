@@ -70,10 +70,17 @@ public sealed class ChunkDecoder<T0, T1>
             {
                 if (videoQueue.TryDequeue(out T0 queue))
                 {
-                    T1 value = process(queue);
-                    // Not awaited: the next item is processed while the UI thread runs this
-                    // callback.
-                    Application.Current.Dispatcher.InvokeAsync(() => changedEvent(value));
+                    try
+                    {
+                        T1 value = process(queue);
+                        // Not awaited: the next item is processed while the UI thread runs this
+                        // callback.
+                        Application.Current.Dispatcher.InvokeAsync(() => changedEvent(value));
+                    }
+                    catch (Exception itemEx)
+                    {
+                        ErrorLog.ErrorLogger.Log(itemEx);
+                    }
                 }
                 else
                 {
