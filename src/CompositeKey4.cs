@@ -77,10 +77,20 @@ internal sealed partial class CompositeKey4 : fwz, bci
         // intermediate values wrap instead of throwing.
         int hash = this.kind;
         hash = (31 * hash) + this.marked.GetHashCode();
-        hash = (31 * hash) + this.states.GetHashCode();
-        hash = (31 * hash) + this.contexts.GetHashCode();
+        hash = (31 * hash) + ListHash<BlockCipherState2>(this.states);
+        hash = (31 * hash) + ListHash<ContextHandle>(this.contexts);
         hash = (31 * hash) + this.limit.GetHashCode();
         hash = (31 * hash) + this.offset.GetHashCode();
         return hash;
+    }
+
+    private static int ListHash<T>(System.Collections.Generic.IList<T> list)
+    {
+        int h = 1;
+        foreach (T item in list)
+        {
+            h = (31 * h) + (item == null ? 0 : item.GetHashCode());
+        }
+        return h;
     }
 }
