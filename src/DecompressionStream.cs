@@ -27,12 +27,12 @@ internal partial class DecompressionStream : StreamBase3 {
         state.AvailableIn = 0;
     }
     /// <summary>
-    /// This constructor sets up deflate state with the given bits and header choice, yet keeps
-    /// isRaw true so Read inflates.
+    /// This constructor sets up deflate state with the given bits and header choice, and clears
+    /// isRaw so Read deflates.
     /// </summary>
     public DecompressionStream(System.IO.Stream stream, int bits, bool noHeader) {
         baseStream = stream;
-        isRaw = true;
+        isRaw = false;
         state = new DeflateOptions();
         state.Deflate(bits, noHeader);
         state.NextIn = inputBuffer;
