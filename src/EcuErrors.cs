@@ -138,7 +138,7 @@ public static class EcuErrors
         /// This block covers reading and writing files in ECU storage.
         /// </summary>
         FileTypeNotRecognized = 1501,
-        FileNotFoundInStorage = 1052,
+        FileNotFoundInStorage = 1502,
         AnotherFileIsCurrentlyRead = 1503,
         FailedReadTuneStart = 1504,
         FileMayBeCorrupt = 1505,
