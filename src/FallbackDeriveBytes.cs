@@ -35,10 +35,12 @@ internal sealed class FallbackDeriveBytes : System.Security.Cryptography.DeriveB
                 fallbackOnly = true;
             }
         }
-        // The fallback is rebuilt from the original password, salt and iterations, so its output
-        // starts from the beginning.
+        // On the switch the fallback is built from the original password, salt and iterations, so
+        // its output starts from the beginning; later calls continue from it.
         if (result == null) {
-            inner = new CounterKeyDerivation(password, salt, iterations);
+            if (!(inner is CounterKeyDerivation)) {
+                inner = new CounterKeyDerivation(password, salt, iterations);
+            }
             result = inner.GetBytes(count);
         }
         return result;
