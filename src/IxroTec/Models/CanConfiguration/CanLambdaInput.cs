@@ -56,9 +56,17 @@ namespace IxroTec.Models.CanConfiguration
         public Dictionary<Enum, string> LambdaInputTypes => EnumDescriptions.GetDisplayValueMap<IxroTec.Models.CanConfiguration.Enums.LambdaInputType>();
 
         /// <summary>
-        /// There is no parameterless constructor, so any serializer must bind through this
-        /// constructor's name and type parameters.
+        /// Parameterless constructor for the XML serializer, which sets the properties afterwards.
         /// </summary>
+        public CanLambdaInput()
+        {
+            _name = string.Empty;
+        }
+
+        /// <summary>
+        /// The JSON serializer binds through this constructor's name and type parameters.
+        /// </summary>
+        [JsonConstructor]
         public CanLambdaInput(string name, LambdaInputType type)
         {
             Name = name;
