@@ -14,7 +14,7 @@ internal readonly struct KindLong : IUnitSystem<KindLong>, IUnitProvider
 
 	public static readonly Descriptor5<KindLong> Cubed = new Descriptor5<KindLong>(ShortCode.CubicLength, OptionLevel.Power3);
 
-	public static readonly Descriptor5<KindLong> Inverse = new Descriptor5<KindLong>(ShortCode.InverseLength, OptionLevel.PowerMinus2);
+	public static readonly Descriptor5<KindLong> Inverse = new Descriptor5<KindLong>(ShortCode.InverseLength, OptionLevel.PowerMinus1);
 
 	public static readonly Descriptor5<KindLong> InverseCubed = new Descriptor5<KindLong>(ShortCode.InverseCubicLength, OptionLevel.PowerMinus3);
 

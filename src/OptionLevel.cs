@@ -5,6 +5,7 @@ internal enum OptionLevel
 {
     PowerMinus3 = -3,
     PowerMinus2 = -2,
+    PowerMinus1 = -1,
     Level3 = 3,
     Power3 = 3
 }
