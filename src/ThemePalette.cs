@@ -32,11 +32,14 @@ public sealed partial class ThemePalette
     public ThemePalette(ThemePalette other)
     {
         SetKind(other.GetKind());
+        SetFirstColor(other.GetFirstColor());
         SetSecondColor(other.GetSecondColor());
         SetThirdColor(other.GetThirdColor());
         SetFourthColor(other.GetFourthColor());
         SetFifthColor(other.GetFifthColor());
         BorderColor = other.BorderColor;
+        SetSixthColor(other.GetSixthColor());
+        SetImageUri(other.GetImageUri());
     }
 
     public ThemePalette(ThemeKind kind, Color first, Color second, Color third, Color fourth, Color border, Color fifth, Color sixth)
