@@ -73,6 +73,6 @@ public sealed class ImageHeader : NamedEntry2, IImageHeader {
 	public override string ToString() {
 		// The "Internal" prefix is produced only when SourceIndex is -1, and the negative-offset
 		// text only when NegativeOffset is above zero; otherwise both arguments are empty strings.
-		return string.Format("{2}Clip Version: {0}, Bytes order: {3}, Output time: {1}", ((CharacteristicInfo)this).SourceIndex != -1 ? string.Empty : "Internal  ", Name, ThreadedWorker.FormatTime(TimeBase, OutputTime), NegativeOffset > 0 ? string.Format("  Negative offset: {0}", NegativeOffset) : string.Empty);
+		return string.Format("{0}{1}  Clip Version: {2}, Bytes order: {3}, Output time: {4}{5}", ((CharacteristicInfo)this).SourceIndex != -1 ? string.Empty : "Internal  ", Name, Version, ByteOrder, ThreadedWorker.FormatTime(TimeBase, OutputTime), NegativeOffset > 0 ? string.Format("  Negative offset: {0}", NegativeOffset) : string.Empty);
 	}
 }
