@@ -191,6 +191,7 @@ internal partial class TypeRegistry : ReferenceHolder
 		restrictedTypes.Add(TypeGroupE.ayne);
 		restrictedTypes.Add(TypeGroupE.aynf);
 		restrictedTypes.Add(TypeGroupE.ayng);
+		restrictedTypes.Add(TypeGroupE.aynh);
 		restrictedTypes.Add(TypeGroupE.ayni);
 		restrictedTypes.Add(TypeGroupE.aynj);
 		restrictedTypes.Add(TypeGroupE.aynk);
