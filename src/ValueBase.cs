@@ -22,13 +22,14 @@ internal class ValueBase<T>
         {
             // This is set even when the value matches, so after any assignment Value no longer
             // returns DefaultValue.
+            T previous = Value;
             hasValue = true;
-            // Changed fires only when the stored value actually differs from the new one.
-            if (Equals(currentValue, value))
+            currentValue = value;
+            // Changed fires only when the previous value actually differs from the new one.
+            if (Equals(previous, value))
             {
                 return;
             }
-            currentValue = value;
             Changed?.Invoke(this);
         }
     }
