@@ -46,5 +46,11 @@ internal sealed partial class Node
         return true;
     }
 
-    public override int GetHashCode() => entries.GetHashCode();
+    public override int GetHashCode()
+    {
+        int hash = 1;
+        foreach (KeyBlock2 entry in GetEntries())
+            hash = unchecked(hash * 31 + (entry == null ? 0 : entry.GetHashCode()));
+        return hash;
+    }
 }
