@@ -44,7 +44,7 @@ namespace App.Charting
             OnChanged();
         }
 
-        /// <summary>The window's undo and save state follow each write (TabItem2.2.cs).</summary>
+        /// <summary>The window's undo and save state follow each write (TabItem2.Widgets.cs).</summary>
         partial void OnChanged();
 
         public void MarkParameterChanged(string name) => MarkChanged(name, false);
