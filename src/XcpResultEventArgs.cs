@@ -2,7 +2,7 @@ using System;
 
 /// <summary>
 /// The outcome of a command as the control unit's error code. Renamed from ResultEventArgs, whose
-/// name the unrelated boolean outcome in ResultEventArgs.2.cs also carries.
+/// name the unrelated boolean outcome in ResultEventArgs.cs also carries.
 /// </summary>
 internal sealed partial class XcpResultEventArgs : EventArgs
 {
