@@ -1169,7 +1169,7 @@ namespace App.Charting
         /// digit count, capped at decimalThreshold. For example, with a threshold of 3 and a
         /// returned count of 5, "12.34567" becomes "12.346".
         /// </summary>
-        private void textBox_minCanMeasurementMaximum(TextBox sender, double min, double max, int decimalThreshold)
+        private void NormalizeTextBoxValue(TextBox sender, double min, double max, int decimalThreshold)
         {
             if (string.IsNullOrWhiteSpace(sender.Text))
             {
@@ -1201,17 +1201,17 @@ namespace App.Charting
                 // These subscriptions are removed again in window_Closing. Removal matches because
                 // delegates built from the same method and target compare equal, even though new
                 // instances are created there.
-                var pertodDigitCount = MathHelper.waw(textBoxValue);
+                var decimalDigitCount = MathHelper.waw(textBoxValue);
 
-                if (pertodDigitCount > 0)
+                if (decimalDigitCount > 0)
                 {
-                    if (pertodDigitCount >= decimalThreshold)
+                    if (decimalDigitCount >= decimalThreshold)
                     {
                         sender.Text = textBoxValue.ToString($"F{decimalThreshold}", CultureInfo.InvariantCulture);
                     }
                     else
                     {
-                        sender.Text = textBoxValue.ToString($"F{pertodDigitCount}", CultureInfo.InvariantCulture);
+                        sender.Text = textBoxValue.ToString($"F{decimalDigitCount}", CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -1221,7 +1221,7 @@ namespace App.Charting
         {
             // Only digits, '.' and '-' are allowed, so "1e5" and "12,5" are rejected while "-",
             // "1.2.3" and "" pass. Text that passes this check but does not parse is left to
-            // textBox_minCanMeasurementMaximum, which turns it into "0".
+            // NormalizeTextBoxValue, which turns it into "0".
             Regex regex = new("[^0-9.-]+");
 
             return !regex.IsMatch(text);
@@ -1250,7 +1250,7 @@ namespace App.Charting
                     min = tag + 0.001;
                 }
 
-                this.textBox_minCanMeasurementMaximum(textBox, min, 4294967295d, 3);
+                this.NormalizeTextBoxValue(textBox, min, 4294967295d, 3);
             }
             else
             {
@@ -1278,7 +1278,7 @@ namespace App.Charting
                     max = tag - 0.001;
                 }
 
-                this.textBox_minCanMeasurementMaximum(textBox, -2147483648d, max, 3);
+                this.NormalizeTextBoxValue(textBox, -2147483648d, max, 3);
             }
             else
             {
@@ -1295,7 +1295,7 @@ namespace App.Charting
 
             if (this.textBoxIsValidValueType(textBox.Text))
             {
-                this.textBox_minCanMeasurementMaximum(textBox, float.MinValue, float.MaxValue, 3);
+                this.NormalizeTextBoxValue(textBox, float.MinValue, float.MaxValue, 3);
             }
             else
             {
@@ -1313,7 +1313,7 @@ namespace App.Charting
 
             if (this.textBoxIsValidValueType(textBox.Text))
             {
-                this.textBox_minCanMeasurementMaximum(textBox, 0, float.MaxValue, 6);
+                this.NormalizeTextBoxValue(textBox, 0, float.MaxValue, 6);
             }
             else
             {
