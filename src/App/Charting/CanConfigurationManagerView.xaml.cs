@@ -1250,7 +1250,7 @@ namespace App.Charting
                     min = tag + 0.001;
                 }
 
-                this.NormalizeTextBoxValue(textBox, min, 4294967295d, 3);
+                this.NormalizeTextBoxValue(textBox, min, uint.MaxValue, 3);
             }
             else
             {
@@ -1278,7 +1278,7 @@ namespace App.Charting
                     max = tag - 0.001;
                 }
 
-                this.NormalizeTextBoxValue(textBox, -2147483648d, max, 3);
+                this.NormalizeTextBoxValue(textBox, int.MinValue, max, 3);
             }
             else
             {
