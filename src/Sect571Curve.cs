@@ -19,7 +19,7 @@ internal sealed class Sect571Curve : BinaryCurve
     /// Static initialisers run in textual order, so curveB is already set when this line reads it;
     /// moving it above curveB would break that.
     /// </summary>
-    internal static readonly Sect571FieldElement curveBInverse = (Sect571FieldElement)curveB.Sqrt();
+    internal static readonly Sect571FieldElement curveBSqrt = (Sect571FieldElement)curveB.Sqrt();
 
     protected readonly Sect571Point context;
 
