@@ -19,7 +19,7 @@ namespace App.Charting
                 {
                     // Below the threshold this returns a boxed double 0, matching the type of the
                     // other branch.
-                    return number < min ? (object)0.0 : number - min;
+                    return number < min ? 0.0 : number - min;
                 }
                 return number;
             }
