@@ -10,7 +10,7 @@ using Xunit;
 namespace Program.Tests;
 
 /// <summary>
-/// The CAN configuration (jobs 25/26): checked by CanConfigValidator and turned into the image the
+/// The CAN configuration: checked by CanConfigValidator and turned into the image the
 /// tune writes to the control unit (Tune.ConfigBlocks writes config.ToFlash(config.GetValidInstances())).
 /// </summary>
 [Collection("Window tune")]

@@ -14,7 +14,7 @@ using Xunit;
 namespace Program.Tests;
 
 /// <summary>
-/// PC data logging (jobs 29-32, 46): the logger MainWindow2.GetDataLogger() returns records a log from the
+/// PC data logging: the logger MainWindow2.GetDataLogger() returns records a log from the
 /// connected unit (the tune, over the ECU stand-in), stops, saves it, plays it back, steps and zooms, driven by the calls the main
 /// window makes, and opens a saved log again (ImportLogFile: new ChartData(path), whose endings are
 /// the hidden-string tokens). A recording holds the virtual measurements' values.
