@@ -118,7 +118,7 @@ namespace App.Charting
             bool timesDifferentEnd = true;
 
             // Counts as unchanged when the same object, an equal time, or a null new start while
-            // one is already held; a null never replaces a held point.
+            // one is already held.
             if (this.startPoint == dataPointStart || ((dataPointStart != null && this.startPoint != null && dataPointStart.bbec == this.startPoint.bbec) || (dataPointStart == null && this.startPoint != null)))
             {
                 timesDifferentStart = false;
@@ -174,7 +174,7 @@ namespace App.Charting
 
             if (point.bbef[channelIndex]==true) return;
 
-            // posX is as a proportion of total values, but on screen
+            // posX is in graph pixels: the plot holds one point per 10 px of the graph.
             double posX = (point.bbec - this.GetCalibration().aivj) * this.plotWidth * 10d / this.GetCalibration().aivk;
             
             // posY is in pixels, clamped to the canvas height
