@@ -7,7 +7,7 @@ using App.Charting;
 
 /// <summary>
 /// The layout model's accessors, saving and bookkeeping. The serialized shape and the
-/// constructors stand in MainWindow.xaml.cs. Only public properties are written to a layout file,
+/// constructors stand in LayoutData.Constructors.cs. Only public properties are written to a layout file,
 /// so every member here is a method or a non-public field.
 /// </summary>
 public sealed partial class LayoutData
