@@ -28,11 +28,12 @@ public sealed class CanConfigValidator : AbstractValidator<CanConfig>
                     .When(c => c.Cans != null);
 
 
-        // Lambda inputs and measurements are counted across every bus in the configuration, not
-        // per bus. For example, two buses with 20 signals each give 40 and fail the limit of 32.
-        var cms = RuleFor(c => c.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.LambdaInputs)
-            .ToList().Count + c.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.Measurements)
-            .ToList().Count).Must(c => c <= 32).WithMessage(c => $"Configuration {c.Name} must have at most 32 Lambda Inputs and Measurements combined for each Bit Rate. Currently its at {c.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.LambdaInputs).ToList().Count + c.Cans.SelectMany(x => x.CanMessages).SelectMany(x => x.Measurements).ToList().Count}.").When(c => c.Cans != null);
+        // Lambda inputs and measurements are counted per bit rate, over the buses that share it.
+        // For example, two buses at different bit rates with 20 signals each pass the limit of 32;
+        // at the same bit rate they give 40 and fail. The largest count is checked and shown.
+        var cms = RuleFor(c => c.Cans.GroupBy(x => x.SelectedBitRate).Select(g => g.SelectMany(x => x.CanMessages).SelectMany(x => x.LambdaInputs)
+            .ToList().Count + g.SelectMany(x => x.CanMessages).SelectMany(x => x.Measurements)
+            .ToList().Count).DefaultIfEmpty().Max()).Must(c => c <= 32).WithMessage((c, count) => $"Configuration {c.Name} must have at most 32 Lambda Inputs and Measurements combined for each Bit Rate. Currently its at {count}.").When(c => c.Cans != null);
 
         RuleForEach(x => x.Cans)
             .SetValidator(new CanConfigInstanceValidator(isImport));

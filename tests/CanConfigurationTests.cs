@@ -27,7 +27,7 @@ public class CanConfigurationTests : System.IDisposable
     /// Opens a tune with two measurements and makes it the main window's tune, as the window does
     /// when it opens one (its SetTune).
     /// </summary>
-    private Tune OpenTune(int port = 0)
+    private Tune OpenTune(int port = 0, string features = "")
     {
         JsonObject document = new JsonObject
         {
@@ -35,7 +35,8 @@ public class CanConfigurationTests : System.IDisposable
             ["Properties"] = new JsonObject
             {
                 ["Name"] = "can", ["Version"] = "1.0.0",
-                ["EcuAddress"] = "127.0.0.1", ["EcuPort"] = port.ToString(), ["EcuBus"] = "UDP", ["CanConfigAddress"] = "0x80000100"
+                ["EcuAddress"] = "127.0.0.1", ["EcuPort"] = port.ToString(), ["EcuBus"] = "UDP", ["CanConfigAddress"] = "0x80000100",
+                ["AdditionalFeatures"] = features
             },
             ["Measurements"] = new JsonArray { new JsonObject { ["Name"] = "CoolantTemp" }, new JsonObject { ["Name"] = "EngineSpeed" } },
             ["Characteristics"] = new JsonArray()
@@ -108,6 +109,18 @@ public class CanConfigurationTests : System.IDisposable
         Assert.Equal(0.5f, Float(image, 29));
         Assert.Equal(8000f, Float(image, 41));
         Assert.Equal(new byte[] { 8, 16, 1, 1 }, image.Skip(45).Take(4));
+
+        // At most 32 lambda inputs and measurements for each bit rate: 20 on each of two bit rates
+        // pass, the same 40 on one bit rate fail.
+        CanConfigInstance slow = Bus(1, 0, 8000), fast = Bus(2, 0, 8000);
+        fast.SelectedBitRate = 1000;
+        foreach (CanConfigInstance bus in new[] { slow, fast })
+            for (int i = 1; i < 20; i++)
+                bus.CanMessages[0].Measurements.Add(new CanConfigMeasurement("EngineSpeed", "Engine speed", "", false, 8, 16, ByteOrder.LittleEndian, UnitSignatureType.Unsigned, 0.5, 0, 0, 8000));
+        CanConfig twoRates = new CanConfig { Name = "Dash", BufferLength = 64, Cans = new() { slow, fast } };
+        Assert.True(new CanConfigValidator(false).Validate(twoRates).IsValid);
+        fast.SelectedBitRate = 500;
+        Assert.Contains(new CanConfigValidator(false).Validate(twoRates).Errors, e => e.ErrorMessage.EndsWith("Currently its at 40."));
     }
 
     [Fact]
@@ -133,6 +146,13 @@ public class CanConfigurationTests : System.IDisposable
         Assert.Equal(new byte[] { 19, 4, 4, 1, 1, 1 }, image.Take(6));
         Assert.Equal(new byte[] { 0x00, 0x00, 0x01, 0xA0, 1 }, image.Skip(8).Take(5));
         Assert.Equal(new byte[] { 0x00, 0x00, 0x02, 0xB0, 1 }, image.Skip(52).Take(5));
+
+        // The 32K layout leaves a disabled message out, with its room: 12 + (12 + 58) bytes.
+        OpenTune(features: "Flash32kbCanFeature");
+        lambda.IsEnabled = false;
+        image = config.ToFlash(config.GetValidInstances());
+        Assert.Equal(82, image.Length);
+        Assert.Equal(new byte[] { 19, 5, 4, 1, 1, 0 }, image.Take(6));
     }
 
     [Fact]

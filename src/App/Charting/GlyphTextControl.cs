@@ -156,10 +156,12 @@ namespace App.Charting
 				int num3 = -1;
 				for (int i = 0; i < text.Length; i++)
 				{
-					// A line break only resets the width count; the break character stays in the
-					// text and is drawn through the glyph map.
+					// A line break ends the line there; the break (\r\n as one) is dropped.
 					if (text[i] == '\n' || text[i] == '\r')
 					{
+						list4.Add(text.Substring(0, i));
+						text = text.Substring((text[i] == '\r' && i + 1 < text.Length && text[i + 1] == '\n') ? (i + 2) : (i + 1));
+						i = -1;
 						num2 = 0;
 						num3 = -1;
 						continue;

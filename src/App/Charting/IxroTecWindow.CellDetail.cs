@@ -102,8 +102,8 @@ namespace App.Charting
                     ((UIElement)FontHelper.FindMenuItem(((ItemsControl)grid.ContextMenu)!.Items, "Copy Cell"))!.Visibility = Visibility.Collapsed;
                     ((UIElement)FontHelper.FindMenuItem(((ItemsControl)grid.ContextMenu)!.Items, "Paste Cell"))!.Visibility = Visibility.Collapsed;
                 }
+                UpdateReferenceValues(-1);
             }
-            UpdateReferenceValues(-1);
             grid.SelectionChanged += new HeatmapGrid.SelectionChangedHandler(OnSelectionChanged);
         }
         #endregion
@@ -935,10 +935,11 @@ namespace App.Charting
             if (isReadOnly || isChartTuning)
                 return;
             // Cells show values in the target unit, but the tune stores them in the source unit,
-            // so the value is converted back before writing.
-            value = UnitConverter.ConvertValue(value, this.targetUnits[row]!, this.sourceUnits[row]!);
+            // so the value is converted back before writing. In verbal tuning the cell holds the
+            // offset from the comparison value, which is added in the target unit first.
             if (this.isVerbalTuning)
                 value = UnitConverter.ConvertValue((double)MainWindow2.GetComparisonTune().GetParameter(this.gridItems[row].characteristicName)!.Value!, this.sourceUnits[row]!, this.targetUnits[row]!) + value;
+            value = UnitConverter.ConvertValue(value, this.targetUnits[row]!, this.sourceUnits[row]!);
 
             EcuErrors.EcuError result;
             if (this.writeToOwnTune)
@@ -990,10 +991,10 @@ namespace App.Charting
         {
             if (isReadOnly || isChartTuning) return;
             // Paste applies only to the value column. Verbal tables are skipped because a number
-            // cannot be pasted into them.
+            // cannot be pasted into them, and so are rows whose characteristic the tune lacks.
             if (row < 0 || column != 1)
                 return;
-            if (this.currentValues[row]!.GetDefinition().TableInfo.Kind == InterpolationMode.TAB_VERB)
+            if (this.currentValues[row] == null || this.currentValues[row]!.GetDefinition().TableInfo.Kind == InterpolationMode.TAB_VERB)
                 return;
             string text = Clipboard.GetText();
             double value;

@@ -570,7 +570,7 @@ namespace App.Charting
         /// When the tune is not frozen (blsp) and connected, the action is sent at once. When
         /// frozen and connected the user chooses: Proceed sends it, WriteCurrent writes the current
         /// content view instead and restarts logging, Cancel turns live tuning off. Disconnected
-        /// tunes do nothing.
+        /// tunes send nothing. Where nothing is sent, the busy state is cleared.
         /// </summary>
         private void ExecutePendingAction(PendingAction action)
         {
@@ -620,6 +620,9 @@ namespace App.Charting
                     GetTune().aasn(false);
                 }
             }
+
+            // Nothing was sent, so no callback clears the busy state that the caller raised.
+            connectionStateChanged?.Invoke(this, false);
         }
 
         private Tuple<bool, string> ComparePartNumbers()

@@ -31,7 +31,7 @@ namespace App.Charting
         /// With nothing selected this yields true, so the delete button stays enabled and
         /// OnRemoveClick then removes null from the list, which changes nothing.
         /// </summary>
-        public bool IsDeleteButtonEnabled => this.SelectedVirtualMeasurement?.IsUsedInTheLayout ?? true;
+        public bool IsDeleteButtonEnabled => this.SelectedVirtualMeasurement?.VirtualMeasurementCanBeDeleted ?? true;
 
         public LayoutItem SelectedVirtualMeasurement
         {
@@ -334,11 +334,11 @@ namespace App.Charting
         }
 
         /// <summary>
-        /// Return closes the window without saving, the same as Cancel.
+        /// Escape closes the window without saving, the same as Cancel.
         /// </summary>
         private void OnKeyUp(object sender, KeyEventArgs e)
         {
-            if (e.Key != Key.Return)
+            if (e.Key != Key.Escape)
                 return;
             this.Close();
         }

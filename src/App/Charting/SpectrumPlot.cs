@@ -369,8 +369,7 @@ namespace App.Charting
 
             for (int i = 0; i < this.yTicks.Length; i++)
             {
-                // When all values are equal, maxY - minY is 0 and this gives NaN, so the tick line
-                // falls back to 0.
+                // A NaN position falls back to 0.
                 var x = 10 + (1 - (this.yTicks[i] - this.minY) / (this.maxY - this.minY)) * this.traceLines[0].Height;
 
                 this.yTickLines[i].X1 = 65 - 7;
@@ -660,6 +659,14 @@ namespace App.Charting
                     }
                 }
 
+                // A flat curve would give a zero range, so no point could be placed, grabbed or
+                // dragged; the range is widened by 1 on each side.
+                if (this.minY == this.maxY)
+                {
+                    this.minY -= 1;
+                    this.maxY += 1;
+                }
+
                 // update Y step
                 this.AxisTitleText.Text = Localizer.Get(2071176140) + this.unit.GetSymbol() + Localizer.Get(2071176132);
 
@@ -715,7 +722,7 @@ namespace App.Charting
 
                 // Move and up are routed through the owner window, or through the main window's
                 // splitter handlers, so a drag keeps working when the pointer leaves this canvas.
-                // Unsubscribe removes these hooks.
+                // Mouse up and Unsubscribe remove these hooks.
                 if (this.owner != null)
                 {
                     this.owner.MouseMoved += this.OnCanvasMouseMove;
@@ -828,7 +835,15 @@ namespace App.Charting
                         dataMode == DataMode.Y
                         );
                 }
-            }            
+            }
+
+            // The owner's hooks cover a single drag, as the main window's do; the next mouse down
+            // adds them again.
+            if (this.owner != null)
+            {
+                this.owner.MouseMoved -= this.OnCanvasMouseMove;
+                this.owner.MouseReleased -= this.OnCanvasMouseUp;
+            }
         }
         
         /// <summary>

@@ -504,7 +504,15 @@ namespace App.Charting
                 return null;
             }
             ApplyTransparentBackground(x);
-            return AddControl(x);
+            // AddControl places the replacement at _lastPosition with the control's own size, so
+            // the original's geometry is copied over and applied again.
+            var item = AddControl(x);
+            item.X = pbs.X;
+            item.Y = pbs.Y;
+            item.Width = pbs.Width;
+            item.Height = pbs.Height;
+            PlaceItem(item);
+            return item;
         }
 
         private void ApplyTransparentBackground(IChartHost icontrol)

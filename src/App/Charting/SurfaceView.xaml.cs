@@ -33,7 +33,10 @@ public sealed partial class SurfaceView : UserControl, IChartHost
         }
     }
 
-    private readonly Point3D defaultCameraPosition = new(500, 500, 400);
+    // In front of the box, on the line through its centre (500, 500, 400) along the look
+    // direction: 1200 away, the whole box (about 812 from its centre) fits the 90 degree field of
+    // view at any angle, and Y stays in the wheel zoom's range -5000..-330.
+    private readonly Point3D defaultCameraPosition = new(500, -700, 400);
     private readonly List<Line> selectionLines = [];
     private readonly HashSet<(int Row, int Column)> selectedCells = [];
     private readonly List<Ellipse> selectionMarkers = [];

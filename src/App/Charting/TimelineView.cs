@@ -259,7 +259,7 @@ public sealed partial class TimelineView : UserControl, INotifyPropertyChanged
 		cursorLine.X2 = point.X;
 		cursorLine.Y2 = timelineCanvas.ActualHeight;
 		string time = FormatTime(item);
-		tooltipText.Text = $"{time}\u00a0μs";
+		tooltipText.Text = $"{time}\u00a0{"с"}";
 		timelineCanvas.Children.Add(tooltipBorder);
 		timelineCanvas.Children.Add(cursorLine);
 		Canvas.SetTop(tooltipBorder, 22.0);

@@ -1549,6 +1549,8 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
             return null;
         }
 
+        // A decode that failed or was cancelled inside the loop left its start time behind.
+        _startTime = -1;
         foreach (KeyValuePair<int, List<ParsedChannel>> group in samples.GroupBy(x => x.GetTimestamp()).ToDictionary(g => g.Key, g => g.ToList()))
         {
             try
@@ -1792,7 +1794,7 @@ public sealed partial class DataLogWindow : Window, INotifyPropertyChanged {
         }
 
         UiHelper.Log(LogLevel.Information, "Renaming Selected DataLogs ");
-        RunOperation(StringTable.Get(2071460767), delegate { Dispatcher.Invoke(delegate { DoRenameSelectedDatalogFile(); }); }, true);
+        RunOperation(StringTable.Get(2071460767), delegate { Dispatcher.Invoke(delegate { DoRenameSelectedDatalogFile(); }); OnLoggingChannelManager_OnLoggingStatusUpdated(null, false); }, true);
     }
 
     /// <summary>

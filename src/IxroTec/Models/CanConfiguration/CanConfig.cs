@@ -377,9 +377,10 @@ public sealed class CanConfig : INotifyPropertyChanged
             genericListMessageCount += c.CanMessages.Where(x => (x.MessageType == MessageType.Turbolamik || x.MessageType == MessageType.TRANSMISSION_6L80) && x.IsEnabled).DistinctBy(x => x.MessageType).Count();
         }
 
-        var sendKtypes = cans.SelectMany(x => x.CanMessages).Where(x => x.MessageType == MessageType.SENDKTYPE).ToList();
-        var ktypes = cans.SelectMany(x => x.CanMessages).Where(x => x.MessageType == MessageType.KTYPE).ToList();
-        var lambda = cans.SelectMany(x => x.CanMessages).Where(x => x.MessageType == MessageType.LambdaModule).ToList();
+        // Only enabled messages are written below, so only they are counted.
+        var sendKtypes = cans.SelectMany(x => x.CanMessages).Where(x => x.MessageType == MessageType.SENDKTYPE && x.IsEnabled).ToList();
+        var ktypes = cans.SelectMany(x => x.CanMessages).Where(x => x.MessageType == MessageType.KTYPE && x.IsEnabled).ToList();
+        var lambda = cans.SelectMany(x => x.CanMessages).Where(x => x.MessageType == MessageType.LambdaModule && x.IsEnabled).ToList();
 
         var sendKtypeCount2 = sendKtypes.Count;
         var kTypeCount2 = ktypes.Count;
